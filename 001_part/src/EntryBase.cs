@@ -1,0 +1,6 @@
+abstract class EntryBase
+{
+    public int Kind, Number;
+    public string Suffix;
+    public abstract string Describe();
+}

@@ -1,0 +1,10 @@
+namespace CaseLib;
+
+/// <summary>
+/// Grouping kind that separates normal groups from tower groups.
+/// </summary>
+internal enum GroupType
+{
+	Normal,
+	Tower
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Single start hook that cursors implement.
+/// </summary>
+internal interface IStartable
+{
+	void Start();
+}

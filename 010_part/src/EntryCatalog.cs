@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using System.Data;
+
+/// <summary>
+/// Entries keyed by the integer in the first column, loaded once when the class is first used.
+/// </summary>
+internal static class EntryCatalog
+{
+	public static Dictionary<int, CatalogEntry> Entries;
+
+	static EntryCatalog()
+	{
+		if (SqliteHelper.den(CatalogSource.dlm, ResourceText.csz(1263264171), LoadEntries))
+		{
+			return;
+		}
+		// If loading fails, the catalog is left empty rather than null.
+		Entries = new Dictionary<int, CatalogEntry>(0);
+	}
+
+	internal static void LoadEntries(DataTable dt)
+	{
+		DataRowCollection rows = dt.Rows;
+		Entries = new Dictionary<int, CatalogEntry>(rows.Count);
+		for (int i = 0; i < rows.Count; i++)
+		{
+			DataRow row = rows[i];
+			Entries.Add((int)row[0], new CatalogEntry((string)row[1], (string)row[2]));
+		}
+	}
+}

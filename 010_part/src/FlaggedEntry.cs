@@ -1,0 +1,12 @@
+#nullable disable
+internal sealed class FlaggedEntry : MediaFile
+{
+  public FlaggedEntry()
+    : base(3, MediaKind.cce)
+  {
+  }
+
+  public override bool IsFlagged() => this.dfx;
+
+  public override bool IsHidden() => false;
+}

@@ -1,0 +1,39 @@
+using Telerik.WinControls.Data;
+
+#nullable disable
+internal sealed class IdFilter : mc
+{
+  private int[] ids;
+
+  public IdFilter(params int[] ids)
+  {
+    this.dun(jx.csz(1263267650));
+    this.ids = ids;
+  }
+
+  public override Telerik.WinControls.Data.FilterDescriptor __ncae4ba0d4c730caaa237e04b()
+  {
+    if (this.ids.Length == 0)
+      return (Telerik.WinControls.Data.FilterDescriptor) null;
+    CompositeFilterDescriptor filterDescriptor = new CompositeFilterDescriptor();
+    filterDescriptor.LogicalOperator = FilterLogicalOperator.Or;
+    filterDescriptor.NotOperator = this.czt;
+    if (this.ids.Length == 1)
+    {
+      filterDescriptor.FilterDescriptors.Add(jx.csz(1263267650), FilterOperator.IsEqualTo, (object) this.ids[0]);
+      filterDescriptor.FilterDescriptors.Add(jx.csz(1263267622), FilterOperator.IsEqualTo, (object) this.ids[0]);
+    }
+    else
+    {
+      for (int index = 0; index < this.ids.Length; ++index)
+      {
+        CompositeFilterDescriptor compositeFilterDescriptor = new CompositeFilterDescriptor();
+        compositeFilterDescriptor.LogicalOperator = FilterLogicalOperator.Or;
+        compositeFilterDescriptor.FilterDescriptors.Add(jx.csz(1263267650), FilterOperator.IsEqualTo, (object) this.ids[index]);
+        compositeFilterDescriptor.FilterDescriptors.Add(jx.csz(1263267622), FilterOperator.IsEqualTo, (object) this.ids[index]);
+        filterDescriptor.FilterDescriptors.Add((Telerik.WinControls.Data.FilterDescriptor) compositeFilterDescriptor);
+      }
+    }
+    return (Telerik.WinControls.Data.FilterDescriptor) filterDescriptor;
+  }
+}

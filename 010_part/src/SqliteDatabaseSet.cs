@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SQLite;
+
+#nullable disable
+public sealed class SqliteDatabaseSet
+{
+  public readonly string Name;
+  public readonly ConfigLoader Config;
+  public readonly List<MediaFile> Databases;
+  public readonly DataTable Summary;
+  public readonly int TotalRows;
+  public readonly bool[] SkipFlags;
+
+  public SqliteDatabaseSet(string path, ConfigLoader config)
+  {
+    this.Name = path;
+    this.Config = config;
+    this.Databases = new List<MediaFile>(config.dra.Count);
+    for (int index1 = 0; index1 < config.dra.Count; ++index1)
+    {
+      string path1 = config.dqx + jx.csz(1263257619) + config.dra[index1];
+      rf headerData;
+      if (MediaFile.dhq(path1, out headerData))
+      {
+        jn iOOptions = (jn) 320;
+        if (headerData.dvq == 1 || headerData.dvq == 6)
+          iOOptions |= (jn) 128;
+        MediaFile metaData;
+        if (MediaFile.dhs(path1, out metaData, iOOptions, false, jx.csz(1263264171)))
+          this.Databases.Add(metaData);
+      }
+    }
+    this.SkipFlags = new bool[this.Databases.Count];
+    this.Summary = new DataTable();
+    DataColumnCollection columns = this.Summary.Columns;
+    columns.Add(jx.csz(1263257627));
+    columns.Add(jx.csz(1263257611));
+    columns.Add(jx.csz(1263262309));
+    columns.Add(jx.csz(1263262294));
+    columns.Add(jx.csz(1263259642));
+    columns.Add(jx.csz(1263259627));
+    columns.Add(jx.csz(1263259608));
+    columns.Add(jx.csz(1263259595));
+    columns.Add(jx.csz(1263263289), typeof (int));
+    nm.dff(columns, 4, 4);
+    for (int index2 = 0; index2 < this.Databases.Count; ++index2)
+    {
+      MediaFile metaData = this.Databases[index2];
+      SQLiteConnection connection = new SQLiteConnection(SqliteHelper.dek(metaData.dfo));
+      try
+      {
+        connection.Open();
+        int count = qw.duj(connection);
+        this.Summary.Rows.Add((object) metaData.dfm, (object) il.clg[metaData.dfp], (object) ke.cua(metaData.dfr), (object) js.crq(metaData.dfs), (object) metaData.dgk.ToString(jx.csz(1263266524)), (object) metaData.dgk.ToString(jx.csz(1263266509)), (object) metaData.dgl.ToString(jx.csz(1263266524)), (object) metaData.dgl.ToString(jx.csz(1263266509)), (object) count);
+        this.TotalRows += count;
+        List<string> stack;
+        if (SqliteHelper.deq(connection, out stack))
+          this.SkipFlags[index2] = stack.Contains(jx.csz(1263259578));
+      }
+      finally
+      {
+        connection.Dispose();
+      }
+    }
+  }
+
+  public HashSet<string> QueryDistinctValues(string name)
+  {
+    HashSet<string> stringSet = new HashSet<string>((IEqualityComparer<string>) StringComparer.Ordinal);
+    for (int index = 0; index < this.Databases.Count; ++index)
+    {
+      using (SQLiteConnection connection = new SQLiteConnection(SqliteHelper.dek(this.Databases[index].dfo)))
+      {
+        connection.Open();
+        using (SQLiteDataReader reader = qw.duk(connection, name))
+        {
+          while (reader.Read())
+            stringSet.Add(reader.GetString(0));
+        }
+      }
+    }
+    return stringSet;
+  }
+
+  public void AttachAll()
+  {
+    for (int index = 0; index < this.Databases.Count; ++index)
+    {
+      if (!this.SkipFlags[index])
+      {
+        le.cxf(this.Databases[index].dfo, true, !this.Databases[index].dho.ced);
+        this.SkipFlags[index] = true;
+      }
+    }
+  }
+}

@@ -1,0 +1,32 @@
+using System;
+
+
+
+
+sealed class TaggedValue : KeyedValueBase
+{
+    public TaggedValue()
+    {
+        chz = 9;
+    }
+
+    public override String ToText()
+    {
+        return String.Format(StringTable.bzw(1064369802), cia, cib);
+    }
+
+    /// <summary>
+    /// Expects "number~text". Text with no '~' makes parts[1] throw IndexOutOfRangeException, and
+    /// anything after a second '~' is dropped.
+    /// </summary>
+    public static TaggedValue FromText(String text)
+    {
+        String[] parts = text.Split(new Char[] { '~' });
+
+        return new TaggedValue()
+        {
+            cia = NumberParser2.ParseInt(parts[0]),
+            cib = parts[1]
+        };
+    }
+}

@@ -1,0 +1,9 @@
+using System.ComponentModel;
+
+sealed class FolderChangingEventArgs : CancelEventArgs
+{
+    public FolderChangingEventArgs(bool cancel = false)
+        : base(cancel)
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using System.CodeDom.Compiler;
+using System.Configuration;
+
+namespace Google_Map_Tool.Properties
+{
+   [GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "16.10.0.0")]
+   internal sealed class Settings : ApplicationSettingsBase
+   {
+      private static Settings defaultInstance = (Settings)Synchronized(new Settings());
+
+      public static Settings GetInstance() {
+         return defaultInstance;
+      }
+   }
+}

@@ -1,0 +1,5 @@
+sealed class ParsedTable
+{
+    public string[] Headers;
+    public string[][] Rows;
+}
