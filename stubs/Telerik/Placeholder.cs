@@ -1,0 +1,1 @@
+namespace Telerik.WinControls { public enum ToggleState { Off, On, Indeterminate } }
