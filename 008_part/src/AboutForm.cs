@@ -1,0 +1,23 @@
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using Telerik.WinControls.UI;
+
+/// <summary>
+/// The about box: the program's name and version.
+/// </summary>
+internal sealed class AboutForm : RadForm {
+	public AboutForm() {
+		var name = Assembly.GetExecutingAssembly().GetName();
+		Text = name.Name;
+		FormBorderStyle = FormBorderStyle.FixedDialog;
+		StartPosition = FormStartPosition.CenterParent;
+		MaximizeBox = MinimizeBox = false;
+		ClientSize = new Size(300, 100);
+		var okButton = new RadButton() { Text = "OK", DialogResult = DialogResult.OK };
+		okButton.SetBounds(213, 64, 75, 26);
+		Controls.Add(new Label() { Text = name.Name + " " + name.Version, Location = new Point(12, 20), AutoSize = true });
+		Controls.Add(okButton);
+		AcceptButton = CancelButton = okButton;
+	}
+}

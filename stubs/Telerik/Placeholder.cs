@@ -1,1 +1,0 @@
-namespace Telerik.WinControls { public enum ToggleState { Off, On, Indeterminate } }
