@@ -381,7 +381,7 @@ namespace GemBox.Spreadsheet {
 		/// Adds the image read from the start of the stream at the named top-left cell (A1 when the text is not a
 		/// cell name), sized width x height in the given unit.
 		/// </summary>
-		public ExcelPicture Add(Stream imageStream, ExcelPictureFormat format, string position, double width, double height, LengthUnit unit) {
+		public void Add(Stream imageStream, ExcelPictureFormat format, string position, double width, double height, LengthUnit unit) {
 			if (imageStream == null)
 				throw new ArgumentNullException("imageStream");
 			if (imageStream.CanSeek)
@@ -394,7 +394,6 @@ namespace GemBox.Spreadsheet {
 			var picture = new ExcelPicture(copy.ToArray(), row, column,
 				LengthUnitConverter.Convert(width, unit, LengthUnit.Pixel), LengthUnitConverter.Convert(height, unit, LengthUnit.Pixel));
 			pictures.Add(picture);
-			return picture;
 		}
 
 		internal IEnumerable<ExcelPicture> All {
@@ -402,7 +401,7 @@ namespace GemBox.Spreadsheet {
 		}
 	}
 
-	public class ExcelPicture {
+	internal class ExcelPicture {
 		internal ExcelPicture(byte[] data, int row, int column, double pixelWidth, double pixelHeight) {
 			Data = data;
 			Row = row;

@@ -1,6 +1,5 @@
 // Stand-in for SharpConfig (not served by any registry): written from this repository's calls.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -8,7 +7,7 @@ using System.Text;
 
 namespace SharpConfig {
 	/// <summary>An INI-like file: [Section] lines followed by Key = Value lines. Repeated sections and keys are kept in order.</summary>
-	public class Configuration : IEnumerable<Section> {
+	public class Configuration {
 		private readonly List<Section> sections = new List<Section>();
 
 		public Configuration() {
@@ -52,24 +51,11 @@ namespace SharpConfig {
 			return sections.Where(s => s.Name == (name ?? "")).ToList();
 		}
 
-		public IEnumerator<Section> GetEnumerator() {
-			return sections.GetEnumerator();
-		}
-
-		IEnumerator IEnumerable.GetEnumerator() {
-			return GetEnumerator();
-		}
-
 		public static Configuration LoadFromFile(string path) {
 			return LoadFromString(File.ReadAllText(path, Encoding.UTF8));
 		}
 
-		public static Configuration LoadFromStream(Stream stream) {
-			using (var reader = new StreamReader(stream, Encoding.UTF8, true, 1024, true))
-				return LoadFromString(reader.ReadToEnd());
-		}
-
-		public static Configuration LoadFromString(string text) {
+		private static Configuration LoadFromString(string text) {
 			var config = new Configuration();
 			Section current = null;
 			string[] lines = text.Split(new[] { "\r\n", "\n", "\r" }, StringSplitOptions.None);

@@ -11,7 +11,7 @@ namespace SharpConfig {
 	public class Setting {
 		private string value = "";
 
-		public Setting(string name) {
+		internal Setting(string name) {
 			Name = name ?? "";
 		}
 
