@@ -3,7 +3,7 @@ static class CodeValidator
 	#region Methods
 	public static bool IsValidCode(string data, int digits)
 	{
-		if (!NumberUtility.TryParseInt32(data, 0, digits, out int stateAreaCode))
+		if (!NumberParser.TryParseDigitsRange(data, 0, digits, out int stateAreaCode))
 		{
 			return false;
 		}
@@ -33,7 +33,7 @@ static class CodeValidator
 					break;
 			default: return false;
 		}
-		if (!NumberUtility.TryParseInt32(data, 0, 4, out int areaCode))
+		if (!NumberParser.TryParseDigitsRange(data, 0, 4, out int areaCode))
 		{
 			return false;
 		}

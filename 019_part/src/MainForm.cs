@@ -82,7 +82,7 @@ public sealed class MainForm : RadRibbonForm
         AppState.localDBDir = PathDefaults.getLocalDBDir();
 
         // In cell-select mode, clicks select single cells rather than whole rows.
-        GridHelper.initDataGrid(mainGrid, new GridOptions() { selectionMode = GridViewSelectionMode.CellSelect });
+        GridHelper.initDataGrid(mainGrid, new GridOptions() { SelectionMode = GridViewSelectionMode.CellSelect });
         AppState.mainGrid = mainGrid;
     }
 

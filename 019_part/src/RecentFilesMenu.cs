@@ -21,7 +21,7 @@ sealed class RecentFilesMenu
 	#pragma warning disable CA2213
 	private List<string> stored;
 	#pragma warning restore CA2213
-	private EventHandler<NotifyOpenPath> cachedHandler;
+	private EventHandler<FileDialogEventArgs> cachedHandler;
 
 	public RecentFilesMenu(Form form, RadSplitButtonElement splitButton, string filePath,
 		string storedSection = "Recent", int maxStored = 10)
@@ -39,26 +39,26 @@ sealed class RecentFilesMenu
 		ofd = new OpenFileDialog();
 		DestorePrevious();
 	}
-	public void AddFileOpenedHandler(EventHandler<NotifyOpenPath> handler)
+	public void AddFileOpenedHandler(EventHandler<FileDialogEventArgs> handler)
 	{
 		// This compare-exchange loop retries if another thread swapped the delegate in the
 		// meantime, so concurrent adds and removes are not lost.
-		EventHandler<NotifyOpenPath> eh = cachedHandler;
+		EventHandler<FileDialogEventArgs> eh = cachedHandler;
 		while (true)
 		{
-			EventHandler<NotifyOpenPath> tmp = eh;
-			EventHandler<NotifyOpenPath> nh = (EventHandler<NotifyOpenPath>)Delegate.Combine(tmp, handler);
+			EventHandler<FileDialogEventArgs> tmp = eh;
+			EventHandler<FileDialogEventArgs> nh = (EventHandler<FileDialogEventArgs>)Delegate.Combine(tmp, handler);
 			eh = Interlocked.CompareExchange(ref cachedHandler, nh, tmp);
 			if (eh == tmp) {break;}
 		}
 	}
-	public void RemoveFileOpenedHandler(EventHandler<NotifyOpenPath> handler)
+	public void RemoveFileOpenedHandler(EventHandler<FileDialogEventArgs> handler)
 	{
-		EventHandler<NotifyOpenPath> eh = cachedHandler;
+		EventHandler<FileDialogEventArgs> eh = cachedHandler;
 		while (true)
 		{
-			EventHandler<NotifyOpenPath> tmp = eh;
-			EventHandler<NotifyOpenPath> nh = (EventHandler<NotifyOpenPath>)Delegate.Remove(tmp, handler);
+			EventHandler<FileDialogEventArgs> tmp = eh;
+			EventHandler<FileDialogEventArgs> nh = (EventHandler<FileDialogEventArgs>)Delegate.Remove(tmp, handler);
 			eh = Interlocked.CompareExchange(ref cachedHandler, nh, tmp);
 			if (eh == tmp) {break;}
 		}
@@ -217,7 +217,7 @@ sealed class RecentFilesMenu
 		ofd.InitialDirectory = tmp;
 		if (notifyObserver)
 		{
-			cachedHandler?.Invoke(this, new NotifyOpenPath(ofd));
+			cachedHandler?.Invoke(this, new FileDialogEventArgs(ofd));
 		}
 	}
 	private void ResetList()
