@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+
+/// <summary>
+/// The circle (area) and level (operator) a number's series belongs to; -1 is unknown. Numbers
+/// are grouped by it, so it compares by value.
+/// </summary>
+internal struct GroupKey {
+	public static readonly GroupKey Unknown = new GroupKey(-1, -1);
+
+	public int CircleCode;
+	public int LevelCode;
+
+	public GroupKey(int circleCode, int levelCode) {
+		CircleCode = circleCode;
+		LevelCode = levelCode;
+	}
+
+	public int cvl => CircleCode;
+
+	public int cvm => LevelCode;
+}
+
+/// <summary>
+/// A phone number (Kind 5): Position is its five-digit series, the name of the table that holds
+/// it; Location is the number itself.
+/// </summary>
+internal sealed class CodeEntry : ItemBase {
+	public GroupKey Info;
+
+	public GroupKey cbr => Info;
+
+	public override string Describe() => Location + " (" + Position.ToString(CultureInfo.InvariantCulture) + ")";
+}
+
+/// <summary>
+/// Registered four-digit series prefixes and the circle and level each belongs to. The series
+/// data is not in the repository, so the registry starts empty.
+/// </summary>
+internal static class CodeRegistry {
+	public static readonly Dictionary<int, GroupKey> cfl = new Dictionary<int, GroupKey>();
+}
+
+internal static class FileInspector {
+	/// <summary>
+	/// Classifies a keyword. A phone number - ten digits once leading zeros and a leading country
+	/// code 91 are dropped - gives a Kind 5 CodeEntry and the ten digits as code. With clean set, spaces, dashes, dots, brackets and a plus sign are removed first.
+	/// Anything else gives false.
+	/// </summary>
+	public static bool IsPhoneNumber(string text, out string code, out ItemBase item, bool clean) {
+		code = string.Empty;
+		item = null;
+		string digits = text ?? string.Empty;
+		if (clean)
+			digits = new string(digits.Where(c => " -.()+".IndexOf(c) < 0).ToArray());
+		if (digits.Length == 0 || !digits.All(c => c >= '0' && c <= '9'))
+			return false;
+		digits = digits.TrimStart('0');
+		while (digits.Length > 10 && digits.StartsWith("91", StringComparison.Ordinal))
+			digits = digits.Substring(2);
+		if (digits.Length != 10)
+			return false;
+		if (!CodeRegistry.cfl.TryGetValue(NumberParser2.ParseInt(digits, 0, 4), out GroupKey key))
+			key = GroupKey.Unknown;
+		code = digits;
+		item = new CodeEntry() { Kind = 5, Position = NumberParser2.ParseInt(digits, 0, 5), Location = digits, Info = key };
+		return true;
+	}
+
+	public static bool ddl(string text, out string code, out ItemBase item, bool clean) => IsPhoneNumber(text, out code, out item, clean);
+}
+
+internal static class CodeFormatter {
+	public static string[] SecondaryLabels => LookupTables.SecondaryLabels;
+
+	/// <summary>
+	/// The label of a level code; empty for an unknown one.
+	/// </summary>
+	public static string Format(int code) => code >= 0 && code < SecondaryLabels.Length ? SecondaryLabels[code] : string.Empty;
+
+	public static string cnz(int code) => Format(code);
+}
+
+internal static class CodeParser {
+	public static bool coc(string s, int start, int length, out int value) => NumberParser2.TryParseDecimal(s, start, length, out value);
+}
+
+/// <summary>
+/// One database row found for a number.
+/// </summary>
+internal sealed class MatchRecord {
+	public string Number;
+	public string Name;
+	public DateTime Latest;
+	public int CircleCode;
+	public int LevelCode;
+	public string Source;
+
+	public string clt { get => Number; set => Number = value; }
+	public string clu { get => Name; set => Name = value; }
+	public DateTime clv { get => Latest; set => Latest = value; }
+	public int clw { get => CircleCode; set => CircleCode = value; }
+	public int clx { get => LevelCode; set => LevelCode = value; }
+	public string cly { get => Source; set => Source = value; }
+}
+
+/// <summary>
+/// The database file of one group and, per table, the numbers to look up in it.
+/// </summary>
+internal sealed class QueryPlan {
+	public string ddp;
+	public Dictionary<string, string[]> ddq = new Dictionary<string, string[]>(StringComparer.Ordinal);
+}

@@ -1,0 +1,13 @@
+using System.Globalization;
+
+/// <summary>
+/// Stand-in for this tool's hidden-string accessor (three names for one accessor): the real texts
+/// are not in the repository, so each id comes back as its own digits. It decodes nothing.
+/// </summary>
+internal static class ResourceStrings {
+	public static string Get(int id) => id.ToString(CultureInfo.InvariantCulture);
+
+	public static string GetString(int id) => Get(id);
+
+	public static string cdk(int id) => Get(id);
+}
