@@ -175,7 +175,7 @@ public sealed class MainForm : RadRibbonForm {
         if (dataLoaded) {
             return;
         }
-        using (ProgressDialog dialog = new ProgressDialog("Tải tập tin dữ liệu...", RunDataLoad)) {
+        using (WaitingDialog dialog = new WaitingDialog("Tải tập tin dữ liệu...", RunDataLoad)) {
             // The flag is set after the dialog closes whatever the load did, so the load runs at
             // most once per session.
             dialog.ShowDialog();
