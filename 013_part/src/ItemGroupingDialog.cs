@@ -23,7 +23,7 @@ public sealed class ItemGroupingDialog : RadForm
 
     private ILookup<string, DataRow> groups;
 
-    private ListCheckSync checkSync;
+    private SelectAllToggleBinder checkSync;
 
     private IContainer components;
 
@@ -85,7 +85,7 @@ public sealed class ItemGroupingDialog : RadForm
         targetListView.AllowRemove = false;
         sourceListView.Items.CollectionChanged += SourceItems_CollectionChanged;
         targetListView.Items.CollectionChanged += TargetItems_CollectionChanged;
-        checkSync = new ListCheckSync(selectAllCheckBox, SelectAllCheckBox_ToggleStateChanged, sourceListView, SourceListView_ItemCheckedChanged);
+        checkSync = new SelectAllToggleBinder(selectAllCheckBox, SelectAllCheckBox_ToggleStateChanged, sourceListView, SourceListView_ItemCheckedChanged);
         addButton.ButtonElement.ToolTipText = StringLookup.cls(-769647220);
         mergeButton.ButtonElement.ToolTipText = StringLookup.cls(-769629618);
         Text = "SELTAVO Split/Merge Tool [" + groupColumnName + "]";
@@ -162,7 +162,7 @@ public sealed class ItemGroupingDialog : RadForm
         object sender,
         StateChangedEventArgs e)
     {
-        if (checkSync.dbe(e.ToggleState))
+        if (checkSync.ToggleAllListItems(e.ToggleState))
         {
             UpdateSourceState();
         }
@@ -172,7 +172,7 @@ public sealed class ItemGroupingDialog : RadForm
         object sender,
         ListViewItemEventArgs e)
     {
-        checkSync.dbd();
+        checkSync.UpdateListToggle();
         UpdateSourceState();
     }
 

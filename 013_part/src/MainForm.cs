@@ -372,9 +372,9 @@ public sealed class MainForm : RadRibbonForm
             ClipboardCopyMode = GridViewClipboardCopyMode.Enable,
             Dock = DockStyle.Fill
         };
-        GridHelper.cwg(radGridView, new GridSettings()
+        GridHelper.cwg(radGridView, new GridOptions()
         {
-            cmy = GridViewSelectionMode.CellSelect
+            SelectionMode = GridViewSelectionMode.CellSelect
         });
         return radGridView;
     }
@@ -532,9 +532,9 @@ public sealed class MainForm : RadRibbonForm
                     DataTable dataTable1 = this.currentSheet.ccv.Clone();
                     DataTable dataTable2 = this.currentSheet.ccv.Clone();
                     for (index1 = 0; index1 < num; ++index1)
-                        dataTable1.Rows.Add(RowConverter.czd(childRows[index1]).ItemArray);
+                        dataTable1.Rows.Add(GridRowExtensions.GetDataRow(childRows[index1]).ItemArray);
                     for (int index2 = num; index2 < this.currentSheet.ccu.ChildRows.Count; ++index2)
-                        dataTable2.Rows.Add(RowConverter.czd(childRows[index2]).ItemArray);
+                        dataTable2.Rows.Add(GridRowExtensions.GetDataRow(childRows[index2]).ItemArray);
                     // The old table is detached before the new one is bound.
                     this.currentSheet.ccu.DataSource = (object)null;
                     this.currentSheet.ccu.DataSource = (object)dataTable1;
@@ -612,7 +612,7 @@ public sealed class MainForm : RadRibbonForm
         }
         else
         {
-            ColumnPickerForm pickerForm = new ColumnPickerForm(StringLookup.cls(-769628927), this.currentSheet.ccu.Columns.Select<GridViewDataColumn, string>((Func<GridViewDataColumn, string>)(column => column.Name)));
+            ListPickerDialog pickerForm = new ListPickerDialog(StringLookup.cls(-769628927), this.currentSheet.ccu.Columns.Select<GridViewDataColumn, string>((Func<GridViewDataColumn, string>)(column => column.Name)));
             DataTable[] splitTables;
             string splitColumnName;
             try
@@ -663,7 +663,7 @@ public sealed class MainForm : RadRibbonForm
             // there are none. Cancelling either step leaves the sheet unchanged.
             if (this.currentSheet.ccw && MessageBox.Show(StringLookup.cls(-769628783), StringLookup.cls(-769646927), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.OK || !this.IsValidHeaderRow(this.currentSheet.ccu.SelectedRows[0]))
                 return;
-            DataRow row = RowConverter.czd(this.currentSheet.ccu.SelectedRows[0]);
+            DataRow row = GridRowExtensions.GetDataRow(this.currentSheet.ccu.SelectedRows[0]);
             // The index comes from ccv.Rows, not from the grid, so with sorting the rows removed
             // below are those before the chosen row in the table's own order, plus the row itself.
             int index1 = this.currentSheet.ccv.Rows.IndexOf(row);
@@ -794,7 +794,7 @@ public sealed class MainForm : RadRibbonForm
                 {
                     GridViewChildRowCollection childRows = ((SheetData)compatiblePages[selectedIndexes[index1]].Tag).ccu.ChildRows;
                     for (int index2 = 0; index2 < childRows.Count; ++index2)
-                        rows.Add(RowConverter.czd(childRows[index2]).ItemArray);
+                        rows.Add(GridRowExtensions.GetDataRow(childRows[index2]).ItemArray);
                 }
                 this.AddSheetPage(dataTable, this.currentPage.Text, StringLookup.cls(-769627284), true);
                 Cursor.Current = Cursors.Default;
@@ -1143,7 +1143,7 @@ public sealed class MainForm : RadRibbonForm
         this.WindowState = FormWindowState.Maximized;
         this.Load += new EventHandler((object sender, EventArgs e) =>
         {
-            RibbonSetup.cmk(this.RibbonBar);
+            RibbonBarExtensions.ApplyCompactLayout(this.RibbonBar);
             StatusNotifier.cew(StringLookup.cls(-769646927));
             StatusNotifier.cfb((RadRibbonForm)this);
             SpreadsheetInfo.SetLicense(StringLookup.cls(-769640381));

@@ -1,0 +1,19 @@
+using System.Data;
+using Telerik.WinControls.UI;
+
+/// <summary>
+/// What a page holds (kept in its Tag): the grid, the table bound to it, and whether the table's
+/// column names come from a header row.
+/// </summary>
+internal sealed class SheetData {
+	public RadGridView ccu;
+
+	public DataTable ccv;
+
+	public bool ccw;
+
+	public SheetData(RadGridView grid, DataTable table) {
+		ccu = grid;
+		ccv = table;
+	}
+}
