@@ -661,7 +661,14 @@ namespace Telerik.WinControls.UI
 		#region Mouse: sorting, filter popup, context menus
 
 		void Dgv_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e) {
-			if (e.Button != MouseButtons.Left || e.ColumnIndex < 0 || !(dgv.Columns[e.ColumnIndex].Tag is GridViewDataColumn column))
+			if (e.ColumnIndex < 0 || !(dgv.Columns[e.ColumnIndex].Tag is GridViewDataColumn column))
+				return;
+			if (e.Button == MouseButtons.Right) {
+				if (master.AllowColumnHeaderContextMenu)
+					ShowContextMenu(BuildHeaderMenu(column), e);
+				return;
+			}
+			if (e.Button != MouseButtons.Left)
 				return;
 			int width = dgv.Columns[e.ColumnIndex].Width;
 			if (HasFilterButton(column) && e.X >= width - FilterButtonWidth - 2) {
@@ -685,20 +692,14 @@ namespace Telerik.WinControls.UI
 		}
 
 		void Dgv_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e) {
-			if (e.Button != MouseButtons.Right || e.ColumnIndex < 0)
-				return;
+			if (e.Button == MouseButtons.Right && e.ColumnIndex >= 0 && e.RowIndex >= 0 && master.AllowCellContextMenu)
+				ShowContextMenu(BuildCellMenu(), e);
+		}
+
+		/// <summary>Header right-clicks come through ColumnHeaderMouseClick, cell ones through CellMouseClick.</summary>
+		void ShowContextMenu(RadDropDownMenu menu, DataGridViewCellMouseEventArgs e) {
 			Rectangle r = dgv.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
 			Point location = new Point(r.X + e.X, r.Y + e.Y);
-			RadDropDownMenu menu;
-			if (e.RowIndex < 0) {
-				if (!master.AllowColumnHeaderContextMenu || !(dgv.Columns[e.ColumnIndex].Tag is GridViewDataColumn column))
-					return;
-				menu = BuildHeaderMenu(column);
-			} else {
-				if (!master.AllowCellContextMenu)
-					return;
-				menu = BuildCellMenu();
-			}
 			ContextMenuOpeningEventArgs args = new ContextMenuOpeningEventArgs(menu);
 			ContextMenuOpening?.Invoke(this, args);
 			if (!args.Cancel && args.ContextMenu != null)
@@ -729,10 +730,9 @@ namespace Telerik.WinControls.UI
 				headerMenu.Items.Add(MenuItem("Clear Sorting", (s, e) => master.SortDescriptors.Clear()));
 				headerMenu.Items.Add(new RadMenuSeparatorItem());
 			}
-			if (master.AllowColumnChooser) {
-				headerMenu.Items.Add(MenuItem("Hide Column", (s, e) => column.IsVisible = false));
+			headerMenu.Items.Add(MenuItem("Hide Column", (s, e) => column.IsVisible = false));
+			if (master.AllowColumnChooser)
 				headerMenu.Items.Add(MenuItem("Column Chooser", (s, e) => ColumnChooser.Show()));
-			}
 			headerMenu.Items.Add(MenuItem("Best Fit", (s, e) => {
 				if (master.AutoSizeColumnsMode != GridViewAutoSizeColumnsMode.Fill)
 					dgv.AutoResizeColumn(column.Column.Index, DataGridViewAutoSizeColumnMode.AllCells);
