@@ -39,9 +39,9 @@ namespace Telerik.WinControls.Data
 			Value = value;
 		}
 
-		internal string PropertyName { get; }
+		public string PropertyName { get; }
 
-		internal FilterOperator Operator { get; }
+		public FilterOperator Operator { get; }
 
 		public object Value { get; }
 
