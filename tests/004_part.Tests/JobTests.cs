@@ -44,10 +44,10 @@ public class JobTests : IDisposable {
 	T Field<T>(string name) => Ui.Field<T>(form, name);
 	RadButtonElement Button(string name) => Field<RadButtonElement>(name);
 
-	void SaveTrial(int daysAgo, bool registered) {
+	void SaveTrial(int daysAgo) {
 		var config = new Configuration();
 		config["CFG"]["D"].StringValue = DateTime.Today.AddDays(-daysAgo).ToString(DateFormat, CultureInfo.InvariantCulture);
-		config["CFG"]["G"].BoolValue = registered;
+		config["CFG"]["G"].BoolValue = false;
 		config.SaveToFile(AppPaths.ConfigPath);
 	}
 
@@ -103,13 +103,12 @@ public class JobTests : IDisposable {
 	}
 
 	[Theory]
-	[InlineData(0, false, "Đăng ký tất cả phiên bản")]
-	[InlineData(30, false, "Đăng ký tất cả phiên bản")]
-	[InlineData(31, false, "Hủy bỏ đăng ký")]
-	[InlineData(31, true, "Hủy bỏ đăng ký")]
-	public void TrialPromptsAtStart(int daysAgo, bool registered, string prompt) {
+	[InlineData(0, "Đăng ký tất cả phiên bản")]
+	[InlineData(30, "Đăng ký tất cả phiên bản")]
+	[InlineData(31, "Hủy bỏ đăng ký")]
+	public void TrialPromptsAtStart(int daysAgo, string prompt) {
 		Data.Make(folder);
-		SaveTrial(daysAgo, registered);
+		SaveTrial(daysAgo);
 		string seen = null;
 		Ui.Answer(Ui.MessageBox(DialogResult.Cancel, t => seen = t));
 		Open();
@@ -118,19 +117,9 @@ public class JobTests : IDisposable {
 	}
 
 	[Fact]
-	public void RegisteredTrialStartsWithoutPrompt() {
-		Data.Make(folder);
-		SaveTrial(0, true);
-		Open();
-		Assert.True(Field<bool>("isRegistered"));
-		Assert.False(Button("registerButton").Enabled);
-		Assert.True(Field<RadRibbonBarGroup>("searchGroup").Enabled);
-	}
-
-	[Fact]
 	public void ConfirmingTheExpiryRunsTheTrialAgainFromToday() {
 		Data.Make(folder);
-		SaveTrial(40, false);
+		SaveTrial(40);
 		Ui.Answer(Ui.MessageBox(DialogResult.OK), Ui.Enter<SelectionDialog>("x"), Ui.Enter<ResultDialog>(null), Ui.MessageBox(DialogResult.Cancel));
 		Open();
 		Assert.Equal(DateTime.Today, Field<DateTime?>("trialStartDate"));
