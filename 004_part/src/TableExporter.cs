@@ -19,11 +19,6 @@ internal static class TableFormatter
 /// </summary>
 internal static class TableExporter
 {
-    static TableExporter()
-    {
-        SpreadsheetInfo.SetLicense("FREE-LIMITED-KEY");
-    }
-
     /// <summary>
     /// Asks for the file when forceDialog is set or no path is given; false when that dialog is
     /// cancelled. applyDocumentInfo gives the workbook the program as author and the first table's

@@ -17,10 +17,6 @@ internal static class TableExporter {
 	static readonly string[] extensions = { ".xlsx" };
 	static readonly string[] filters = { "Excel Workbooks (*.xlsx)|*.xlsx" };
 
-	static TableExporter() {
-		SpreadsheetInfo.SetLicense("FREE-LIMITED-KEY");
-	}
-
 	/// <summary>
 	/// Asks for the file when showDialog is set or no name is given; false when the dialog is
 	/// cancelled or the file can't be written. openOnComplete opens the saved file in its program.

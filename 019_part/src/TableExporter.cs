@@ -19,10 +19,6 @@ internal enum ExportFormat {
 /// Writes tables to a workbook file, one sheet each, headed by the column names.
 /// </summary>
 internal static class TableExporter {
-	static TableExporter() {
-		SpreadsheetInfo.SetLicense("FREE-LIMITED-KEY");
-	}
-
 	/// <summary>
 	/// The extension of the format is added to the name when missing. Asks for the file when
 	/// promptUser is set or no name is given; false when the dialog is cancelled, when several
