@@ -77,10 +77,6 @@ namespace Telerik.WinControls
 			OnPropertyChanged(property.Name);
 		}
 
-		public bool IsValueSet(RadProperty property) {
-			return values.ContainsKey(property);
-		}
-
 		public void ResetValue(RadProperty property) {
 			ResetValue(property, ValueResetFlags.Local);
 		}
@@ -190,16 +186,6 @@ namespace Telerik.WinControls
 		}
 
 		public virtual ElementVisibility Visibility { get => visibility; set => SetField(ref visibility, value, nameof(Visibility)); }
-
-		/// <summary>True when this element and every ancestor are Visible.</summary>
-		public bool IsVisibleInTree {
-			get {
-				for (RadElement e = this; e != null; e = e.Parent)
-					if (e.Visibility != ElementVisibility.Visible)
-						return false;
-				return true;
-			}
-		}
 
 		public RadElementCollection Children => children ?? (children = new RadElementCollection(this));
 
@@ -547,8 +533,6 @@ namespace Telerik.WinControls
 
 		public virtual string ThemeName { get => themeName; set => themeName = value ?? ""; }
 
-		public string ThemeClassName { get; set; }
-
 		public RootRadElement RootElement => elementTree.RootElement;
 
 		public ComponentThemableElementTree ElementTree => elementTree;
@@ -610,18 +594,14 @@ namespace Telerik.WinControls.UI
 	public class LightVisualElement : RadItem
 	{
 		public static readonly RadProperty DrawFillProperty = RadProperty.Register("DrawFill", typeof(bool), typeof(LightVisualElement), false);
-		public static readonly RadProperty DrawBorderProperty = RadProperty.Register("DrawBorder", typeof(bool), typeof(LightVisualElement), false);
 		public static readonly RadProperty GradientStyleProperty = RadProperty.Register("GradientStyle", typeof(GradientStyles), typeof(LightVisualElement), GradientStyles.Linear);
 		public static readonly RadProperty BorderColorProperty = RadProperty.Register("BorderColor", typeof(Color), typeof(LightVisualElement), Color.Empty);
-		public static readonly RadProperty NumberOfColorsProperty = RadProperty.Register("NumberOfColors", typeof(int), typeof(LightVisualElement), 4);
 
 		ContentAlignment alignment = ContentAlignment.MiddleLeft;
 
 		public bool DrawFill { get => GetValue<bool>(DrawFillProperty); set => SetValue(DrawFillProperty, value); }
-		public bool DrawBorder { get => GetValue<bool>(DrawBorderProperty); set => SetValue(DrawBorderProperty, value); }
 		public GradientStyles GradientStyle { get => GetValue<GradientStyles>(GradientStyleProperty); set => SetValue(GradientStyleProperty, value); }
 		public Color BorderColor { get => GetValue<Color>(BorderColorProperty); set => SetValue(BorderColorProperty, value); }
-		public int NumberOfColors { get => GetValue<int>(NumberOfColorsProperty); set => SetValue(NumberOfColorsProperty, value); }
 		public ContentAlignment Alignment { get => alignment; set => SetField(ref alignment, value, nameof(Alignment)); }
 	}
 

@@ -53,10 +53,6 @@ namespace Telerik.WinControls.UI
 				return;
 			t.ShowDropDown();
 		}
-
-		public void HideDropDown() {
-			Rendered?.HideDropDown();
-		}
 	}
 
 	/// <summary>
@@ -129,14 +125,6 @@ namespace Telerik.WinControls.UI
 		}
 
 		public bool IsChecked { get => isChecked; set => SetField(ref isChecked, value, nameof(IsChecked)); }
-
-		public bool CheckOnClick { get; set; }
-
-		protected override void OnClick(EventArgs e) {
-			if (CheckOnClick)
-				IsChecked = !IsChecked;
-			base.OnClick(e);
-		}
 	}
 
 	public class RadMenuSeparatorItem : RadMenuItemBase

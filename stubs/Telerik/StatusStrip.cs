@@ -40,10 +40,6 @@ namespace Telerik.WinControls.UI
 					label.Spring = spring;
 		}
 
-		public bool GetSpring(RadItem item) {
-			return springs.Contains(item);
-		}
-
 		public override void EndInit() {
 			base.EndInit();
 			if (!IsInitializing && dirty)

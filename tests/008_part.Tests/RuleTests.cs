@@ -6,8 +6,8 @@ public class RuleTests {
 	[Theory]
 	[InlineData("  192.168.001.010 ", true, "192.168.1.10")]
 	[InlineData("10.1", true, "")]
-	[InlineData("::1", true, "")]
-	[InlineData("host", true, "")]
+	[InlineData("1.2.3.256", true, "")]
+	[InlineData("1..2.3", true, "")]
 	[InlineData("  text ", false, "text")]
 	public void ValueFormatterCleansAddressesAndText(string value, bool address, string expected) {
 		Assert.Equal(expected, ValueFormatter.Format(value, address ? ValueFormat.IpAddress : ValueFormat.Text));
