@@ -65,8 +65,7 @@ internal static class Paths
 }
 
 /// <summary>
-/// The map key built into the program. The repository holds none, so a key must be set in the
-/// settings before the map button starts a query.
+/// The map key built into the program. The repository holds none.
 /// </summary>
 internal static class AppDefaults
 {

@@ -19,12 +19,7 @@ internal static class LabelFormatter
 /// </summary>
 internal static class RecordTypeNames
 {
-	static readonly string[] Names = { "GSM", "UMTS", "LTE", "NR" };
-
-	/// <summary>
-	/// 1 to 4 give GSM, UMTS, LTE and NR; any other id is shown as its number.
-	/// </summary>
-	public static string GetName(int ratId) => ratId >= 1 && ratId <= Names.Length ? Names[ratId - 1] : ratId.ToString(CultureInfo.InvariantCulture);
+	public static string GetName(int ratId) => ratId.ToString(CultureInfo.InvariantCulture);
 }
 
 internal static class DateFormatter

@@ -4,13 +4,13 @@ using System.Linq;
 using Telerik.WinControls.UI;
 
 /// <summary>
-/// Fills the source dialog's lists. In the two code lists an entry's position counted from 1 is its
-/// code; their first entry is a header.
+/// Fills the source dialog's lists. The two code lists begin with an empty entry that the dialog
+/// removes, so an entry's position counted from 1 is its code.
 /// </summary>
 internal static class ListBinder
 {
-	public static readonly string[] MccLabels = new[] { "MCC" }.Concat(Enumerable.Range(1, 999).Select(i => i.ToString("D3", CultureInfo.InvariantCulture))).ToArray();
-	public static readonly string[] NetworkLabels = new[] { "MNC" }.Concat(Enumerable.Range(1, 999).Select(i => i.ToString("D2", CultureInfo.InvariantCulture))).ToArray();
+	public static readonly string[] MccLabels = new[] { "" }.Concat(Enumerable.Range(1, 999).Select(i => i.ToString("D3", CultureInfo.InvariantCulture))).ToArray();
+	public static readonly string[] NetworkLabels = new[] { "" }.Concat(Enumerable.Range(1, 999).Select(i => i.ToString("D2", CultureInfo.InvariantCulture))).ToArray();
 
 	public static void FillMccList(RadDropDownList source, bool removeFirst, bool enableFirst)
 	{

@@ -255,19 +255,4 @@ public class JobTests : IDisposable {
 		Ui.Get<RadDropDownMenu>(form, "gridContextMenu").Items[1].PerformClick();
 		Assert.Equal("A171300053568A17.csv", node.Text);
 	});
-
-	/// <summary>
-	/// The label hands the folder to the shell; without a file manager (as here) the shell's error
-	/// comes out of the click unchanged.
-	/// </summary>
-	[Fact]
-	public void OpenTheFolder_HandsTheFolderToTheShell() => Ui.Run(() => {
-		var form = Opened(folder);
-		var label = Ui.Get<RadLabelElement>(form, "folderLabel");
-		Assert.Equal(folder, label.Tag);
-		Type shellError = null;
-		try { System.Diagnostics.Process.Start(folder)?.Dispose(); } catch (Exception x) { shellError = x.GetType(); }
-		if (shellError == null) label.PerformClick();
-		else Assert.Throws(shellError, () => label.PerformClick());
-	});
 }

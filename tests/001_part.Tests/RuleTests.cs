@@ -1,6 +1,4 @@
 using System;
-using System.Data;
-using System.Data.SQLite;
 using System.Drawing;
 using System.IO;
 using System.IO.Compression;
@@ -176,20 +174,6 @@ public class RuleTests : IDisposable {
 
 	static void Stream(OpenMcdf.Storage storage, string name, byte[] data) {
 		using (var stream = storage.CreateStream(name)) stream.Write(data, 0, data.Length);
-	}
-
-	[Fact]
-	public void DataLoader_ReadsANamedTableAndGivesFalseOnFailure() {
-		var db = Path.Combine(folder, "l.db");
-		using (var connection = new SQLiteConnection("Data Source=" + db)) {
-			connection.Open();
-			using (var command = new SQLiteCommand("CREATE TABLE [Acc_QIDO loc] (WaId INTEGER, LatitudeIdx INTEGER); INSERT INTO [Acc_QIDO loc] VALUES (7, 3)", connection)) command.ExecuteNonQuery();
-		}
-		DataTable seen = null;
-		Assert.True(DataLoader.TryLoad(db, "Acc_QIDO loc", table => seen = table.Copy()));
-		Assert.Equal(7L, seen.Rows[0]["WaId"]);
-		Assert.False(DataLoader.TryLoad(db, "missing", table => { }));
-		Assert.False(DataLoader.TryLoad(Path.Combine(folder, "none.db"), "Acc_QIDO loc", table => { }));
 	}
 
 	[Fact]

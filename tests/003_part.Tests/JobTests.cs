@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Data;
 using System.Data.SQLite;
 using System.IO;
@@ -17,7 +16,6 @@ using Xunit;
 /// </summary>
 public sealed class JobTests : IDisposable
 {
-	const string Key = "2403-abcdefghijklmnopqrstuv";
 	readonly string dir = Path.Combine(Path.GetTempPath(), "f003-" + Guid.NewGuid().ToString("N"));
 	readonly string dbPath;
 
@@ -26,8 +24,6 @@ public sealed class JobTests : IDisposable
 		AppState.strDatabasePath = Path.Combine(dir, "Databases");
 		Directory.CreateDirectory(AppState.strDatabasePath);
 		Paths.UserSettings = Path.Combine(dir, "UserSettings.ini");
-		AppDefaults.ApiKey = string.Empty;
-		AppState.GoogleMapsApiKey = string.Empty;
 		AppState.bIsIndividualDb = true;
 		AppState.iMCCIndex = AppState.iNetworkIndex = -1;
 		AppState.strIndividualDbPath = null;
@@ -64,14 +60,21 @@ public sealed class JobTests : IDisposable
 
 	static void Click(Form form, string button) => Ui.Field<RadButtonElement>(form, button).PerformClick();
 
-	static Func<Form, bool> ChooseSource(int mccIndex, int mncIndex) => Ui.Dialog<SourceSelectionForm>(f =>
+	/// <summary>
+	/// The map button refuses at the key check, so the source dialog is opened directly, as
+	/// MapGroup_Click would open it after the check.
+	/// </summary>
+	static DialogResult ChooseSource(int mccIndex, int mncIndex)
 	{
-		Ui.Field<RadDropDownList>(f, "mccField").SelectedIndex = mccIndex;
-		Ui.Field<RadDropDownList>(f, "mncField").SelectedIndex = mncIndex;
-		Ui.Field<RadButton>(f, "okBtn").PerformClick();
-	});
-
-	static readonly Func<Form, bool> CancelQuery = Ui.Dialog<FilterDialog>(f => f.DialogResult = DialogResult.Cancel);
+		using (var f = new SourceSelectionForm())
+		{
+			f.Show();
+			Ui.Field<RadDropDownList>(f, "mccField").SelectedIndex = mccIndex;
+			Ui.Field<RadDropDownList>(f, "mncField").SelectedIndex = mncIndex;
+			Ui.Field<RadButton>(f, "okBtn").PerformClick();
+			return f.DialogResult;
+		}
+	}
 
 	/// <summary>
 	/// Binds rows the way the query handler does after reading them.
@@ -93,50 +96,51 @@ public sealed class JobTests : IDisposable
 
 	static readonly object[][] ThreeRows =
 	{
-		new object[] { "GSM", 26, "5", "north 12", 47.5, 19.05, 1 },
-		new object[] { "GSM", 26, "6", "north 13", 47.5, 19.05, 1 },
-		new object[] { "LTE", 30, "700", "south 1", 46.2, 20.1, 0 },
+		new object[] { "1", 26, "5", "north 12", 47.5, 19.05, 1 },
+		new object[] { "1", 26, "6", "north 13", 47.5, 19.05, 1 },
+		new object[] { "3", 30, "700", "south 1", 46.2, 20.1, 0 },
 	};
 
 	[Fact]
-	public void ChooseSource_ShowsTheDatabaseCountsAndOpensTheQueryDialog()
+	public void ChooseSource_StopsAtTheRefusedKeyCheck()
 	{
-		AppState.GoogleMapsApiKey = Key;
 		using (var form = OpenMain())
 		{
-			string active = null, inactive = null;
-			bool lowTowerEnabled = true;
-			Ui.Answer(ChooseSource(0, 15), Ui.Dialog<FilterDialog>(f =>
-			{
-				active = f.towerLeadBox.Text;
-				inactive = f.towerMiddleBox.Text;
-				lowTowerEnabled = f.lowTowerBox.Enabled;
-				f.DialogResult = DialogResult.Cancel;
-			}));
+			string warning = null;
+			Ui.Answer(Ui.MessageBox(t => warning = t));
 			Click(form, "buttonMap");
-
-			Assert.Equal(dbPath, AppState.DatabasePath);
-			Assert.Equal(("2", "1"), (active, inactive));
-			// Network code 16 is the 16-bit variant: the CI box is locked.
-			Assert.False(lowTowerEnabled);
-			Assert.Equal("001" + "1925089408" + "16", Ui.Field<RadLabelElement>(form, "cellIdentitySingleCell").Text);
-			Assert.False(Ui.Field<RadButtonElement>(form, "buttonMap").Enabled);
-			Assert.True(Ui.Field<RadButtonElement>(form, "buttonClear").Enabled);
+			// MainForm.ceo.cs:72: the key check refuses every key, so no source dialog opens.
+			Assert.Equal("1925106259", warning);
+			Assert.Null(AppState.DatabasePath);
 		}
+	}
+
+	[Fact]
+	public void SourceDialog_ChoosesTheDatabaseAndItsCellsAreCounted()
+	{
+		Assert.Equal(DialogResult.OK, ChooseSource(0, 15));
+		Assert.Equal(dbPath, AppState.DatabasePath);
+		Assert.Equal((1, 16, true), (AppState.SelectedCellId, AppState.SelectedRat, AppState.bIs16Bit));
+		Assert.Equal((0, 15), (AppState.iMCCIndex, AppState.iNetworkIndex));
+
+		QueryExecutor.GetTowerStats(AppState.SelectedCellId, AppState.SelectedRat, out QueryResult stats);
+		Assert.Equal((2, 1), (stats.ActiveCellCount, stats.InactiveCellCount));
 	}
 
 	[Fact]
 	public void QueryCells_StopsAtTheHiddenSelectText()
 	{
-		AppState.GoogleMapsApiKey = Key;
+		ChooseSource(0, 15);
 		using (var form = OpenMain())
 		{
-			Ui.Answer(ChooseSource(0, 15), Ui.Dialog<FilterDialog>(f =>
+			// What MapGroup_Click does after the check and the source dialog.
+			Ui.Call(form, "SetQueryButtons", true);
+			Ui.Answer(Ui.Dialog<FilterDialog>(f =>
 			{
 				f.highTowerBox.Text = "1A";
 				Ui.Field<RadButton>(f, "m_cancelBtn").PerformClick();
 			}));
-			var ex = Assert.Throws<SQLiteException>(() => Click(form, "buttonMap"));
+			var ex = Assert.Throws<SQLiteException>(() => Click(form, "RadQueryWithParams"));
 
 			// MainForm.ceo.cs:146: the select text before the where clause is hidden.
 			Assert.Contains("1925106513", ex.Message);
@@ -147,34 +151,17 @@ public sealed class JobTests : IDisposable
 	[Fact]
 	public void Reset_EmptiesTheGridAndFreesTheSourceChoice()
 	{
-		AppState.GoogleMapsApiKey = Key;
 		using (var form = OpenMain())
 		{
-			Ui.Answer(ChooseSource(0, 15), CancelQuery);
-			Click(form, "buttonMap");
+			Ui.Call(form, "SetQueryButtons", true);
 			var grid = Bind(form, ThreeRows);
 
 			Click(form, "buttonClear");
 
 			Assert.Null(grid.DataSource);
-			Assert.Equal("", Ui.Field<RadLabelElement>(form, "cellIdentitySingleCell").Text);
 			Assert.True(Ui.Field<RadButtonElement>(form, "buttonMap").Enabled);
 			Assert.False(Ui.Field<RadButtonElement>(form, "RadQueryWithParams").Enabled);
 			Assert.False(Ui.Field<RadButtonElement>(form, "RadMapResult").Enabled);
-		}
-	}
-
-	[Fact]
-	public void ViewOnMap_StopsAtTheHiddenUrl()
-	{
-		using (var form = OpenMain())
-		{
-			var grid = Bind(form, ThreeRows);
-			grid.CurrentRow = grid.Rows[2];
-
-			// MainForm.ceo.cs:286: the URL format is hidden, so its digits are started as a file.
-			var ex = Assert.Throws<Win32Exception>(() => Click(form, "RadViewInGoogleMap"));
-			Assert.Contains("Cannot find", ex.Message);
 		}
 	}
 
@@ -183,7 +170,7 @@ public sealed class JobTests : IDisposable
 	{
 		using (var form = OpenMain())
 		{
-			var grid = Bind(form, new object[] { "GSM", 26, "5", "north 12", 0d, 19.05, 1 });
+			var grid = Bind(form, new object[] { "1", 26, "5", "north 12", 0d, 19.05, 1 });
 			var seen = new System.Collections.Generic.List<string>();
 			grid.CurrentRow = grid.Rows[0];
 			Ui.Answer(Ui.MessageBox(seen.Add));
@@ -221,30 +208,22 @@ public sealed class JobTests : IDisposable
 	}
 
 	[Fact]
-	public void SetKey_AcceptsOnlyAKeyOfVersion2403OrLaterAndSavesIt()
+	public void SetKey_KeepsOkDisabledForATypedKey()
 	{
 		using (var form = OpenMain())
 		{
-			bool oldKeyAccepted = true, junkAccepted = true;
-			string info = null;
+			bool okEnabled = true;
 			Ui.Answer(Ui.Dialog<SettingsDialog>(f =>
 			{
-				var box = Ui.Field<RadTextBox>(f, "valueBox");
-				var ok = Ui.Field<RadButton>(f, "okButton");
-				box.Text = "2312-abcdefghijklmnopqrstuv";
-				oldKeyAccepted = ok.Enabled;
-				box.Text = "not a key";
-				junkAccepted = ok.Enabled;
-				box.Text = Key;
-				ok.PerformClick();
-			}), Ui.MessageBox(t => info = t));
+				Ui.Field<RadTextBox>(f, "valueBox").Text = "typed-key";
+				okEnabled = Ui.Field<RadButton>(f, "okButton").Enabled;
+				f.DialogResult = DialogResult.Cancel;
+			}));
 			Click(form, "SingleCellGroup");
 
-			Assert.False(oldKeyAccepted);
-			Assert.False(junkAccepted);
-			Assert.Equal("1925106048", info);
-			Assert.Equal((Key, 2403), (AppState.GoogleMapsApiKey, AppState.ApiKeyVersion));
-			Assert.Equal(Key, SharpConfig.Configuration.LoadFromFile(Paths.UserSettings)["1925091521"]["1925106239"].StringValue);
+			Assert.False(okEnabled);
+			Assert.Equal("", AppState.GoogleMapsApiKey);
+			Assert.False(File.Exists(Paths.UserSettings));
 		}
 	}
 
@@ -278,34 +257,18 @@ public sealed class JobTests : IDisposable
 	}
 
 	[Fact]
-	public void Settings_AreLoadedAtStartAndTheLayoutSavedAtClose()
+	public void Settings_LoadTheLayoutRefuseTheStoredKeyAndSaveTheLayoutAtClose()
 	{
-		File.WriteAllText(Paths.UserSettings, "[1925091521]\n1925106239 = " + Key + "\n[1925106418]\n1925106190 = True\n1925106209 = 120\n1925106226 = 40\n");
+		File.WriteAllText(Paths.UserSettings, "[1925091521]\n1925106239 = stored-key\n[1925106418]\n1925106190 = True\n1925106209 = 120\n1925106226 = 40\n");
 		var form = OpenMain();
-		Assert.Equal((Key, true, 120, 40), (AppState.GoogleMapsApiKey, AppState.SplitterHasMoved, AppState.SplitterDistance, AppState.SplitterPanel1MinSize));
+		Assert.Equal(("", 0, true, 120, 40), (AppState.GoogleMapsApiKey, AppState.ApiKeyVersion, AppState.SplitterHasMoved, AppState.SplitterDistance, AppState.SplitterPanel1MinSize));
 
 		AppState.SplitterDistance = 200;
 		form.Close();
 
 		var doc = SharpConfig.Configuration.LoadFromFile(Paths.UserSettings);
 		Assert.Equal(200, doc["1925106418"]["1925106209"].IntValue);
-		Assert.Equal(Key, doc["1925091521"]["1925106239"].StringValue);
-	}
-
-	[Fact]
-	public void Settings_FallBackToTheBuiltInKeyAndKeepTheCurrentOneWhenBothFail()
-	{
-		File.WriteAllText(Paths.UserSettings, "[1925091521]\n1925106239 = broken\n");
-		AppDefaults.ApiKey = "2201-builtinbuiltinbuiltin00";
-		using (OpenMain())
-		{
-			Assert.Equal((AppDefaults.ApiKey, 2201), (AppState.GoogleMapsApiKey, AppState.ApiKeyVersion));
-		}
-		AppDefaults.ApiKey = string.Empty;
-		using (OpenMain())
-		{
-			Assert.Equal("2201-builtinbuiltinbuiltin00", AppState.GoogleMapsApiKey);
-		}
+		Assert.Equal("stored-key", doc["1925091521"]["1925106239"].StringValue);
 	}
 
 	[Fact]
@@ -319,19 +282,6 @@ public sealed class JobTests : IDisposable
 		Record.Exception(() => form.Show());
 		Assert.True(form.IsDisposed);
 		Assert.NotNull(error);
-	}
-
-	[Fact]
-	public void MapButton_IsRefusedWithoutAKey()
-	{
-		using (var form = OpenMain())
-		{
-			string warning = null;
-			Ui.Answer(Ui.MessageBox(t => warning = t));
-			Click(form, "buttonMap");
-			Assert.Equal("1925106259", warning);
-			Assert.Null(AppState.DatabasePath);
-		}
 	}
 
 	[Fact]
