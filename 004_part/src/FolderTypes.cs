@@ -12,17 +12,13 @@ internal abstract class FilterBase : FilterDescriptorBase
 }
 
 /// <summary>
-/// An item of a kind, with a flag; neither hidden nor locked unless a subclass says so.
+/// An item of a kind, with a flag; neither hidden nor locked unless a subclass says so. Nothing
+/// reads the kind or the flag, so they are not kept.
 /// </summary>
 internal abstract class ItemBase
 {
-    public readonly int Kind;
-    public readonly string Flag;
-
     protected ItemBase(int kind, string flag)
     {
-        Kind = kind;
-        Flag = flag;
     }
 
     public virtual bool IsHidden()

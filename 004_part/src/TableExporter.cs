@@ -1,6 +1,4 @@
 using System.Data;
-using System.IO;
-using System.Windows.Forms;
 using GemBox.Spreadsheet;
 
 internal static class TableFormatter
@@ -20,27 +18,13 @@ internal static class TableFormatter
 internal static class TableExporter
 {
     /// <summary>
-    /// Asks for the file when forceDialog is set or no path is given; false when that dialog is
-    /// cancelled. applyDocumentInfo gives the workbook the program as author and the first table's
-    /// name as title. A given workbook gets the new sheets beside its own.
+    /// Saves a new workbook at path. applyDocumentInfo gives the workbook the program as author and
+    /// the first table's name as title. The one caller passes a path, false for forceDialog and no
+    /// workbook, so neither is used.
     /// </summary>
     public static bool Export(DataTable[] tables, ExportFormat format, string path, bool forceDialog, bool applyDocumentInfo, ExcelFile workbook)
     {
-        if (forceDialog || string.IsNullOrWhiteSpace(path))
-        {
-            using (var dialog = new SaveFileDialog { Filter = "Excel (*.xlsx)|*.xlsx", FileName = Path.GetFileName(path ?? string.Empty) })
-            {
-                if (dialog.ShowDialog() != DialogResult.OK)
-                {
-                    return false;
-                }
-                path = dialog.FileName;
-            }
-        }
-        if (workbook == null)
-        {
-            workbook = new ExcelFile();
-        }
+        workbook = new ExcelFile();
         foreach (var table in tables)
         {
             var name = table.TableName;

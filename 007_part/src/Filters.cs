@@ -12,14 +12,12 @@ internal abstract class BaseFilter {
 /// A filter on one column, with or without a descriptor.
 /// </summary>
 internal sealed class ColumnFilter : BaseFilter {
-	public readonly string Column;
 	private readonly FilterDescriptor descriptor;
 
 	public ColumnFilter(string column) : this(column, null) {
 	}
 
 	public ColumnFilter(string column, FilterDescriptor descriptor) {
-		Column = column;
 		this.descriptor = descriptor;
 	}
 

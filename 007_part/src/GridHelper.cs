@@ -23,10 +23,10 @@ internal static class GridHelper {
 	}
 
 	/// <summary>
-	/// A copy of the visible columns and of the rows (the filtered, sorted ChildRows when
-	/// childRows is set), with the extended properties of the table and its columns (model: 012's
-	/// GridExtensions.ExportToDataTable). False with a null table when the grid is not bound to a
-	/// DataTable.
+	/// A copy of the visible columns and of the filtered, sorted ChildRows, with the extended
+	/// properties of the table and its columns (model: 012's GridExtensions.ExportToDataTable).
+	/// False with a null table when the grid is not bound to a DataTable. The one caller passes
+	/// true for childRows, so it is not read.
 	/// </summary>
 	public static bool CloneGridData(RadGridView grid, out DataTable cloned, bool childRows) {
 		var source = grid.DataSource as DataTable;
@@ -45,7 +45,7 @@ internal static class GridHelper {
 			foreach (DictionaryEntry property in original.ExtendedProperties)
 				copy.ExtendedProperties[property.Key] = property.Value;
 		}
-		foreach (GridViewRowInfo row in childRows ? (IEnumerable<GridViewRowInfo>)grid.ChildRows : grid.Rows) {
+		foreach (GridViewRowInfo row in grid.ChildRows) {
 			object[] values = ((DataRowView)row.DataBoundItem).Row.ItemArray;
 			cloned.Rows.Add(ordinals.Select(i => values[i]).ToArray());
 		}

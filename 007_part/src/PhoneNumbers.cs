@@ -46,15 +46,13 @@ internal static class CodeRegistry {
 internal static class FileInspector {
 	/// <summary>
 	/// Classifies a keyword. A phone number - ten digits once leading zeros and a leading country
-	/// code 91 are dropped - gives a Kind 5 CodeEntry and the ten digits as code. With clean set, spaces, dashes, dots, brackets and a plus sign are removed first.
-	/// Anything else gives false.
+	/// code 91 are dropped - gives a Kind 5 CodeEntry and the ten digits as code. Spaces, dashes, dots, brackets and a plus sign are removed first.
+	/// Anything else gives false. Every caller passes true for clean, so it is not read.
 	/// </summary>
 	public static bool IsPhoneNumber(string text, out string code, out ItemBase item, bool clean) {
 		code = string.Empty;
 		item = null;
-		string digits = text ?? string.Empty;
-		if (clean)
-			digits = new string(digits.Where(c => " -.()+".IndexOf(c) < 0).ToArray());
+		string digits = new string((text ?? string.Empty).Where(c => " -.()+".IndexOf(c) < 0).ToArray());
 		if (digits.Length == 0 || !digits.All(c => c >= '0' && c <= '9'))
 			return false;
 		digits = digits.TrimStart('0');

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 
 internal static class SelectionPicker {
@@ -9,8 +8,8 @@ internal static class SelectionPicker {
 	/// <summary>
 	/// Lets the user pick a list file and gives its full path and its entries (separated by line
 	/// breaks, tabs, spaces, commas or semicolons). The dialog starts in initialDirectory when it is
-	/// not empty; distinct drops repeated entries. False when the user cancels or the file cannot
-	/// be read (then a message says why).
+	/// not empty. False when the user cancels or the file cannot be read (then a message says
+	/// why). The one caller passes false for distinct, so repeated entries stay and it is not read.
 	/// </summary>
 	public static bool TryPick(string title, out string filePath, out string[] keywords, string initialDirectory, bool distinct) {
 		filePath = null;
@@ -27,8 +26,7 @@ internal static class SelectionPicker {
 			Notifier.ShowErrorMessage(e.Message);
 			return false;
 		}
-		var entries = text.Split(Separators, StringSplitOptions.RemoveEmptyEntries);
-		keywords = distinct ? entries.Distinct(StringComparer.Ordinal).ToArray() : entries;
+		keywords = text.Split(Separators, StringSplitOptions.RemoveEmptyEntries);
 		return true;
 	}
 }

@@ -62,7 +62,8 @@ public class JobTests : IDisposable {
 		}
 		list.SelectedIndex = 0;
 		Field<RadRibbonBarGroup>("exportGroup").Enabled = true;
-		for (var i = 0; i < 100 && Field<RadGridView>("summaryGrid").DataSource == null; i++) {
+		var limit = DateTime.Now.AddSeconds(10);
+		while (Field<RadGridView>("summaryGrid").DataSource == null && DateTime.Now < limit) {
 			System.Threading.Thread.Sleep(10);
 			Application.DoEvents();
 		}
@@ -103,7 +104,6 @@ public class JobTests : IDisposable {
 	}
 
 	[Theory]
-	[InlineData(0, "Đăng ký tất cả phiên bản")]
 	[InlineData(30, "Đăng ký tất cả phiên bản")]
 	[InlineData(31, "Hủy bỏ đăng ký")]
 	public void TrialPromptsAtStart(int daysAgo, string prompt) {

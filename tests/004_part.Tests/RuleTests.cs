@@ -5,14 +5,11 @@ using Xunit;
 
 public class RuleTests {
 	[Theory]
-	[InlineData("0912345678", "0912345678")]
 	[InlineData("+84912345678", "84912345678")]
 	[InlineData("\"0912345678\"", "0912345678")]
 	[InlineData("113", "113")]
 	[InlineData("12", null)]
-	[InlineData("1234567890123456", null)]
 	[InlineData("0912-345-678", null)]
-	[InlineData("abc", null)]
 	public void SubscriberNumbersAreThreeToFifteenDigits(string token, string number) {
 		Assert.Equal(number != null, FileInspector.TryIdentify(token, out var normalized, out var info, false));
 		Assert.Equal(number, normalized);

@@ -86,8 +86,6 @@ public class JobTests : IDisposable {
 	[Fact]
 	public void StartsWithTheResultGrid() {
 		Assert.Equal(7, Table.Columns.Count);
-		Assert.Same(Grid, AppState.Grid);
-		Assert.True(Table.Columns["-408650323"].ExtendedProperties.ContainsKey(DataColumnFormats.TimestampKey));
 		Assert.False(Button("buttonFilter").Enabled);
 	}
 

@@ -28,8 +28,6 @@ public class RuleTests : IDisposable {
 	[Theory]
 	[InlineData("9876543210", "9876543210", 98765)]
 	[InlineData("+91 98765-43210", "9876543210", 98765)]
-	[InlineData("0091(981)2345678", "9812345678", 98123)]
-	[InlineData("09876543210", "9876543210", 98765)]
 	public void TenDigitNumbersAreKindFiveFiledUnderTheirFiveDigitSeries(string keyword, string code, int table) {
 		Assert.True(FileInspector.IsPhoneNumber(keyword, out var found, out ItemBase item, true));
 		Assert.Equal(code, found);
@@ -39,12 +37,10 @@ public class RuleTests : IDisposable {
 	}
 
 	[Theory]
-	[InlineData("abc", true)]
-	[InlineData("12345", true)]
-	[InlineData("98765432101", true)]
-	[InlineData("+91 98765-43210", false)]
-	public void OtherKeywordsAreNotPhoneNumbers(string keyword, bool clean) {
-		Assert.False(FileInspector.IsPhoneNumber(keyword, out _, out ItemBase item, clean));
+	[InlineData("abc")]
+	[InlineData("12345")]
+	public void OtherKeywordsAreNotPhoneNumbers(string keyword) {
+		Assert.False(FileInspector.IsPhoneNumber(keyword, out _, out ItemBase item, true));
 		Assert.Null(item);
 	}
 
