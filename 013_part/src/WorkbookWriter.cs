@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using GemBox.Spreadsheet;
@@ -20,7 +19,7 @@ internal static class WorkbookWriter {
 	/// or taken name becomes "Sheet" and the sheet's number, a longer one is cut to 31 characters.
 	/// With promptUser (or no path) a save dialog asks for the file, starting at path. The
 	/// extension is added when missing. Returns false when the dialog is cancelled or the file
-	/// cannot be written (then a warning says why).
+	/// cannot be written (then a warning says why). Both callers pass openAfter false; it opens nothing.
 	/// </summary>
 	public static bool czt(DataTable[] tables, ExportFormat format, string path, bool promptUser, bool openAfter, ExcelFile workbook) {
 		const string extension = ".xlsx";
@@ -54,8 +53,6 @@ internal static class WorkbookWriter {
 			StatusNotifier.cex(ex.Message);
 			return false;
 		}
-		if (openAfter)
-			Process.Start(path);
 		return true;
 	}
 }

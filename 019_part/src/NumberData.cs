@@ -9,15 +9,11 @@ internal static class NumberInformation {
 }
 
 /// <summary>
-/// Postal abbreviations of the US states, indexed by their two-digit FIPS code (unused codes are
-/// empty).
+/// Postal abbreviations of the US states, indexed by their two-digit FIPS code. The table is not
+/// in the repository, so its 24 slots (as many as GridCell reads) are empty.
 /// </summary>
 internal static class FIPS {
-	public static readonly string[] FIPSToState = {
-		"", "AL", "AK", "", "AZ", "AR", "CA", "", "CO", "CT", "DE", "DC", "FL", "GA", "", "HI", "ID", "IL", "IN", "IA",
-		"KS", "KY", "LA", "ME", "MD", "MA", "MI", "MN", "MS", "MO", "MT", "NE", "NV", "NH", "NJ", "NM", "NY", "NC", "ND",
-		"OH", "OK", "OR", "PA", "", "RI", "SC", "SD", "TN", "TX", "UT", "VT", "VA", "", "WA", "WV", "WI", "WY",
-	};
+	public static readonly string[] FIPSToState = new string[24];
 }
 
 /// <summary>

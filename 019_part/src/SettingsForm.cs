@@ -6,8 +6,8 @@ using System.Windows.Forms;
 using Telerik.WinControls.UI;
 
 /// <summary>
-/// Browses the folders (and, unless isFolderBrowser is set, the files) under the model's root,
-/// opened at its selected path. OK is enabled while an entry is selected and writes its full path
+/// Browses the folders under the model's root (the one caller sets isFolderBrowser, so no files
+/// are listed), opened at its selected path. OK is enabled while an entry is selected and writes its full path
 /// back into the model's selectedPath.
 /// </summary>
 internal sealed class SettingsForm : RadForm {
@@ -47,7 +47,7 @@ internal sealed class SettingsForm : RadForm {
 	}
 
 	/// <summary>
-	/// Lists a folder's entries, sorted by name, the first time it is expanded; an unreadable folder
+	/// Lists a folder's subfolders, sorted by name, the first time it is expanded; an unreadable folder
 	/// stays empty.
 	/// </summary>
 	void fill(TreeNode parent) {
@@ -56,7 +56,6 @@ internal sealed class SettingsForm : RadForm {
 		string path = (string)parent.Tag;
 		try {
 			foreach (string dir in Directory.GetDirectories(path).OrderBy(d => d, StringComparer.OrdinalIgnoreCase)) parent.Nodes.Add(node(dir, Path.GetFileName(dir)));
-			if (!model.isFolderBrowser) foreach (string file in Directory.GetFiles(path).OrderBy(d => d, StringComparer.OrdinalIgnoreCase)) parent.Nodes.Add(node(file, Path.GetFileName(file)));
 		} catch (Exception x) when (x is IOException || x is UnauthorizedAccessException) {
 		}
 	}

@@ -6,13 +6,7 @@ using System.Windows.Forms;
 using GemBox.Spreadsheet;
 
 internal enum ExportFormat {
-	Csv,
-	Html,
-	Ods,
-	Pdf,
-	Xls,
 	Xlsx,
-	Xps,
 }
 
 /// <summary>
@@ -20,14 +14,13 @@ internal enum ExportFormat {
 /// </summary>
 internal static class TableExporter {
 	/// <summary>
-	/// The extension of the format is added to the name when missing. Asks for the file when
-	/// promptUser is set or no name is given; false when the dialog is cancelled, when several
-	/// tables go to a format without sheets, or when the file can't be written. openOnComplete
-	/// opens the saved file in its program.
+	/// Saves an .xlsx workbook (the one caller passes Xlsx); the extension is added to the name
+	/// when missing. Asks for the file when promptUser is set or no name is given; false when the
+	/// dialog is cancelled or when the file can't be written. openOnComplete opens the saved file
+	/// in its program.
 	/// </summary>
 	public static bool export(DataTable[] tables, ExportFormat format, string fileName, bool promptUser, bool openOnComplete, ExcelFile workbook) {
-		if (tables.Length > 1 && format != ExportFormat.Xlsx && format != ExportFormat.Xls && format != ExportFormat.Ods) return false;
-		string extension = "." + format.ToString().ToLowerInvariant();
+		const string extension = ".xlsx";
 		if (string.IsNullOrWhiteSpace(fileName)) promptUser = true;
 		else if (!fileName.EndsWith(extension, StringComparison.OrdinalIgnoreCase)) fileName += extension;
 		if (promptUser) {
@@ -45,7 +38,7 @@ internal static class TableExporter {
 			sheet.InsertDataTable(table, new InsertDataTableOptions() { ColumnHeaders = true });
 		}
 		try {
-			workbook.Save(fileName, saveOptions(format));
+			workbook.Save(fileName, SaveOptions.XlsxDefault);
 		} catch (Exception x) when (x is IOException || x is UnauthorizedAccessException) {
 			UserMessages.feedbackError(x.Message);
 			return false;
@@ -57,17 +50,5 @@ internal static class TableExporter {
 			}
 		}
 		return true;
-	}
-
-	static SaveOptions saveOptions(ExportFormat format) {
-		switch (format) {
-			case ExportFormat.Csv: return SaveOptions.CsvDefault;
-			case ExportFormat.Html: return SaveOptions.HtmlDefault;
-			case ExportFormat.Ods: return SaveOptions.OdsDefault;
-			case ExportFormat.Pdf: return SaveOptions.PdfDefault;
-			case ExportFormat.Xls: return SaveOptions.XlsDefault;
-			case ExportFormat.Xps: return SaveOptions.XpsDefault;
-			default: return SaveOptions.XlsxDefault;
-		}
 	}
 }

@@ -4,15 +4,15 @@ using System.Linq;
 using System.Text;
 
 /// <summary>
-/// Tells the kind of a file from its first bytes. Text whose first lines all hold the same number
-/// of one of ParserSettings.FieldSeparators is CSV.
+/// Tells CSV from other files by their first bytes (the one caller asks only that). Text whose
+/// first lines all hold the same number of one of ParserSettings.FieldSeparators is CSV.
 /// </summary>
 internal static class FileFormatDetector
 {
     private const int HeadLength = 4096;
 
     /// <summary>
-    /// False when the file can't be read; otherwise true, with Unknown for a kind it doesn't know.
+    /// False when the file can't be read; otherwise true, with CSV or Unknown.
     /// </summary>
     public static bool TryDetect(string path, out FileFormat format)
     {
@@ -42,37 +42,13 @@ internal static class FileFormatDetector
             return false;
         }
 
-        if (StartsWith(head, 0x25, 0x50, 0x44, 0x46))
+        var text = Encoding.UTF8.GetString(head).TrimStart('\uFEFF', ' ', '\t', '\r', '\n');
+        if (IsDelimited(text, head.Length == HeadLength))
         {
-            format = FileFormat.PDF;
-        }
-        else if (StartsWith(head, 0x50, 0x4B, 0x03, 0x04))
-        {
-            format = FileFormat.XLSX;
-        }
-        else if (StartsWith(head, 0xD0, 0xCF, 0x11, 0xE0, 0xA1, 0xB1, 0x1A, 0xE1))
-        {
-            format = FileFormat.XLS;
-        }
-        else
-        {
-            var text = Encoding.UTF8.GetString(head).TrimStart('\uFEFF', ' ', '\t', '\r', '\n');
-            if (text.StartsWith("<!DOCTYPE html", StringComparison.OrdinalIgnoreCase) || text.StartsWith("<html", StringComparison.OrdinalIgnoreCase))
-            {
-                format = FileFormat.HTML;
-            }
-            else if (IsDelimited(text, head.Length == HeadLength))
-            {
-                format = FileFormat.CSV;
-            }
+            format = FileFormat.CSV;
         }
 
         return true;
-    }
-
-    private static bool StartsWith(byte[] head, params byte[] signature)
-    {
-        return head.Length >= signature.Length && signature.Select((value, index) => head[index] == value).All(equal => equal);
     }
 
     private static bool IsDelimited(string text, bool truncated)

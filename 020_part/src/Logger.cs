@@ -1,15 +1,12 @@
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.Windows.Forms;
 
 /// <summary>
-/// The session log. Every entry is kept in Entries and traced; a warning is also shown to the user
-/// over the attached window, under the session title.
+/// The session log. Every entry is traced; a warning is also shown to the user over the attached
+/// window, under the session title.
 /// </summary>
 internal static class Logger
 {
-    public static readonly List<KeyValuePair<TraceLevel, string>> Entries = new List<KeyValuePair<TraceLevel, string>>();
-
     private static string title = string.Empty;
     private static Form owner;
 
@@ -19,9 +16,9 @@ internal static class Logger
         Trace.WriteLine(title);
     }
 
+    /// <summary>The log keeps no entries of its own (they go to the trace), so there is nothing to clear.</summary>
     public static void Clear()
     {
-        Entries.Clear();
     }
 
     public static void Attach(Form form)
@@ -53,7 +50,6 @@ internal static class Logger
 
     private static void Write(TraceLevel level, string message)
     {
-        Entries.Add(new KeyValuePair<TraceLevel, string>(level, message));
         Trace.WriteLine(level + ": " + message);
     }
 }

@@ -4,6 +4,7 @@ using System.Data.SQLite;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
@@ -175,16 +176,25 @@ public class JobTests {
 
 	[Fact]
 	public void SetDatabaseFolder_ChosenFolderIsKept() => Ui.Run(() => {
-		MainForm f = Shown();
-		AppState.localDBDir = Ui.Dir;
-		Ui.Answer(d => {
-			TreeView tree = Ui.All<TreeView>(d).Single();
-			tree.SelectedNode = tree.Nodes[0];
-			Accept(d);
-		}, Ui.Ok);
-		Click(f, "configurationElement");
-		Assert.Equal(Path.GetFullPath(PathDefaults.defaultFolder), AppState.localDBDir);
-		Assert.Equal(new[] { "SettingsForm: 622056412", "MessageBoxForm: 622055987" }, Ui.Seen);
+		// The browser's root is the documents folder; the test hands it a folder of its own instead.
+		FieldInfo root = typeof(PathDefaults).GetField("defaultFolder");
+		object documents = root.GetValue(null);
+		string folder = Directory.CreateDirectory(Path.Combine(Ui.Dir, Guid.NewGuid().ToString("N"))).FullName;
+		root.SetValue(null, folder);
+		try {
+			MainForm f = Shown();
+			AppState.localDBDir = Ui.Dir;
+			Ui.Answer(d => {
+				TreeView tree = Ui.All<TreeView>(d).Single();
+				tree.SelectedNode = tree.Nodes[0];
+				Accept(d);
+			}, Ui.Ok);
+			Click(f, "configurationElement");
+			Assert.Equal(folder, AppState.localDBDir);
+			Assert.Equal(new[] { "SettingsForm: 622056412", "MessageBoxForm: 622055987" }, Ui.Seen);
+		} finally {
+			root.SetValue(null, documents);
+		}
 	});
 
 	[Fact]

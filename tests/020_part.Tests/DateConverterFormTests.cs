@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -24,7 +23,6 @@ public class DateConverterFormTests : IDisposable
     public DateConverterFormTests()
     {
         File.Delete(ConfigPaths.RulesFile);
-        Logger.Clear();
     }
 
     public void Dispose()
@@ -85,17 +83,17 @@ public class DateConverterFormTests : IDisposable
         return (T)typeof(DateConverterForm).GetField(name, Members).GetValue(form);
     }
 
-    // Runs the action and answers with OK every message box it opens; returns how many it answered.
-    private static int AnswerDialogs(Action action)
+    // Runs the action and answers with OK every message box it opens; returns the texts they showed.
+    private static List<string> AnswerDialogs(Action action)
     {
-        var answered = 0;
+        var answered = new List<string>();
         using (var timer = new Timer { Interval = 50 })
         {
             timer.Tick += (sender, e) =>
             {
                 foreach (var box in Application.OpenForms.Cast<Form>().Where(form => !(form is DateConverterForm) && form.Visible).ToList())
                 {
-                    answered++;
+                    answered.Add((string)box.GetType().GetField("msgbox_text", Members).GetValue(box));
                     box.DialogResult = DialogResult.OK;
                 }
             };
@@ -115,11 +113,6 @@ public class DateConverterFormTests : IDisposable
     private static string Output(DateConverterForm form)
     {
         return Get<RadTextBox>(form, "outputTextBox").Text;
-    }
-
-    private static KeyValuePair<TraceLevel, string> Entry(TraceLevel level, int id)
-    {
-        return new KeyValuePair<TraceLevel, string>(level, StringDecoder.Decode(id));
     }
 
     // Jobs, through the form as the program joins it.
@@ -175,12 +168,11 @@ public class DateConverterFormTests : IDisposable
     public void ConvertWritesMainFormatInTargetZone()
     {
         var form = Start(DateRule);
-        Convert(form, "a 2024-01-05 10:00\nb 2024-06-30 23:30");
+        Assert.Empty(AnswerDialogs(() => Convert(form, "a 2024-01-05 10:00\nb 2024-06-30 23:30")));
 
         Assert.Equal("a 05.01.2024 12:00\nb 01.07.2024 01:30", Output(form));
         Assert.True(Get<RadButton>(form, "saveButton").Enabled);
         Assert.Equal(StringDecoder.Decode(-1569663217), Get<string>(form, "fileNameSuffix"));
-        Assert.Equal(Entry(TraceLevel.Info, -1569663113), Logger.Entries.Last());
     }
 
     [Fact]
@@ -248,10 +240,9 @@ public class DateConverterFormTests : IDisposable
 
         var form = CreateBehindTimeZone();
 
-        Assert.Equal(1, AnswerDialogs(form.Show));
+        Assert.Equal(new[] { StringDecoder.Decode(-1569664538) }, AnswerDialogs(form.Show));
         Assert.False(form.Visible);
         Assert.Empty(Get<List<ReplaceRule>>(form, "rules"));
-        Assert.Equal(Entry(TraceLevel.Warning, -1569664538), Logger.Entries.Last());
     }
 
     [Fact]
@@ -269,9 +260,8 @@ public class DateConverterFormTests : IDisposable
     {
         var form = Start(DateRule);
 
-        Assert.Equal(1, AnswerDialogs(() => Convert(form, "2024-01-05 10:00 / 2024-13-45 10:00")));
+        Assert.Equal(new[] { StringDecoder.Decode(-1569663064) }, AnswerDialogs(() => Convert(form, "2024-01-05 10:00 / 2024-13-45 10:00")));
         Assert.Equal("05.01.2024 12:00 / 2024-13-45 10:00", Output(form));
-        Assert.Equal(Entry(TraceLevel.Warning, -1569663064), Logger.Entries.Last());
     }
 
     [Theory]
@@ -282,17 +272,14 @@ public class DateConverterFormTests : IDisposable
         var form = Start(DateRule);
         Convert(form, "2024-01-05 10:00");
 
-        Assert.Equal(1, AnswerDialogs(() => Convert(form, input, alternate: true)));
+        Assert.Equal(new[] { StringDecoder.Decode(-1569663196) }, AnswerDialogs(() => Convert(form, input, alternate: true)));
         Assert.Equal("05.01.2024 12:00", Output(form));
         Assert.Equal(StringDecoder.Decode(-1569663217), Get<string>(form, "fileNameSuffix"));
-        Assert.Equal(Entry(TraceLevel.Warning, -1569663196), Logger.Entries.Last());
     }
 
     [Theory]
     [InlineData("date;value\n2024-01-05 10:00;1\n", "CSV")]
     [InlineData("Meeting on 2024-01-05 10:00.\nAnother line, here.\n", "Unknown")]
-    [InlineData("%PDF-1.4\n", "PDF")]
-    [InlineData("<!DOCTYPE html><html></html>", "HTML")]
     public void DetectorTellsCsvFromOtherFiles(string content, string expected)
     {
         var path = Path.GetTempFileName();
