@@ -223,7 +223,7 @@ namespace Telerik.WinControls.UI
 		}
 
 		public RadTreeNode(string text) {
-			this.text = text ?? "";
+			this.text = name = text ?? "";
 		}
 
 		public RadTreeNode(string text, bool expanded) : this(text) {

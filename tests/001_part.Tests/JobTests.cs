@@ -237,6 +237,8 @@ public class JobTests : IDisposable {
 		Assert.Equal(Color.DarkBlue, Node(form, "bee.txt").ForeColor);
 		// Another extension is refused.
 		Assert.Equal("bee.txt", Ui.EditLabel(form.treeView, Node(form, "bee.txt"), "bee.doc"));
+		// A name typed without its extension gets it back.
+		Assert.Equal("cee.txt", Ui.EditLabel(form.treeView, Node(form, "bee.txt"), "cee"));
 	});
 
 	[Fact]
