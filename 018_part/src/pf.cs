@@ -85,7 +85,7 @@ public sealed class ImportDialog : Telerik.WinControls.UI.RadForm
 
     private bool CheckSDR(string sPath, out string sMsg)
     {
-        if (!no.cwp(sPath, out kj eFileType) || eFileType != kj.XLSX)
+        if (!no.cwp(sPath, out FileFormat eFileType) || eFileType != FileFormat.XLSX)
         {
             sMsg = StringDecoder.bxj(1935810932);
             return false;
@@ -482,10 +482,10 @@ internal sealed class ProductCode
 
         // Only a numeric 404 or 405 in the first three characters is accepted; any other value
         // fails without reading further.
-        if (pg.dex(sh, 0, 3, out int imsc) &&
+        if (NumberParser.TryParseDigitsRange(sh, 0, 3, out int imsc) &&
             (imsc == 404 || imsc == 405))
         {
-            if (pg.dex(sh, 3, 2, out int imcc))
+            if (NumberParser.TryParseDigitsRange(sh, 3, 2, out int imcc))
             {
                 // With 404 the code is always two digits, so parsing resumes at index 5. For
                 // example, "40412..." gives 404 and 12 if mj.csn accepts that pair.
@@ -498,7 +498,7 @@ internal sealed class ProductCode
                 {
                     // Only 405 gets a second try with a three-digit code, which needs more than
                     // five characters. A match moves the parse start to index 6.
-                    if (imsc == 405 && sh.Length > 5 && pg.dex(sh, 3, 3, out imcc) && mj.csn(imsc, imcc, out code))
+                    if (imsc == 405 && sh.Length > 5 && NumberParser.TryParseDigitsRange(sh, 3, 3, out imcc) && mj.csn(imsc, imcc, out code))
                     {
                         iParseStart = 6;
                         return true;
@@ -516,7 +516,7 @@ internal sealed class ProductCode
         // Either '-' or '_' splits the string. Only the first two parts are read, so "404-12-x"
         // yields 404 and 12.
         string[] sa = sn.Split(Separators);
-        if (sa.Length >= 2 && pg.dex(sa[0], out int im) && pg.dex(sa[1], out int ic) &&
+        if (sa.Length >= 2 && NumberParser.TryParseDigits(sa[0], out int im) && NumberParser.TryParseDigits(sa[1], out int ic) &&
             mj.csn(im, ic, out code))
         {
             return true;
