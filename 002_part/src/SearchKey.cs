@@ -29,7 +29,7 @@ internal sealed class SearchKey : BaseCode
     /// </summary>
     public static SearchKey Parse(string __) => new SearchKey
     {
-        Code = Decoder.ParseInt(__.Split('~')[0]),
+        Code = NumberParser2.ParseInt(__.Split('~')[0]),
         Text = __.Split('~')[1]
     };
 }
