@@ -9,7 +9,7 @@ internal sealed class CheckedListDialog : RadForm
 {
   private readonly IList<string> items;
   private readonly string initialSelection;
-  private SelectionSynchronizer synchronizer;
+  private SelectAllToggleBinder synchronizer;
   private IContainer components;
   private RadCheckedListBox listBox;
   private RadButton okButton;
@@ -28,7 +28,7 @@ internal sealed class CheckedListDialog : RadForm
 
   private void Dialog_Load(object sender, EventArgs e)
   {
-    this.synchronizer = new SelectionSynchronizer((RadToggleButton) this.selectAllCheckBox, new StateChangedEventHandler(this.SelectAll_ToggleStateChanged), (RadListView) this.listBox, new ListViewItemEventHandler(this.List_ItemCheckedChanged));
+    this.synchronizer = new SelectAllToggleBinder(this.selectAllCheckBox, new StateChangedEventHandler(this.SelectAll_ToggleStateChanged), (RadListView) this.listBox, new ListViewItemEventHandler(this.List_ItemCheckedChanged));
     this.listBox.BeginUpdate();
     for (int index = 0; index < this.items.Count; ++index)
       this.listBox.Items.Add(this.items[index]);
@@ -52,14 +52,14 @@ internal sealed class CheckedListDialog : RadForm
 
   private void SelectAll_ToggleStateChanged(object sender, Telerik.WinControls.UI.StateChangedEventArgs e)
   {
-    if (!this.synchronizer.dta(e.ToggleState))
+    if (!this.synchronizer.ToggleAllListItems(e.ToggleState))
       return;
     this.UpdateCount();
   }
 
   private void List_ItemCheckedChanged(object sender, ListViewItemEventArgs e)
   {
-    this.synchronizer.dsz();
+    this.synchronizer.UpdateListToggle();
     this.UpdateCount();
   }
 

@@ -30,7 +30,7 @@ internal sealed class Choice : ChoiceBase
 		string[] array = str.Split('~');
 		return new Choice
 		{
-			cxm = NumberParser.dez(array[0]),
+			cxm = NumberParser.ParseDigits(array[0]),
 			cxn = array[1]
 		};
 	}

@@ -6,7 +6,7 @@ using System.Data;
 /// </summary>
 internal static class EntryCatalog
 {
-	public static Dictionary<int, CatalogEntry> Entries;
+	public static Dictionary<int, NamePair> Entries;
 
 	static EntryCatalog()
 	{
@@ -15,17 +15,17 @@ internal static class EntryCatalog
 			return;
 		}
 		// If loading fails, the catalog is left empty rather than null.
-		Entries = new Dictionary<int, CatalogEntry>(0);
+		Entries = new Dictionary<int, NamePair>(0);
 	}
 
 	internal static void LoadEntries(DataTable dt)
 	{
 		DataRowCollection rows = dt.Rows;
-		Entries = new Dictionary<int, CatalogEntry>(rows.Count);
+		Entries = new Dictionary<int, NamePair>(rows.Count);
 		for (int i = 0; i < rows.Count; i++)
 		{
 			DataRow row = rows[i];
-			Entries.Add((int)row[0], new CatalogEntry((string)row[1], (string)row[2]));
+			Entries.Add((int)row[0], new NamePair((string)row[1], (string)row[2]));
 		}
 	}
 }

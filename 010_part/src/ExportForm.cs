@@ -11,7 +11,7 @@ using Telerik.WinControls.UI;
 /// </summary>
 public sealed class ExportForm : RadForm
 {
-    private SelectionSynchronizer selectionSynchronizer;
+    private SelectAllToggleBinder selectionSynchronizer;
     private IContainer components;
     private RadSplitContainer mainSplitContainer;
     private SplitPanel contentPanel;
@@ -43,7 +43,7 @@ public sealed class ExportForm : RadForm
     {
         // The synchronizer receives both handlers so it can detach them while it changes states,
         // which avoids recursion between Select All and the item checks.
-        this.selectionSynchronizer = new SelectionSynchronizer(this.selectAllCheckBox, this.OnSelectAllToggleStateChanged, this.selectionListBox, this.OnSelectionItemCheckedChanged);
+        this.selectionSynchronizer = new SelectAllToggleBinder(this.selectAllCheckBox, this.OnSelectAllToggleStateChanged, this.selectionListBox, this.OnSelectionItemCheckedChanged);
 
         for (int setIndex = 0; setIndex < PageCatalog.DatabaseSets.Count; setIndex++)
         {
@@ -51,9 +51,9 @@ public sealed class ExportForm : RadForm
             RadTreeNode setNode = this.filesTreeView.Nodes.Add(databaseSet.Name);
             setNode.Expanded = true;
 
-            for (int fileIndex = 0; fileIndex < databaseSet.Loader.FileNames.Count; fileIndex++)
+            for (int fileIndex = 0; fileIndex < databaseSet.Config.FileNames.Count; fileIndex++)
             {
-                setNode.Nodes.Add(databaseSet.Loader.FileNames[fileIndex]);
+                setNode.Nodes.Add(databaseSet.Config.FileNames[fileIndex]);
             }
         }
 
@@ -91,14 +91,14 @@ public sealed class ExportForm : RadForm
 
     private void SynchronizeSelectAll()
     {
-        this.selectionSynchronizer.UpdateCheckBoxState();
+        this.selectionSynchronizer.UpdateListToggle();
     }
 
     private void OnSelectAllToggleStateChanged(object sender, StateChangedEventArgs e)
     {
         // The count and Remove button are updated only when the synchronizer reports that it
         // applied the new state.
-        if (this.selectionSynchronizer.ApplyToggleState(e.ToggleState))
+        if (this.selectionSynchronizer.ToggleAllListItems(e.ToggleState))
         {
             this.UpdateSelectionCount();
             this.removeButton.Enabled = (this.selectionListBox.CheckedItems.Count != 0);
@@ -215,7 +215,7 @@ public sealed class ExportForm : RadForm
         for (int index = 0; index < this.selectionListBox.Items.Count; index++)
         {
             NodeLocation location = (NodeLocation)this.selectionListBox.Items[index].Tag;
-            ConfigLoader loader = PageCatalog.DatabaseSets[location.DatabaseIndex].Loader;
+            ConfigLoader loader = PageCatalog.DatabaseSets[location.DatabaseIndex].Config;
             string sourcePath = loader.FolderPath + @"\" + loader.FileNames[location.FileIndex];
             string targetName = this.selectionListBox.Items[index].Text;
             string targetPath = System.IO.Path.Combine(targetFolder, targetName);

@@ -54,13 +54,13 @@ public sealed class ExportRangeForm : RadForm
 		});
 		// Only files whose dfp is 1 or 6 set the bounds; other files are copied whole and never
 		// trimmed.
-		minTime = DateTimeHelper.cwx(files.Min((MediaFile casefile) => casefile.dgk));
+		minTime = DateTimeExtensions.TruncateToMinute(files.Min((MediaFile casefile) => casefile.dgk));
 		maxTime = files.Max((MediaFile casefile) => casefile.dgl);
 		// A last record with nonzero seconds lifts the upper bound to the next whole minute, so
 		// that record stays inside the range the pickers allow.
 		if (maxTime.Second != 0)
 		{
-			maxTime = DateTimeHelper.cwx(maxTime).AddMinutes(1.0);
+			maxTime = DateTimeExtensions.TruncateToMinute(maxTime).AddMinutes(1.0);
 		}
 		PickerBounds.cws(startDatePicker);
 		PickerBounds.cwt(startDatePicker, minTime, maxTime);
@@ -79,8 +79,8 @@ public sealed class ExportRangeForm : RadForm
 	private void OkButton_Click(object sender, EventArgs e)
 	{
 		string text;
-		DateTime dateTime = DateTimeHelper.cwy(startDatePicker.Value, startTimePicker.Value.Value);
-		DateTime dateTime2 = DateTimeHelper.cwy(endDatePicker.Value, endTimePicker.Value.Value);
+		DateTime dateTime = DateTimeExtensions.CombineWithTime(startDatePicker.Value, startTimePicker.Value.Value);
+		DateTime dateTime2 = DateTimeExtensions.CombineWithTime(endDatePicker.Value, endTimePicker.Value.Value);
 		// Both ends are inclusive; a start after the end, or either end outside the case span, is
 		// refused before any folder is made.
 		if (dateTime > dateTime2 || dateTime < minTime || dateTime2 > maxTime)
@@ -100,7 +100,7 @@ public sealed class ExportRangeForm : RadForm
 			// yet, so earlier exports are never overwritten.
 			while (true)
 			{
-				text = databaseSet.dot.dqx + ResourceText.csz(1263267365) + num.ToString();
+				text = databaseSet.Config.FolderPath + ResourceText.csz(1263267365) + num.ToString();
 				if (!Directory.Exists(text))
 				{
 					Directory.CreateDirectory(text);
@@ -108,13 +108,13 @@ public sealed class ExportRangeForm : RadForm
 				}
 				num++;
 			}
-			string text2 = databaseSet.dot.dqx + ResourceText.csz(1263252804);
+			string text2 = databaseSet.Config.FolderPath + ResourceText.csz(1263252804);
 			if (File.Exists(text2))
 			{
 				groupStore = new GroupConfigStore();
 				groupStore.LoadGroups(text2, databaseSet.Databases);
 			}
-			using (ProgressDialog progress = new ProgressDialog(ResourceText.csz(1263252794), delegate
+			using (WaitingDialog progress = new WaitingDialog(ResourceText.csz(1263252794), delegate
 			{
 				ExportRange(dateTime, dateTime2, text);
 			}))
@@ -137,7 +137,7 @@ public sealed class ExportRangeForm : RadForm
 
 	private void ExportRange(DateTime startTime, DateTime endTime, string tmp)
 	{
-		Configuration config = ConfigLoader.drd(databaseSet.dot.dqy, databaseSet.dot.dqz);
+		Configuration config = ConfigLoader.LoadConfiguration(databaseSet.Config.dqy, databaseSet.Config.dqz);
 		Section section = config[ResourceText.csz(1263258743)];
 		foreach (MediaFile item in databaseSet.Databases)
 		{

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Telerik.WinControls.UI;
 
 /// <summary>
-/// Dialog that asks for a case name, prefilled from the file name in configLoader.dqx; on OK the
+/// Dialog that asks for a case name, prefilled from the file name in configLoader.FolderPath; on OK the
 /// trimmed name is returned in Tag.
 /// </summary>
 public sealed class FileNameDialog : RadForm
@@ -29,8 +29,8 @@ public sealed class FileNameDialog : RadForm
 
     private void FileNameDialog_Load(object sender, EventArgs eventArgs)
     {
-        sourceTextBox.Text = configLoader.dqx;
-        nameTextBox.Text = Path.GetFileName(configLoader.dqx);
+        sourceTextBox.Text = configLoader.FolderPath;
+        nameTextBox.Text = Path.GetFileName(configLoader.FolderPath);
     }
 
     private void NameTextBox_TextChanged(object sender, EventArgs eventArgs)
@@ -45,7 +45,7 @@ public sealed class FileNameDialog : RadForm
         var text = nameTextBox.Text.Trim();
         // A name that od.dkg matches against any existing case name is rejected and the dialog
         // stays open.
-        if (PageCatalog.crt.Any(set => od.dkg(set.Name, text)))
+        if (PageCatalog.DatabaseSets.Any(set => od.dkg(set.Name, text)))
         {
             Notifier.drm(ResourceText.csz(1263252172));
         }

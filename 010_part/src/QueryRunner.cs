@@ -7,9 +7,9 @@ internal static class QueryRunner
     /// <returns>Number of cases in which records were found</returns>
     public static int QueryResults(List<qx> list, out DataTable dt)
     {
-        // The checkbox chooses between searching every case in PageCatalog.crt and only the
+        // The checkbox chooses between searching every case in PageCatalog.DatabaseSets and only the
         // current case.
-        return qv.dud.cfu.Checked ? QueryResults(PageCatalog.crt, list, out dt) :
+        return qv.dud.cfu.Checked ? QueryResults(PageCatalog.DatabaseSets, list, out dt) :
                                         QueryResults(new[] { qv.dud.cer }, list, out dt);
     }
 

@@ -17,10 +17,10 @@ public sealed class SqliteDatabaseSet
   {
     this.Name = path;
     this.Config = config;
-    this.Databases = new List<MediaFile>(config.dra.Count);
-    for (int index1 = 0; index1 < config.dra.Count; ++index1)
+    this.Databases = new List<MediaFile>(config.FileNames.Count);
+    for (int index1 = 0; index1 < config.FileNames.Count; ++index1)
     {
-      string path1 = config.dqx + jx.csz(1263257619) + config.dra[index1];
+      string path1 = config.FolderPath + jx.csz(1263257619) + config.FileNames[index1];
       rf headerData;
       if (MediaFile.dhq(path1, out headerData))
       {

@@ -121,6 +121,6 @@ internal sealed class TaggedValue : ChoiceBase
     public static TaggedValue Deserialize(string str)
     {
         // Expects the form "x~y"; with no '~' the [1] index throws.
-        return new TaggedValue {cxm = NumberParser.dez(str.Split('~')[0]), cxn = str.Split('~')[1]};
+        return new TaggedValue {cxm = NumberParser.ParseDigits(str.Split('~')[0]), cxn = str.Split('~')[1]};
     }
 }
