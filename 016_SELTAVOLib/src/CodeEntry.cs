@@ -110,7 +110,7 @@ internal sealed class CodeEntry : CodeBase
    /// </summary>
    public static CodeEntry Parse(string text) {
       string[] parts = text.Split('~');
-      return new CodeEntry { Code = NumberParser.Parse(parts[0]), Label = parts[1] };
+      return new CodeEntry { Code = NumberParser.ParseDigits(parts[0]), Label = parts[1] };
    }
 }
 
@@ -124,7 +124,7 @@ internal sealed class CodeEntryWithInfo : CodeBase
 
    public static bool TryCreate(string text, out CodeBase entry) {
       // Only the first 8 characters form the group code.
-      int code = NumberParser.Parse(text, 0, 8);
+      int code = NumberParser.ParseDigitsRange(text, 0, 8);
       if (!GroupCodeTable.GroupEntries.TryGetValue(code, out LocationKey info)) {
          entry = null;
          return false;
@@ -144,9 +144,9 @@ internal sealed class CodeEntryWithInfo : CodeBase
    public static CodeEntryWithInfo Parse(string text) {
       string[] parts = text.Split('~');
       return new CodeEntryWithInfo {
-         Code = NumberParser.Parse(parts[0]),
+         Code = NumberParser.ParseDigits(parts[0]),
          Label = parts[1],
-         Info = LocationKey.Create(NumberParser.Parse(parts[2]), NumberParser.Parse(parts[3]))
+         Info = LocationKey.Create(NumberParser.ParseDigits(parts[2]), NumberParser.ParseDigits(parts[3]))
       };
    }
 }

@@ -52,7 +52,7 @@ internal static class SourceFileLoader
       }
 
       // select single html file
-      FileSelectorForm htmlForm = new(Consts.SelectHtmlFormCaption, htmlFileNames);
+      ListPickerDialog htmlForm = new(Consts.SelectHtmlFormCaption, htmlFileNames);
       using (htmlForm) {
          if (htmlForm.ShowDialog() != DialogResult.OK) {
             return false;
@@ -92,7 +92,7 @@ internal static class SourceFileLoader
 
       // select html files in MultiFileSelectorForm
       int[] selectedHtmlIndexes;
-      MultiFileSelectorForm htmlForm = new(Consts.SelectHtmlFormCaption, htmlFileNames, string.Empty);
+      ItemSelectionForm htmlForm = new(Consts.SelectHtmlFormCaption, htmlFileNames, string.Empty);
       using (htmlForm) {
          if (htmlForm.ShowDialog() != DialogResult.OK) {
             return false;

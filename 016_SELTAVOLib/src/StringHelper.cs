@@ -37,7 +37,7 @@ internal static class CodeValidator
    /// nonzero only for 91, 9191 or 910091.
    /// </summary>
    public static bool IsValidCode(string code, int length) {
-      if (!NumberParser.TryParse(code, 0, length, out int leadingDigits)) {
+      if (!NumberParser.TryParseDigitsRange(code, 0, length, out int leadingDigits)) {
          return false;
       }
 
@@ -75,7 +75,7 @@ internal static class CodeValidator
             return false;
       }
 
-      if (!NumberParser.TryParse(code, 0, 4, out int mcc)) {
+      if (!NumberParser.TryParseDigitsRange(code, 0, 4, out int mcc)) {
          return false;
       }
 
