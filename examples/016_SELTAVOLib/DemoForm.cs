@@ -69,7 +69,7 @@ internal sealed class DemoForm : RadForm {
 		buttons.Controls.Add(toPicker);
 		Add(buttons, "Filter dates", FilterDates);
 		buttons.Controls.Add(groupTypeList);
-		Add(buttons, "Save and load groups", SaveAndLoadGroups);
+		Add(buttons, "Save/load groups", SaveAndLoadGroups);
 		Add(buttons, "Day index", BuildDayIndex);
 		Add(buttons, "Read text export", ReadTextExport);
 		Add(buttons, "Confirm", Confirm);
@@ -87,9 +87,19 @@ internal sealed class DemoForm : RadForm {
 		Load += (sender, e) => top.LockMeasuredSize();
 	}
 
-	static void Add(Control buttons, string text, Action action) {
+	/// <summary>
+	/// A button for one job; a job that stops with an error shows the error in the status line.
+	/// </summary>
+	void Add(Control buttons, string text, Action action) {
 		RadButton button = new RadButton { Text = text, AutoSize = true };
-		button.Click += (sender, e) => action();
+		button.Click += (sender, e) => {
+			try {
+				action();
+			}
+			catch (Exception ex) {
+				status.Text = "Stopped: " + ex.Message;
+			}
+		};
 		buttons.Controls.Add(button);
 	}
 
