@@ -5,6 +5,7 @@ using System.Collections.Specialized;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.UI;
+using NotifyCollectionChangedEventHandler = Telerik.WinControls.Data.NotifyCollectionChangedEventHandler;
 
 // Consolidates Duplicated Code
 internal sealed class CheckAllSynchronizer

@@ -80,8 +80,9 @@ internal static class DataTableExtensions
     {
         DataView dataView = sourceTable.DefaultView;
         // This sorts the shared DefaultView of the source table as well, and the sort stays on it
-        // after this call returns.
-        dataView.Sort = "PROVIDER ASC, EQUIPMENT ASC, MATLDESC ASC";
+        // after this call returns. Only the sort columns the table holds are used.
+        dataView.Sort = String.Join(", ", new[] { "PROVIDER", "EQUIPMENT", "MATLDESC" }
+            .Where(sourceTable.Columns.Contains).Select(c => c + " ASC"));
 
         // ToTable copies the rows in view order, so the new table keeps the sort whatever the
         // source does later.

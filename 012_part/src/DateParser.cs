@@ -65,6 +65,9 @@ internal static class DateParser
   /// stops the search, returns false and sets badIndex to that entry. The input array is changed in
   /// place when typos are accounted for.
   /// </summary>
+  public static bool cgz(bool datePartNumeric, bool hasTime, int datePartsOrdering, string[] dateTimes, out System.DateTime[] parsedDateTimes, out int badIndex, bool accountForTypos)
+    => TryParseDates(datePartNumeric, hasTime, datePartsOrdering, dateTimes, out parsedDateTimes, out badIndex, accountForTypos);
+
   public static bool TryParseDates(
     bool datePartNumeric,
     bool hasTime,

@@ -6,6 +6,7 @@ internal sealed class FileInfoRecord
   public int Index;
   public double Ratio;
   public int Total;
+  public int Version;
 
   public FileInfoRecord()
   {

@@ -54,7 +54,7 @@ internal sealed class FolderPickerForm : Telerik.WinControls.UI.RadForm
         {
             if (this.state.Matches == null || this.state.Matches(selectedPath))
             {
-                ((this.okButton).Enabled = (true));
+                (this.okButton).Enabled = (true);
                 return;
             }
             ApplicationUi.ShowError(StringTable.Get(1064366669) + this.state.Source + StringTable.Get(1064366708));

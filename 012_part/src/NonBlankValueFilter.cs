@@ -50,10 +50,7 @@ internal sealed class NonBlankValueFilter : FilterCriterion
 	//*************************************************************
 
 	public override Telerik.WinControls.Data.FilterDescriptor
-		CreateFilterDescriptor
-	{
-		get => this.GetCompositeFilter();
-	}
+		CreateFilterDescriptor() => this.GetCompositeFilter();
 
 	//*************************************************************
 	//  Method: GetCompositeFilter()

@@ -86,7 +86,7 @@ internal sealed class RecentFileMenu
             {
                 cfg = Configuration.LoadFromFile(filePath);
                 // Only this section is replaced; other sections in the same file are kept.
-                cfg.Remove(section);
+                cfg.Remove(this.section);
             }
             catch
             {

@@ -531,6 +531,8 @@ internal sealed class DataTableViewForm : RadForm
 }
 internal static class LabelTable
 {
+	public static string[] Operators => PrimaryLabels;
+
 	public static readonly string[] PrimaryLabels = new string[]
 	{
 		StringTable.bzw(1064357410), StringTable.bzw(1064363405), StringTable.bzw(1064363422),

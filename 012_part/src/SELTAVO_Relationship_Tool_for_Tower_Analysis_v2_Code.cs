@@ -67,7 +67,7 @@ internal sealed class SkippingLineReader : StreamReader {
 internal static class SqliteHelper {
     public static bool IsSqliteAvailable() {
         try {
-            return !string.IsNullOrEmpty(SQLiteConnection.InteropVersion);
+            return !string.IsNullOrEmpty(SQLiteConnection.SQLiteVersion);
         } catch {
             ApplicationUi.ShowError(StringTable.Get(1064365758));
             return false;

@@ -19,6 +19,8 @@ sealed class TaggedValue : KeyedValueBase
     /// Expects "number~text". Text with no '~' makes parts[1] throw IndexOutOfRangeException, and
     /// anything after a second '~' is dropped.
     /// </summary>
+    public static TaggedValue Parse(String text) => FromText(text);
+
     public static TaggedValue FromText(String text)
     {
         String[] parts = text.Split(new Char[] { '~' });

@@ -107,5 +107,10 @@ namespace SharpConfig {
 			}
 			return sb.ToString();
 		}
+
+		/// <summary>The sections in file order (012's groups file names its groups by section).</summary>
+		public IEnumerator<Section> GetEnumerator() {
+			return sections.GetEnumerator();
+		}
 	}
 }
