@@ -71,6 +71,19 @@ namespace Telerik.WinControls.UI
 
 	public class RadForm : RadFormControlBase
 	{
+		/// <summary>
+		/// Mono reports a modal dialog closed by setting DialogResult (other than Cancel) as
+		/// UserClosing; the framework reports None, which dialogs that hide on a user's close rely on.
+		/// </summary>
+		protected override void OnFormClosing(FormClosingEventArgs e) {
+			if (!Modal || e.CloseReason != CloseReason.UserClosing || DialogResult == DialogResult.None || DialogResult == DialogResult.Cancel) {
+				base.OnFormClosing(e);
+				return;
+			}
+			FormClosingEventArgs byCode = new FormClosingEventArgs(CloseReason.None, e.Cancel);
+			base.OnFormClosing(byCode);
+			e.Cancel = byCode.Cancel;
+		}
 	}
 
 	/// <summary>A form whose ribbon is the RadRibbonBar among its controls.</summary>
