@@ -34,6 +34,11 @@ internal sealed class GridOptions
 	public GridViewSelectionMode SelectionMode =
 		GridViewSelectionMode.CellSelect;
 	public Boolean ShowIndicators = true;
+	/// <summary>
+	/// Set to false by 014 before the options are applied; which grid setting it stands for is not
+	/// in the repository.
+	/// </summary>
+	public Boolean djn = true;
 
 	//*************************************************************
 	//  Static Field: Default

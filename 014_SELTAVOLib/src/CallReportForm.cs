@@ -106,7 +106,7 @@ public sealed partial class CallReportForm : RadRibbonForm
 
     private void CallReportForm_Load(object sender, EventArgs e)
     {
-        RibbonSetup.cnw(this.RibbonBar);
+        RibbonBarExtensions.ApplyCompactLayout(this.RibbonBar);
 
         DialogHelper.czz(StringResources.cgt(1080865194));
         DialogHelper.dad();
@@ -139,12 +139,12 @@ public sealed partial class CallReportForm : RadRibbonForm
         radChartView.LabelFormatting += new ChartViewLabelFormattingEventHandler(RadChartView1_LabelFormatting);
         cacheTooltipController.DataPointTooltipTextNeeded += new DataPointTooltipTextNeededEventHandler(Tooltip_TextNeeded);
 
-        SplitButtonExtensions.RemoveBorder(btnFile);
-        SplitButtonExtensions.RemoveBorder(radDropDownButtonChartBar);
-        SplitButtonExtensions.RemoveBorder(radDropDownButtonChartPie);
-        SplitButtonExtensions.RemoveBorder(radDropDownButtonChartDonut);
-        SplitButtonExtensions.RemoveBorder(radDropDownButtonChartLine);
-        SplitButtonExtensions.RemoveBorder(radDropDownButtonChartSpline);
+        SplitButtonExtensions.HideActionButtonBorder(btnFile);
+        SplitButtonExtensions.HideActionButtonBorder(radDropDownButtonChartBar);
+        SplitButtonExtensions.HideActionButtonBorder(radDropDownButtonChartPie);
+        SplitButtonExtensions.HideActionButtonBorder(radDropDownButtonChartDonut);
+        SplitButtonExtensions.HideActionButtonBorder(radDropDownButtonChartLine);
+        SplitButtonExtensions.HideActionButtonBorder(radDropDownButtonChartSpline);
 
         // ddd and dde are read as parallel arrays. A repeated key in ddd makes Add throw
         // ArgumentException.
@@ -1116,7 +1116,7 @@ public sealed partial class CallReportForm : RadRibbonForm
         // is labelled by the row's first column, and the bars are sorted largest first.
         for (int i = 0; i < radGridView1.ChildRows.Count; i++)
         {
-            DataRow dataRow = RowHelper.cjg(radGridView1.ChildRows[i]);
+            DataRow dataRow = GridRowExtensions.GetDataRow(radGridView1.ChildRows[i]);
             if ((int)dataRow[column] != 0)
             {
                 points.Add(new CategoricalDataPoint((int)dataRow[column], dataRow[0].ToString()));
@@ -1263,7 +1263,7 @@ public sealed partial class CallReportForm : RadRibbonForm
 
         for (int i = 0; i < radGridView1.ChildRows.Count; i++)
         {
-            DataRow dataRow = RowHelper.cjg(radGridView1.ChildRows[i]);
+            DataRow dataRow = GridRowExtensions.GetDataRow(radGridView1.ChildRows[i]);
 
             if (durationChart)
             {
@@ -1465,6 +1465,17 @@ public sealed partial class CallReportForm : RadRibbonForm
         }
 
         radGridView1.EnableFiltering = true;
+    }
+
+    private void FillSeriesTopData(ChartSeries series, int valueColumn, int labelColumn)
+    {
+        bool durations = mclickedPieButton == ChartReport.Top10DurationsPie || mclickedPieButton == ChartReport.Top10DurationsDonut;
+        foreach (GridViewRowInfo row in radGridView1.ChildRows)
+        {
+            // Durations are time strings, plotted as minutes of the day like the duration bars.
+            object value = row.Cells[valueColumn].Value;
+            series.DataPoints.Add(new PieDataPoint(durations ? GenerateNumberScoreOfTime((string)value) : (int)value, Convert.ToString(row.Cells[labelColumn].Value)));
+        }
     }
 
     private void ShowCallTypePie()
@@ -2071,15 +2082,60 @@ public sealed partial class CallReportForm : RadRibbonForm
     private sealed partial class ColumnCursor
     {
         public int columnIndex;
+
+        internal int GetRowValue(GridViewRowInfo row)
+        {
+            return (int)row.Cells[columnIndex].Value;
+        }
     }
 
     private sealed partial class DelegateCache
     {
         public static readonly DelegateCache Shared = new DelegateCache();
+
+        /// <summary>year*100+month of the row's call time, its first DateTime cell.</summary>
+        internal int GetDayKey(GridViewRowInfo row)
+        {
+            DateTime time = CallTime(row);
+            return time.Year * 100 + time.Month;
+        }
+
+        internal int GetMonthKey(GridViewRowInfo row)
+        {
+            return CallTime(row).Day;
+        }
+
+        /// <summary>The other party of the call, the row's second cell.</summary>
+        internal string GetLabel(GridViewRowInfo row)
+        {
+            return Convert.ToString(row.Cells[1].Value);
+        }
+
+        private static DateTime CallTime(GridViewRowInfo row)
+        {
+            for (int i = 0; ; i++)
+            {
+                if (row.Cells[i].Value is DateTime)
+                {
+                    return (DateTime)row.Cells[i].Value;
+                }
+            }
+        }
     }
 
     private sealed partial class CircleGroupState
     {
         public int topCount;
+
+        /// <summary>The circle code, the text of cell topCount.</summary>
+        internal string GetCircleKey(GridViewRowInfo row)
+        {
+            return GetCellText(row);
+        }
+
+        internal string GetCellText(GridViewRowInfo row)
+        {
+            return Convert.ToString(row.Cells[topCount].Value);
+        }
     }
 }

@@ -1,0 +1,56 @@
+using System.Windows.Forms;
+using Telerik.WinControls;
+
+/// <summary>
+/// Message boxes under the program's caption.
+/// </summary>
+internal static class DialogHelper
+{
+    internal static string caption = string.Empty;
+    private static Form owner;
+
+    /// <summary>Sets the caption of the messages.</summary>
+    public static void czz(string title)
+    {
+        caption = title;
+    }
+
+    /// <summary>Forgets the window the messages belong to.</summary>
+    public static void dad()
+    {
+        owner = null;
+    }
+
+    /// <summary>The window the messages belong to; they are not shown once it is disposed.</summary>
+    public static void dae(Form form)
+    {
+        owner = form;
+    }
+
+    /// <summary>A warning.</summary>
+    public static void daa(string message)
+    {
+        Show(message, RadMessageIcon.Exclamation);
+    }
+
+    /// <summary>An information.</summary>
+    public static void dab(string message)
+    {
+        Show(message, RadMessageIcon.Info);
+    }
+
+    private static void Show(string message, RadMessageIcon icon)
+    {
+        if (owner == null || !owner.IsDisposed)
+            RadMessageBox.Show(message, caption, MessageBoxButtons.OK, icon);
+    }
+}
+
+internal static class MessageService
+{
+    /// <summary>A question under caption; title heads the text.</summary>
+    public static DialogResult ShowQuestion(string title, string text, string caption, MessageBoxButtons buttons)
+    {
+        return RadMessageBox.Show(title + "\r\n" + text, caption, buttons, RadMessageIcon.Question);
+    }
+}
