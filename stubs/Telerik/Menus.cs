@@ -125,6 +125,15 @@ namespace Telerik.WinControls.UI
 		}
 
 		public bool IsChecked { get => isChecked; set => SetField(ref isChecked, value, nameof(IsChecked)); }
+
+		/// <summary>
+		/// Raises Click while the item itself is enabled: a drop-down's items are not disabled with
+		/// the button or group that lists them (014 replays a chart item while its group is off).
+		/// </summary>
+		public override void PerformClick() {
+			if (Enabled)
+				OnClick(EventArgs.Empty);
+		}
 	}
 
 	public class RadMenuSeparatorItem : RadMenuItemBase
