@@ -21,7 +21,7 @@ internal static class DialogHelper
         owner = null;
     }
 
-    /// <summary>The window the messages belong to; they are not shown once it is disposed.</summary>
+    /// <summary>The window the messages open over.</summary>
     public static void dae(Form form)
     {
         owner = form;
@@ -41,8 +41,10 @@ internal static class DialogHelper
 
     private static void Show(string message, RadMessageIcon icon)
     {
-        if (owner == null || !owner.IsDisposed)
-            RadMessageBox.Show(message, caption, MessageBoxButtons.OK, icon);
+        // The message box opens over the active window.
+        if (owner != null && !owner.IsDisposed && owner.Visible)
+            owner.Activate();
+        RadMessageBox.Show(message, caption, MessageBoxButtons.OK, icon);
     }
 }
 
