@@ -33,7 +33,15 @@ namespace Telerik.Charting
 		public virtual string Label => Amount.ToString(CultureInfo.CurrentCulture);
 	}
 
-	public class CategoricalDataPoint : DataPoint
+	/// <summary>A point holding one value.</summary>
+	public abstract class SingleValueDataPoint : DataPoint
+	{
+		public double? Value { get; set; }
+
+		internal override double Amount => Value ?? 0;
+	}
+
+	public class CategoricalDataPoint : SingleValueDataPoint
 	{
 		public CategoricalDataPoint(double value, object category) {
 			Value = value;
@@ -41,13 +49,9 @@ namespace Telerik.Charting
 		}
 
 		public object Category { get; set; }
-
-		public double? Value { get; set; }
-
-		internal override double Amount => Value ?? 0;
 	}
 
-	public class PieDataPoint : DataPoint
+	public class PieDataPoint : SingleValueDataPoint
 	{
 		public PieDataPoint(double value, string legendTitle) {
 			Value = value;
@@ -55,10 +59,6 @@ namespace Telerik.Charting
 		}
 
 		public string LegendTitle { get; set; }
-
-		public double? Value { get; set; }
-
-		internal override double Amount => Value ?? 0;
 
 		/// <summary>The slice's share of its series in percent.</summary>
 		public override string Label {
