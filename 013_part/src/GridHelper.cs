@@ -8,7 +8,7 @@ using Telerik.WinControls.UI;
 /// Grid options and the copy of a grid's visible content into a new table (the same two bodies as
 /// 012's GridExtensions, without its column markers and filter-menu copy option).
 /// </summary>
-internal static class GridHelper {
+internal static partial class GridHelper {
 	public static void cwg(RadGridView grid, GridOptions options) {
 		grid.AllowAddNewRow = options.ShowGroupPanel;
 		grid.AllowCellContextMenu = options.AllowResize;
