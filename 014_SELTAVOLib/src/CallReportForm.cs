@@ -2105,7 +2105,7 @@ public sealed partial class CallReportForm : RadRibbonForm
             return CallTime(row).Day;
         }
 
-        /// <summary>The other party of the call, the row's second cell.</summary>
+        /// <summary>The callee, the row's second cell.</summary>
         internal string GetLabel(GridViewRowInfo row)
         {
             return Convert.ToString(row.Cells[1].Value);

@@ -176,7 +176,7 @@ public sealed class JobTests : IDisposable
 	}
 
 	[Fact]
-	public void CallsDrillDownGoesFromMonthsToDaysToOtherParties()
+	public void CallsDrillDownGoesFromMonthsToDaysToCallees()
 	{
 		LoadCalls();
 		Ui.Call(Chart, "DrillDown", Chart.Series[0].DataPoints[0]);
