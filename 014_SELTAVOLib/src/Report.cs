@@ -72,8 +72,11 @@ internal sealed class ColumnMapAlt
 
 internal static class LookupTable2
 {
-    /// <summary>Number-type labels (the types' real labels are not in the repository).</summary>
-    public static string[] cwy = { "Voice", "SMS", "Data", "Service" };
+    /// <summary>
+    /// Number-type labels: the code implies only "Voice" (CallReportForm.cs:652); the other
+    /// labels are not in the repository, so they show their index.
+    /// </summary>
+    public static string[] cwy = { "Voice", "1", "2", "3" };
 }
 
 internal static class ConstantTable

@@ -227,7 +227,7 @@ public sealed class JobTests : IDisposable
 		{
 			{ 0, (new[] { "Voice", "SMS" }, new double[] { 5, 1 }) },
 			{ 1, (new[] { "IN-DL\n", "IN-KA\n" }, new double[] { 2, 1 }) },
-			{ 2, (new[] { "Voice", "SMS" }, new double[] { 3, 1 }) },
+			{ 2, (new[] { "Voice", "1" }, new double[] { 3, 1 }) },
 			{ 3, (new[] { "111", "333" }, new double[] { 3, 2 }) },
 			{ 4, (new[] { "L2", "L3" }, new double[] { 2, 1 }) },
 			{ 5, (new[] { "333", "111", "222" }, new double[] { 13, 4, 0 }) },

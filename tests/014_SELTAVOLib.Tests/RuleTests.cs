@@ -66,7 +66,7 @@ public sealed class RuleTests : IDisposable
 		DataTable numbers;
 		ReportExporter.dnw(TableHelper.cnc(source.csa), new[] { source.cst }, true, out numbers);
 		Assert.Equal(new object[] { "900", "IN-DL", "Voice", 6, "Self", 4 }, numbers.Rows[0].ItemArray);
-		Assert.Equal(new object[] { "222", "IN-DL", "SMS", 1, "Bob", 0 }, numbers.Rows[3].ItemArray);
+		Assert.Equal(new object[] { "222", "IN-DL", "1", 1, "Bob", 0 }, numbers.Rows[3].ItemArray);
 
 		DataTable durations;
 		ReportExporter.dny(TableHelper.cnc(source.csa), new[] { source.cst }, out durations);
