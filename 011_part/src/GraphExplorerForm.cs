@@ -60,8 +60,8 @@ public sealed class GraphExplorerForm : RadRibbonForm
 
     private void OnFormLoad(object sender, global::System.EventArgs e)
     {
-        RibbonHelper.Apply(base.RibbonBar);
-        MessageService.SetTitle(ResourceStrings.Get(1445825408));
+        RibbonBarExtensions.ApplyCompactLayout(base.RibbonBar);
+        MessageService.SetCaption(ResourceStrings.Get(1445825408));
         MessageService.Initialize();
         MessageService.SetOwner(this);
         // When the startup check fails, the form closes before the license, layouts and graph are
@@ -76,10 +76,10 @@ public sealed class GraphExplorerForm : RadRibbonForm
         // The same control is stored in the form and in VertexRowSet, so row sets draw into the
         // visible graph.
         graphHost.Child = (VertexRowSet.GraphControl = graphControl = CreateGraphControl());
-        GridHelper.Configure(recordsGrid, GridSettings.Default);
+        GridHelper.Configure(recordsGrid, GridOptions.Default);
         {
-            ImportDialogController controller = new ImportDialogController(this, openButton, AppDefaults.RecentFolders, AppDefaults.RecentFoldersSetting, 10);
-            controller.AddImportHandler(OnImportRequested);
+            RecentFolderMenu controller = new RecentFolderMenu(this, openButton, AppDefaults.RecentFolders, AppDefaults.RecentFoldersSetting, 10);
+            controller.AddFolderSelectedHandler(OnImportRequested);
             AppState.OptionsForm = new ImportOptionsForm();
         }
     }
@@ -133,10 +133,10 @@ public sealed class GraphExplorerForm : RadRibbonForm
         return control;
     }
 
-    private void OnImportRequested(object sender, ImportRequestEventArgs e)
+    private void OnImportRequested(object sender, FolderChangedEventArgs e)
     {
         // A successful load starts the analysis dialog right away.
-        if (LoadFolder(e.Path))
+        if (LoadFolder(e.Folder))
         {
             analyzeButton.PerformClick();
         }
@@ -645,12 +645,12 @@ public sealed class GraphExplorerForm : RadRibbonForm
             // The filter is cleared so the shared DefaultView is unchanged for later use.
             view.RowFilter = string.Empty;
         }
-        ExportSettings settings = new ExportSettings
+        ImportBatch settings = new ImportBatch
         {
             Tables = tables,
             Title = ResourceStrings.Get(1445845936),
-            FilePath = filePath,
-            DefaultName = ResourceStrings.Get(1445825726)
+            Source = filePath,
+            Target = ResourceStrings.Get(1445825726)
         };
         ExportForm form = new ExportForm(settings, null);
         try
