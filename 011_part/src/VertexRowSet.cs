@@ -181,16 +181,14 @@ internal sealed class KeyedValue<TKey, TValue>
 
 internal sealed class GroupCount<TItem, TCount>
 {
-    private readonly TItem item;
-    private readonly TCount count;
+    private readonly KeyedValue<TItem, TCount> pair;
 
     public GroupCount(TItem item, TCount count)
     {
-        this.item = item;
-        this.count = count;
+        pair = new KeyedValue<TItem, TCount>(item, count);
     }
 
-    public TItem GetItem() => item;
+    public TItem GetItem() => pair.GetKey();
 
-    public TCount GetCount() => count;
+    public TCount GetCount() => pair.GetValue();
 }
