@@ -32,7 +32,7 @@ public sealed partial class MapForm : RadRibbonForm
 
     private void MapForm_Load(object sender, EventArgs e)
     {
-        RibbonBarExtensions.ApplyRibbonSettings(RibbonBar);
+        RibbonBarExtensions.ApplyCompactLayout(RibbonBar);
         DialogHelper.ShowNotification(StringTable.Get(203535170));
         DialogHelper.ResetAlerts();
         DialogHelper.SetOwnerForm(this);
