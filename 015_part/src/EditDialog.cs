@@ -15,7 +15,7 @@ public sealed class EditDialog : RadForm
     private readonly RadGridView grid = new RadGridView { Dock = DockStyle.Fill };
     private readonly RadButton saveButton = new RadButton { Text = "Save", Dock = DockStyle.Bottom };
     private readonly DataTable places = new DataTable("Location");
-    private readonly OleDbDataAdapter adapter;
+    private OleDbDataAdapter adapter;
 
     public EditDialog()
     {
@@ -23,8 +23,6 @@ public sealed class EditDialog : RadForm
         Size = new System.Drawing.Size(600, 450);
         Controls.Add(grid);
         Controls.Add(saveButton);
-        var path = Path.Combine(AppPaths.StartupPath, "Database", "LatLongLibrary.accdb");
-        adapter = new OleDbDataAdapter("SELECT * FROM [Location]", "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + path);
         saveButton.Click += SaveButton_Click;
         Load += EditDialog_Load;
     }
@@ -33,6 +31,8 @@ public sealed class EditDialog : RadForm
     {
         try
         {
+            var path = Path.Combine(AppPaths.StartupPath, "Database", "LatLongLibrary.accdb");
+            adapter = new OleDbDataAdapter("SELECT * FROM [Location]", "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + path);
             adapter.Fill(places);
             grid.DataSource = places;
         }
@@ -63,7 +63,7 @@ public sealed class EditDialog : RadForm
     {
         if (disposing)
         {
-            adapter.Dispose();
+            adapter?.Dispose();
         }
         base.Dispose(disposing);
     }
