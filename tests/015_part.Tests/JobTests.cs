@@ -154,6 +154,12 @@ public class JobTests : IDisposable
 			MouseClick(map, x + 256, y);
 			Assert.InRange(double.Parse(Ui.Field<RadTextBox>(f, "RadTextBoxDistanceKm").Text), 10000, 10030);
 			Assert.Equal(2, Ui.Field<GMapOverlay>(f, "overlay").Markers.Count);
+			Ui.Field<RadButton>(f, "RadButtonCopy").PerformClick();
+			Assert.EndsWith($"estão a {Ui.Field<RadTextBox>(f, "RadTextBoxDistanceM").Text} m. ou {Ui.Field<RadTextBox>(f, "RadTextBoxDistanceKm").Text} km. de distância das coordenadas de origem.", Clipboard.GetText());
+			// Back to origin mode: the points and the distance are cleared.
+			Ui.Field<RadToggleButton>(f, "RadToggleButtonReferenceMode").ToggleState = ToggleState.Off;
+			Assert.Empty(Ui.Field<GMapOverlay>(f, "overlay").Markers);
+			Assert.False(Ui.Field<RadButton>(f, "RadButtonCopy").Enabled);
 		});
 	}
 
