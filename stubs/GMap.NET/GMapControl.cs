@@ -28,7 +28,7 @@ namespace GMap.NET.WindowsForms
 		public GMapControl()
 		{
 			SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
-			Overlays = new OverlayCollection(this);
+			Overlays = new LayerCollection<GMapOverlay>(o => o.Control = this, () => this);
 		}
 
 		public event MarkerEnter OnMarkerEnter;
@@ -37,7 +37,7 @@ namespace GMap.NET.WindowsForms
 
 		public event SelectionChange OnSelectionChange;
 
-		public OverlayCollection Overlays { get; }
+		public LayerCollection<GMapOverlay> Overlays { get; }
 
 		public GMapProvider MapProvider { get; set; }
 

@@ -1,4 +1,5 @@
 // Stand-in for the map library (not served by any registry): written from this repository's calls.
+using System;
 using System.Collections.ObjectModel;
 using System.Drawing;
 
@@ -30,81 +31,52 @@ namespace GMap.NET.WindowsForms
 		public GMapOverlay(string id)
 		{
 			Id = id;
-			Markers = new MarkerCollection(this);
+			Markers = new LayerCollection<GMapMarker>(m => m.Overlay = this, () => Control);
 		}
 
 		public string Id { get; }
 
-		public MarkerCollection Markers { get; }
+		public LayerCollection<GMapMarker> Markers { get; }
 
 		public GMapControl Control { get; internal set; }
 	}
 
-	public sealed class MarkerCollection : Collection<GMapMarker>
+	/// <summary>A list that hands each item added to attach and redraws the control after each change.</summary>
+	public sealed class LayerCollection<T> : Collection<T>
 	{
-		readonly GMapOverlay overlay;
+		readonly Action<T> attach;
+		readonly Func<GMapControl> control;
 
-		internal MarkerCollection(GMapOverlay overlay)
+		internal LayerCollection(Action<T> attach, Func<GMapControl> control)
 		{
-			this.overlay = overlay;
-		}
-
-		protected override void InsertItem(int index, GMapMarker item)
-		{
-			base.InsertItem(index, item);
-			item.Overlay = overlay;
-			overlay.Control?.Invalidate();
-		}
-
-		protected override void SetItem(int index, GMapMarker item)
-		{
-			base.SetItem(index, item);
-			item.Overlay = overlay;
-			overlay.Control?.Invalidate();
-		}
-
-		protected override void RemoveItem(int index)
-		{
-			base.RemoveItem(index);
-			overlay.Control?.Invalidate();
-		}
-
-		protected override void ClearItems()
-		{
-			base.ClearItems();
-			overlay.Control?.Invalidate();
-		}
-	}
-
-	public sealed class OverlayCollection : Collection<GMapOverlay>
-	{
-		readonly GMapControl control;
-
-		internal OverlayCollection(GMapControl control)
-		{
+			this.attach = attach;
 			this.control = control;
 		}
 
-		protected override void InsertItem(int index, GMapOverlay item)
+		protected override void InsertItem(int index, T item)
 		{
 			base.InsertItem(index, item);
-			item.Control = control;
-			control.Invalidate();
+			attach(item);
+			control()?.Invalidate();
+		}
+
+		protected override void SetItem(int index, T item)
+		{
+			base.SetItem(index, item);
+			attach(item);
+			control()?.Invalidate();
 		}
 
 		protected override void RemoveItem(int index)
 		{
-			this[index].Control = null;
 			base.RemoveItem(index);
-			control.Invalidate();
+			control()?.Invalidate();
 		}
 
 		protected override void ClearItems()
 		{
-			foreach (var overlay in this)
-				overlay.Control = null;
 			base.ClearItems();
-			control.Invalidate();
+			control()?.Invalidate();
 		}
 	}
 
