@@ -62,6 +62,7 @@ public class JobTests : IDisposable
 	public void StartRefusesTheLicenceAndCloses()
 	{
 		var main = new MapForm();
+		// Under Mono, Show goes on with the form that Load has closed and throws ObjectDisposedException.
 		Record.Exception(() => { main.Show(); Application.DoEvents(); });
 		Assert.True(main.IsDisposed);
 	}
