@@ -14,14 +14,14 @@ public sealed partial class SplitGridForm : RadForm
     /// </summary>
     private void SplitGridForm_Load(object sender, EventArgs e)
     {
-        SplitPanelHelper.SetExpandableSplitterToTop(this.radSplitContainer1.SplitPanels[0]);  // So we can set the FIXED splitter.
+        this.radSplitContainer1.SplitPanels[0].FixSplitPanelHeight();  // So we can set the FIXED splitter.
         // Fixed so the user cannot drag the border between the grid and the button.
         this.radSplitContainer1.Splitters[0].Fixed = true;
 
         this.radGridView1.AutoSizeColumnsMode = GridViewAutoSizeColumnsMode.Fill;
 
-        GridSettingsApplier.SetPositionAndDisabled(this.radGridView1,
-            new GridSettings { ReadOnly = false, AllowColumnResize = false });
+        GridHelper.Configure(this.radGridView1,
+            new GridOptions { IsReadOnly = false, AllowResize = false });
 
         DataTable dataTable = new DataTable();
         DataRowCollection rows = dataTable.Rows;

@@ -5,7 +5,7 @@ internal sealed class SpreadsheetSource
 {
 	public string SourcePath;
 	public LoadOptions Options;
-	public FileKind Kind;
+	public FileFormat Kind;
 	public ExcelFile Workbook;
 	public int SheetCount;
 	public bool IsSpecialFormat;
@@ -17,24 +17,25 @@ internal sealed class SpreadsheetSource
 	}
 
 	public static bool ShowPdfWarning = true;
+	public static bool ReportErrors = true;
 
 	public bool ResolveFileKind()
 	{
 		// Detection runs only while Kind is unset; a preset kind skips it.
-		if (Kind == default(FileKind))
+		if (Kind == default(FileFormat))
 		{
 			if (!FileFormats.TryDetectKind(SourcePath, out Kind))
 			{
 				return false;
 			}
-			if (Kind == FileKind.PDF)
+			if (Kind == FileFormat.PDF)
 			{
 				// PDFs are refused either way; the flag only controls logging.
 				if (SpreadsheetSource.ShowPdfWarning)
 				{
 					Logger.Log(ResourceStrings.Get(1605915742));
 				}
-				Kind = FileKind.Unknown;
+				Kind = FileFormat.Unknown;
 				return false;
 			}
 		}

@@ -21,7 +21,7 @@ namespace Belsavia
 
 		private void OnFormLoad(object sender, EventArgs e)
 		{
-			RibbonThemeSetup.Apply(RibbonBar);
+			RibbonBar.ApplyCompactLayout();
 			Logger.SetApplicationName(ResourceStrings.Get(1605905942));
 			Logger.Start();
 			Logger.AttachTo(this);
@@ -46,7 +46,7 @@ namespace Belsavia
 			buttonsPanel.ScrollRightButton.ToolTipText = ResourceStrings.Get(1605906030);
 			selectedItems = (RadListDataItemSelectedCollection)fileList.SelectedItems;
 			fileSelection = new FileSelectionController(this, addFileButton, AppPaths.ConfigFile, ResourceStrings.Get(1605905987), 10);
-			fileSelection.OnFilesSelected(delegate(object _, FileSelectedEventArgs arg)
+			fileSelection.OnFilesSelected(delegate(object _, FileDialogEventArgs arg)
 			{
 				AddFiles(arg.Dialog);
 			});
@@ -378,7 +378,7 @@ namespace Belsavia
 				ClipboardCopyMode = GridViewClipboardCopyMode.EnableWithoutHeaderText,
 				Dock = DockStyle.Fill
 			};
-			GridSettingsApplier.Apply(grid, GridSettings.Current);
+			GridHelper.Configure(grid, GridOptions.Default);
 			return grid;
 		}
 
@@ -412,7 +412,7 @@ namespace Belsavia
 				SpreadsheetSource source = (SpreadsheetSource)items[j].Tag;
 				// OpenWorkbook runs only once the file is known to be XLSX. Only special-format
 				// workbooks are offered.
-				if (source.ResolveFileKind() && source.Kind == FileKind.XLSX && source.OpenWorkbook() && source.IsSpecialFormat)
+				if (source.ResolveFileKind() && source.Kind == FileFormat.XLSX && source.OpenWorkbook() && source.IsSpecialFormat)
 				{
 					fileNames.Add(items[j].Text);
 					sources.Add(source);
@@ -521,6 +521,28 @@ namespace Belsavia
 			using (PreferencesDialog preferencesDialog = new PreferencesDialog())
 			{
 				preferencesDialog.ShowDialog();
+			}
+		}
+
+		/// <summary>
+		/// Delete in the file list deletes the selected files and F2 renames the one selected
+		/// file, as their ribbon buttons do while they are enabled.
+		/// </summary>
+		private void OnFormKeyDown(object sender, KeyEventArgs e)
+		{
+			if (!selectionGroup.Enabled)
+			{
+				return;
+			}
+			if (e.KeyCode == Keys.Delete && fileList.ContainsFocus)
+			{
+				OnDeleteFilesClick(sender, e);
+				e.Handled = true;
+			}
+			else if (e.KeyCode == Keys.F2 && renameButton.Enabled)
+			{
+				renameButton.PerformClick();
+				e.Handled = true;
 			}
 		}
 
