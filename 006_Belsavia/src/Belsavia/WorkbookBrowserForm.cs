@@ -276,7 +276,8 @@ namespace Belsavia
 		/// </summary>
 		private void OnSelectedFilesChanged(object sender, NotifyCollectionChangedEventArgs e)
 		{
-			if (!suppressSelectionEvents && selectedItems.Count != 0)
+			// A change that only deselects carries no NewItems (a deleted item leaves the selection).
+			if (!suppressSelectionEvents && selectedItems.Count != 0 && e.NewItems != null)
 			{
 				currentItem = e.NewItems[0] as RadListDataItem;
 				selectionTimer.Enabled = false;
