@@ -275,10 +275,10 @@ public sealed class JobTests : IDisposable
 		}));
 		Click("preferencesButton");
 		Ui.Call(form, "LoadSettings");
-		AddThree();
 		Book(folder, "e.xlsx", ("Data", new[] { Row("Mobile", "Phone"), Row("09123456789", "98765 43210"), Row("", "no") }));
-		Ui.Answer(Ui.FileDialog("\"e.xlsx\""));
+		AddThree();
 		Click("clearFilesButton");
+		Ui.Answer(Ui.FileDialog("\"a.xlsx\" \"e.xlsx\""));
 		Click("addFileButton");
 		DataTable shown = null;
 		Ui.Answer(Ui.Dialog<ColumnPickerForm>(f =>
@@ -292,10 +292,11 @@ public sealed class JobTests : IDisposable
 			f.Close();
 		}));
 		Click("extractPhonesButton");
+		// Each column keeps its numbers once, in first-seen order, padded to the longest column.
 		Assert.Equal(new[] { "Phone", "Mobile" }, shown.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
-		Assert.Equal("9876543210", shown.Rows[0][0]);
-		Assert.Equal("9123456789", shown.Rows[0][1]);
-		Assert.Equal(1, shown.Rows.Count);
+		Assert.Equal(new object[] { "9876543210", "9123456789" }, shown.Rows[0].ItemArray);
+		Assert.Equal(new object[] { "9123456789", DBNull.Value }, shown.Rows[1].ItemArray);
+		Assert.Equal(2, shown.Rows.Count);
 	}
 
 	/// <summary>The default phone-column names are hidden (Designer.cs:24), so no column matches.</summary>
@@ -312,6 +313,36 @@ public sealed class JobTests : IDisposable
 		}), Ui.MessageBox(DialogResult.OK, text => seen = text));
 		Click("extractPhonesButton");
 		Assert.Equal(ResourceStrings.Get(1605905853), seen);
+	}
+
+	[Fact]
+	public void PhonesFromColumnsWarnWhenNoFileIsAReport()
+	{
+		Book(folder, "b.xlsx", ("Data", new[] { Row("x", "x") }));
+		Ui.Answer(Ui.FileDialog("\"b.xlsx\""));
+		Click("addFileButton");
+		string seen = null;
+		Ui.Answer(Ui.MessageBox(DialogResult.OK, text => seen = text));
+		Click("extractPhonesButton");
+		Assert.Equal(ResourceStrings.Get(1605905813), seen);
+	}
+
+	[Fact]
+	public void KeysRenameWithF2AndDeleteOnlyFromTheList()
+	{
+		AddThree();
+		Select("b.xlsx");
+		var opened = false;
+		Ui.Answer(Ui.Dialog<RenameFileForm>(f => { opened = true; f.Close(); }));
+		Ui.Call(form, "OnFormKeyDown", form, new KeyEventArgs(Keys.F2));
+		Assert.True(opened);
+		Ui.Field<RadTextBox>(form, "filterTextBox").Focus();
+		Ui.Call(form, "OnFormKeyDown", form, new KeyEventArgs(Keys.Delete));
+		Assert.True(File.Exists(Path.Combine(folder, "b.xlsx")));
+		List.Focus();
+		Ui.Answer(Ui.MessageBox(DialogResult.OK));
+		Ui.Call(form, "OnFormKeyDown", form, new KeyEventArgs(Keys.Delete));
+		Assert.False(File.Exists(Path.Combine(folder, "b.xlsx")));
 	}
 
 	[Fact]
