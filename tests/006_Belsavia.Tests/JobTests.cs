@@ -45,6 +45,11 @@ public sealed class JobTests : IDisposable
 		var form = new WorkbookBrowserForm();
 		form.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "OnFormLoad");
 		form.Show();
+		var strip = (RadPageViewStripElement)Ui.Field<RadPageView>(form, "sheetPageView").ViewElement;
+		strip.StripButtons = StripViewButtons.LeftScroll | StripViewButtons.RightScroll | StripViewButtons.ItemList;
+		strip.ItemContainer.ButtonsPanel.ItemListButton.Image = IconLibrary.ListIcon();
+		strip.ItemContainer.ButtonsPanel.ScrollLeftButton.Image = IconLibrary.ScrollLeftIcon();
+		strip.ItemContainer.ButtonsPanel.ScrollRightButton.Image = IconLibrary.ScrollRightIcon();
 		Ui.SetField(form, "selectedItems", Ui.Field<RadListControl>(form, "fileList").SelectedItems);
 		var selection = new FileSelectionController(form, Ui.Field<RadSplitButtonElement>(form, "addFileButton"), AppPaths.ConfigFile, ResourceStrings.Get(1605905987), 10);
 		selection.OnFilesSelected((s, e) => Ui.Call(form, "AddFiles", e.Dialog));
