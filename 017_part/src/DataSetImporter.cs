@@ -59,7 +59,7 @@ internal static class DataSetImporter
             return false;
         }
 
-        using (var dialog = new hi(oo.dav(-2043355788), files))
+        using (var dialog = new ListPickerDialog(oo.dav(-2043355788), files))
         {
             if (dialog.ShowDialog() != DialogResult.OK)
             {
@@ -107,7 +107,7 @@ internal static class DataSetImporter
 
         int[] selected;
 
-        using (var dialog = new kd(oo.dav(-2043355788), files, string.Empty))
+        using (var dialog = new CheckedListDialog(oo.dav(-2043355788), files, string.Empty))
         {
             if (dialog.ShowDialog() != DialogResult.OK)
             {
@@ -136,7 +136,7 @@ internal static class DataSetImporter
 
                 // the key column is normalized before grouping
                 var lookup = keyColumn == oo.dav(-2043348610)
-                    ? jj.cfn(table).ToLookup(row => io.cbj((string)row[column]), StringComparer.Ordinal)
+                    ? jj.cfn(table).ToLookup(row => TextTruncation.Truncate((string)row[column]), StringComparer.Ordinal)
                     : jj.cfn(table).ToLookup(row => (string)row[column], StringComparer.Ordinal);
 
                 // This counts distinct keys, not rows. With one key every row shares it, so

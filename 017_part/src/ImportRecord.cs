@@ -1,0 +1,15 @@
+using System.Data;
+using System.Linq;
+
+/// <summary>
+/// One loaded data set: its file name, its rows grouped by the key column and four of its columns.
+/// </summary>
+internal sealed class lj
+{
+    public string cpp;
+    public ILookup<string, DataRow> cpq;
+    public DataColumn cpr;
+    public DataColumn cps;
+    public DataColumn cpt;
+    public DataColumn cpu;
+}
