@@ -75,7 +75,7 @@ internal sealed class ConfigFile
         {
             text = Strings.Get(1739830343);
         }
-        else if (!RangeChecks.IsInRange(ver))
+        else if (!MonthCodes.HasEntry(ver))
         {
             bool num = ver > 11.0;
             string encVersionRangeHighExclusive = Strings.Get(1739831077);
@@ -87,7 +87,7 @@ internal sealed class ConfigFile
         }
         else
         {
-            if (RangeChecks.IsSupported(ver))
+            if (MonthCodes.IsNinePointOne(ver))
             {
                 return true;
             }

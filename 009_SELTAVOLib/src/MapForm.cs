@@ -80,7 +80,7 @@ public sealed class MapForm : RadForm
     void BingMap_Load(object sender, EventArgs e) // Event handler for Form's Load event.
     {
         // Do not allow the splitter to be moved
-        SplitLayoutHelper.cez(radSplitContainer3.SplitPanels[0]);
+        SplitPanelExtensions.FixSplitPanelHeight(radSplitContainer3.SplitPanels[0]);
         // With its first panel set and the splitter fixed, the filter strip keeps its height.
         radSplitContainer3.Splitters[0].Fixed = true;
 
@@ -470,7 +470,7 @@ public sealed class MapForm : RadForm
 
     void exportToCSV(object sender, EventArgs e) // Event handler for btnReset's Click event.
     {
-        string path = "Map_" + DateFormatter.coy(DateTime.Now, "MMM_dd") + ".xlsx";
+        string path = "Map_" + DateTimeExtensions.ToFormattedString(DateTime.Now, "MMM_dd") + ".xlsx";
         SaveFileDialog save = new SaveFileDialog();
         save.InitialDirectory = outputFolder;
         save.FileName = path;

@@ -107,7 +107,7 @@ public sealed class MapReportForm : RadForm
   {
     InitializeComponent();
 
-    baseTitle = Strings.Get(1739846190) + RangeChecks.GetText(2403);
+    baseTitle = Strings.Get(1739846190) + MonthCodes.FormatYearMonth(2403);
 
     Text = baseTitle;
   }
@@ -123,12 +123,12 @@ public sealed class MapReportForm : RadForm
   {
     // The top panel is sized to its content, and the splitter is fixed, so the control strip
     // cannot be resized.
-    SplitLayoutHelper.FitPanel(layoutSplitContainer.SplitPanels[0]);
+    SplitPanelExtensions.FixSplitPanelHeight(layoutSplitContainer.SplitPanels[0]);
     layoutSplitContainer.Splitters[0].Fixed = true;
 
     WindowState = FormWindowState.Maximized;
 
-    PageViewStyler.Apply(pageView);
+    PageViewExtensions.ApplyViewPadding(pageView);
 
     UiHelper.SetTitle(Strings.Get(1739846159));
     UiHelper.ApplyCulture();
@@ -229,7 +229,7 @@ public sealed class MapReportForm : RadForm
     TimePickerExtensions.ApplyDefaults(startTimePicker, null);
     TimePickerExtensions.ApplyDefaults(endTimePicker, null);
 
-    SpinEditorConfigurer.Configure(periodSpinEditor,
+    SpinEditorExtensions.SetRange(periodSpinEditor,
     1.0m,
     5.0m);
 
@@ -641,7 +641,7 @@ public sealed class MapReportForm : RadForm
       new RadPageView
         {Dock = DockStyle.Fill};
 
-    PageViewStyler.Apply(tabs);
+    PageViewExtensions.ApplyViewPadding(tabs);
 
     ((RadPageViewStripElement)tabs.ViewElement)
       .StripButtons = ~StripViewButtons.None;
@@ -1722,11 +1722,11 @@ public sealed class MapReportForm : RadForm
 
     // ..Normalize text input
 
-    identifierTextBox.Text = PathUtil
-      .Sanitize(identifierTextBox.Text, SanitizeMode.Default);
+    identifierTextBox.Text = StringExtensions
+      .Sanitize(identifierTextBox.Text, ConversionFlags.None);
 
-    yesNoTextBox.Text = PathUtil
-      .Sanitize(yesNoTextBox.Text, SanitizeMode.Default);
+    yesNoTextBox.Text = StringExtensions
+      .Sanitize(yesNoTextBox.Text, ConversionFlags.None);
 
     // ..Check identifier syntax
 
@@ -2355,7 +2355,7 @@ public sealed class MapReportForm : RadForm
     string
       filePath =
         Strings.Get(1739844510) +
-        DateFormatter.Format(
+        DateTimeExtensions.ToFormattedString(
         DateTime.Now,
         Strings.Get(1739844579)) +
         Strings.Get(1739844602);

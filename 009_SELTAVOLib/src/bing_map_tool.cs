@@ -31,7 +31,7 @@ internal sealed class RecentFilesMenu {
     private readonly int maxItems;
     public readonly System.Windows.Forms.OpenFileDialog OpenDialog;
     private System.Collections.Generic.List<string> recentFiles;
-    private System.EventHandler<ConfirmCancelEventArgs> fileOpening;
+    private System.EventHandler<CancelFlagEventArgs> fileOpening;
     private System.EventHandler<FileOpenedEventArgs> fileOpened;
     public RecentFilesMenu(System.Windows.Forms.Form form, Telerik.WinControls.UI.RadSplitButtonElement button, string configPath, string sectionName = "Recent", int maxItems = 10) {
         form.FormClosed += new System.Windows.Forms.FormClosedEventHandler((object sender, System.Windows.Forms.FormClosedEventArgs e) => {
@@ -49,10 +49,10 @@ internal sealed class RecentFilesMenu {
         OpenDialog = new System.Windows.Forms.OpenFileDialog();
         Load();
     }
-    public void AddFileOpeningHandler(System.EventHandler<ConfirmCancelEventArgs> handler) {
+    public void AddFileOpeningHandler(System.EventHandler<CancelFlagEventArgs> handler) {
         fileOpening += handler;
     }
-    public void RemoveFileOpeningHandler(System.EventHandler<ConfirmCancelEventArgs> handler) {
+    public void RemoveFileOpeningHandler(System.EventHandler<CancelFlagEventArgs> handler) {
         fileOpening -= handler;
     }
     public void AddFileOpenedHandler(System.EventHandler<FileOpenedEventArgs> handler) {
@@ -143,7 +143,7 @@ internal sealed class RecentFilesMenu {
         if (fileOpening == null) {
             return true;
         }
-        ConfirmCancelEventArgs args = new ConfirmCancelEventArgs(false);
+        CancelFlagEventArgs args = new CancelFlagEventArgs(false);
         fileOpening(this, args);
         return !args.Cancel;
     }
@@ -216,7 +216,7 @@ internal static class TimePickerExtensions {
         if (value is System.DateTime) {
             System.DateTime time = (System.DateTime)value;
             if (time.Date == System.DateTime.Now.Date) {
-                ((Telerik.WinControls.UI.EditorBaseElement)element).Value = DateFormatter.ToTimeOnly(time);
+                ((Telerik.WinControls.UI.EditorBaseElement)element).Value = DateTimeExtensions.ToTimeOfDay(time);
             }
         }
     }

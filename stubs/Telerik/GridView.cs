@@ -844,5 +844,8 @@ namespace Telerik.WinControls.UI
 			}
 			base.Dispose(disposing);
 		}
+
+		/// <summary>False makes the rows read-only.</summary>
+		public bool AllowEditRow { get => !ReadOnly; set => ReadOnly = !value; }
 	}
 }
