@@ -459,7 +459,7 @@ public sealed class MapForm : RadForm
     {
         DataView view = tabOption.caj.AsDataView();
         // Rows where diagnostic_room is 0 or 3 are excluded only when a filter key has been set.
-        view.RowFilter = (filter == string.Empty) ? "None" : filter + " and diagnostic_room <> 0 and diagnostic_room <> 3";
+        view.RowFilter = (filter == string.Empty) ? string.Empty : filter + " and diagnostic_room <> 0 and diagnostic_room <> 3";
         return view.ToTable();
     }
 

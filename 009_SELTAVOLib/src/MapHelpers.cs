@@ -69,17 +69,10 @@ internal sealed class PinTag
     public DataTable dmk(PointG location)
     {
         DataTable rows = null;
-        foreach (int index in layerIndexes)
+        foreach (DataRow row in layerIndexes.SelectMany(index => IspRegistry.IspEntries[index].PointsByLocation[location]))
         {
-            DataTable part = IspRegistry.IspEntries[index].PointsByLocation[location].CopyToDataTable();
-            if (rows == null)
-            {
-                rows = part;
-            }
-            else
-            {
-                rows.Merge(part);
-            }
+            rows = rows ?? row.Table.Clone();
+            rows.ImportRow(row);
         }
         return rows;
     }

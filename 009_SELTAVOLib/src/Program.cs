@@ -7,6 +7,15 @@ internal static class Program
     private static void Main()
     {
         Application.EnableVisualStyles();
-        Application.Run(new MapReportForm());
+        MapReportForm form = new MapReportForm();
+        try
+        {
+            Application.Run(form);
+        }
+        catch (ObjectDisposedException) when (form.IsDisposed)
+        {
+            // The refused licence check closes the window in its Load handler; Mono has disposed
+            // it by the time Run shows it, so the program ends here, as on Windows.
+        }
     }
 }

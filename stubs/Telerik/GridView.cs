@@ -847,5 +847,25 @@ namespace Telerik.WinControls.UI
 
 		/// <summary>False makes the rows read-only.</summary>
 		public bool AllowEditRow { get => !ReadOnly; set => ReadOnly = !value; }
+
+		/// <summary>
+		/// Moving a bound grid to another parent rebinds the inner grid, which under Mono makes a row
+		/// current; the grid keeps the current row it had and raises no CurrentRowChanged for it.
+		/// </summary>
+		protected override void OnBindingContextChanged(EventArgs e) {
+			if (dgv.RowCount == 0 || syncing) {
+				base.OnBindingContextChanged(e);
+				return;
+			}
+			syncing = true;
+			try {
+				base.OnBindingContextChanged(e);
+				if (lastCurrent == null && dgv.CurrentCell != null)
+					dgv.CurrentCell = null;
+			} catch (InvalidOperationException) {
+			} finally {
+				syncing = false;
+			}
+		}
 	}
 }
