@@ -216,7 +216,7 @@ public class JobTests : IDisposable
 		Ui.Answer(Ok);
 		Click("applyButton");
 		Assert.Equal(new[] { Strings.Get(1739845175) }, messages);
-		Assert.Equal(LoadState.None, State.Period == LoadState.Criteria && State.SearchText == "" ? LoadState.None : State.Period);
+		Assert.Equal(4, State.Table.Rows.Count);
 
 		Ui.Call(form, "ClearInputs");
 		Ui.Field<RadDateTimePicker>(form, "startDatePicker").NullableValue = new DateTime(2024, 4, 1);
