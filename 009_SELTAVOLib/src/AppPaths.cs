@@ -12,7 +12,7 @@ internal static class AppPaths
 
     public static string PersonalFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 
-    public static string LogFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "009_SELTAVOLib") + Path.DirectorySeparatorChar;
+    public static string LogFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "MapReport") + Path.DirectorySeparatorChar;
 
     public static string SummaryReportPath = Path.Combine(ProgramFolder, "Lookup.db");
 

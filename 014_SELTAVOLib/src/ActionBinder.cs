@@ -147,5 +147,5 @@ internal sealed class ItemSelectedArgs : EventArgs
 internal static class DataFilePath
 {
     /// <summary>The settings file of the recent-file list, in the user's application data folder.</summary>
-    public static string DataFilePath2 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SELTAVO", "CallReportRecent.cfg");
+    public static string DataFilePath2 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "CallReport", "CallReportRecent.cfg");
 }
