@@ -19,14 +19,14 @@ internal abstract class BaseCode
 /// </summary>
 internal abstract class FilterBase
 {
-    public string PropertyName { get; private set; }
+    private string propertyName;
 
     /// <summary>Inverts the whole filter.</summary>
     public bool IsNegated;
 
     protected void SetPropertyName(string name)
     {
-        PropertyName = name;
+        propertyName = name;
     }
 
     public abstract FilterDescriptor BuildFilter();

@@ -33,7 +33,7 @@ internal static class ExportNotifier
 
 internal static class PickerBounds
 {
-    /// <summary>Shows the date only, centred.</summary>
+    /// <summary>Shows the date only.</summary>
     public static void cws(RadDateTimePicker picker)
     {
         picker.Format = DateTimePickerFormat.Short;
@@ -148,8 +148,11 @@ internal static class js
 
 internal static class le
 {
-    /// <summary>The select over the records table, whose columns the report table (kj.cug) follows.</summary>
-    public static string cxc = "SELECT *";
+    /// <summary>
+    /// The select over the records table, whose columns the report table (kj.cug) follows; its
+    /// text is not in the repository.
+    /// </summary>
+    public static string cxc = string.Empty;
 
     /// <summary>
     /// Attaches a case file: when create is set and the file may be written, it gets the table

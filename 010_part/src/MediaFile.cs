@@ -103,7 +103,7 @@ public abstract class MediaFile
         using (SQLiteConnection connection = new SQLiteConnection(SqliteHelper.dek(path)))
         {
             connection.Open();
-            if (!SqliteHelper.dem(connection, table, out opened.dgm))
+            if (!SqliteHelper.dem(connection, "SELECT * FROM \"" + table.Replace("\"", "\"\"") + "\"", out opened.dgm))
                 return false;
         }
         if ((options & jn.ReadTimes) != 0)

@@ -17,12 +17,10 @@ internal static class SqliteHelper
     }
 
     /// <summary>
-    /// Runs a query, or reads a whole table when given only its name; false on any SQLite error.
+    /// Runs a query; false on any SQLite error.
     /// </summary>
     public static bool dem(SQLiteConnection connection, string query, out DataTable table)
     {
-        if (query.IndexOf("SELECT", StringComparison.OrdinalIgnoreCase) == -1)
-            query = "SELECT * FROM \"" + query.Replace("\"", "\"\"") + "\"";
         table = new DataTable();
         try
         {

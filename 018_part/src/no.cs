@@ -10,13 +10,13 @@ using GemBox.Spreadsheet;
 internal static class no
 {
     /// <summary>
-    /// Tells the file's kind from its first bytes: a zip package is XLSX, a compound document is
-    /// XLS. False when the file cannot be read or is of another kind.
+    /// Tells the file's kind from its first bytes: a zip package is XLSX. False when the file
+    /// cannot be read or is of another kind.
     /// </summary>
     public static bool cwp(string path, out FileFormat kind)
     {
         kind = FileFormat.Unknown;
-        byte[] head = new byte[8];
+        byte[] head = new byte[4];
         int count;
         try
         {
@@ -27,10 +27,8 @@ internal static class no
         {
             return false;
         }
-        if (count >= 4 && head[0] == 0x50 && head[1] == 0x4B && head[2] == 0x03 && head[3] == 0x04)
+        if (count == 4 && head[0] == 0x50 && head[1] == 0x4B && head[2] == 0x03 && head[3] == 0x04)
             kind = FileFormat.XLSX;
-        else if (count == 8 && BitConverter.ToUInt64(head, 0) == 0xE11AB1A1E011CFD0)
-            kind = FileFormat.XLS;
         return kind != FileFormat.Unknown;
     }
 

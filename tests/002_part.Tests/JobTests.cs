@@ -62,11 +62,11 @@ public class JobTests : IDisposable
     {
         Records.All[60001] = Record.Create(1, 1);
         Records.All[71500] = Record.Create(2, 9);
-        LabelTables.Labels[1] = "Accepted";
+        LabelTables.Labels[1] = "label 1";
         using (var form = Shown(new ResultsForm()))
         {
             var grid = Get<RadGridView>(form, "grid");
-            Assert.Equal(new object[] { 60001, "1", "Accepted" }, grid.ChildRows[0].Cells.Select(c => c.Value));
+            Assert.Equal(new object[] { 60001, "1", "label 1" }, grid.ChildRows[0].Cells.Select(c => c.Value));
             var box = Get<RadTextBoxControl>(form, "codeTextBox");
             box.Text = " 71500 ";
             Click(form, "SearchButton_Click");
@@ -112,17 +112,17 @@ public class JobTests : IDisposable
     {
         ItemCatalog.ddh[201] = new[] { "2011", "2012" };
         ItemCatalog.ddh[973] = new[] { "9731" };
-        ItemCatalog.ddi["2011"] = "Newark North";
-        ItemCatalog.ddi["2012"] = "Newark South";
-        ItemCatalog.ddi["9731"] = "Paterson";
+        ItemCatalog.ddi["2011"] = "homing 1";
+        ItemCatalog.ddi["2012"] = "homing 2";
+        ItemCatalog.ddi["9731"] = "homing 3";
         using (var form = Shown(new FilterForm()))
         {
             var grid = Get<RadGridView>(form, "RDGrid");
             Assert.Equal(3, Visible(grid));
             Get<RadTextBoxControl>(form, "NpaFltrTxt").Text = "201";
-            Get<RadTextBoxControl>(form, "DnlhFltrTxt").Text = "south";
+            Get<RadTextBoxControl>(form, "DnlhFltrTxt").Text = "ing 2";
             Click(form, "Fiter");
-            Assert.Equal("Newark South", grid.ChildRows.Single().Cells[2].Value);
+            Assert.Equal("homing 2", grid.ChildRows.Single().Cells[2].Value);
             Get<RadTextBoxControl>(form, "NpaFltrTxt").Text = "999";
             Click(form, "Fiter");
             Wait(() => messages.Count == 1);
@@ -138,8 +138,8 @@ public class JobTests : IDisposable
         using (var connection = new SQLiteConnection("Data Source=" + FilePaths.SubscriberDatabase))
         {
             connection.Open();
-            new SQLiteCommand("CREATE TABLE Subscribers (User_Id, Sub_Id, Name, City, Street, Email, Phone, Plan, imported_by_name);" +
-                "INSERT INTO Subscribers VALUES (1, '100001', 'Ann Lee', 'Oslo', 'a', 'b', 'c', 'd', 'x'), (2, '100002', 'Bob Ray', 'Rome', 'a', 'b', 'c', 'd', 'x');", connection).ExecuteNonQuery();
+            new SQLiteCommand("CREATE TABLE Subscribers (User_Id, Sub_Id, Name, c3, c4, c5, c6, c7, imported_by_name);" +
+                "INSERT INTO Subscribers VALUES (1, '100001', 'name 1', 'a', 'a', 'b', 'c', 'd', 'x'), (2, '100002', 'name 2', 'a', 'a', 'b', 'c', 'd', 'x');", connection).ExecuteNonQuery();
         }
         using (var form = Shown(new FilterGridForm()))
         {
@@ -147,9 +147,9 @@ public class JobTests : IDisposable
             Assert.Equal(2, Visible(grid));
             Assert.False(grid.Columns["imported_by_name"].IsVisible);
             var ok = Get<RadButton>(form, "okButton");
-            Get<RadTextBoxControl>(form, "nameTextBox").Text = "bob";
+            Get<RadTextBoxControl>(form, "nameTextBox").Text = "e 2";
             ok.PerformClick();
-            Assert.Equal("Bob Ray", grid.ChildRows.Single().Cells["Name"].Value);
+            Assert.Equal("name 2", grid.ChildRows.Single().Cells["Name"].Value);
             Get<RadTextBoxControl>(form, "subIdTextBox").Text = "12345";
             ok.PerformClick();
             Wait(() => messages.Count == 1);
@@ -160,7 +160,7 @@ public class JobTests : IDisposable
     [Fact]
     public void PacketCsv_ShowsTheExportAndFiltersPorts()
     {
-        File.WriteAllText(FilePaths.csvPath, "time,epoch,src,tos,length,proto,sport,dport\n1,1700000001,a,0,60,6,443,51000\n2,1700000002,b,0,80,17,53,5353\n");
+        File.WriteAllText(FilePaths.csvPath, "time,c1,c2,c3,c4,c5,sport,dport\n1,1700000001,a,0,60,6,443,51000\n2,1700000002,b,0,80,17,53,5353\n");
         using (var form = Shown(new DataSearchForm()))
         {
             var grid = Get<RadGridView>(form, "gridView");

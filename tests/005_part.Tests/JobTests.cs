@@ -115,23 +115,27 @@ public class JobTests : IDisposable
 	}
 
 	[Fact]
-	public void Portal_StopsAtTheHiddenAddress()
+	public void Portal_StopsAtTheHiddenAddressAndSelector()
 	{
+		var numbers = Path.Combine(folder, "numbers.txt");
+		File.WriteAllLines(numbers, new[] { "9876543210", "9876543211" });
 		using (var form = new MainForm())
 		{
 			form.Show();
 			var status = Get<Label>(form, "status");
-			foreach (var name in new[] { "loginButton", "closeButton" })
+			string Click(string name)
 			{
 				status.Text = "";
 				form.Controls.Find(name, true).OfType<Button>().Single().PerformClick();
-				Assert.NotEqual("", status.Text);
+				return status.Text;
 			}
-			var portal = Get<LoginAutomation>(form, "portal");
-			// The portal address and the paths behind it are hidden, so the browser is sent to the
-			// id's digits and refuses them; the close selector finds nothing on a blank page.
-			Assert.Throws<WebDriverArgumentException>(() => portal.CheckCredentials());
-			Assert.Throws<WebDriverArgumentException>(() => portal.DownloadUnparsableData(new HashSet<string> { "1" }, out _));
+			// The portal address and its paths are hidden (ColumnRuleProcessor.cs:276, :345), so the
+			// browser is sent to the id's digits and refuses them as an address.
+			Assert.StartsWith("invalid argument", Click("loginButton"));
+			Ui.Answer(Ui.FileDialog(numbers));
+			Assert.StartsWith("invalid argument", Click("uploadButton"));
+			// The close selector is hidden (:335), and the browser refuses the digits as a selector.
+			Assert.StartsWith("invalid selector", Click("closeButton"));
 		}
 	}
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using GemBox.Spreadsheet;
@@ -31,7 +32,6 @@ public class JobTests : IDisposable
     public void Dispose()
     {
         dialog.Dispose();
-        mj.Operators.Clear();
         Directory.Delete(folder, true);
     }
 
@@ -108,40 +108,49 @@ public class JobTests : IDisposable
     [Fact]
     public void ParseAnOperatorCode_TakesTwoOrForFourHundredFiveThreeDigits()
     {
-        mj.Operators.Add(new ProductCode(404, 12, 0, 0));
-        mj.Operators.Add(new ProductCode(405, 123, 0, 0));
-
-        Assert.True(ProductCode.TryParse("4041298765", out var code, out int start));
-        Assert.Equal(new[] { 404, 12, 5 }, new[] { code.Major, code.Minor, start });
-        Assert.True(ProductCode.TryParse("4051234", out code, out start));
-        Assert.Equal(new[] { 405, 123, 6 }, new[] { code.Major, code.Minor, start });
-        Assert.True(ProductCode.TryParseSeparated("404_12-x", out code));
-        Assert.Equal(12, code.Minor);
+        // The codes come from operators.txt beside the program.
+        Assert.True(ProductCode.TryParse("4041098765", out var code, out int start));
+        Assert.Equal(new[] { 404, 10, 5 }, new[] { code.Major, code.Minor, start });
+        Assert.True(ProductCode.TryParse("4058541234", out code, out start));
+        Assert.Equal(new[] { 405, 854, 6 }, new[] { code.Major, code.Minor, start });
+        Assert.True(ProductCode.TryParseSeparated("404_45-x", out code));
+        Assert.Equal(45, code.Minor);
 
         // Other country codes, unknown pairs, short or non-digit text are refused.
-        Assert.False(ProductCode.TryParse("4031298765", out code));
+        Assert.False(ProductCode.TryParse("4031098765", out code));
         Assert.False(ProductCode.TryParse("4041398765", out code));
         Assert.False(ProductCode.TryParse("4041", out code));
-        Assert.False(ProductCode.TryParse("4x41298765", out code));
+        Assert.False(ProductCode.TryParse("4x41098765", out code));
         Assert.False(ProductCode.TryParseSeparated("404-1a", out code));
         Assert.Null(code);
     }
 
     [Fact]
-    public void ConfirmAnOperatorChoice_ListsTheTableAndReturnsTheChosenEntry()
+    public void ConfirmAnOperatorChoice_NeedsAPrefixAndItsColumnTogether()
     {
-        mj.Operators.Add(new ProductCode(405, 123, 0, 0));
-        using (var other = new ImportDialog())
+        var prefix = Get<RadDropDownList>("cb_Prefix");
+        Assert.Equal(new[] { "", "404-10" }, new[] { prefix.Items[0].Text, prefix.Items[1].Text });
+        Assert.Equal("1935831201", Get<RadDropDownList>("cb_ColName").Items[1].Text);
+        prefix.SelectedIndex = 1;
+
+        string shown = null;
+        var timer = new Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
         {
-            other.Show();
-            var prefix = (RadDropDownList)typeof(ImportDialog).GetField("cb_Prefix", Flags).GetValue(other);
-            Assert.Equal(new[] { "", "405-123" }, new[] { prefix.Items[0].Text, prefix.Items[1].Text });
-            prefix.SelectedIndex = 1;
+            var box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+            if (box == null) return;
+            shown = box.Controls.OfType<Label>().First().Text;
+            box.DialogResult = DialogResult.OK;
+            timer.Dispose();
+        };
+        timer.Start();
+        Call("bt_OK_Click", this, EventArgs.Empty);
+        Assert.Equal("1935810664", shown);
+        Assert.Null(dialog.Tag);
 
-            typeof(ImportDialog).GetMethod("bt_OK_Click", Flags).Invoke(other, new object[] { this, EventArgs.Empty });
-
-            Assert.Equal(DialogResult.OK, other.DialogResult);
-            Assert.Equal(1, ((lg)other.Tag).cop);
-        }
+        Get<RadDropDownList>("cb_ColName").SelectedIndex = 1;
+        Call("bt_OK_Click", this, EventArgs.Empty);
+        Assert.Equal(DialogResult.OK, dialog.DialogResult);
+        Assert.Equal(new[] { 1, 1 }, new[] { ((lg)dialog.Tag).cop, ((lg)dialog.Tag).coq });
     }
 }
