@@ -66,24 +66,6 @@ internal static class ExcelExporter
     }
 }
 
-internal static class FileChooser
-{
-    /// <summary>Asks for a folder, starting at initialFolder; false when cancelled.</summary>
-    public static bool TryChoose(string initialFolder, string title, out string path)
-    {
-        path = null;
-        using (FolderBrowserDialog dialog = new FolderBrowserDialog() { SelectedPath = initialFolder, Description = title })
-        {
-            if (dialog.ShowDialog() != DialogResult.OK)
-            {
-                return false;
-            }
-            path = dialog.SelectedPath;
-            return true;
-        }
-    }
-}
-
 /// <summary>
 /// Exports the tables into the batch's folder (Source), as one workbook under a name (the batch's
 /// Target by default) or one workbook per table named after it, then runs the follow-up action.
@@ -93,8 +75,8 @@ internal sealed class ExportForm : RadForm
     private readonly ImportBatch batch;
     private readonly Action afterExport;
     private readonly RadTextBox nameTextBox = new RadTextBox() { Dock = DockStyle.Top };
-    private readonly RadCheckBox perTableCheckBox = new RadCheckBox() { Dock = DockStyle.Top, Text = "One workbook per table" };
-    private readonly RadButton okButton = new RadButton() { Dock = DockStyle.Bottom, Text = "OK" };
+    private readonly RadCheckBox perTableCheckBox = new RadCheckBox() { Dock = DockStyle.Top };
+    private readonly RadButton okButton = new RadButton() { Dock = DockStyle.Bottom };
 
     public ExportForm(ImportBatch batch, Action afterExport)
     {

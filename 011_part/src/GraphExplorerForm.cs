@@ -627,7 +627,7 @@ public sealed class GraphExplorerForm : RadRibbonForm
 
     private void OnExportCheckedClick(object sender, global::System.EventArgs e)
     {
-        if (!FileChooser.TryChoose(folderLabel.Text, ResourceStrings.Get(1445825798), out string filePath))
+        if (!PathHelper.TryGetExportFolder(folderLabel.Text, ResourceStrings.Get(1445825798), out string filePath))
         {
             return;
         }

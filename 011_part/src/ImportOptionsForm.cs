@@ -23,14 +23,14 @@ internal sealed class ImportOptionsForm : RadForm
     private readonly RadDateTimePicker endPicker = new RadDateTimePicker() { Dock = DockStyle.Top };
     private readonly RadSpinEditor minimumEditor = new RadSpinEditor() { Dock = DockStyle.Top, Maximum = int.MaxValue };
     private readonly RadSpinEditor maximumEditor = new RadSpinEditor() { Dock = DockStyle.Top, Maximum = int.MaxValue };
-    private readonly RadCheckBox extraConditionCheckBox = new RadCheckBox() { Dock = DockStyle.Top, Text = "Extra condition" };
-    private readonly RadCheckBox exclusionCheckBox = new RadCheckBox() { Dock = DockStyle.Top, Text = "Use exclusion list" };
-    private readonly RadButton okButton = new RadButton() { Dock = DockStyle.Bottom, Text = "OK" };
-    private readonly RadButton cancelButton = new RadButton() { Dock = DockStyle.Bottom, Text = "Cancel" };
+    private readonly RadCheckBox extraConditionCheckBox = new RadCheckBox() { Dock = DockStyle.Top };
+    private readonly RadCheckBox exclusionCheckBox = new RadCheckBox() { Dock = DockStyle.Top };
+    private readonly RadButton okButton = new RadButton() { Dock = DockStyle.Bottom };
+    private readonly RadButton cancelButton = new RadButton() { Dock = DockStyle.Bottom };
 
     public ImportOptionsForm()
     {
-        Controls.AddRange(new Control[] { cancelButton, okButton, exclusionCheckBox, extraConditionCheckBox, maximumEditor, Label("Maximum"), minimumEditor, Label("Minimum"), endPicker, Label("To"), startPicker, Label("From") });
+        Controls.AddRange(new Control[] { cancelButton, okButton, exclusionCheckBox, extraConditionCheckBox, maximumEditor, minimumEditor, endPicker, startPicker });
         ClientSize = new System.Drawing.Size(300, 280);
         StartPosition = FormStartPosition.CenterParent;
         AcceptButton = okButton;
@@ -49,8 +49,6 @@ internal sealed class ImportOptionsForm : RadForm
         extraConditionCheckBox.Checked = false;
         exclusionCheckBox.Checked = true;
     }
-
-    private static RadLabel Label(string text) => new RadLabel() { Dock = DockStyle.Top, Text = text };
 
     private void OnOkClick(object sender, EventArgs e)
     {

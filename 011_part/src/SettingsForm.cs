@@ -8,9 +8,9 @@ using Telerik.WinControls.UI;
 /// </summary>
 internal sealed class SettingsForm : RadForm
 {
-    private readonly RadCheckBox enabledCheckBox = new RadCheckBox() { Dock = DockStyle.Top, Text = "Exclude these numbers" };
+    private readonly RadCheckBox enabledCheckBox = new RadCheckBox() { Dock = DockStyle.Top };
     private readonly RadTextBox numbersTextBox = new RadTextBox() { Dock = DockStyle.Fill, Multiline = true, AcceptsReturn = true };
-    private readonly RadButton okButton = new RadButton() { Dock = DockStyle.Bottom, Text = "OK" };
+    private readonly RadButton okButton = new RadButton() { Dock = DockStyle.Bottom };
 
     public SettingsForm()
     {

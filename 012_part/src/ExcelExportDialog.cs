@@ -26,20 +26,6 @@ internal enum ExportFormat {
 	ItemDescription = Xps
 }
 
-internal static class PathHelper {
-	/// <summary>
-	/// Asks for a folder, starting at initialFolder; false when the user cancels.
-	/// </summary>
-	public static bool TryGetExportFolder(string initialFolder, string description, out string folder) {
-		folder = null;
-		using (FolderBrowserDialog dialog = new FolderBrowserDialog() { SelectedPath = initialFolder, Description = description }) {
-			if (dialog.ShowDialog() != DialogResult.OK) return false;
-			folder = dialog.SelectedPath;
-			return true;
-		}
-	}
-}
-
 /// <summary>
 /// Exports a batch's tables into its folder, as one workbook under a file name (the batch's default)
 /// or one workbook per table, then runs the follow-up action.
@@ -49,7 +35,7 @@ internal sealed class ExcelExportDialog : RadForm {
 	private readonly Action afterExport;
 	private readonly RadTextBox nameTextBox = new RadTextBox() { Dock = DockStyle.Top };
 	private readonly RadCheckBox perTableCheckBox = new RadCheckBox() { Dock = DockStyle.Top };
-	private readonly RadButton okButton = new RadButton() { Dock = DockStyle.Bottom, Text = "OK" };
+	private readonly RadButton okButton = new RadButton() { Dock = DockStyle.Bottom };
 
 	public ExcelExportDialog(ImportBatch batch, Action afterExport) {
 		this.batch = batch;

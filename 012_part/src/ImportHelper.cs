@@ -170,7 +170,7 @@ internal static class ImportHelper
 
         Int32[] selectedIndexes;
 
-        using ( nj pickerDialog = new nj(
+        using ( CheckedListDialog pickerDialog = new CheckedListDialog(
             StringTable.bzw(1064364722), fileNames, String.Empty) )
         {
             if (pickerDialog.ShowDialog() != DialogResult.OK)

@@ -4,21 +4,19 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
-using System.Windows.Forms;
-using Telerik.WinControls.UI;
 
 /// <summary>
-/// Names of the feature settings.
+/// Names of the feature settings; the real names are not in the repository, so each is its own name.
 /// </summary>
 internal static class Constants {
-	public static readonly string cme = nameof(ActiveFlagSetting);
-	public static readonly string DefaultEntryName = nameof(DefaultEntry);
-	public static readonly string cmk = nameof(DefaultGroup);
-	public static readonly string cmc = nameof(FlaggedItem);
-	public static readonly string FlagOptionName = nameof(FlagOption);
-	public static readonly string DigitsRuleName = nameof(DigitsRule);
-	public static readonly string cmi = nameof(FlaggedFeature);
-	public static readonly string cmg = nameof(VisibleFlagSetting);
+	public static readonly string cme = nameof(cme);
+	public static readonly string DefaultEntryName = nameof(DefaultEntryName);
+	public static readonly string cmk = nameof(cmk);
+	public static readonly string cmc = nameof(cmc);
+	public static readonly string FlagOptionName = nameof(FlagOptionName);
+	public static readonly string DigitsRuleName = nameof(DigitsRuleName);
+	public static readonly string cmi = nameof(cmi);
+	public static readonly string cmg = nameof(cmg);
 }
 
 /// <summary>
@@ -110,7 +108,7 @@ internal sealed class CommandTextOption {
 }
 
 internal static class TrimChars {
-	public static readonly char[] bvc = new[] { ' ', '\t', '\r', '\n', '"', '\'' };
+	public static readonly char[] bvc = new char[0];
 }
 
 internal static class ConfigReader {
@@ -159,25 +157,4 @@ internal sealed class iu {
 	public string cdz;
 	public ILookup<string, DataRow> cea;
 	public DataColumn ceb, cec, ced, cee;
-}
-
-/// <summary>
-/// A multi-choice picker; Tag holds the indexes of the checked items after OK.
-/// </summary>
-internal sealed class nj : RadForm {
-	private readonly CheckedListBox listBox = new CheckedListBox() { Dock = DockStyle.Fill, CheckOnClick = true };
-
-	public nj(string title, string[] items, string selection) {
-		Text = title;
-		listBox.Items.AddRange(items);
-		int index = Array.IndexOf(items, selection);
-		if (index != -1) listBox.SetItemChecked(index, true);
-		RadButton okButton = new RadButton() { Dock = DockStyle.Bottom, Text = "OK" };
-		okButton.Click += (s, e) => {
-			Tag = listBox.CheckedIndices.Cast<int>().ToArray();
-			DialogResult = DialogResult.OK;
-		};
-		Controls.Add(listBox);
-		Controls.Add(okButton);
-	}
 }

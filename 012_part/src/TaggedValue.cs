@@ -15,12 +15,12 @@ sealed class TaggedValue : KeyedValueBase
         return String.Format(StringTable.bzw(1064369802), cia, cib);
     }
 
+    public static TaggedValue Parse(String text) => FromText(text);
+
     /// <summary>
     /// Expects "number~text". Text with no '~' makes parts[1] throw IndexOutOfRangeException, and
     /// anything after a second '~' is dropped.
     /// </summary>
-    public static TaggedValue Parse(String text) => FromText(text);
-
     public static TaggedValue FromText(String text)
     {
         String[] parts = text.Split(new Char[] { '~' });

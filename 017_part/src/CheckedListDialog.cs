@@ -18,7 +18,7 @@ internal sealed class CheckedListDialog : RadForm
     private RadButton cancelButton;
 
     /// <summary>
-    /// The only caller passes an empty selection, so no item starts checked.
+    /// Its callers pass an empty selection, so no item starts checked.
     /// </summary>
     public CheckedListDialog(string title, IList<string> items, string selection)
     {
@@ -73,14 +73,12 @@ internal sealed class CheckedListDialog : RadForm
         okButton.Name = "okButton";
         okButton.Size = new Size(55, 24);
         okButton.TabIndex = 0;
-        okButton.Text = "OK";
         okButton.Click += new EventHandler(OkButton_Click);
         cancelButton.DialogResult = DialogResult.Cancel;
         cancelButton.Location = new Point(200, 444);
         cancelButton.Name = "cancelButton";
         cancelButton.Size = new Size(55, 24);
         cancelButton.TabIndex = 1;
-        cancelButton.Text = "Cancel";
         AcceptButton = okButton;
         AutoScaleDimensions = new SizeF(6F, 13F);
         AutoScaleMode = AutoScaleMode.Font;

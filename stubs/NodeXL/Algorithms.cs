@@ -1,4 +1,4 @@
-// Stand-in for NodeXL's graph algorithms (no registry serves NodeXL): written from this
+// Stand-in for the graph library's algorithms (no registry serves it): written from this
 // repository's calls, not from the library's published source.
 using System.Collections.Generic;
 using System.Linq;

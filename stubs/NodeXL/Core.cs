@@ -1,4 +1,4 @@
-// Stand-in for NodeXL's graph model (no registry serves NodeXL): written from this repository's
+// Stand-in for the graph library's model (no registry serves it): written from this repository's
 // calls, not from the library's published source.
 using System;
 using System.Collections;
@@ -45,8 +45,6 @@ namespace Smrf.NodeXL.Core
 
 	public interface IGraph : IMetadataProvider
 	{
-		GraphDirectedness Directedness { get; }
-
 		IVertexCollection Vertices { get; }
 
 		IEdgeCollection Edges { get; }
@@ -68,8 +66,6 @@ namespace Smrf.NodeXL.Core
 
 	public interface IEdge : IMetadataProvider
 	{
-		string Name { get; set; }
-
 		IVertex Vertex1 { get; }
 
 		IVertex Vertex2 { get; }
@@ -83,8 +79,6 @@ namespace Smrf.NodeXL.Core
 
 		/// <summary>Removes the vertex and every edge incident to it.</summary>
 		bool Remove(IVertex vertex);
-
-		bool Find(string name, out IVertex vertex);
 	}
 
 	public interface IEdgeCollection : IEnumerable<IEdge>
@@ -126,12 +120,9 @@ namespace Smrf.NodeXL.Core
 	{
 		public Graph(GraphDirectedness directedness)
 		{
-			Directedness = directedness;
 			Vertices = new VertexCollection(this);
 			Edges = new EdgeCollection(this);
 		}
-
-		public GraphDirectedness Directedness { get; }
 
 		public IVertexCollection Vertices { get; }
 
@@ -163,8 +154,6 @@ namespace Smrf.NodeXL.Core
 			Vertex1 = vertex1;
 			Vertex2 = vertex2;
 		}
-
-		public string Name { get; set; }
 
 		public IVertex Vertex1 { get; }
 
@@ -208,12 +197,6 @@ namespace Smrf.NodeXL.Core
 			}
 			own.ParentGraph = null;
 			return true;
-		}
-
-		public bool Find(string name, out IVertex vertex)
-		{
-			vertex = items.FirstOrDefault(item => item.Name == name);
-			return vertex != null;
 		}
 
 		public IEnumerator<IVertex> GetEnumerator() => items.GetEnumerator();

@@ -1,4 +1,4 @@
-// Stand-in for NodeXL's layouts (no registry serves NodeXL): simple geometric placements written
+// Stand-in for the graph library's layouts (no registry serves it): simple geometric placements written
 // from this repository's calls, not from the library's published source.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for NodeXL's WPF graph control (no registry serves NodeXL, Mono has no WPF): written from
+// Stand-in for the graph library's WPF control (no registry serves it, Mono has no WPF): written from
 // this repository's calls, not from the library's published source. It lays out and draws with
 // System.Drawing inside an ElementHost.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the few WPF types the NodeXL control exposes (Mono has no WPF): written from this
+// Stand-in for the few WPF types the graph library's control exposes (Mono has no WPF): written from this
 // repository's calls. They are plain classes; the host draws its child with System.Drawing.
 using System.Drawing;
 

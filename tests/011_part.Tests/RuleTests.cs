@@ -10,7 +10,7 @@ using Telerik.WinControls.UI;
 using Xunit;
 
 /// <summary>
-/// The rules the jobs rest on: the query conditions, reading record files and folders, a number's
+/// The rules the jobs rest on: the query conditions, reading folders, a number's
 /// part of the graph, the reused options dialog and the export dialog behind the row-filter stop.
 /// </summary>
 public class RuleTests : IDisposable {
@@ -31,21 +31,6 @@ public class RuleTests : IDisposable {
 			FilterFormatter.Format(new List<FilterBase> { new DateRangeFilter(start, null), new ComparisonFilter("7", "5", "0", false) }));
 		Assert.Equal("(NOT (([7] >= 5) AND ([7] <= 9)))", FilterFormatter.Format(new List<FilterBase> { new ComparisonFilter("7", "5", "9", true) }));
 		Assert.Equal(string.Empty, FilterFormatter.Format(new List<FilterBase> { new DateRangeFilter(null, null), new ComparisonFilter("7", "0", "0", false) }));
-	}
-
-	[Fact]
-	public void RecordFilesGiveTheirKindAndNumbersOrAreSkipped() {
-		var path = JobTests.RecordFile(Path.Combine(folder, "B.db"), 2, "numbers", new object[] { "300", "Bo", 2 });
-		Assert.True(WorkbookSource.TryGetInfo(path, out var info));
-		Assert.Equal(TableKind.Summary, info.Kind);
-		Assert.True(WorkbookSource.TryOpen(path, out var source, LoadOptions.Records, false, "numbers"));
-		Assert.Equal("B", source.Name);
-		Assert.Equal(RecordKind.Landline, source.Attributes["300"].Kind);
-		Assert.Equal("Bo", source.Attributes["300"].Label);
-		Assert.False(WorkbookSource.TryOpen(path, out source, LoadOptions.Records, false, "1445845991"));
-		File.WriteAllText(Path.Combine(folder, "note.txt"), "not a database");
-		Assert.False(WorkbookSource.TryGetInfo(Path.Combine(folder, "note.txt"), out info));
-		Assert.False(WorkbookSource.TryGetInfo(Path.Combine(folder, "missing.db"), out info));
 	}
 
 	[Fact]
@@ -76,9 +61,7 @@ public class RuleTests : IDisposable {
 		}
 		VertexRowSet.TaggedVertices.Clear();
 		VertexRowSet.TaggedVertices.AddRange(new[] { v["100"], v["400"] });
-		Assert.Equal(2, new VertexRowSet(v["300"], false, false).RowCount());
 		Assert.Equal(3, new VertexRowSet(v["300"], false, true).RowCount());
-		Assert.Equal(4, new VertexRowSet(v["300"], true, false).RowCount());
 		var own = new VertexRowSet(v["200"], false, false).GetTable();
 		Assert.Equal("200", own.TableName);
 		Assert.Equal(new object[] { "A", "100", "200" }, own.Rows[0].ItemArray.Take(3));

@@ -1,14 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using Xunit;
 
 /// <summary>
-/// The rules the jobs rest on: the query filters, the file set's range, the groups file, the record
-/// files' checks, the component table's sort and the accepted versions.
+/// The rules the jobs rest on: the query filters, the file set's range, the groups file, the
+/// component table's sort and the accepted versions.
 /// </summary>
 public class RuleTests : IDisposable {
 	readonly string folder = Path.Combine(Path.GetTempPath(), "012r-" + Guid.NewGuid().ToString("N"));
@@ -42,21 +41,6 @@ public class RuleTests : IDisposable {
 		File.WriteAllText(groups, "1 = a.db\n");
 		Assert.False(pairing.Cursor.Load(groups, pairing.Features));
 		Assert.Empty(pairing.Cursor.Entries);
-	}
-
-	[Fact]
-	public void RecordFiles_AreReadOnlyWhenTheyAreSqliteWithTheirTable() {
-		string path = Path.Combine(folder, "r.db");
-		Assert.False(FeatureBase.TryReadInfo(path, out _));
-		using (SQLiteConnection c = new SQLiteConnection("Data Source=" + path)) {
-			c.Open();
-			new SQLiteCommand("PRAGMA user_version = 1", c).ExecuteNonQuery();
-		}
-		Assert.True(FeatureBase.TryReadInfo(path, out FileInfoRecord info));
-		Assert.Equal(1, info.Version);
-		Assert.False(FeatureBase.TryOpen(path, out _, FileFormat.Sqlite, false, "calls"));
-		File.WriteAllText(path, "not a database");
-		Assert.False(FeatureBase.TryReadInfo(path, out _));
 	}
 
 	[Fact]

@@ -26,10 +26,13 @@ public class JobTests : IDisposable {
 		Directory.Delete(folder, true);
 	}
 
-	internal static void Exec(string path, string sql) {
+	internal static void Exec(string path, string sql, string value = null) {
 		using (var connection = new SQLiteConnection("Data Source=" + path)) {
 			connection.Open();
-			using (var command = new SQLiteCommand(sql, connection)) command.ExecuteNonQuery();
+			using (var command = new SQLiteCommand(sql, connection)) {
+				if (value != null) command.Parameters.AddWithValue("@m", value);
+				command.ExecuteNonQuery();
+			}
 		}
 	}
 
@@ -44,8 +47,9 @@ public class JobTests : IDisposable {
 	}
 
 	internal static ItemsGridForm OpenMakes(params string[] makes) {
+		File.Delete(AppPaths.ConfigFilePath);
 		Exec(AppPaths.ConfigFilePath, "CREATE TABLE vmmmake (id INTEGER PRIMARY KEY, make_cd TEXT, make_desc TEXT, text TEXT, value TEXT, fs TEXT)");
-		foreach (var make in makes) Exec(AppPaths.ConfigFilePath, "INSERT INTO vmmmake (make_cd) VALUES ('" + make + "')");
+		foreach (var make in makes) Exec(AppPaths.ConfigFilePath, "INSERT INTO vmmmake (make_cd) VALUES (@m)", make);
 		var form = new ItemsGridForm();
 		form.Show();
 		Application.DoEvents();

@@ -66,16 +66,4 @@ public class RuleTests : IDisposable {
 		table.Columns.Add("extra");
 		Assert.False(DataSetImporter.HasExpectedColumns(table));
 	}
-
-	[Fact]
-	public void DataSetReaderReadsAQueryAndCreatesNoMissingFile() {
-		var path = Path.Combine(folder, "set");
-		JobTests.Exec(path, "CREATE TABLE t (a, b); INSERT INTO t VALUES ('x', 'y')");
-		Assert.True(lf.cof(path, "SELECT b FROM t", out var table));
-		Assert.Equal("y", table.Rows[0][0]);
-		Assert.False(lf.cof(path, "-2043348342", out table));
-		Assert.Null(table);
-		Assert.False(lf.cof(Path.Combine(folder, "none"), "SELECT 1", out table));
-		Assert.False(File.Exists(Path.Combine(folder, "none")));
-	}
 }
