@@ -26,6 +26,8 @@ internal sealed class CodeDetail
     public int SubCode { get; }
 
     public static CodeDetail Create(int code, int subCode) => new CodeDetail(code, subCode);
+
+    public override string ToString() => Code + "-" + SubCode;
 }
 
 /// <summary>The known status codes; nothing in this tool registers any.</summary>

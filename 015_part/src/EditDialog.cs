@@ -13,13 +13,12 @@ using Telerik.WinControls.UI;
 public sealed class EditDialog : RadForm
 {
     private readonly RadGridView grid = new RadGridView { Dock = DockStyle.Fill };
-    private readonly RadButton saveButton = new RadButton { Text = "Save", Dock = DockStyle.Bottom };
+    private readonly RadButton saveButton = new RadButton { Dock = DockStyle.Bottom };
     private readonly DataTable places = new DataTable("Location");
     private OleDbDataAdapter adapter;
 
     public EditDialog()
     {
-        Text = "Place library";
         Size = new System.Drawing.Size(600, 450);
         Controls.Add(grid);
         Controls.Add(saveButton);
@@ -51,7 +50,6 @@ public sealed class EditDialog : RadForm
             {
                 adapter.Update(places);
             }
-            DialogHelper.ShowSuccess("Saved");
         }
         catch (Exception ex)
         {

@@ -7,11 +7,12 @@ internal static class Program
     private static void Main()
     {
         Application.EnableVisualStyles();
+        MapForm form = new MapForm();
         try
         {
-            Application.Run(new MapForm());
+            Application.Run(form);
         }
-        catch (ObjectDisposedException)
+        catch (ObjectDisposedException) when (form.IsDisposed)
         {
             // Under Mono a main window that closes itself in Load (the refused licence check) is
             // already disposed when Run goes on to show it.

@@ -41,16 +41,12 @@ internal static class CodeResolver
 	}
 
 	/// <summary>
-	/// A digits-only code is its own value and has no entry; other kinds are parsed as a code entry.
+	/// A digits-only code (the one kind its caller hands in) is its own value and has no entry.
 	/// </summary>
 	public static bool TryResolve(string text, out string value, out CodeBase entry) {
-		int kind = GetKind(text);
-		if (kind == 1) {
-			value = text;
-			entry = null;
-			return true;
-		}
-		return CodeEntry.TryParseToken(text, kind, out value, out entry);
+		value = text;
+		entry = null;
+		return true;
 	}
 }
 

@@ -54,19 +54,19 @@ internal static class DataLoader
 }
 
 /// <summary>
-/// The data files beside the program (their real names are not in the repository): code and
-/// group-code tables, ISP names, reference nodes, the table rules, and the folder the folder
-/// browser starts at.
+/// The data files beside the program: code and group-code tables, ISP names, reference nodes, the
+/// table rules, and the folder the folder browser starts at. Their real names are not in the
+/// repository, so each file is named after the member that holds its path.
 /// </summary>
 internal static class DataSources
 {
 	static string Beside(string name) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
 
-	public static readonly string daa = Beside("Codes.db");
-	public static readonly string dam = Beside("GroupCodes.db");
-	public static readonly string IspTable = Beside("Isp.db");
-	public static readonly string ReferenceDatabase = Beside("Reference.db");
-	public static readonly string RulesFile = Beside("Rules.ini");
+	public static readonly string daa = Beside(nameof(daa));
+	public static readonly string dam = Beside(nameof(dam));
+	public static readonly string IspTable = Beside(nameof(IspTable));
+	public static readonly string ReferenceDatabase = Beside(nameof(ReferenceDatabase));
+	public static readonly string RulesFile = Beside(nameof(RulesFile));
 	public static readonly string daz = AppDomain.CurrentDomain.BaseDirectory;
 }
 
@@ -80,7 +80,9 @@ internal static class PathConfig
 
 /// <summary>
 /// The exported record files' column names, file pattern and picker caption. The export's real
-/// names are not in the repository; these are the constants' own names.
+/// names are not in the repository: the column names are the constants' names without "Header",
+/// the folder and the extension follow the "Html" in the members' names, and the pickers have no
+/// caption.
 /// </summary>
 internal static class Consts
 {
@@ -93,7 +95,7 @@ internal static class Consts
 	public const string HeaderTechnology = "Technology";
 	public const string HtmlFilePostfix = ".html";
 	public const string HtmlFileSelector = "*" + HtmlFilePostfix;
-	public const string SelectHtmlFormCaption = "Html";
+	public const string SelectHtmlFormCaption = "";
 }
 
 internal static class Logger

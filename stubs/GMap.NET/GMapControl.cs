@@ -103,7 +103,7 @@ namespace GMap.NET.WindowsForms
 		}
 
 		/// <summary>The latitude/longitude rectangle the control shows.</summary>
-		public RectLatLng ViewArea => RectLatLng.FromCorners(FromLocalToLatLng(0, 0), FromLocalToLatLng(Width, Height));
+		RectLatLng ViewArea => RectLatLng.FromCorners(FromLocalToLatLng(0, 0), FromLocalToLatLng(Width, Height));
 
 		double WorldSize => 256 * Math.Pow(2, zoom);
 
@@ -121,7 +121,7 @@ namespace GMap.NET.WindowsForms
 			return new PointLatLng(Math.Atan(Math.Sinh(n)) * 180 / Math.PI, x / WorldSize * 360 - 180);
 		}
 
-		public GPoint FromLatLngToLocal(PointLatLng point)
+		GPoint FromLatLngToLocal(PointLatLng point)
 		{
 			PointF p = ToWorld(point), c = ToWorld(position);
 			return new GPoint((long)Math.Round(p.X - c.X + Width / 2.0), (long)Math.Round(p.Y - c.Y + Height / 2.0));
@@ -137,7 +137,7 @@ namespace GMap.NET.WindowsForms
 		/// Centres the rectangle and takes the highest zoom within MinZoom..MaxZoom at which it fits
 		/// the control (MinZoom when none does).
 		/// </summary>
-		public bool SetZoomToFitRect(RectLatLng rect)
+		bool SetZoomToFitRect(RectLatLng rect)
 		{
 			position = new PointLatLng(rect.Lat - rect.HeightLat / 2, rect.Lng + rect.WidthLng / 2);
 			int best = MinZoom;

@@ -1,4 +1,4 @@
-// Stand-in for GMap.NET (not served by any registry): written from this repository's calls.
+// Stand-in for the map library (not served by any registry): written from this repository's calls.
 using System;
 
 namespace GMap.NET

@@ -34,7 +34,8 @@ public class RuleTests
 				Ui.Field<RadButton>(f, "PlotBtn").PerformClick();
 				var map = Ui.Field<GMapControl>(f, "GoogleMapControl");
 				var marker = Ui.Field<GMapOverlay>(f, "overlay").Markers.Single();
-				var at = map.FromLatLngToLocal(marker.Position);
+				// The plot centres the map on its only marker.
+				var at = new System.Drawing.Point(map.Width / 2, map.Height / 2);
 				void Move(long x, long y) => typeof(Control).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(map, new object[] { new MouseEventArgs(MouseButtons.None, 0, (int)x, (int)y, 0) });
 				Move(at.X, at.Y - 10);
 				Assert.IsType<GMapBaloonToolTip>(marker.ToolTip);

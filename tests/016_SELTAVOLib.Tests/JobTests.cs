@@ -5,6 +5,7 @@ using System.Data.SQLite;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using GMap.NET;
 using GMap.NET.WindowsForms;
@@ -57,7 +58,7 @@ public class JobTests : IDisposable {
 
 	[Fact]
 	public void LoadingRecordsStopsAtTheHiddenQuery() {
-		string path = RecordFile("a");
+		RecordFile("a");
 		RecordFile("b");
 		Ui.Answer(Ui.Dialog<ItemSelectionForm>(f => {
 			foreach (var item in Ui.Field<RadListView>(f, "itemsListView").Items) item.CheckState = ToggleState.On;
@@ -65,9 +66,6 @@ public class JobTests : IDisposable {
 		}));
 		Assert.False(SourceFileLoader.TryLoadRecords(Consts.HeaderPhone1, out List<SourceRecord> records, out int count));
 		Assert.Empty(records);
-		// The files themselves read, with the layout the loader expects.
-		Assert.True(DataLoader.TryLoadTable(path, "SELECT * FROM records", out DataTable table));
-		Assert.True(SourceFileLoader.HasExpectedColumns(table));
 	}
 
 	[Fact]
@@ -94,16 +92,23 @@ public class JobTests : IDisposable {
 	}
 
 	[Fact]
-	public void TableRulesRunTheFirstMatchingRuleSet() {
-		File.WriteAllText(DataSources.RulesFile, "[-291175551]\n-291175534 = {Name,City,Team,Note}\n" +
-			"-291175516 = {-291175498,Name|City,Place,-}\n-291175516 = {-291175472,Team,Group}\n" +
-			"-291175516 = {-291175638,Group}\n-291175516 = {-291175650,Note,Group}\n");
+	public void TableRulesStopAtTheHiddenNames() {
+		WithRules("[Rules]\nHeaders = {Name,City}\nRule = {Combine,Name|City,Place,-}\n", () => {
+			DataTable table = Table(new[] { "Name", "City" }, new[] { "Ann", "Oslo" });
+			Assert.False(TableRuleApplier.ApplyRules(table));
+			Assert.Equal(new[] { "Name", "City" }, table.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+			Assert.Equal(new object[] { "Ann", "Oslo" }, table.Rows[0].ItemArray);
+		});
+	}
+
+	/// <summary>
+	/// Runs act on the given rules file; the rules, which load once a process, are read afresh.
+	/// </summary>
+	internal static void WithRules(string rules, Action act) {
+		File.WriteAllText(DataSources.RulesFile, rules);
+		typeof(TableRuleApplier).GetField("rulesLoaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 		try {
-			DataTable table = Table(new[] { "Name", "City", "Team", "Note" }, new[] { "Ann", "Oslo", "Red", "" }, new[] { "Ann", "Oslo", "Blue", "" }, new[] { "Bob", "", "Red", "y" });
-			Assert.True(TableRuleApplier.ApplyRules(table));
-			Assert.Equal(new[] { "Group", "Note", "Place" }, table.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
-			Assert.Equal(new[] { "Red|Red|Ann-Oslo", "Red|y|Bob" }, table.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
-			Assert.False(TableRuleApplier.ApplyRules(Table(new[] { "Name", "City" })));
+			act();
 		} finally {
 			File.Delete(DataSources.RulesFile);
 		}

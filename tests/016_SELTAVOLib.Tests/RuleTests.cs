@@ -64,6 +64,19 @@ public class RuleTests {
 	}
 
 	[Fact]
+	public void TableRulesRunTheFirstMatchingRuleSet() {
+		JobTests.WithRules("[-291175551]\n-291175534 = {Name,City,Team,Note}\n" +
+			"-291175516 = {-291175498,Name|City,Place,-}\n-291175516 = {-291175472,Team,Group}\n" +
+			"-291175516 = {-291175638,Group}\n-291175516 = {-291175650,Note,Group}\n", () => {
+			DataTable table = JobTests.Table(new[] { "Name", "City", "Team", "Note" }, new[] { "Ann", "Oslo", "Red", "" }, new[] { "Ann", "Oslo", "Blue", "" }, new[] { "Bob", "", "Red", "y" });
+			Assert.True(TableRuleApplier.ApplyRules(table));
+			Assert.Equal(new[] { "Group", "Note", "Place" }, table.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+			Assert.Equal(new[] { "Red|Red|Ann-Oslo", "Red|y|Bob" }, table.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+			Assert.False(TableRuleApplier.ApplyRules(JobTests.Table(new[] { "Name", "City" })));
+		});
+	}
+
+	[Fact]
 	public void RecordLayoutMustMatchInOrder() {
 		string[] names = { Consts.HeaderID, Consts.HeaderDateTime, Consts.HeaderPhone1, Consts.HeaderAction, Consts.HeaderDuration, Consts.HeaderPhone2, Consts.HeaderTechnology };
 		Assert.True(SourceFileLoader.HasExpectedColumns(JobTests.Table(names)));
