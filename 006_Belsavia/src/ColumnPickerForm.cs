@@ -18,7 +18,6 @@ internal sealed class ColumnPickerForm : RadForm
 	private RadCheckedListBox listBox;
 	private RadButton okButton;
 	private RadButton cancelButton;
-	private RadLabel countLabel;
 
 	public ColumnPickerForm(string title, List<string> items, string preselect)
 	{
@@ -41,17 +40,16 @@ internal sealed class ColumnPickerForm : RadForm
 		{
 			listBox.Items[index].CheckState = ToggleState.On;
 		}
-		UpdateCount();
+		UpdateOkButton();
 	}
 
 	private void OnItemCheckedChanged(object sender, ListViewItemEventArgs e)
 	{
-		UpdateCount();
+		UpdateOkButton();
 	}
 
-	private void UpdateCount()
+	private void UpdateOkButton()
 	{
-		countLabel.Text = listBox.CheckedItems.Count + " / " + listBox.Items.Count;
 		okButton.Enabled = listBox.CheckedItems.Count != 0;
 	}
 
@@ -74,24 +72,19 @@ internal sealed class ColumnPickerForm : RadForm
 		listBox = new RadCheckedListBox();
 		okButton = new RadButton();
 		cancelButton = new RadButton();
-		countLabel = new RadLabel();
 		SuspendLayout();
 		listBox.Location = new Point(12, 12);
 		listBox.Size = new Size(368, 548);
 		listBox.ItemCheckedChanged += OnItemCheckedChanged;
 		okButton.Location = new Point(137, 574);
 		okButton.Size = new Size(55, 24);
-		okButton.Text = "OK";
 		okButton.Click += OnOkClick;
 		cancelButton.DialogResult = DialogResult.Cancel;
 		cancelButton.Location = new Point(200, 574);
 		cancelButton.Size = new Size(55, 24);
-		cancelButton.Text = "Cancel";
-		countLabel.Location = new Point(12, 574);
 		AcceptButton = okButton;
 		CancelButton = cancelButton;
 		ClientSize = new Size(392, 610);
-		Controls.Add(countLabel);
 		Controls.Add(cancelButton);
 		Controls.Add(okButton);
 		Controls.Add(listBox);

@@ -54,7 +54,6 @@ internal sealed class DataTableViewerForm : RadForm
 		closeButton.DialogResult = DialogResult.OK;
 		closeButton.Location = new Point(446, 574);
 		closeButton.Size = new Size(60, 24);
-		closeButton.Text = "Close";
 		AcceptButton = closeButton;
 		CancelButton = closeButton;
 		ClientSize = new Size(952, 610);

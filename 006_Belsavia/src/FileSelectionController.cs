@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -87,7 +88,7 @@ internal sealed class FileSelectionController
 		Section section = new Section(sectionName);
 		for (int i = 0; i < folders.Count; i++)
 		{
-			section.Add(new Setting("Folder" + i, folders[i]));
+			section.Add(new Setting(i.ToString(CultureInfo.InvariantCulture), folders[i]));
 		}
 		config.Add(section);
 		config.SaveToFile(configFile);
@@ -111,7 +112,7 @@ internal sealed class FileSelectionController
 			button.Items.Add(item);
 		}
 		button.Items.Add(new RadMenuSeparatorItem());
-		RadMenuItem clearItem = new RadMenuItem("Clear recent folders");
+		RadMenuItem clearItem = new RadMenuItem();
 		clearItem.Click += (sender, e) =>
 		{
 			folders = folders.Skip(maxEntries).ToList();
@@ -126,7 +127,7 @@ internal sealed class FileSelectionController
 		{
 			Open(folder);
 		}
-		else if (MessageBox.Show("The folder " + folder + " no longer exists. Remove it from the list?", string.Empty, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
+		else if (MessageBox.Show(folder, string.Empty, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
 		{
 			folders.Remove(folder);
 			RebuildMenu();

@@ -72,24 +72,20 @@ internal sealed class PreferencesDialog : RadForm
 		cancelButton = new RadButton();
 		SuspendLayout();
 		phoneLabel.Location = new Point(12, 12);
-		phoneLabel.Text = "Phone columns (one a line):";
 		phoneColumnsTextBox.Location = new Point(12, 34);
 		phoneColumnsTextBox.Multiline = true;
 		phoneColumnsTextBox.AcceptsReturn = true;
 		phoneColumnsTextBox.Size = new Size(300, 120);
 		widthLabel.Location = new Point(12, 166);
-		widthLabel.Text = "Widest column (px):";
 		maxWidthEditor.Location = new Point(212, 164);
 		maxWidthEditor.Minimum = 20;
 		maxWidthEditor.Maximum = 2000;
 		okButton.Location = new Point(168, 200);
 		okButton.Size = new Size(68, 24);
-		okButton.Text = "OK";
 		okButton.Click += OnOkClick;
 		cancelButton.DialogResult = DialogResult.Cancel;
 		cancelButton.Location = new Point(244, 200);
 		cancelButton.Size = new Size(68, 24);
-		cancelButton.Text = "Cancel";
 		AcceptButton = okButton;
 		CancelButton = cancelButton;
 		ClientSize = new Size(324, 236);
@@ -104,7 +100,6 @@ internal sealed class PreferencesDialog : RadForm
 		MinimizeBox = false;
 		ShowInTaskbar = false;
 		StartPosition = FormStartPosition.CenterParent;
-		Text = "Preferences";
 		Load += OnLoad;
 		ResumeLayout(false);
 	}

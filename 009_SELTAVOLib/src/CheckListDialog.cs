@@ -15,10 +15,9 @@ internal sealed class CheckListDialog : RadForm
     private readonly int[] checkedIndexes;
     private SelectAllToggleBinder binder;
     private readonly RadCheckedListBox listBox = new RadCheckedListBox { Location = new Point(12, 36), Size = new Size(368, 480) };
-    private readonly RadCheckBox selectAllCheckBox = new RadCheckBox { Location = new Point(14, 12), Size = new Size(120, 18), Text = "All", IsThreeState = true };
-    private readonly RadLabel countLabel = new RadLabel { Location = new Point(12, 526) };
-    private readonly RadButton okButton = new RadButton { Location = new Point(137, 550), Size = new Size(55, 24), Text = "OK" };
-    private readonly RadButton cancelButton = new RadButton { Location = new Point(200, 550), Size = new Size(55, 24), Text = "Cancel", DialogResult = DialogResult.Cancel };
+    private readonly RadCheckBox selectAllCheckBox = new RadCheckBox { Location = new Point(14, 12), Size = new Size(120, 18), IsThreeState = true };
+    private readonly RadButton okButton = new RadButton { Location = new Point(137, 550), Size = new Size(55, 24) };
+    private readonly RadButton cancelButton = new RadButton { Location = new Point(200, 550), Size = new Size(55, 24), DialogResult = DialogResult.Cancel };
 
     public CheckListDialog(string[] items, int[] checkedIndexes)
     {
@@ -28,7 +27,7 @@ internal sealed class CheckListDialog : RadForm
         FormBorderStyle = FormBorderStyle.FixedToolWindow;
         StartPosition = FormStartPosition.CenterScreen;
         ShowInTaskbar = false;
-        Controls.AddRange(new Control[] { selectAllCheckBox, listBox, countLabel, okButton, cancelButton });
+        Controls.AddRange(new Control[] { selectAllCheckBox, listBox, okButton, cancelButton });
         AcceptButton = okButton;
         CancelButton = cancelButton;
         okButton.Click += OnOkClick;
@@ -51,26 +50,25 @@ internal sealed class CheckListDialog : RadForm
         listBox.ItemCheckedChanged += OnItemCheckedChanged;
         selectAllCheckBox.ToggleStateChanged += OnSelectAllChanged;
         binder.UpdateListToggle();
-        UpdateCount();
+        UpdateOkButton();
     }
 
     private void OnSelectAllChanged(object sender, StateChangedEventArgs e)
     {
         if (binder.ToggleAllListItems(e.ToggleState))
         {
-            UpdateCount();
+            UpdateOkButton();
         }
     }
 
     private void OnItemCheckedChanged(object sender, ListViewItemEventArgs e)
     {
         binder.UpdateListToggle();
-        UpdateCount();
+        UpdateOkButton();
     }
 
-    private void UpdateCount()
+    private void UpdateOkButton()
     {
-        countLabel.Text = string.Format("{0} of {1} checked", listBox.CheckedItems.Count, listBox.Items.Count);
         okButton.Enabled = listBox.CheckedItems.Count != 0;
     }
 

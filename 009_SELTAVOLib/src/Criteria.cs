@@ -31,14 +31,13 @@ internal sealed class DescriptorCriterion : FilterSourceBase
 }
 
 /// <summary>
-/// Builds the RowFilter text of a list of criteria (as 016's DateFilterBuilder). The names of the
-/// date and time columns are not in the repository: dates are compared on "Timestamp", the record
-/// time column the reference map names, and times of day on "Time".
+/// Builds the RowFilter text of a list of criteria (as 016's DateFilterBuilder). Dates are compared
+/// on "Timestamp", the record time column the reference map names; the time-of-day column's name
+/// is not in the repository, so the time criterion names none.
 /// </summary>
 internal static class CriteriaBuilder
 {
     private const string DateColumn = "Timestamp";
-    private const string TimeColumn = "Time";
     private static readonly TimeSpan EndOfDay = new TimeSpan(23, 59, 59);
 
     /// <summary>
@@ -67,7 +66,7 @@ internal static class CriteriaBuilder
     public static void CreateDateTimeCriteria(DateTime? startDate, DateTime? endDate, DateTime? startTime, DateTime? endTime, bool combine, bool negateDate, bool negateTime, out FilterSourceBase dateCriterion, out FilterSourceBase timeCriterion)
     {
         dateCriterion = new DescriptorCriterion(Bounds(DateColumn, startDate?.Date, endDate?.Date.Add(EndOfDay), negateDate));
-        timeCriterion = new DescriptorCriterion(Bounds(TimeColumn, startTime, endTime, negateTime));
+        timeCriterion = new DescriptorCriterion(Bounds(string.Empty, startTime, endTime, negateTime));
     }
 
     public static void cgc(DateTime? startDate, DateTime? endDate, DateTime? startTime, DateTime? endTime, bool combine, bool negateDate, bool negateTime, out FilterSourceBase dateCriterion, out FilterSourceBase timeCriterion)

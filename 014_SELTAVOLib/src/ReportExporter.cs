@@ -35,7 +35,7 @@ internal static class ReportExporter
         }
         table = new DataTable();
         table.Columns.Add(StringResources.cgt(1080885148));
-        table.Columns.Add("Circle");
+        table.Columns.Add();
         table.Columns.Add(StringResources.cgt(1080885183));
         table.Columns.Add(StringResources.cgt(1080885170), typeof(int));
         table.Columns.Add(StringResources.cgt(1080875797));

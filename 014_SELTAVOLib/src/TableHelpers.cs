@@ -129,11 +129,10 @@ internal enum ExportFormat
 internal static class ExcelWorkbookSetup
 {
     /// <summary>
-    /// Marks the workbook as written by this program before it is saved; the saved file is then
-    /// offered to its associated program by ExcelExporter.PromptOpenFile.
+    /// Called before the workbook is saved; it does nothing, as the saved file is offered to its
+    /// associated program by ExcelExporter.PromptOpenFile.
     /// </summary>
     public static void OpenInSelfApp(ExcelFile workbook)
     {
-        workbook.DocumentProperties.BuiltIn[BuiltInDocumentProperties.Author] = System.Windows.Forms.Application.ProductName;
     }
 }

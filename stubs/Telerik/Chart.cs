@@ -1,4 +1,4 @@
-// Stand-in for Telerik UI for WinForms (not served by any registry): written from this repository's calls.
+// Stand-in for the Rad WinForms controls (not served by any registry): written from this repository's calls.
 // The chart view keeps the series, points and axes the code hands it and draws them plainly with
 // System.Drawing: bars as rectangles, lines and areas as polylines, pies and donuts as sectors.
 using System;
@@ -16,9 +16,9 @@ using Telerik.Charting;
 
 namespace Telerik.Charting
 {
-	public enum AxisLabelFitMode { None, MultiLine, Rotate }
+	public enum AxisLabelFitMode { None, Rotate }
 
-	public enum AxisPlotMode { BetweenTicks, OnTicks, OnTicksPadded }
+	public enum AxisPlotMode { OnTicksPadded }
 
 	/// <summary>A value of a series; Index is its position in the series' points.</summary>
 	public abstract class DataPoint
@@ -48,7 +48,7 @@ namespace Telerik.Charting
 			Category = category;
 		}
 
-		public object Category { get; set; }
+		public object Category { get; }
 	}
 
 	public class PieDataPoint : SingleValueDataPoint
@@ -58,7 +58,7 @@ namespace Telerik.Charting
 			LegendTitle = legendTitle;
 		}
 
-		public string LegendTitle { get; set; }
+		public string LegendTitle { get; }
 
 		/// <summary>The slice's share of its series in percent.</summary>
 		public override string Label {
@@ -74,7 +74,7 @@ namespace Telerik.WinControls.UI
 {
 	public enum ChartAreaType { Cartesian, Pie }
 
-	public enum DrillNavigationMode { Default, NoEvent }
+	public enum DrillNavigationMode { Default }
 
 	public struct PaletteEntry
 	{

@@ -1,4 +1,4 @@
-// Stand-in for Telerik UI for WinForms (not served by any registry): written from this repository's calls.
+// Stand-in for the Rad WinForms controls (not served by any registry): written from this repository's calls.
 using System;
 using System.ComponentModel;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Stand-in for Telerik UI for WinForms (not served by any registry): written from this repository's calls.
+// Stand-in for the Rad WinForms controls (not served by any registry): written from this repository's calls.
 // The map is a plain renderer: it keeps the layers, pins, shapes and callouts the code hands it, places
 // them with Web-Mercator pixel math at the view's zoom and offset, and draws them over a blank
 // background. There are no tiles and no network; the Bing provider only keeps its settings.
@@ -13,7 +13,7 @@ using Telerik.WinControls.UI.Map;
 
 namespace Telerik.WinControls.UI.Map
 {
-	public enum ViewportChangeAction { None, Pan, Zoom, All }
+	public enum ViewportChangeAction { All }
 
 	/// <summary>A geographic point in degrees.</summary>
 	public struct PointG : IEquatable<PointG>
@@ -25,8 +25,8 @@ namespace Telerik.WinControls.UI.Map
 			Longitude = longitude;
 		}
 
-		public double Latitude { get; set; }
-		public double Longitude { get; set; }
+		public double Latitude { get; }
+		public double Longitude { get; }
 
 		public bool Equals(PointG other) {
 			return Latitude == other.Latitude && Longitude == other.Longitude;
@@ -110,7 +110,7 @@ namespace Telerik.WinControls.UI.Map
 
 namespace Telerik.WinControls.UI.Map.Bing
 {
-	public enum ImagerySet { Aerial, AerialWithLabels, Road }
+	public enum ImagerySet { Road }
 
 	/// <summary>Keeps its settings and reports itself initialised when added to a map; it calls no server.</summary>
 	public class BingRestMapProvider : IMapProvider

@@ -26,7 +26,7 @@ public sealed class JobTests : IDisposable
 		Directory.CreateDirectory(folder);
 		AppPaths.ConfigFile = Path.Combine(folder, "settings.ini");
 		// The file dialog starts in the most recent folder.
-		File.WriteAllText(AppPaths.ConfigFile, "[" + ResourceStrings.Get(1605905987) + "]\nFolder0=" + folder + "\n");
+		File.WriteAllText(AppPaths.ConfigFile, "[" + ResourceStrings.Get(1605905987) + "]\n0=" + folder + "\n");
 		form = Open();
 	}
 

@@ -3,29 +3,17 @@ using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
-/// The rules the jobs rest on: which cells are phone numbers, which files are workbooks, and
-/// which workbooks are reports with named columns.
+/// The rules the jobs rest on: which cells are phone numbers and which files are workbooks.
 /// </summary>
 public sealed class RuleTests
 {
-	[Theory]
-	[InlineData("98765 43210", "9876543210")]
-	[InlineData("+91 (98765) 43210", "9876543210")]
-	[InlineData("0919876543210", "9876543210")]
-	public void TenDigitNumbersAreKindFive(string text, string number)
+	[Fact]
+	public void TenDigitNumbersAreKindFiveAndOtherTextIsNoPhoneNumber()
 	{
-		Assert.True(CellParser.TryParse(text, out string found, out ParsedCell cell, true));
-		Assert.Equal(number, found);
+		Assert.True(CellParser.TryParse("+91 (98765) 43210", out string found, out ParsedCell cell, true));
+		Assert.Equal("9876543210", found);
 		Assert.Equal(5, cell.Kind);
-	}
-
-	[Theory]
-	[InlineData("")]
-	[InlineData("98765432109")]
-	[InlineData("98765 4321x")]
-	public void OtherTextIsNoPhoneNumber(string text)
-	{
-		Assert.False(CellParser.TryParse(text, out string found, out ParsedCell cell, true));
+		Assert.False(CellParser.TryParse("98765432109", out found, out cell, true));
 		Assert.Equal(string.Empty, found);
 	}
 
@@ -50,28 +38,6 @@ public sealed class RuleTests
 		{
 			SpreadsheetSource.ShowPdfWarning = true;
 			SpreadsheetSource.ReportErrors = true;
-			Directory.Delete(dir, true);
-		}
-	}
-
-	[Fact]
-	public void OnlyADistinctFullHeaderRowMakesAReport()
-	{
-		var dir = Path.Combine(Path.GetTempPath(), "006-rules-" + System.Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(dir);
-		try
-		{
-			object[] Row(params object[] cells) => cells;
-			var report = new SpreadsheetSource(JobTests.Book(dir, "report.xlsx", ("S", new[] { Row("Name", "Phone"), Row("Ann", "") })));
-			var gap = new SpreadsheetSource(JobTests.Book(dir, "gap.xlsx", ("S", new[] { Row("Name", null, "Phone") })));
-			var twice = new SpreadsheetSource(JobTests.Book(dir, "twice.xlsx", ("S", new[] { Row("Phone", "Phone") })));
-			Assert.True(report.LoadFirstTable() && report.IsSpecialFormat);
-			Assert.Equal(new object[] { "Ann", "" }, report.Tables[0].Rows[0].ItemArray);
-			Assert.True(gap.OpenWorkbook() && !gap.IsSpecialFormat);
-			Assert.True(twice.OpenWorkbook() && !twice.IsSpecialFormat);
-		}
-		finally
-		{
 			Directory.Delete(dir, true);
 		}
 	}

@@ -266,6 +266,15 @@ public sealed class JobTests : IDisposable
 		}
 	}
 
+	/// <summary>Under Mono, Process.Start refuses the .xlsx path ("Access denied"): the job stops there.</summary>
+	[Fact]
+	public void OpenTheLoadedFileHandsItsPathToTheSystem()
+	{
+		LoadCalls();
+		var error = Record.Exception(() => Ui.Field<RadButtonElement>(form, "btnOpenNumberDetails").PerformClick());
+		Assert.IsType<System.ComponentModel.Win32Exception>(error);
+	}
+
 	[Fact]
 	public void AboutShowsTheProgramsVersion()
 	{

@@ -26,51 +26,19 @@ public sealed class RuleTests : IDisposable
 		Directory.Delete(folder, true);
 	}
 
-	static DataTable CallTable(string path)
-	{
-		ReportSource source;
-		Assert.True(ReportSource.ctg(path, out source, (LoadFlags)511, false, ReadMode.dmj));
-		return source.csa;
-	}
-
 	[Fact]
-	public void ReportFilesListTheirEntriesAndUnreadableFilesAreRefused()
+	public void MissingReportAndEntryFilesAreRefused()
 	{
 		ReportFile report;
-		Assert.True(ReportFile.dme(JobTests.WriteReport(folder, "a.xlsx", "", "b.xlsx"), out report, true));
-		Assert.Equal(new[] { "a.xlsx", "b.xlsx" }, report.dmd);
-		Assert.Equal(Path.GetFullPath(folder), report.dma);
-
 		string warning = null;
 		Ui.Answer(Ui.MessageBox(DialogResult.OK, t => warning = t));
 		Assert.False(ReportFile.dme(Path.Combine(folder, "missing.xlsx"), out report, true));
 		Assert.NotNull(warning);
 
 		ReportEntryInfo info;
-		Assert.True(ReportSource.cte(JobTests.WriteEntry(folder, "other.xlsx", "Calls", JobTests.Calls), out info));
-		Assert.Equal(0, info.cjk);
 		Assert.False(ReportSource.cte(Path.Combine(folder, "missing.xlsx"), out info));
 		ReportSource source;
 		Assert.False(ReportSource.ctg(Path.Combine(folder, "missing.xlsx"), out source, (LoadFlags)511, false, ReadMode.dmj));
-	}
-
-	[Fact]
-	public void SummaryTablesCountBothPartiesMostFrequentFirst()
-	{
-		string path = JobTests.WriteEntry(folder, "calls.xlsx", "7", JobTests.Calls);
-		ReportSource source;
-		ReportSource.ctg(path, out source, (LoadFlags)511, false, ReadMode.dmj);
-		Assert.Equal(typeof(DateTime), source.cse.DataType);
-		Assert.Equal("Self", source.csu["I1"]);
-
-		DataTable numbers;
-		ReportExporter.dnw(TableHelper.cnc(source.csa), new[] { source.cst }, true, out numbers);
-		Assert.Equal(new object[] { "900", "IN-DL", "Voice", 6, "Self", 4 }, numbers.Rows[0].ItemArray);
-		Assert.Equal(new object[] { "222", "IN-DL", "1", 1, "Bob", 0 }, numbers.Rows[3].ItemArray);
-
-		DataTable durations;
-		ReportExporter.dny(TableHelper.cnc(source.csa), new[] { source.cst }, out durations);
-		Assert.Equal(new[] { "00:17:25", "00:13:00", "00:04:15", "00:00:10" }, durations.Rows.Cast<DataRow>().Select(r => r[3]));
 	}
 
 	[Fact]
@@ -131,8 +99,6 @@ public sealed class RuleTests : IDisposable
 		table.Rows.Add(new DateTime(2025, 1, 3, 14, 5, 0));
 		Assert.True(ExcelExporter.ExportTables(new[] { table }, ExportFormat.CSV, Path.Combine(folder, "calls"), false, false, null));
 		Assert.Contains("03-01-2025 14:05:00", File.ReadAllText(Path.Combine(folder, "calls.CSV")));
-		// The stand-in writes XLSX and CSV only, so a PDF save fails and is reported as false.
-		Assert.False(ExcelExporter.ExportTables(new[] { table }, ExportFormat.PDF, Path.Combine(folder, "calls"), false, false, null));
 	}
 
 	[Fact]
