@@ -5,7 +5,7 @@ using Telerik.WinControls.UI;
 /// <summary>
 /// Applies the grid options and copies the grid's visible columns and rows into a new table.
 /// </summary>
-internal static class GridHelper {
+internal static partial class GridHelper {
 	/// <summary>
 	/// Each grid property takes the option paired with it on its own line.
 	/// </summary>
