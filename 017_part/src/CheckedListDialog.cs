@@ -13,18 +13,20 @@ using Telerik.WinControls.UI;
 internal sealed class CheckedListDialog : RadForm
 {
     private readonly IList<string> items;
+    private readonly string selection;
     private RadCheckedListBox listBox;
     private RadButton okButton;
     private RadButton cancelButton;
 
     /// <summary>
-    /// Its callers pass an empty selection, so no item starts checked.
+    /// The selection, when it is one of the items, starts checked.
     /// </summary>
     public CheckedListDialog(string title, IList<string> items, string selection)
     {
         InitializeComponent();
         Text = title;
         this.items = items;
+        this.selection = selection;
     }
 
     private void Dialog_Load(object sender, EventArgs e)
@@ -33,7 +35,10 @@ internal sealed class CheckedListDialog : RadForm
         foreach (var item in items)
             listBox.Items.Add(item);
         listBox.EndUpdate();
-        okButton.Enabled = false;
+        int index = items.IndexOf(selection);
+        if (index != -1)
+            listBox.Items[index].CheckState = ToggleState.On;
+        okButton.Enabled = listBox.CheckedItems.Count != 0;
     }
 
     private void List_ItemCheckedChanged(object sender, ListViewItemEventArgs e)

@@ -286,7 +286,7 @@ public sealed class JobTests : IDisposable
 		Ui.Answer(Ui.FileDialog("\"a.xlsx\" \"e.xlsx\""));
 		Click("addFileButton");
 		DataTable shown = null;
-		Ui.Answer(Ui.Dialog<ColumnPickerForm>(f =>
+		Ui.Answer(Ui.Dialog<CheckedListDialog>(f =>
 		{
 			foreach (var item in Ui.Field<RadCheckedListBox>(f, "listBox").Items)
 				item.CheckState = ToggleState.On;
@@ -310,7 +310,7 @@ public sealed class JobTests : IDisposable
 	{
 		AddThree();
 		string seen = null;
-		Ui.Answer(Ui.Dialog<ColumnPickerForm>(f =>
+		Ui.Answer(Ui.Dialog<CheckedListDialog>(f =>
 		{
 			Assert.Equal(new[] { "a.xlsx" }, Ui.Field<RadCheckedListBox>(f, "listBox").Items.Select(i => i.Text));
 			Ui.Field<RadCheckedListBox>(f, "listBox").Items[0].CheckState = ToggleState.On;

@@ -427,7 +427,7 @@ namespace Belsavia
 				return;
 			}
 			int[] selectedIndexes;
-			using (ColumnPickerForm picker = new ColumnPickerForm(ResourceStrings.Get(1605905887), fileNames, ResourceStrings.Get(1605920256)))
+			using (CheckedListDialog picker = new CheckedListDialog(ResourceStrings.Get(1605905887), fileNames, ResourceStrings.Get(1605920256)))
 			{
 				if (picker.ShowDialog() != DialogResult.OK)
 				{
