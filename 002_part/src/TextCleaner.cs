@@ -5,7 +5,7 @@ internal enum TextCleanMode
     /// <summary>Trims blanks and DelimiterSettings' trim characters from both ends.</summary>
     Default,
 
-    /// <summary>Keeps only the digits.</summary>
+    /// <summary>Keeps only the letters and digits.</summary>
     NonNumericAll
 }
 
@@ -19,7 +19,7 @@ internal static class TextCleaner
         if (string.IsNullOrWhiteSpace(text))
             return string.Empty;
         return mode == TextCleanMode.NonNumericAll
-            ? new string(text.Where(char.IsDigit).ToArray())
+            ? new string(text.Where(char.IsLetterOrDigit).ToArray())
             : text.Trim().Trim(DelimiterSettings.trimChars);
     }
 

@@ -166,7 +166,7 @@ public class JobTests : IDisposable
             var grid = Get<RadGridView>(form, "gridView");
             Assert.Equal("Src Port", grid.Columns[6].HeaderText);
             Assert.False(grid.Columns["time"].IsVisible);
-            Get<RadTextBoxControl>(form, "destPortTextBox").Text = "port 53!";
+            Get<RadTextBoxControl>(form, "destPortTextBox").Text = ":53!";
             Click(form, "searchButton_Click");
             Assert.Equal("53", Get<RadTextBoxControl>(form, "destPortTextBox").Text);
             Assert.Equal("5353", grid.ChildRows.Single().Cells["dport"].Value);
@@ -179,7 +179,7 @@ public class JobTests : IDisposable
     }
 
     [Fact]
-    public void HexToText_DecodesDigitPairsAndRejectsOtherInput()
+    public void HexToText_DecodesHexPairsAndRejectsOtherInput()
     {
         using (var form = Shown(new HexDecodeForm()))
         {
@@ -191,9 +191,10 @@ public class JobTests : IDisposable
                 Click(form, "byteDecodeButton_Click");
                 return output.Text;
             }
-            Assert.Equal("AB", Decode("41 42"));
+            Assert.Equal("Hello", Decode("48656C6C6F"));
+            Assert.Equal("A", Decode("0x41"));
             Assert.True(Get<RadButton>(form, "byteDecodeButton").Enabled);
-            // No letter or digit, or an odd count of digits once the non-digits are dropped.
+            // No letter or digit, or an odd count of hex digits once the other characters are dropped.
             Assert.Equal("ERROR", Decode("--"));
             Assert.Equal("ERROR", Decode("41 5"));
         }
