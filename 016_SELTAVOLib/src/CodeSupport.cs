@@ -41,12 +41,12 @@ internal static class CodeResolver
 	}
 
 	/// <summary>
-	/// A digits-only code (the one kind its caller hands in) is its own value and has no entry.
+	/// A digits-only code (the one kind its caller hands in) is its own value; its entry is the
+	/// group code's, and an unknown group code fails.
 	/// </summary>
 	public static bool TryResolve(string text, out string value, out CodeBase entry) {
 		value = text;
-		entry = null;
-		return true;
+		return CodeEntryWithInfo.TryCreate(text, out entry);
 	}
 }
 

@@ -86,17 +86,33 @@ public class RuleTests {
 
 	[Fact]
 	public void CodeTokensResolveByKind() {
-		Assert.True(CodeEntry.TryParseToken("12345A", 3, out string value, out CodeBase entry));
-		Assert.Equal("12345", value);
-		Assert.Null(entry);
 		Assert.False(CodeEntry.TryParseToken("12A", 3, out _, out _));
 		Assert.False(CodeEntry.TryParseToken("AB", 4, out _, out _));
 		CodeMapping.Labels[25 * 36 + 26] = "found";
-		Assert.True(CodeEntry.TryParseToken("A0", 2, out _, out entry));
+		Assert.True(CodeEntry.TryParseToken("A0", 2, out _, out CodeBase entry));
 		Assert.Equal("found", entry.Label);
 		Assert.True(CodeEntry.TryParseToken("xy-a0", 6, out _, out entry));
 		Assert.Equal("found", entry.Label);
 		Assert.Equal(7, CodeEntry.Parse("7~x").Code);
+	}
+
+	[Fact]
+	public void DigitsCodeBeforeALetterResolvesToItsGroupCodeEntry() {
+		var groups = JobTests.Table(new[] { "-291162746", "-291162723", "-291162706" });
+		foreach (DataColumn column in groups.Columns) column.DataType = typeof(int);
+		groups.Rows.Add(12345678, 11, 22);
+		var kept = GroupCodeTable.GroupEntries;
+		try {
+			GroupCodeTable.LoadGroups(groups);
+			Assert.True(CodeEntry.TryParseToken("12345678X", 3, out string value, out CodeBase entry));
+			Assert.Equal("12345678", value);
+			Assert.Equal(12345678, entry.Code);
+			Assert.Equal("11-22", entry.Label);
+			Assert.False(CodeEntry.TryParseToken("87654321X", 3, out _, out entry));
+			Assert.Null(entry);
+		} finally {
+			GroupCodeTable.GroupEntries = kept;
+		}
 	}
 
 	[Fact]
