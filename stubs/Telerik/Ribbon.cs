@@ -108,6 +108,8 @@ namespace Telerik.WinControls.UI
 			tabs.Dock = DockStyle.Fill;
 			tabs.SelectedIndexChanged += OnTabSelected;
 			Controls.Add(tabs);
+			// a control the form adds to the ribbon shows above the tabs, where the form placed it
+			ControlAdded += (s, e) => tabs.SendToBack();
 			Dock = DockStyle.Top;
 			Size = new Size(400, 160);
 			ribbonBarElement.CommandTabs.ItemsChanged += (s, e) => Rebuild();

@@ -180,16 +180,18 @@ public class JobTests : IDisposable {
 	public void SearchCountsTheMatchingNumbersAndClearShowsAllAgain() {
 		Analysed();
 		var seen = new List<string>();
-		Field<RadTextBox>("searchTextBox").Text = "30";
+		var box = Field<RadTextBox>("searchTextBox");
+		Ui.Type(box, "30");
+		Assert.Equal("30", box.Text);
 		Ui.Answer(Ui.MessageBox(DialogResult.OK, seen.Add));
-		Field<RadButton>("searchButton").PerformClick();
-		Field<RadTextBox>("searchTextBox").Text = "999";
-		Ui.Answer(Ui.MessageBox(DialogResult.OK, seen.Add));
-		Field<RadButton>("searchButton").PerformClick();
-		Assert.Equal(new[] { "1445825709", "1445825672" }, seen);
-		Field<RadButton>("clearSearchButton").PerformClick();
+		Ui.Press(Field<RadButton>("searchButton"));
+		Ui.Press(Field<RadButton>("clearSearchButton"));
 		Assert.Equal(string.Empty, Tree.Filter);
 		Assert.Equal(2, Tree.TreeViewElement.GetNodes().Count(n => n.Tag != null));
+		Ui.Type(box, "999");
+		Ui.Answer(Ui.MessageBox(DialogResult.OK, seen.Add));
+		Ui.Press(Field<RadButton>("searchButton"));
+		Assert.Equal(new[] { "1445825709", "1445825672" }, seen);
 	}
 
 	[Fact]

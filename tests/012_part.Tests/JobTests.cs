@@ -153,13 +153,15 @@ public class JobTests : IDisposable {
 	[Fact]
 	public void Search_KeepsComponentsWithTheNameAndFlaggedOnlyKeepsAllFlagged() {
 		FillTwoComponents();
-		Field<RadTextBox>("rtb_menuHomeToolsSearchVertexNameOrGuidTextbox").Text = "E";
+		RadTextBox box = Field<RadTextBox>("rtb_menuHomeToolsSearchVertexNameOrGuidTextbox");
+		Ui.Type(box, "E");
+		Assert.Equal("E", box.Text);
 		Ui.Answer(Ok);
-		Field<RadButton>("rrb_menuHomeToolsSearchVertexNameOrGuidSearchButton").PerformClick();
+		Ui.Press(Field<RadButton>("rrb_menuHomeToolsSearchVertexNameOrGuidSearchButton"));
 		Assert.Equal(new[] { Component("E") }, Tree.TreeViewElement.GetNodes().Where(n => n.Tag != null).Select(n => n.Tag));
 		Assert.Equal("1" + "1064343898", seen.Last());
 		Ui.Answer(Ok);
-		Field<RadButton>("rrb_menuHomeToolsSearchVertexNameOrGuidResetButton").PerformClick();
+		Ui.Press(Field<RadButton>("rrb_menuHomeToolsSearchVertexNameOrGuidResetButton"));
 		Ui.Answer(Ok);
 		Field<RadCheckBox>("rcb_menuHomeViewShowComponentsSmallerThanAThreshold").Checked = true;
 		Assert.Equal(new[] { Component("A") }, Tree.TreeViewElement.GetNodes().Where(n => n.Tag != null).Select(n => n.Tag));

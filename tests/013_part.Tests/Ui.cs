@@ -5,7 +5,8 @@ using System.Windows.Forms;
 
 /// <summary>
 /// Answers the modal dialogs that a job opens, from a timer on the test's thread, and reads the
-/// forms' private members (pieces of the 008 tests' helper, plus the folder browser).
+/// forms' private members (pieces of the 008 tests' helper, plus the folder browser), and types and
+/// clicks where the window shows a control.
 /// </summary>
 static class Ui {
 	const BindingFlags Flags = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -21,6 +22,34 @@ static class Ui {
 			throw ex.InnerException;
 		}
 	}
+
+	/// <summary>
+	/// The innermost control that the window shows at the middle of the given control, found from
+	/// its form down through the controls on top at that point.
+	/// </summary>
+	public static Control At(Control shown) {
+		var point = shown.PointToScreen(new System.Drawing.Point(shown.Width / 2, shown.Height / 2));
+		Control at = shown.FindForm();
+		for (Control inner; (inner = at.GetChildAtPoint(at.PointToClient(point), GetChildAtPointSkip.Invisible)) != null; )
+			at = inner;
+		return at;
+	}
+
+	/// <summary>
+	/// Types the text into the control the window shows where the box is: it takes the focus and
+	/// gets each character as a key press's character message.
+	/// </summary>
+	public static void Type(Control box, string text) {
+		var at = At(box);
+		at.Focus();
+		foreach (var c in text)
+			typeof(Control).GetMethod("WndProc", Flags).Invoke(at, new object[] { Message.Create(at.Handle, 0x0102, (IntPtr)c, IntPtr.Zero) });
+	}
+
+	/// <summary>
+	/// Clicks the button the window shows where the given button is.
+	/// </summary>
+	public static void Press(Control button) => ((IButtonControl)At(button)).PerformClick();
 
 	/// <summary>
 	/// Calls answer for each dialog form that opens, in order, until each answer returned true;
