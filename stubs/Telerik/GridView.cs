@@ -417,6 +417,7 @@ namespace Telerik.WinControls.UI
 				return;
 			}
 			pendingBestFit = null;
+			EnsureSynced();
 			if (master.AutoSizeColumnsMode == GridViewAutoSizeColumnsMode.Fill)
 				return;
 			DataGridViewAutoSizeColumnMode m = mode == BestFitColumnMode.AllCells ? DataGridViewAutoSizeColumnMode.AllCells
