@@ -31,9 +31,8 @@ internal sealed class DescriptorCriterion : FilterSourceBase
 }
 
 /// <summary>
-/// Builds the RowFilter text of a list of criteria (as 016's DateFilterBuilder). Dates are compared
-/// on "Timestamp", the record time column the reference map names; the time-of-day column's name
-/// is not in the repository, so the time criterion names none.
+/// Builds the RowFilter text of a list of criteria (as 016's DateFilterBuilder). Dates and times are
+/// compared on "Timestamp", the record time column the reference map names.
 /// </summary>
 internal static class CriteriaBuilder
 {
@@ -66,7 +65,7 @@ internal static class CriteriaBuilder
     public static void CreateDateTimeCriteria(DateTime? startDate, DateTime? endDate, DateTime? startTime, DateTime? endTime, bool combine, bool negateDate, bool negateTime, out FilterSourceBase dateCriterion, out FilterSourceBase timeCriterion)
     {
         dateCriterion = new DescriptorCriterion(Bounds(DateColumn, startDate?.Date, endDate?.Date.Add(EndOfDay), negateDate));
-        timeCriterion = new DescriptorCriterion(Bounds(string.Empty, startTime, endTime, negateTime));
+        timeCriterion = new DescriptorCriterion(Bounds(DateColumn, startTime, endTime, negateTime));
     }
 
     public static void cgc(DateTime? startDate, DateTime? endDate, DateTime? startTime, DateTime? endTime, bool combine, bool negateDate, bool negateTime, out FilterSourceBase dateCriterion, out FilterSourceBase timeCriterion)

@@ -190,7 +190,7 @@ public class JobTests : IDisposable
 	}
 
 	[Fact]
-	public void ApplyAndClearCriteria_FilterThePageBySeconds()
+	public void ApplyAndClearCriteria_FilterThePageBySeconds_AndTimesStopAtTheHiddenDateFormat()
 	{
 		Open(First());
 		Ui.Field<RadSpinEditor>(form, "minSecondsSpinEditor").Value = 6;
@@ -205,6 +205,12 @@ public class JobTests : IDisposable
 		Assert.Equal(0m, Ui.Field<RadSpinEditor>(form, "minSecondsSpinEditor").Value);
 		Assert.Equal(4, State.Table.Rows.Count);
 		Assert.Equal(3, State.BaseLayer.Count);
+
+		// The time bounds reach the row filter on the record-time column, written in the hidden format.
+		Ui.Field<RadTimePicker>(form, "startTimePicker").Value = new DateTime(1, 1, 1, 8, 30, 0);
+		Ui.Field<RadTimePicker>(form, "endTimePicker").Value = new DateTime(1, 1, 1, 9, 30, 0);
+		Assert.Throws<FormatException>(() => Click("applyButton"));
+		Assert.Equal("([Timestamp] >= #1739838245#) AND ([Timestamp] <= #1739838245#)", State.SearchText);
 	}
 
 	[Fact]
