@@ -101,8 +101,10 @@ public class JobTests : IDisposable {
 	public void RenameSetsTheTitleAndTheSheetName() {
 		Open(Write("people.csv", People));
 		Ui.Answer(Ui.Dialog<RenameForm>(f => {
-			Ui.Field<RadTextBox>(f, "titleTextBox").Text = "Staff";
-			Ui.Field<RadButton>(f, "okButton").PerformClick();
+			var title = Ui.Field<RadTextBox>(f, "titleTextBox");
+			title.Text = "";
+			Ui.Type(title, "Staff");
+			Ui.Key(title, Keys.Return);
 		}), Ok);
 		Click("renameButton");
 		Assert.Equal("Staff", Page.Text);

@@ -47,6 +47,15 @@ static class Ui {
 	}
 
 	/// <summary>
+	/// Presses the key in the control the window shows where the box is, as the message loop hands
+	/// a key-down message on before the control gets it.
+	/// </summary>
+	public static void Key(Control box, Keys key) {
+		var message = Message.Create(At(box).Handle, 0x0100, (IntPtr)key, IntPtr.Zero);
+		At(box).PreProcessMessage(ref message);
+	}
+
+	/// <summary>
 	/// Clicks the button the window shows where the given button is.
 	/// </summary>
 	public static void Press(Control button) => ((IButtonControl)At(button)).PerformClick();
