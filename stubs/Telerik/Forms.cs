@@ -88,14 +88,17 @@ namespace Telerik.WinControls.UI
 		/// <summary>
 		/// Return presses a Rad accept button as the framework presses its own: Mono makes the
 		/// accept button the active control first and clicks it only if it then is, but a Rad
-		/// button hands its focus on to the button inside it. A focused button keeps its own Return.
+		/// button hands its focus on to the button inside it. A focused button keeps its own Return;
+		/// a disabled accept button leaves the focus where it is.
 		/// </summary>
 		protected override bool ProcessDialogKey(Keys keyData) {
 			if (keyData != Keys.Enter || !(AcceptButton is RadHostedControl accept) || ActiveControl is Button)
 				return base.ProcessDialogKey(keyData);
-			ActiveControl = accept;
-			if (ActiveControl == accept.HostedControl)
-				AcceptButton.PerformClick();
+			if (accept.Enabled) {
+				ActiveControl = accept;
+				if (ActiveControl == accept.HostedControl)
+					AcceptButton.PerformClick();
+			}
 			return true;
 		}
 	}
