@@ -51,8 +51,9 @@ static class Ui {
 	/// a key-down message on before the control gets it.
 	/// </summary>
 	public static void Key(Control box, Keys key) {
-		var message = Message.Create(At(box).Handle, 0x0100, (IntPtr)key, IntPtr.Zero);
-		At(box).PreProcessMessage(ref message);
+		var at = At(box);
+		var message = Message.Create(at.Handle, 0x0100, (IntPtr)key, IntPtr.Zero);
+		at.PreProcessMessage(ref message);
 	}
 
 	/// <summary>
