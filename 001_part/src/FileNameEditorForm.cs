@@ -60,7 +60,7 @@ public sealed class FileNameEditorForm : Telerik.WinControls.UI.RadForm
         // time it is shown.
         AppPaths.FileNameEditor.Hide();
         // Do not dispose - this keeps the form for next use.
-        e.Cancel = true;
+        e.Cancel = e.CloseReason == System.Windows.Forms.CloseReason.UserClosing;
     }
 
 
