@@ -121,6 +121,10 @@ public sealed class FileTreeForm : RadRibbonForm {
         // Appends the selected cell's value after the decoded separator, keeping the node's
         // extension.
         menuItem.Click += delegate {
+            if (treeView.SelectedNode == null || previewGrid.SelectedCells.Count == 0 || previewGrid.SelectedCells[0].Value == null) {
+                return;
+            }
+
             var extension = Path.GetExtension(treeView.SelectedNode.Text);
             var name = Path.GetFileNameWithoutExtension(treeView.SelectedNode.Text);
             treeView.SelectedNode.Text = name + StringDecoder.Decode(1300053568) + previewGrid.SelectedCells[0].Value.ToString() + extension;
@@ -193,8 +197,7 @@ public sealed class FileTreeForm : RadRibbonForm {
 
                 var targetName = Path.GetFileName(targetPath);
 
-                // Name is set only when the copy needed a different name. OnEdited takes the
-                // extension from it.
+                // Name is set only when the copy needed a different name.
                 if (nodeText != targetName) {
                     node.Name = targetName;
                 }
@@ -653,9 +656,9 @@ public sealed class FileTreeForm : RadRibbonForm {
         if (e.Canceled == false) {
             var text = e.Node.Text;
 
-            // An edit that drops the extension gets the extension back from the node's Name.
+            // An edit that drops the extension gets the extension back from the node's file path.
             if (Path.GetExtension(text) == string.Empty) {
-                e.Node.Text = text + Path.GetExtension(e.Node.Name);
+                e.Node.Text = text + Path.GetExtension(((NodeTag) e.Node.Tag).FilePath);
             }
         }
     }
@@ -1050,8 +1053,10 @@ public sealed class FileTreeForm : RadRibbonForm {
         invertRadio.TabIndex = 3;
         invertRadio.Text = StringDecoder.Decode(1300063113);
 
-        invertRadio.ToggleStateChanged += delegate {
-            InvertChecks(treeView.Nodes);
+        invertRadio.ToggleStateChanged += delegate(object sender, StateChangedEventArgs e) {
+            if (e.ToggleState == ToggleState.On) {
+                InvertChecks(treeView.Nodes);
+            }
         };
 
         noneRadio.Enabled = false;
@@ -1157,6 +1162,10 @@ public sealed class FileTreeForm : RadRibbonForm {
     /// Replaces the whole name with the selected cell's value, keeping the node's extension.
     /// </summary>
     private void OnUseCellValueClick(object sender, EventArgs e) {
+        if (treeView.SelectedNode == null || previewGrid.SelectedCells.Count == 0 || previewGrid.SelectedCells[0].Value == null) {
+            return;
+        }
+
         var extension = Path.GetExtension(treeView.SelectedNode.Text);
         treeView.SelectedNode.Text = previewGrid.SelectedCells[0].Value.ToString() + extension;
     }
