@@ -83,6 +83,11 @@ public sealed class DataSearchForm : RadForm
 
     private void searchButton_Click(object sender, EventArgs e)
     {
+        if (gridView.DataSource == null)
+        {
+            return;
+        }
+
         string cleaned;
         // Each box is cleaned and written back, so the filter uses exactly the text the user now
         // sees. A box that cleans to empty clears that column's filter instead of filtering on

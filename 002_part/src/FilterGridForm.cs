@@ -145,6 +145,11 @@ public sealed class FilterGridForm : RadForm
 		this.okButton.Text = "OK";
 		this.okButton.Click += delegate (object sender, EventArgs e)
 		{
+			if (this.grid.DataSource == null)
+			{
+				return;
+			}
+
 			bool flag = (this.subIdTextBox.Text = TextCleaner.Clean(this.subIdTextBox.Text, TextCleanMode.Default)) != String.Empty;
 			bool flag2 = (this.nameTextBox.Text = TextCleaner.Clean(this.nameTextBox.Text, TextCleanMode.Default)) != string.Empty;
 			if (flag)
