@@ -29,7 +29,7 @@ public sealed partial class FilterForm : RadForm
    {
       GridSetup.bwr(RDGrid, GridSettings.cdu);
 
-      RDGrid.ClipboardCopyMode = GridViewClipboardCopyMode.Disabled;
+      RDGrid.ClipboardCopyMode = GridViewClipboardCopyMode.Disable;
       RDGrid.AutoSizeColumnsMode = GridViewAutoSizeColumnsMode.Fill;
 
       dnlhTable = new DataTable();

@@ -12,7 +12,7 @@ namespace Telerik.WinControls.UI
 
 	public enum GridViewAutoSizeColumnsMode { None, Fill }
 
-	public enum GridViewClipboardCopyMode { Disable = 0, Disabled = 0, Enable = 1, EnableWithoutHeaderText = 2 }
+	public enum GridViewClipboardCopyMode { Disable = 0, Enable = 1, EnableWithoutHeaderText = 2 }
 
 	public enum BestFitColumnMode { DisplayedCells, AllCells, FilterCells }
 
