@@ -293,12 +293,13 @@ namespace Belsavia
 
 		private void ShowSelectedFile()
 		{
-			currentSource = (SpreadsheetSource)currentItem.Tag;
+			SpreadsheetSource source = (SpreadsheetSource)currentItem.Tag;
 			// If loading fails, the previous preview stays as it is.
-			if (!currentSource.LoadFirstTable())
+			if (!source.LoadFirstTable())
 			{
 				return;
 			}
+			currentSource = source;
 			Cursor.Current = Cursors.WaitCursor;
 			// Events stay suspended so that selecting page 0 does not fire OnSelectedPageChanged.
 			// That table is shown explicitly below.
