@@ -102,7 +102,7 @@ internal static class DataTableExtensions
 
                 // Any other strings ending with " 0".
                 itemArray[column] = text.EndsWith(" 0", StringComparison.Ordinal) ?
-                    text.Substring(0, text.Length - 3) : text;
+                    text.Substring(0, text.Length - 2) : text;
             }
 
             rows[row].ItemArray = itemArray;
