@@ -123,9 +123,9 @@ public sealed class MainForm : RadRibbonForm {
 		if (grid.SelectedRows != null && grid.SelectedRows.Count == 1) {
 			var row = grid.SelectedRows[0];
 			var record = new RecordData() {
-				Address = (string)row.Cells[StringTable.Get(1477316146)].Value,
-				Reason = (string)row.Cells[StringTable.Get(1477323443)].Value,
-				Date = (string)row.Cells[StringTable.Get(1477323341)].Value,
+				Address = row.Cells[StringTable.Get(1477316146)].Value as string,
+				Reason = row.Cells[StringTable.Get(1477323443)].Value as string,
+				Date = row.Cells[StringTable.Get(1477323341)].Value as string,
 			};
 			using (var editor = new RecordEditorForm(record)) if (editor.ShowDialog() == DialogResult.OK) {
 				record = (RecordData)editor.Tag;
