@@ -417,6 +417,11 @@ public sealed class MapReportForm : RadForm
       UiHelper.ShowWarning(Strings.Get(1739844751));
     }
 
+    if (candidates.Count == 0)
+    {
+      return;
+    }
+
     // ..Begin keeping data sources
 
     dataFolder = configFile.DirectoryPath;
@@ -1288,9 +1293,8 @@ public sealed class MapReportForm : RadForm
 
     MapPin pin;
 
-    // The pin lookup relies on ShowPins having created a pin for every located row in the bound
-    // tables. Both tables are built from the same filtered data, so their locations match the
-    // pins.
+    // ShowPins creates pins only for summary locations, so a located detail row may have no pin,
+    // and then no pin is selected.
     if (activeState.IsNonZero(row))
     {
       double
@@ -1302,7 +1306,7 @@ public sealed class MapReportForm : RadForm
       
       pin = (MapPin)activeState
         .BaseLayer.Overlays
-        .First(overlay =>
+        .FirstOrDefault(overlay =>
           overlay.Location.Latitude == latitude &&
           overlay.Location.Longitude == longitude
         );
@@ -2939,6 +2943,7 @@ public sealed class MapReportForm : RadForm
     // 
     // stopButton
     // 
+    this.stopButton.Enabled = false;
     this.stopButton.Location = new System.Drawing.Point(65, 48);
     this.stopButton.Name = Strings.Get(1739842763);
     this.stopButton.Size = new System.Drawing.Size(46, 24);
