@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 //*************************************************************************
 //  Class: FormattedDateFilterDescriptor
@@ -55,6 +56,7 @@ internal sealed class FormattedDateFilterDescriptor : Telerik.WinControls.Data
 		// Value is cast without a check, so a null date throws when the expression is built. For 5
 		// March 2024 the text is "03/05/2024".
 		get => GetExpression(this, filterDescriptor =>
-			((DateTime)filterDescriptor.Value).ToString("MM/dd/yyyy") );
+			((DateTime)filterDescriptor.Value).ToString("MM/dd/yyyy",
+				CultureInfo.InvariantCulture) );
 	}
 }
