@@ -247,11 +247,11 @@ public sealed class GraphExplorerForm : RadRibbonForm
 							workAround.Entries[i];
 						for (int j = 0; j < databaseLoop.Members.Count; ++j)
 						{
-							// Dictionary.Add throws on a repeated key, so a member name may belong
-							// to only one group across all entries.
-							pairingResult.GroupByName.Add(
-							   databaseLoop.Members[j].Name,
-							   databaseLoop.Name);
+							// A member name listed under several entries keeps the group of the
+							// last entry that lists it.
+							pairingResult.GroupByName[
+							   databaseLoop.Members[j].Name] =
+							   databaseLoop.Name;
 						}
 					}
 				}
