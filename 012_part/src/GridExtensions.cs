@@ -248,7 +248,7 @@ internal static class GridExtensions
                 // The found flags decide whether the custom filter popup handler gets hooked up
                 // below.
                 bPhoneColumnFound = true;
-                oGridViewDataColumn.FormatString = "{0:C0}";
+                oGridViewDataColumn.FormatString = "{0:g}";
             }
             else if ( DataColumnExtensions.HasMarkerC(oDataColumn) )
             {
