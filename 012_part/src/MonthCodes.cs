@@ -29,7 +29,7 @@ internal static class MonthCodes
     /// </summary>
     public static string FormatYearMonth(int n)
     {
-        return string.Format("{1} {0}", monthCodes[n % 100 - 1], 2000 + n / 100);
+        return string.Format("{0} {1}", monthCodes[n % 100 - 1], 2000 + n / 100);
     }
 
     public static bool HasEntry(double key)

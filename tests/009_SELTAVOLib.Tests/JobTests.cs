@@ -123,7 +123,7 @@ public class JobTests : IDisposable
 	public void StartUp_RefusesAtTheLicenceCheckAndCloses()
 	{
 		var refused = new MapReportForm();
-		Assert.Equal(Strings.Get(1739846190) + "2024 Mar", refused.Text);
+		Assert.Equal(Strings.Get(1739846190) + "Mar 2024", refused.Text);
 		try { refused.Show(); } catch (ObjectDisposedException) { }
 		Assert.True(refused.IsDisposed);
 	}
