@@ -95,7 +95,7 @@ internal static class ReflectionFactoryExtensions
 		{
 			// The arguments load in order, so the delegate's parameters must line up with the
 			// constructor's.
-			oIlGenerator.Emit(OpCodes.Ldarg, i);
+			oIlGenerator.Emit(OpCodes.Ldarg, (Int16)i);
 		}
 
 		oIlGenerator.Emit(OpCodes.Newobj, oConstructor);
