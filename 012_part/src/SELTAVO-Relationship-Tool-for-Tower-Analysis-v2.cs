@@ -766,8 +766,13 @@ internal sealed class WaitingForm : RadForm
 
 	private void BackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 	{
-		// Runs on the UI thread once the action ends, whether it succeeded or threw. Any error in
-		// e.Error is not inspected here.
+		// Runs on the UI thread once the action ends, whether it succeeded or threw. An error in
+		// e.Error is shown and reported to the caller through DialogResult.Abort.
+		if (e.Error != null)
+		{
+			ApplicationUi.ShowError(e.Error.Message);
+			this.DialogResult = DialogResult.Abort;
+		}
 		this.Close();
 	}
 
