@@ -667,7 +667,11 @@ internal static class LookupLoader {
     static LookupLoader() {
         // If the lookup file cannot be read, an empty dictionary is used, so lookups simply miss
         // instead of failing.
-        if (!SqliteHelper.TryQueryFile(AppPaths.ResourceIconFile, StringTable.Get(1064357196), LoadLookup)) {
+        try {
+            if (!SqliteHelper.TryQueryFile(AppPaths.ResourceIconFile, StringTable.Get(1064357196), LoadLookup)) {
+                NameLookup = new Dictionary<long, string>(0);
+            }
+        } catch {
             NameLookup = new Dictionary<long, string>(0);
         }
     }
