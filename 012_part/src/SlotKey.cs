@@ -23,7 +23,7 @@ internal struct SlotKey
 		byte kind
 	)
     {
-       SetNumber( number );
+       this.number = number;
 	   this.kind = kind;
     }
 
