@@ -135,7 +135,7 @@ static class StringExtensions
         }
 
         // Fix a bizarre Split() behavior for trailing delimiters, e.g."this,is,string,with,empty,end," 
-        if (s.EndsWith(string.Concat(c.ToString(), c.ToString())))
+        if (s.EndsWith(c.ToString()) && !s.EndsWith(string.Concat("\"", c.ToString())))
             tokens.Add(string.Empty);
 
 
