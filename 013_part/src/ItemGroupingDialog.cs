@@ -92,9 +92,9 @@ public sealed class ItemGroupingDialog : RadForm
         groupColumnLabel.Text = groupColumnName;
         prefixTextBox.Text = baseName + "_";
         DataColumn groupColumn = sourceTable.Columns[groupColumnName];
-        // Every cell in the grouping column must hold a string, since a DBNull cell makes this
-        // cast throw. Keys compare ordinally, so "A" and "a" become separate groups.
-        groups = DataTableHelper.cdt(sourceTable).ToLookup(row => (string)row[groupColumn], StringComparer.Ordinal);
+        // Cells are converted to their string form, and a DBNull cell becomes an empty key.
+        // Keys compare ordinally, so "A" and "a" become separate groups.
+        groups = DataTableHelper.cdt(sourceTable).ToLookup(row => Convert.ToString(row[groupColumn]), StringComparer.Ordinal);
         foreach (IGrouping<string, DataRow> item in groups)
         {
             sourceListView.Items.Add(item.Key);
