@@ -713,10 +713,10 @@ public sealed class MainForm : RadRibbonForm
             {
                 DataTable visibleTable;
                 GridHelper.cwl(this.currentSheet.ccu, out visibleTable, true);
-                // Take(5) limits the preview to the first five rows. CopyToDataTable throws
-                // InvalidOperationException on an empty sequence, so a sheet with no visible rows
-                // stops here.
-                DataTable previewTable = DataTableHelper.cdt(visibleTable).Take<DataRow>(5).CopyToDataTable<DataRow>();
+                // Take(5) limits the preview to the first five rows. A sheet with no visible rows
+                // previews only its columns.
+                DataRow[] previewRows = DataTableHelper.cdt(visibleTable).Take<DataRow>(5).ToArray<DataRow>();
+                DataTable previewTable = previewRows.Length == 0 ? visibleTable.Clone() : previewRows.CopyToDataTable<DataRow>();
                 HeaderEditorForm headerEditorForm = new HeaderEditorForm(this.currentPage.Text, previewTable);
                 string[] strArray;
                 try
