@@ -265,7 +265,7 @@ static class ExcelExporter
                 saveOpts = SaveOptions.HtmlDefault;
                 break;
             case ExportFormat.HTMLX:
-                saveOpts = SaveOptions.OdsDefault;
+                saveOpts = SaveOptions.HtmlDefault;
                 break;
             case ExportFormat.PDF:
                 saveOpts = SaveOptions.PdfDefault;
