@@ -12,7 +12,7 @@ namespace SELTAVOLib
         public string Organization; // "AutonomousSystemOrganization" or "Autonomous System Organization"
         [MaxMind.Db.Constructor] // Annotation required to tell the MaxMind DB reader which constructor to use.
         // We use this to give a string value for the Organization property
-        public IspRecord(string org) { // Parameters must use the names as specified in DB, without case-sensitivity (case-insensitive)
+        public IspRecord([Parameter("autonomous_system_organization")] string org) { // Parameters must map to the names as specified in DB, without case-sensitivity (case-insensitive)
             Organization = org;
         }
     }
