@@ -79,11 +79,11 @@ public sealed class CoordinateConverterForm : RadForm
 
     private bool ToDegreesMinutesSeconds(double value, out int degrees, out int minutes, out double seconds)
     {
-        // Casting to int truncates toward zero, so the fraction keeps the input's sign: -33.5
-        // gives degrees -33 and minutes -30, and every part of a southern or western value comes
-        // out negative.
+        // Casting to int truncates toward zero, so the fraction keeps the input's sign; its
+        // absolute value is used, so -33.5 gives degrees -33 and minutes 30, and only the degrees
+        // of a southern or western value come out negative.
         degrees = (int)value;
-        double totalMinutes = (value - (double)degrees) * 60.0;
+        double totalMinutes = Math.Abs(value - (double)degrees) * 60.0;
         minutes = (int)totalMinutes;
         // Worked example: 12.3456 gives 12 degrees, 20.736 total minutes, 20 minutes and 44.16
         // seconds. Rounding to two places can yield 60, which is not carried into the minutes.

@@ -220,9 +220,9 @@ public class JobTests : IDisposable
 			Ui.Field<RadButton>(f, "convertButton").PerformClick();
 			string[] Parts(string kind) => new[] { "Degrees", "Minutes", "Seconds" }.Select(p => Ui.Field<RadMaskedEditBox>(f, kind + p + "Box").Text).ToArray();
 			Assert.Equal(new[] { "12", "20", 44.16.ToString() }, Parts("latitude"));
-			Assert.Equal(new[] { "-33", "-30", "0" }, Parts("longitude"));
+			Assert.Equal(new[] { "-33", "30", "0" }, Parts("longitude"));
 			Ui.Field<RadButton>(f, "copyButton").PerformClick();
-			Assert.Equal("12" + "203539615" + "20" + "203539588" + 44.16 + "203548557" + "203554004" + "-33" + "203539615" + "-30" + "203539588" + "0" + "203548557", Clipboard.GetText());
+			Assert.Equal("12" + "203539615" + "20" + "203539588" + 44.16 + "203548557" + "203554004" + "-33" + "203539615" + "30" + "203539588" + "0" + "203548557", Clipboard.GetText());
 		});
 	}
 
