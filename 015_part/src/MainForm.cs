@@ -58,7 +58,7 @@ public sealed partial class MainForm : RadForm
     if (MapImageExporter.SaveMapImage(gMapControl1, out string path))
     {
       string fileContents = "[DESCRIPTION]\r\nGoogle Earth latitude longitude tool configuration file.  Can open to load group of house data.\r\n [/DESCRIPTION]\r\n";
-      fileContents += "[SYSTEM_CONFIG]\r\nlongitude=" + textBox1.Text + "\r\nlatitude=" + textBox3.Text + "\r\nzoom=" + ZoomBox.Text + "\r\n [/SYSTEM_CONFIG]\r\n";
+      fileContents += "[SYSTEM_CONFIG]\r\nlongitude=" + textBox3.Text + "\r\nlatitude=" + textBox1.Text + "\r\nzoom=" + ZoomBox.Text + "\r\n [/SYSTEM_CONFIG]\r\n";
       try
       {
         System.IO.File.WriteAllText(System.IO.Path.ChangeExtension(path, ".xy_tool"), fileContents);
@@ -78,6 +78,8 @@ public sealed partial class MainForm : RadForm
 
   void RadButton1_Click(object sender, EventArgs e)
   {
+    if (!int.TryParse(ZoomBox.Text, out int zoom)) return;
+
     // SingleOrDefault throws if the overlay holds more than one SectorMarker. This handler removes
     // the old one before adding the new one, so at most one is ever present. Keep that order.
     var markerToRemove = additionalMarkersOverlay.Markers.SingleOrDefault(marker => marker is SectorMarker);
@@ -89,19 +91,19 @@ public sealed partial class MainForm : RadForm
     {
       if (CheckBottomBoxes(out floats2))
       {
-        // int.Parse throws if ZoomBox still holds mask placeholders such as "__" or any other
-        // non-integer text. The same applies in each branch below.
-        value = new SectorMarker(currentLatLong, int.Parse(ZoomBox.Text), floats.ToArray(), floats2.ToArray());
+        // ZoomBox was parsed above; the handler returns early if it holds mask placeholders such
+        // as "__" or any other non-integer text. The same value is used in each branch below.
+        value = new SectorMarker(currentLatLong, zoom, floats.ToArray(), floats2.ToArray());
       }
       else
       {
-        value = new SectorMarker(currentLatLong, int.Parse(ZoomBox.Text), floats.ToArray());
+        value = new SectorMarker(currentLatLong, zoom, floats.ToArray());
       }
     }
     else
     {
       // No top box parsed, so a single default value of 120 is used.
-      value = new SectorMarker(currentLatLong, int.Parse(ZoomBox.Text), new float[] {120});
+      value = new SectorMarker(currentLatLong, zoom, new float[] {120});
     }
     additionalMarkersOverlay.Markers.Add(value);
   }
