@@ -79,10 +79,10 @@ public sealed class MarkerMapForm : RadForm
 
         foreach (var line in this.InputTextBox.Lines)
         {
-            // Commas, spaces, tabs and hyphens all separate, so "12.5, 45.1" and "12.5 45.1" both
-            // give two parts. A hyphen also splits off a minus sign, so "-33.9,18.4" drops the
-            // sign and plots at 33.9,18.4.
-            var latLng = line.Split(new[] { ',', ' ', '-', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            // Commas, spaces and tabs all separate, so "12.5, 45.1" and "12.5 45.1" both
+            // give two parts. A minus sign stays with its number, so "-33.9,18.4" keeps the
+            // sign.
+            var latLng = line.Split(new[] { ',', ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
 
             // A line is kept only with exactly two numbers inside latitude -90..90 and longitude
             // -180..180; any other line is skipped without a message.

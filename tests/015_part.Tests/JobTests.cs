@@ -109,7 +109,7 @@ public class JobTests : IDisposable
 			Ui.Field<RadButton>(f, "PlotBtn").PerformClick();
 			var markers = Ui.Field<GMapOverlay>(f, "overlay").Markers;
 			Assert.Equal(new[] { "1", "2" }, markers.Select(m => m.ToolTipText));
-			Assert.Equal(new PointLatLng(33.9, 18.4), markers[1].Position);
+			Assert.Equal(new PointLatLng(-33.9, 18.4), markers[1].Position);
 			Assert.True(Ui.Field<RadButton>(f, "TOExportBtn").Enabled);
 
 			// Export: the save dialog's hidden filter ends it; no dialog or message opens, so
