@@ -177,7 +177,7 @@ public sealed class ItemsGridForm : RadForm
         btnNext.Size = new System.Drawing.Size(50, 25);
         btnNext.TabIndex = 3;
         btnNext.Text = ">";
-        btnNext.Click += new EventHandler(SelectFirstRow_Click);
+        btnNext.Click += new EventHandler((object a, EventArgs b) => { gridVmmmake.GridNavigator.SelectNextRow(1); });
         // 
         // btnOK
         // 

@@ -372,6 +372,7 @@ namespace Telerik.WinControls.UI
 		bool SelectRow(GridViewRowInfo row);
 		bool SelectFirstRow();
 		bool SelectLastRow();
+		bool SelectNextRow(int step);
 		void DeleteSelectedRows();
 	}
 
@@ -395,6 +396,13 @@ namespace Telerik.WinControls.UI
 		public bool SelectLastRow() {
 			GridViewChildRowCollection rows = grid.ChildRows;
 			return rows.Count != 0 && grid.SelectRowCore(rows[rows.Count - 1]);
+		}
+
+		/// <summary>Moves the current row step rows on among ChildRows, stopping at the last.</summary>
+		public bool SelectNextRow(int step) {
+			GridViewChildRowCollection rows = grid.ChildRows;
+			int index = grid.CurrentRow == null ? -1 : grid.CurrentRow.Index;
+			return rows.Count != 0 && grid.SelectRowCore(rows[Math.Min(index + step, rows.Count - 1)]);
 		}
 
 		public void DeleteSelectedRows() {

@@ -78,10 +78,11 @@ public class JobTests : IDisposable {
 			table.Rows[1]["make_cd"] = "BMW";
 			Assert.Equal(new[] { "1:VW", "2:BMW" }, Makes(AppPaths.ConfigFilePath));
 
+			grid.GridNavigator.SelectFirstRow();
 			Ui.Field<RadButton>(form, "btnNext").PerformClick();
 			Ui.Answer(Ui.MessageBox(DialogResult.Yes));
 			Ui.Field<RadButton>(form, "btnDelete").PerformClick();
-			Assert.Equal(new[] { "2:BMW" }, Makes(AppPaths.ConfigFilePath));
+			Assert.Equal(new[] { "1:VW" }, Makes(AppPaths.ConfigFilePath));
 		}
 	}
 
