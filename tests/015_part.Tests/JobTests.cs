@@ -197,6 +197,9 @@ public class JobTests : IDisposable
 			var point = map.FromLocalToLatLng(map.Width / 2, map.Height / 2);
 			Assert.Equal(point.Lat.ToString(), Ui.Field<RadTextBox>(f, "textBox1").Text);
 			Assert.True(Ui.Field<RadButton>(f, "radButton1").Enabled);
+			// The zoom box still holds its mask placeholders: no sector is drawn.
+			Ui.Field<RadButton>(f, "radButton1").PerformClick();
+			Assert.Empty(Ui.Field<GMapOverlay>(f, "additionalMarkersOverlay").Markers.OfType<SectorMarker>());
 			f.ZoomBox.Text = "5";
 			Ui.Field<RadMaskedEditBox>(f, "radMaskedEditBox2").Text = "45";
 			Ui.Field<RadMaskedEditBox>(f, "radMaskedEditBox3").Text = "30";
