@@ -141,6 +141,21 @@ public class JobTests : IDisposable
 	}
 
 	[Fact]
+	public void LoadFolder_WarnsAndAddsNoPage_WhenNoRowHasALatitude()
+	{
+		// The info file and a listed case file under the names the code reads them by: the folder,
+		// the hidden separator and the listed name make the case file's path.
+		var sub = Path.Combine(folder, "case");
+		Directory.CreateDirectory(sub);
+		File.WriteAllText(Path.Combine(sub, Strings.Get(1739830523)), $"[{Strings.Get(1739843536)}]\n{Strings.Get(1739830474)}=11\n{Strings.Get(1739830488)}=1\n[{Strings.Get(1739830318)}]\n{Strings.Get(1739830322)}=north.db\n");
+		Source("case" + Strings.Get(1739844960) + "north", Row("A", 0, 78, 8, 5));
+		Ui.Answer(Ok);
+		Ui.Call(form, "LoadFolder", sub);
+		Assert.Equal(new[] { Strings.Get(1739844751) }, messages);
+		Assert.Empty(Pages);
+	}
+
+	[Fact]
 	public void ShowPage_StopsAtTheHiddenDataColumnNames()
 	{
 		var columns = new[] { "Key TEXT", "Latitude REAL", "Longitude REAL", "Timestamp DATETIME" };
@@ -175,6 +190,18 @@ public class JobTests : IDisposable
 
 		State.SummaryGrid.CurrentRow = State.SummaryGrid.Rows[2];
 		Assert.Equal(new PointG(22, 80), State.SelectedPin.Location);
+	}
+
+	[Fact]
+	public void DetailRow_AtALocationWithoutAPin_SelectsNoPin()
+	{
+		// The summary pins A at its first row only.
+		Open(Source("east", Row("A", 20, 78, 8, 5), Row("A", 20.5, 78.5, 9, 12)));
+		State.Tabs.SelectedPage = State.GridPage;
+		State.DetailGrid.CurrentRow = State.DetailGrid.Rows[0];
+		Assert.Equal(new PointG(20, 78), State.SelectedPin.Location);
+		State.DetailGrid.CurrentRow = State.DetailGrid.Rows[1];
+		Assert.Null(State.SelectedPin);
 	}
 
 	[Fact]
@@ -252,6 +279,9 @@ public class JobTests : IDisposable
 	public void PlayBack_StepsThroughTheLocationsAndStops()
 	{
 		Open(First());
+		// Before any Start the stop button is off, so a click reaches no timer.
+		Click("stopButton");
+		Assert.False(Ui.Field<RadButton>(form, "stopButton").Enabled);
 		Click("startButton");
 		Assert.True(Ui.Field<bool>(form, "isRunning"));
 		Assert.Equal(new PointG(20, 78), State.SelectedPin.Location);
