@@ -155,6 +155,15 @@ public class JobTests : IDisposable
             Wait(() => messages.Count == 1);
             Assert.Equal("\"Sub_Id\" has to be a six-digit integer.", messages[0]);
         }
+        // Without the database the grid stays empty and OK does nothing.
+        File.Delete(FilePaths.SubscriberDatabase);
+        using (var form = Shown(new FilterGridForm()))
+        {
+            Wait(() => messages.Count == 2);
+            Get<RadButton>(form, "okButton").PerformClick();
+            Assert.Equal(0, Get<RadGridView>(form, "grid").Columns.Count);
+        }
+        Assert.Equal("Error while fetching Data from Subscribers.", messages[1]);
     }
 
     [Fact]
@@ -171,10 +180,15 @@ public class JobTests : IDisposable
             Assert.Equal("53", Get<RadTextBoxControl>(form, "destPortTextBox").Text);
             Assert.Equal("5353", grid.ChildRows.Single().Cells["dport"].Value);
         }
-        // Without the export the form only tells so.
+        // Without the export the form only tells so, and Search does nothing.
         File.Delete(FilePaths.csvPath);
         using (var form = Shown(new DataSearchForm()))
+        {
             Wait(() => messages.Count == 1);
+            Get<RadTextBoxControl>(form, "destPortTextBox").Text = "53";
+            Click(form, "searchButton_Click");
+            Assert.Equal(0, Get<RadGridView>(form, "gridView").Columns.Count);
+        }
         Assert.Equal("Export file \"packets.csv\" could not be loaded.", messages[0]);
     }
 
