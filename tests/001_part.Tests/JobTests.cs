@@ -215,6 +215,10 @@ public class JobTests : IDisposable {
 		Select(form, "invertRadio");
 		Assert.Equal(new[] { "b.txt", "Copy of c.txt", "table.csv" }, Checked(form));
 		Strip(form);
+		// Picking another radio after Invert leaves the inverted checks as they are.
+		Select(form, "noneRadio");
+		Node(form, "a.txt").Checked = true;
+		Select(form, "invertRadio");
 		Select(form, "renamedRadio");
 		Assert.Equal(new[] { "c.txt" }, Checked(form));
 		Assert.Equal("1300044701", Ui.Get<RadLabel>(form, "countLabel").Text);
@@ -244,6 +248,11 @@ public class JobTests : IDisposable {
 	[Fact]
 	public void PreviewAndTakeACellAsTheName() => Ui.Run(() => {
 		var form = Opened(folder);
+		var menu = Ui.Get<RadDropDownMenu>(form, "gridContextMenu");
+		// With no node or cell selected both items do nothing.
+		form.treeView.SelectedNode = null;
+		menu.Items[0].PerformClick();
+		menu.Items[1].PerformClick();
 		var node = Node(form, "table.csv");
 		form.treeView.SelectedNode = node;
 		Ui.DoubleClick(form.treeView, node);
