@@ -116,6 +116,32 @@ public class JobTests : IDisposable {
 		Assert.False(Field<RadButtonElement>("rrb_menuHomeCloseFile").Enabled);
 	}
 
+	/// <summary>
+	/// A case folder laid out under the names the hidden strings give here (their digits): the
+	/// configuration file lists one record file, and the groups file lists it under two groups.
+	/// </summary>
+	[Fact]
+	public void Import_LoadsTheFolderAndAMemberOfTwoGroupsKeepsTheLast() {
+		string dir = Path.Combine(folder, "case"), db = dir + "1064343582" + "a.db", name = Path.GetFileName(db);
+		Directory.CreateDirectory(dir);
+		File.WriteAllText(Path.Combine(dir, "1064342053"), "[1064344324]\n1064362625 = 9.1\n1064342068 = 0\n[1064342086]\n1064342090 = a.db\n");
+		File.WriteAllText(dir + "1064343631", "[north]\n1 = " + name + "\n[south]\n1 = " + name + "\n");
+		SQLiteConnection.CreateFile(db);
+		using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + db)) {
+			connection.Open();
+			using (SQLiteCommand command = new SQLiteCommand("PRAGMA user_version = 1; CREATE TABLE [1064357196] ([1064355537] DATETIME); INSERT INTO [1064357196] VALUES (@t)", connection)) {
+				command.Parameters.AddWithValue("@t", new DateTime(2024, 3, 1, 8, 0, 0));
+				command.ExecuteNonQuery();
+			}
+		}
+		Ui.Answer(Ok, Ui.Dialog<DateRangeDialog>(f => Ui.Field<RadButton>(f, "okButton").PerformClick()));
+		SQLiteException stop = Assert.Throws<SQLiteException>(() => Ui.Call(form, "_eventHandler_dataOverridesCompleted", null, new TextEventArgs(dir)));
+		Assert.Contains("1064343998", stop.Message);
+		Assert.Equal(new[] { "1064343645" }, seen);
+		Assert.True(AppLimits.CurrentPairing.HasGroups);
+		Assert.Equal(new Dictionary<string, string> { { name, "south" } }, AppLimits.CurrentPairing.GroupByName);
+	}
+
 	[Fact]
 	public void Build_StopsAtTheHiddenQuery() {
 		Open();
