@@ -176,6 +176,7 @@ public sealed class JobTests : IDisposable
 		Select("c.txt");
 		Assert.StartsWith("c.txt: ", seen);
 		Assert.Equal(4, Table(Pages.Pages[0]).Rows.Count);
+		Assert.Same(List.Items.First(i => i.Text == "b.xlsx").Tag, Ui.Field<SpreadsheetSource>(form, "currentSource"));
 	}
 
 	[Fact]
