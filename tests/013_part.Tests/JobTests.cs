@@ -197,6 +197,23 @@ public class JobTests : IDisposable {
 	}
 
 	[Fact]
+	public void SplitByColumnValuesGroupsAnEmptyCellUnderAnEmptyKey() {
+		Open(Write("people.csv", People));
+		Sheet.ccv.Rows[1]["City"] = DBNull.Value;
+		string[] keys = null;
+		Ui.Answer(Ui.Dialog<ListPickerDialog>(f => {
+			Ui.Field<RadListControl>(f, "lstItems").SelectedIndex = 1;
+			Ui.Field<RadButton>(f, "cmdOK").PerformClick();
+		}), Ui.Dialog<ItemGroupingDialog>(f => {
+			keys = Ui.Field<RadListView>(f, "sourceListView").Items.Select(i => i.Text).ToArray();
+			f.DialogResult = DialogResult.Cancel;
+		}));
+		Click("splitByColumnButton");
+		Assert.Equal(new[] { "Oslo", "", "Rome" }, keys);
+		Assert.Single(Pages);
+	}
+
+	[Fact]
 	public void UseRowAsHeaderRenamesTheColumnsAndDropsTheRowsAbove() {
 		Open(Write("wrong.csv", "Dept,Sales,North,East,West\nName,City,Team,Role,Level\nAnn,Oslo,Red,Dev,Senior\n"));
 		Sheet.ccu.CurrentRow = Sheet.ccu.Rows[0];
@@ -218,6 +235,20 @@ public class JobTests : IDisposable {
 		Click("editHeadersButton");
 		Assert.Equal(new[] { "H0", "H1", "H2", "H3", "H4" }, Names(Sheet.ccv));
 		Assert.True(Sheet.ccw);
+	}
+
+	[Fact]
+	public void EditHeadersWorksWhenTheFilterHidesEveryRow() {
+		Open(Write("numbers.csv", Numbers));
+		Sheet.ccu.FilterDescriptors.Add(new FilterDescriptor(Sheet.ccu.Columns[1].Name, FilterOperator.IsEqualTo, "Zed"));
+		Ui.Answer(Ui.Dialog<HeaderEditorForm>(f => {
+			var boxes = Ui.Field<List<RadTextBox>>(f, "headerTextBoxes");
+			for (var i = 0; i < boxes.Count; i++) boxes[i].Text = "H" + i;
+			Ui.Field<RadButton>(f, "okButton").PerformClick();
+		}));
+		Click("editHeadersButton");
+		Assert.Equal(new[] { "H0", "H1", "H2", "H3", "H4" }, Names(Sheet.ccv));
+		Assert.Equal(3, Sheet.ccv.Rows.Count);
 	}
 
 	[Fact]
