@@ -73,7 +73,7 @@ internal static class CodeMapping
 }
 
 /// <summary>
-/// An area and cell number pair; dck is the second name the code creates it by.
+/// An area and cell number pair.
 /// </summary>
 internal struct LocationKey
 {
@@ -81,8 +81,6 @@ internal struct LocationKey
 	public int Cell;
 
 	public static LocationKey Create(int area, int cell) => new LocationKey { Area = area, Cell = cell };
-
-	public static LocationKey dck(int area, int cell) => Create(area, cell);
 
 	public override string ToString() => Area + "-" + Cell;
 }

@@ -15,7 +15,7 @@ static class CodeTable
 
     static CodeTable()
     {
-        if (!DataLoader.dkc(DataSources.daa, StringDecryptor.cky(-291173052), new Action<DataTable>(LoadEntries)))
+        if (!DataLoader.TryLoadTable(DataSources.daa, StringDecryptor.cky(-291173052), new Action<DataTable>(LoadEntries)))
         {
             Entries = new Dictionary<int, LocationKey>(0);
         }
@@ -42,7 +42,7 @@ static class CodeTable
         for (int i = 0; i < rows.Count; i++)
         {
             DataRow row = rows[i];
-            Entries.Add(ResolveCode((int)row[codeColumn]), LocationKey.dck((int)row[firstColumn], (int)row[secondColumn]));
+            Entries.Add(ResolveCode((int)row[codeColumn]), LocationKey.Create((int)row[firstColumn], (int)row[secondColumn]));
         }
     }
 }

@@ -7,7 +7,7 @@ static class DataColumnExtensions
     {
         for (int i = 0; i < count; i++, start++)
         {
-            jf.cdw(columns[start]);
+            ColumnHelper.HideColumn(columns[start]);
         }
     }
 
@@ -15,7 +15,7 @@ static class DataColumnExtensions
     {
         for (int i = 0; i < indices.Length; i++)
         {
-            jf.cdw(columns[indices[i]]);
+            ColumnHelper.HideColumn(columns[indices[i]]);
         }
     }
 

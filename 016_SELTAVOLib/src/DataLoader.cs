@@ -10,8 +10,8 @@ using SharpConfig;
 
 /// <summary>
 /// Reads one table from a SQLite data file with the given query. A missing file, a file that is
-/// not a database or a failing query gives false and no table. dkc, TryLoad and TryLoadTable are
-/// the names the callers use for the same read.
+/// not a database or a failing query gives false and no table. TryLoad and TryLoadTable are the
+/// names the callers use for the same read.
 /// </summary>
 internal static class DataLoader
 {
@@ -49,8 +49,6 @@ internal static class DataLoader
 	}
 
 	public static bool TryLoad(string path, string query, Action<DataTable> action) => TryLoadTable(path, query, action);
-
-	public static bool dkc(string path, string query, Action<DataTable> action) => TryLoadTable(path, query, action);
 }
 
 /// <summary>
@@ -67,7 +65,7 @@ internal static class DataSources
 	public static readonly string IspTable = Beside(nameof(IspTable));
 	public static readonly string ReferenceDatabase = Beside(nameof(ReferenceDatabase));
 	public static readonly string RulesFile = Beside(nameof(RulesFile));
-	public static readonly string daz = AppDomain.CurrentDomain.BaseDirectory;
+	public static readonly string BaseDirectory = AppDomain.CurrentDomain.BaseDirectory;
 }
 
 internal static class PathConfig
@@ -103,8 +101,6 @@ internal static class Logger
 	public static void Debug(string message) => Trace.WriteLine(message);
 
 	public static string GetApplicationName() => Application.ProductName;
-
-	public static string dde() => GetApplicationName();
 }
 
 internal static class ConfigHelper

@@ -34,8 +34,8 @@ static class DateFilterBuilder
     public static void CreateDateFilters(DateTime? startDate, DateTime? endDate, DateTime? startTime, DateTime? endTime, bool combineDateAndTime, bool negateDate, bool negateTime,
         out FilterBase dateFilter, out FilterBase timeFilter)
     {
-        dateFilter = new ob(StringDecryptor.cky(-291174695));
-        timeFilter = new ob(StringDecryptor.cky(-291174676));
+        dateFilter = new ColumnFilter(StringDecryptor.cky(-291174695));
+        timeFilter = new ColumnFilter(StringDecryptor.cky(-291174676));
 
         int mask = 0;
 
@@ -66,116 +66,116 @@ static class DateFilterBuilder
             default:
                 return;
             case 1:
-                dateFilter = new ob(StringDecryptor.cky(-291174695), new FilterDescriptor(StringDecryptor.cky(-291174695),
+                dateFilter = new ColumnFilter(StringDecryptor.cky(-291174695), new FilterDescriptor(StringDecryptor.cky(-291174695),
                     FilterOperator.IsGreaterThanOrEqualTo, startDate.Value));
 
                 return;
             case 2:
-                dateFilter = new ob(StringDecryptor.cky(-291174695), new FilterDescriptor(StringDecryptor.cky(-291174695),
+                dateFilter = new ColumnFilter(StringDecryptor.cky(-291174695), new FilterDescriptor(StringDecryptor.cky(-291174695),
                     FilterOperator.IsLessThanOrEqualTo, endDate.Value.Add(endOfDay)));
 
                 return;
             case 3:
-                dateFilter = new ob(StringDecryptor.cky(-291174695), CreateRangeFilter(StringDecryptor.cky(-291174695), startDate.Value, endDate.Value.Add(endOfDay), negateDate));
+                dateFilter = new ColumnFilter(StringDecryptor.cky(-291174695), CreateRangeFilter(StringDecryptor.cky(-291174695), startDate.Value, endDate.Value.Add(endOfDay), negateDate));
 
                 return;
             case 4:
-                timeFilter = new ob(StringDecryptor.cky(-291174676), new FilterDescriptor(StringDecryptor.cky(-291174676),
+                timeFilter = new ColumnFilter(StringDecryptor.cky(-291174676), new FilterDescriptor(StringDecryptor.cky(-291174676),
                     FilterOperator.IsGreaterThanOrEqualTo, startTime.Value));
 
                 return;
             case 5:
                 if (combineDateAndTime)
                 {
-                    dateFilter = new ob(StringDecryptor.cky(-291174695), new FilterDescriptor(StringDecryptor.cky(-291174695),
+                    dateFilter = new ColumnFilter(StringDecryptor.cky(-291174695), new FilterDescriptor(StringDecryptor.cky(-291174695),
                         FilterOperator.IsGreaterThanOrEqualTo, startDate.Value.Add(startTime.Value.TimeOfDay)));
                 }
                 else
                 {
-                    dateFilter = new ob(StringDecryptor.cky(-291174695), new FilterDescriptor(StringDecryptor.cky(-291174695),
+                    dateFilter = new ColumnFilter(StringDecryptor.cky(-291174695), new FilterDescriptor(StringDecryptor.cky(-291174695),
                         FilterOperator.IsGreaterThanOrEqualTo, startDate.Value));
-                    timeFilter = new ob(StringDecryptor.cky(-291174676), new FilterDescriptor(StringDecryptor.cky(-291174676),
+                    timeFilter = new ColumnFilter(StringDecryptor.cky(-291174676), new FilterDescriptor(StringDecryptor.cky(-291174676),
                         FilterOperator.IsGreaterThanOrEqualTo, startTime.Value));
                 }
 
                 return;
             case 6:
-                dateFilter = new ob(StringDecryptor.cky(-291174695), new FilterDescriptor(StringDecryptor.cky(-291174695),
+                dateFilter = new ColumnFilter(StringDecryptor.cky(-291174695), new FilterDescriptor(StringDecryptor.cky(-291174695),
                     FilterOperator.IsLessThanOrEqualTo, endDate.Value.Add(endOfDay)));
 
-                timeFilter = new ob(StringDecryptor.cky(-291174676), new FilterDescriptor(StringDecryptor.cky(-291174676),
+                timeFilter = new ColumnFilter(StringDecryptor.cky(-291174676), new FilterDescriptor(StringDecryptor.cky(-291174676),
                     FilterOperator.IsGreaterThanOrEqualTo, startTime.Value));
 
                 return;
             case 7:
-                dateFilter = new ob(StringDecryptor.cky(-291174695), CreateRangeFilter(StringDecryptor.cky(-291174695), startDate.Value, endDate.Value.Add(endOfDay), negateDate));
+                dateFilter = new ColumnFilter(StringDecryptor.cky(-291174695), CreateRangeFilter(StringDecryptor.cky(-291174695), startDate.Value, endDate.Value.Add(endOfDay), negateDate));
 
-                timeFilter = new ob(StringDecryptor.cky(-291174676), new FilterDescriptor(StringDecryptor.cky(-291174676),
+                timeFilter = new ColumnFilter(StringDecryptor.cky(-291174676), new FilterDescriptor(StringDecryptor.cky(-291174676),
                     FilterOperator.IsGreaterThanOrEqualTo, startTime.Value));
 
                 return;
             case 8:
-                timeFilter = new ob(StringDecryptor.cky(-291174676), new FilterDescriptor(StringDecryptor.cky(-291174676), FilterOperator.IsLessThanOrEqualTo,
+                timeFilter = new ColumnFilter(StringDecryptor.cky(-291174676), new FilterDescriptor(StringDecryptor.cky(-291174676), FilterOperator.IsLessThanOrEqualTo,
                     endTime.Value));
 
                 return;
             case 9:
-                dateFilter = new ob(StringDecryptor.cky(-291174695), new FilterDescriptor(StringDecryptor.cky(-291174695),
+                dateFilter = new ColumnFilter(StringDecryptor.cky(-291174695), new FilterDescriptor(StringDecryptor.cky(-291174695),
                     FilterOperator.IsGreaterThanOrEqualTo, startDate.Value));
-                timeFilter = new ob(StringDecryptor.cky(-291174676), new FilterDescriptor(StringDecryptor.cky(-291174676), FilterOperator.IsLessThanOrEqualTo,
+                timeFilter = new ColumnFilter(StringDecryptor.cky(-291174676), new FilterDescriptor(StringDecryptor.cky(-291174676), FilterOperator.IsLessThanOrEqualTo,
                     endTime.Value));
 
                 return;
             case 10:
                 if (combineDateAndTime)
                 {
-                    dateFilter = new ob(StringDecryptor.cky(-291174695), new FilterDescriptor(StringDecryptor.cky(-291174695),
+                    dateFilter = new ColumnFilter(StringDecryptor.cky(-291174695), new FilterDescriptor(StringDecryptor.cky(-291174695),
                         FilterOperator.IsLessThanOrEqualTo, endDate.Value.Add(endTime.Value.TimeOfDay)));
                 }
                 else
                 {
-                    dateFilter = new ob(StringDecryptor.cky(-291174695),
+                    dateFilter = new ColumnFilter(StringDecryptor.cky(-291174695),
                         new FilterDescriptor(StringDecryptor.cky(-291174695), FilterOperator.IsLessThanOrEqualTo, endDate.Value.Add(endOfDay)));
 
-                    timeFilter = new ob(StringDecryptor.cky(-291174676), new FilterDescriptor(StringDecryptor.cky(-291174676),
+                    timeFilter = new ColumnFilter(StringDecryptor.cky(-291174676), new FilterDescriptor(StringDecryptor.cky(-291174676),
                         FilterOperator.IsLessThanOrEqualTo, endTime.Value));
                 }
 
                 return;
             case 11:
-                dateFilter = new ob(StringDecryptor.cky(-291174695), CreateRangeFilter(StringDecryptor.cky(-291174695), startDate.Value, endDate.Value.Add(endOfDay), negateDate));
+                dateFilter = new ColumnFilter(StringDecryptor.cky(-291174695), CreateRangeFilter(StringDecryptor.cky(-291174695), startDate.Value, endDate.Value.Add(endOfDay), negateDate));
 
-                timeFilter = new ob(StringDecryptor.cky(-291174676), new FilterDescriptor(StringDecryptor.cky(-291174676),
+                timeFilter = new ColumnFilter(StringDecryptor.cky(-291174676), new FilterDescriptor(StringDecryptor.cky(-291174676),
                     FilterOperator.IsLessThanOrEqualTo, endTime.Value));
 
                 return;
             case 12:
-                timeFilter = new ob(StringDecryptor.cky(-291174676), CreateRangeFilter(StringDecryptor.cky(-291174676), startTime.Value, endTime.Value, negateTime));
+                timeFilter = new ColumnFilter(StringDecryptor.cky(-291174676), CreateRangeFilter(StringDecryptor.cky(-291174676), startTime.Value, endTime.Value, negateTime));
 
                 return;
             case 13:
-                dateFilter = new ob(StringDecryptor.cky(-291174695), new FilterDescriptor(StringDecryptor.cky(-291174695),
+                dateFilter = new ColumnFilter(StringDecryptor.cky(-291174695), new FilterDescriptor(StringDecryptor.cky(-291174695),
                     FilterOperator.IsGreaterThanOrEqualTo, startDate.Value));
-                timeFilter = new ob(StringDecryptor.cky(-291174676), CreateRangeFilter(StringDecryptor.cky(-291174676), startTime.Value, endTime.Value, negateTime));
+                timeFilter = new ColumnFilter(StringDecryptor.cky(-291174676), CreateRangeFilter(StringDecryptor.cky(-291174676), startTime.Value, endTime.Value, negateTime));
 
                 return;
             case 14:
-                dateFilter = new ob(StringDecryptor.cky(-291174695), new FilterDescriptor(StringDecryptor.cky(-291174695),
+                dateFilter = new ColumnFilter(StringDecryptor.cky(-291174695), new FilterDescriptor(StringDecryptor.cky(-291174695),
                     FilterOperator.IsLessThanOrEqualTo, endDate.Value.Add(endOfDay)));
-                timeFilter = new ob(StringDecryptor.cky(-291174676), CreateRangeFilter(StringDecryptor.cky(-291174676), startTime.Value, endTime.Value, negateTime));
+                timeFilter = new ColumnFilter(StringDecryptor.cky(-291174676), CreateRangeFilter(StringDecryptor.cky(-291174676), startTime.Value, endTime.Value, negateTime));
 
                 return;
             case 15:
                 if (combineDateAndTime)
                 {
-                    dateFilter = new ob(StringDecryptor.cky(-291174695), CreateRangeFilter(StringDecryptor.cky(-291174695), startDate.Value.Add(startTime.Value.TimeOfDay),
+                    dateFilter = new ColumnFilter(StringDecryptor.cky(-291174695), CreateRangeFilter(StringDecryptor.cky(-291174695), startDate.Value.Add(startTime.Value.TimeOfDay),
                         endDate.Value.Add(endTime.Value.TimeOfDay), negateDate));
                 }
                 else
                 {
-                    dateFilter = new ob(StringDecryptor.cky(-291174695), CreateRangeFilter(StringDecryptor.cky(-291174695), startDate.Value, endDate.Value.Add(endOfDay), negateDate));
+                    dateFilter = new ColumnFilter(StringDecryptor.cky(-291174695), CreateRangeFilter(StringDecryptor.cky(-291174695), startDate.Value, endDate.Value.Add(endOfDay), negateDate));
 
-                    timeFilter = new ob(StringDecryptor.cky(-291174676), CreateRangeFilter(StringDecryptor.cky(-291174676), startTime.Value, endTime.Value, negateTime));
+                    timeFilter = new ColumnFilter(StringDecryptor.cky(-291174676), CreateRangeFilter(StringDecryptor.cky(-291174676), startTime.Value, endTime.Value, negateTime));
                 }
 
                 return;

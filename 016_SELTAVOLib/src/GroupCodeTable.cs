@@ -8,7 +8,7 @@ static class GroupCodeTable
 
     static GroupCodeTable()
     {
-        if (!DataLoader.dkc(DataSources.dam, StringDecryptor.cky(-291173052), new Action<DataTable>(LoadGroups)))
+        if (!DataLoader.TryLoadTable(DataSources.dam, StringDecryptor.cky(-291173052), new Action<DataTable>(LoadGroups)))
         {
             GroupEntries = new Dictionary<int, LocationKey>(0);
         }
@@ -25,7 +25,7 @@ static class GroupCodeTable
         for (int i = 0; i < rows.Count; i++)
         {
             DataRow row = rows[i];
-            GroupEntries.Add((int)row[codeColumn], LocationKey.dck((int)row[firstColumn], (int)row[secondColumn]));
+            GroupEntries.Add((int)row[codeColumn], LocationKey.Create((int)row[firstColumn], (int)row[secondColumn]));
         }
     }
 }

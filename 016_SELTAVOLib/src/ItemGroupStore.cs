@@ -10,7 +10,7 @@ sealed class ItemGroupStore
     private EventHandler changed;
     private bool dirty;
 
-    public List<ji> Groups = new List<ji>();
+    public List<ReportGroup> Groups = new List<ReportGroup>();
 
     public ItemGroupStore()
     {
@@ -82,7 +82,7 @@ sealed class ItemGroupStore
             {
                 foreach (Section section in Configuration.LoadFromFile(path).GetSectionsNamed(StringDecryptor.cky(-291167934)))
                 {
-                    ji group = new ji(section[StringDecryptor.cky(-291165925)].StringValue, section[StringDecryptor.cky(-291172708)].GetValue<CaseLib.GroupType>());
+                    ReportGroup group = new ReportGroup(section[StringDecryptor.cky(-291165925)].StringValue, section[StringDecryptor.cky(-291172708)].GetValue<CaseLib.GroupType>());
 
                     foreach (Setting setting in section.GetSettingsNamed(StringDecryptor.cky(-291173923)))
                     {
@@ -90,10 +90,10 @@ sealed class ItemGroupStore
 
                         ReportContext match = reports.FirstOrDefault(delegate (ReportContext report)
                         {
-                            return report.cnk == name;
+                            return report.Name == name;
                         });
 
-                        if (!(match is null)) { group.cej.Add(match); }
+                        if (!(match is null)) { group.Reports.Add(match); }
                     }
 
                     Groups.Add(group);
@@ -121,23 +121,23 @@ sealed class ItemGroupStore
 
             for (int i = 0; i < Groups.Count; i++)
             {
-                ji group = Groups[i];
+                ReportGroup group = Groups[i];
 
                 Section section = new Section(StringDecryptor.cky(-291167934))
                 {
                     [StringDecryptor.cky(-291165925)] =
                     {
-                        StringValue = group.ceh
+                        StringValue = group.Name
                     },
                     [StringDecryptor.cky(-291172708)] =
                     {
-                        StringValue = group.cei.ToString()
+                        StringValue = group.Type.ToString()
                     }
                 };
 
-                for (int j = 0; j < group.cej.Count; j++)
+                for (int j = 0; j < group.Reports.Count; j++)
                 {
-                    section.Add(StringDecryptor.cky(-291173923), group.cej[j].cnk);
+                    section.Add(StringDecryptor.cky(-291173923), group.Reports[j].Name);
                 }
 
                 config.Add(section);

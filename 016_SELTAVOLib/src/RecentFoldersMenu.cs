@@ -18,7 +18,7 @@ sealed class RecentFoldersMenu
     private List<string> recentFolders;
 
     private EventHandler<FolderChangingEventArgs> folderChanging;
-    private EventHandler<iv> folderChanged;
+    private EventHandler<FolderChangedEventArgs> folderChanged;
 
     public RecentFoldersMenu(Form form, RadSplitButtonElement button, string configPath, string sectionName = "Recent", int maxItems = 10)
     {
@@ -80,34 +80,34 @@ sealed class RecentFoldersMenu
         while ((object)current != (object)original);
     }
 
-    public void AddFolderChangedHandler(EventHandler<iv> handler)
+    public void AddFolderChangedHandler(EventHandler<FolderChangedEventArgs> handler)
     {
-        EventHandler<iv> current = this.folderChanged;
+        EventHandler<FolderChangedEventArgs> current = this.folderChanged;
 
-        EventHandler<iv> original;
+        EventHandler<FolderChangedEventArgs> original;
 
         do
         {
             original = current;
 
-            EventHandler<iv> combined = (EventHandler<iv>)Delegate.Combine(original, handler);
+            EventHandler<FolderChangedEventArgs> combined = (EventHandler<FolderChangedEventArgs>)Delegate.Combine(original, handler);
 
             current = System.Threading.Interlocked.CompareExchange(ref folderChanged, combined, original);
         }
         while ((object)current != (object)original);
     }
 
-    public void RemoveFolderChangedHandler(EventHandler<iv> handler)
+    public void RemoveFolderChangedHandler(EventHandler<FolderChangedEventArgs> handler)
     {
-        EventHandler<iv> current = this.folderChanged;
+        EventHandler<FolderChangedEventArgs> current = this.folderChanged;
 
-        EventHandler<iv> original;
+        EventHandler<FolderChangedEventArgs> original;
 
         do
         {
             original = current;
 
-            EventHandler<iv> combined = (EventHandler<iv>)Delegate.Remove(original, handler);
+            EventHandler<FolderChangedEventArgs> combined = (EventHandler<FolderChangedEventArgs>)Delegate.Remove(original, handler);
 
             current = System.Threading.Interlocked.CompareExchange(ref folderChanged, combined, original);
         }
@@ -131,7 +131,7 @@ sealed class RecentFoldersMenu
             catch { }
         }
 
-        FolderDialog.SelectedPath = recentFolders.Count != 0 ? recentFolders[0] : DataSources.daz;
+        FolderDialog.SelectedPath = recentFolders.Count != 0 ? recentFolders[0] : DataSources.BaseDirectory;
 
         RebuildMenu();
     }
@@ -231,7 +231,7 @@ sealed class RecentFoldersMenu
             else
             {
                 string message = StringDecryptor.cky(-291173896) + path + StringDecryptor.cky(-291164877);
-                DialogResult result = MessageBox.Show(message, Logger.dde(), MessageBoxButtons.OKCancel, MessageBoxIcon.Question,
+                DialogResult result = MessageBox.Show(message, Logger.GetApplicationName(), MessageBoxButtons.OKCancel, MessageBoxIcon.Question,
                     MessageBoxDefaultButton.Button1);
                 if (result == DialogResult.OK)
                 {
@@ -294,7 +294,7 @@ sealed class RecentFoldersMenu
 
         if (raiseEvent)
         {
-            folderChanged?.Invoke(this, new iv(path));
+            folderChanged?.Invoke(this, new FolderChangedEventArgs(path));
         }
     }
 

@@ -13,13 +13,13 @@ internal sealed class ReportSettings
 }
 
 /// <summary>
-/// One report: its name (cnk), kind, settings, table and date range, and the flags its rules read.
+/// One report: its name, kind, settings, table and date range, and the flags its rules read.
 /// </summary>
 internal abstract class ReportContext
 {
 	public readonly int Kind;
 	public readonly ReportSettings Settings;
-	public string cnk;
+	public string Name;
 	public DataTable Table;
 	public DateTime Start;
 	public DateTime End;
@@ -41,22 +41,22 @@ internal abstract class ReportContext
 }
 
 /// <summary>
-/// A named group of reports (ceh name, cei type, cej members).
+/// A named group of reports: its name, type and member reports.
 /// </summary>
-internal sealed class ji
+internal sealed class ReportGroup
 {
-	public string ceh;
-	public CaseLib.GroupType cei;
-	public List<ReportContext> cej = new List<ReportContext>();
+	public string Name;
+	public CaseLib.GroupType Type;
+	public List<ReportContext> Reports = new List<ReportContext>();
 
-	public ji(string name, CaseLib.GroupType type) {
-		ceh = name;
-		cei = type;
+	public ReportGroup(string name, CaseLib.GroupType type) {
+		Name = name;
+		Type = type;
 	}
 }
 
 /// <summary>
-/// A grid filter on one property (set by dhe); GetDescriptor gives its descriptor, or null for
+/// A grid filter on one property (set by SetPropertyName); GetDescriptor gives its descriptor, or null for
 /// none.
 /// </summary>
 internal abstract class FilterBase
@@ -65,7 +65,7 @@ internal abstract class FilterBase
 
 	public abstract FilterDescriptor GetDescriptor();
 
-	protected void dhe(string propertyName) {
+	protected void SetPropertyName(string propertyName) {
 		PropertyName = propertyName;
 	}
 }
@@ -73,27 +73,27 @@ internal abstract class FilterBase
 /// <summary>
 /// A filter on a column with a given descriptor, or without one.
 /// </summary>
-internal sealed class ob : FilterBase
+internal sealed class ColumnFilter : FilterBase
 {
 	readonly FilterDescriptor descriptor;
 
-	public ob(string column) : this(column, null) {
+	public ColumnFilter(string column) : this(column, null) {
 	}
 
-	public ob(string column, FilterDescriptor descriptor) {
-		dhe(column);
+	public ColumnFilter(string column, FilterDescriptor descriptor) {
+		SetPropertyName(column);
 		this.descriptor = descriptor;
 	}
 
 	public override FilterDescriptor GetDescriptor() => descriptor;
 }
 
-internal static class jf
+internal static class ColumnHelper
 {
 	/// <summary>
 	/// Marks the column hidden; it stays in the table, so the positions of the others keep.
 	/// </summary>
-	public static void cdw(DataColumn column) {
+	public static void HideColumn(DataColumn column) {
 		column.ColumnMapping = MappingType.Hidden;
 	}
 }
@@ -101,11 +101,11 @@ internal static class jf
 /// <summary>
 /// The folder that was chosen.
 /// </summary>
-internal sealed class iv : EventArgs
+internal sealed class FolderChangedEventArgs : EventArgs
 {
 	public readonly string Folder;
 
-	public iv(string folder) {
+	public FolderChangedEventArgs(string folder) {
 		Folder = folder;
 	}
 }

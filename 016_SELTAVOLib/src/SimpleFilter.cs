@@ -6,7 +6,7 @@ sealed class SimpleFilter : FilterBase
 
     public SimpleFilter(string propertyName, string from, string to, bool negate = false)
     {
-        dhe(propertyName);
+        SetPropertyName(propertyName);
 
         switch ((from != StringDecryptor.cky(-291175823) ? 1 : 0) | (to != StringDecryptor.cky(-291175823) ? 2 : 0))
         {

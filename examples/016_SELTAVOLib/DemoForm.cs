@@ -40,7 +40,7 @@ internal sealed class DemoForm : RadForm {
 		table.Rows.Add(2, "b", "y");
 		table.Rows.Add(3, "b", "y");
 		grid.DataSource = table;
-		reports = new List<ReportContext> { new ConstantFlagRule { cnk = "Report 1", Table = table }, new BoolFlagRule { cnk = "Report 2", Table = table } };
+		reports = new List<ReportContext> { new ConstantFlagRule { Name = "Report 1", Table = table }, new BoolFlagRule { Name = "Report 2", Table = table } };
 
 		recentFolders = new RecentFoldersMenu(this, folderButton.DropDownButtonElement, Path.Combine(Folder, "RecentFolders.ini"));
 		recentFolders.AddFolderChangedHandler((sender, e) => status.Text = "Folder: " + e.Folder);
@@ -126,13 +126,13 @@ internal sealed class DemoForm : RadForm {
 	void SaveAndLoadGroups() {
 		string path = Path.Combine(Folder, "Groups.ini");
 		ItemGroupStore store = new ItemGroupStore();
-		ji group = new ji("Group 1", (CaseLib.GroupType)groupTypeList.SelectedIndex);
-		group.cej.AddRange(reports);
+		ReportGroup group = new ReportGroup("Group 1", (CaseLib.GroupType)groupTypeList.SelectedIndex);
+		group.Reports.AddRange(reports);
 		store.Groups.Add(group);
 		store.Save(path);
 		ItemGroupStore loaded = new ItemGroupStore();
 		status.Text = loaded.Load(path, reports)
-			? string.Join("; ", loaded.Groups.Select(g => $"{g.ceh} ({g.cei}): {string.Join(", ", g.cej.Select(r => r.cnk))}")) : "Groups not loaded";
+			? string.Join("; ", loaded.Groups.Select(g => $"{g.Name} ({g.Type}): {string.Join(", ", g.Reports.Select(r => r.Name))}")) : "Groups not loaded";
 	}
 
 	void BuildDayIndex() {

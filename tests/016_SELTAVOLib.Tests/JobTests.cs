@@ -132,17 +132,17 @@ public class JobTests : IDisposable {
 	[Fact]
 	public void CaseGroupsSaveAndLoadBack() {
 		string path = Path.Combine(folder, "groups.ini");
-		var reports = new List<ReportContext> { new ConstantFlagRule { cnk = "one" }, new BoolFlagRule { cnk = "two" } };
+		var reports = new List<ReportContext> { new ConstantFlagRule { Name = "one" }, new BoolFlagRule { Name = "two" } };
 		var store = new ItemGroupStore();
-		var group = new ji("towers", CaseLib.GroupType.Tower);
-		group.cej.AddRange(reports);
+		var group = new ReportGroup("towers", CaseLib.GroupType.Tower);
+		group.Reports.AddRange(reports);
 		store.Groups.Add(group);
 		store.Save(path);
 		var loaded = new ItemGroupStore();
 		Assert.True(loaded.Load(path, reports.Take(1).ToList()));
-		Assert.Equal("towers", loaded.Groups.Single().ceh);
-		Assert.Equal(CaseLib.GroupType.Tower, loaded.Groups[0].cei);
-		Assert.Equal(new[] { reports[0] }, loaded.Groups[0].cej);
+		Assert.Equal("towers", loaded.Groups.Single().Name);
+		Assert.Equal(CaseLib.GroupType.Tower, loaded.Groups[0].Type);
+		Assert.Equal(new[] { reports[0] }, loaded.Groups[0].Reports);
 	}
 
 	[Fact]
