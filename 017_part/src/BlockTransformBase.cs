@@ -8,7 +8,7 @@ internal abstract class BlockTransformBase : ICipherTransform
 {
     public abstract string AlgorithmName { get; }
 
-    public abstract void Initialize(bool forEncryption, dw parameters);
+    public abstract void Initialize(bool forEncryption, CipherParameters parameters);
 
     public abstract int GetBlockSize();
 
@@ -49,7 +49,7 @@ internal abstract class BlockTransformBase : ICipherTransform
         // Checked before copying, so a short buffer is never partly written. Offset 10 with 8
         // bytes needs a length of at least 18.
         if (outputOffset + tmp.Length > output.Length)
-            throw new fv("Output buffer too short.");
+            throw new OutputLengthException("Output buffer too short.");
         tmp.CopyTo(output, outputOffset);
         return tmp.Length;
     }
@@ -65,7 +65,7 @@ internal abstract class BlockTransformBase : ICipherTransform
         // such as EmptyBytes.
         byte[] tmp = this.FinishTransform();
         if (outputOffset + tmp.Length > output.Length)
-            throw new fv("Output buffer too short.");
+            throw new OutputLengthException("Output buffer too short.");
         tmp.CopyTo(output, outputOffset);
         return tmp.Length;
     }

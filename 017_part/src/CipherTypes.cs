@@ -1,9 +1,9 @@
 /// <summary>
 /// Thrown by the buffered cipher helpers when an output buffer is too short.
 /// </summary>
-internal sealed class fv : AppException
+internal sealed class OutputLengthException : AppException
 {
-    public fv(string message) : base(message)
+    public OutputLengthException(string message) : base(message)
     {
     }
 }
@@ -11,7 +11,7 @@ internal sealed class fv : AppException
 /// <summary>
 /// Parameters handed to a cipher's Initialize; nothing in the folder reads any of them.
 /// </summary>
-internal class dw
+internal class CipherParameters
 {
 }
 

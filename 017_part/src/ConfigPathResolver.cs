@@ -8,7 +8,7 @@ internal static class ConfigPathResolver
     /// <summary>
     /// Configuration file that may hold the data directory
     /// </summary>
-    public static string ConfigFile = string.Concat(jc.cdg, oo.dav(-2043367506));
+    public static string ConfigFile = string.Concat(DataPaths.ProgramFolder, oo.dav(-2043367506));
 
     /// <summary>
     /// Returns the data directory from the configuration file, or the default directory if it does not exist.
@@ -35,7 +35,7 @@ internal static class ConfigPathResolver
         // itself checked here.
         if (!Directory.Exists(dir))
         {
-            return jc.cdj;
+            return DataPaths.DefaultDataDirectory;
         }
 
         return dir;

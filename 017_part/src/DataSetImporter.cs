@@ -43,7 +43,7 @@ internal static class DataSetImporter
         // The resolved directory may be the default, which is not guaranteed to exist.
         if (!Directory.Exists(dir))
         {
-            kz.cna(oo.dav(-2043355403) + dir + oo.dav(-2043355499));
+            ErrorBox.Show(oo.dav(-2043355403) + dir + oo.dav(-2043355499));
             return false;
         }
 
@@ -55,7 +55,7 @@ internal static class DataSetImporter
 
         if (files.Length == 0)
         {
-            kz.cna(oo.dav(-2043351270) + dir + oo.dav(-2043355464));
+            ErrorBox.Show(oo.dav(-2043351270) + dir + oo.dav(-2043355464));
             return false;
         }
 
@@ -80,7 +80,7 @@ internal static class DataSetImporter
     /// <param name="records">The loaded data sets.</param>
     /// <param name="total">The total number of keys over all loaded data sets.</param>
     /// <returns>True if at least one data set was loaded.</returns>
-    public static bool TryLoadRecords(string keyColumn, out List<lj> records, out int total)
+    public static bool TryLoadRecords(string keyColumn, out List<ImportRecord> records, out int total)
     {
         // records stays null on the early failures, but once the dialog is confirmed it is a list,
         // possibly empty.
@@ -91,7 +91,7 @@ internal static class DataSetImporter
 
         if (!Directory.Exists(dir))
         {
-            kz.cna(oo.dav(-2043355403) + dir + oo.dav(-2043355499));
+            ErrorBox.Show(oo.dav(-2043355403) + dir + oo.dav(-2043355499));
             return false;
         }
 
@@ -101,7 +101,7 @@ internal static class DataSetImporter
 
         if (files.Length == 0)
         {
-            kz.cna(oo.dav(-2043351270) + dir + oo.dav(-2043355464));
+            ErrorBox.Show(oo.dav(-2043351270) + dir + oo.dav(-2043355464));
             return false;
         }
 
@@ -119,7 +119,7 @@ internal static class DataSetImporter
             selected = (int[])dialog.Tag;
         }
 
-        records = new List<lj>(selected.Length);
+        records = new List<ImportRecord>(selected.Length);
 
         for (var i = 0; i < selected.Length; i++)
         {
@@ -128,7 +128,7 @@ internal static class DataSetImporter
             DataTable table;
             // A file that fails to load, has no rows or has the wrong columns is skipped without a
             // message.
-            if (lf.cof(file, oo.dav(-2043348342), out table) && table.Rows.Count != 0 && HasExpectedColumns(table))
+            if (DataSetReader.TryReadTable(file, oo.dav(-2043348342), out table) && table.Rows.Count != 0 && HasExpectedColumns(table))
             {
                 // keyColumn must name one of the seven columns, otherwise column is null and
                 // reading rows fails.
@@ -136,8 +136,8 @@ internal static class DataSetImporter
 
                 // the key column is normalized before grouping
                 var lookup = keyColumn == oo.dav(-2043348610)
-                    ? jj.cfn(table).ToLookup(row => TextTruncation.Truncate((string)row[column]), StringComparer.Ordinal)
-                    : jj.cfn(table).ToLookup(row => (string)row[column], StringComparer.Ordinal);
+                    ? RowEnumeration.GetRows(table).ToLookup(row => TextTruncation.Truncate((string)row[column]), StringComparer.Ordinal)
+                    : RowEnumeration.GetRows(table).ToLookup(row => (string)row[column], StringComparer.Ordinal);
 
                 // This counts distinct keys, not rows. With one key every row shares it, so
                 // checking the first row below is enough.
@@ -148,10 +148,10 @@ internal static class DataSetImporter
                 {
                     var columns = table.Columns;
 
-                    records.Add(new lj
+                    records.Add(new ImportRecord
                     {
-                        cpp = files[selected[i]],
-                        cpq = lookup,
+                        FileName = files[selected[i]],
+                        RowsByKey = lookup,
                         cpr = columns[oo.dav(-2043355435)],
                         cps = columns[oo.dav(-2043351192)],
                         cpt = columns[oo.dav(-2043355594)],
@@ -167,7 +167,7 @@ internal static class DataSetImporter
 
         if (records.Count == 0)
         {
-            kz.cna(oo.dav(-2043355894));
+            ErrorBox.Show(oo.dav(-2043355894));
             return false;
         }
 

@@ -5,12 +5,12 @@ using System.IO;
 /// <summary>
 /// Reads a data-set file, a SQLite database, through a query.
 /// </summary>
-internal static class lf
+internal static class DataSetReader
 {
     /// <summary>
     /// False when the file is missing, does not open or the query fails; table is then null.
     /// </summary>
-    public static bool cof(string path, string query, out DataTable table)
+    public static bool TryReadTable(string path, string query, out DataTable table)
     {
         table = null;
         // Opening a missing file would create an empty database.

@@ -1,9 +1,9 @@
 using System;
 using System.Globalization;
 
-internal static class kt
+internal static class DateFormatting
 {
-    public static string cmm(DateTime value, string format)
+    public static string Format(DateTime value, string format)
     {
         return value.ToString(format, CultureInfo.InvariantCulture);
     }

@@ -1,10 +1,10 @@
 /// <summary>
 /// The version whose licence document the user accepts: this assembly's version.
 /// </summary>
-internal static class mb
+internal static class DocumentVersion
 {
-    public static string csj()
+    public static string GetCurrent()
     {
-        return typeof(mb).Assembly.GetName().Version.ToString();
+        return typeof(DocumentVersion).Assembly.GetName().Version.ToString();
     }
 }

@@ -7,12 +7,12 @@ internal static class DropDownListExtensions
 {
     public static void SetFixedOptions(this RadDropDownList list, bool removeFirstItem, bool enableFirstItem)
     {
-        FillOutputFormatDestDevelopment(list, lz.csa, removeFirstItem, enableFirstItem);
+        FillOutputFormatDestDevelopment(list, FixedOptionList.Items, removeFirstItem, enableFirstItem);
     }
 
     public static void SetAltOptions(this RadDropDownList list, bool removeFirstItem, bool enableFirstItem)
     {
-        FillOutputFormatDestDevelopment(list, kc.cjd, removeFirstItem, enableFirstItem);
+        FillOutputFormatDestDevelopment(list, AltOptionList.Items, removeFirstItem, enableFirstItem);
     }
 
     /// <summary>

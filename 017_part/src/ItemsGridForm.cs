@@ -282,15 +282,15 @@ public sealed class ItemsGridForm : RadForm
             updateCommand.Parameters.Add("@fs", DbType.String);
             deleteCommand = new SQLiteCommand("DELETE FROM vmmmake WHERE id = @id", connection);
             deleteCommand.Parameters.Add("@id", DbType.Int32);
-            if (!File.Exists(AppPaths.ConfigFilePath))
+            if (!File.Exists(AppPaths.DatabaseFilePath))
             {
-                MessageBox.Show("Database file <" + AppPaths.ConfigFilePath + "> not found", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("Database file <" + AppPaths.DatabaseFilePath + "> not found", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
             try
             {
-                connection.ConnectionString = "Data Source=" + AppPaths.ConfigFilePath;
+                connection.ConnectionString = "Data Source=" + AppPaths.DatabaseFilePath;
                 connection.Open();
             }
             catch

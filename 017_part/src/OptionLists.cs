@@ -4,12 +4,12 @@ using System.Collections.Generic;
 /// The two fixed option lists of the drop-down helpers. Their entries are not in the repository
 /// and nothing in this folder fills a list from them, so both are empty.
 /// </summary>
-internal static class lz
+internal static class FixedOptionList
 {
-    public static readonly IEnumerable<string> csa = new string[0];
+    public static readonly IEnumerable<string> Items = new string[0];
 }
 
-internal static class kc
+internal static class AltOptionList
 {
-    public static readonly IEnumerable<string> cjd = new string[0];
+    public static readonly IEnumerable<string> Items = new string[0];
 }

@@ -105,7 +105,7 @@ internal sealed class PdfDocumentDialog : RadForm
                 cfg = SharpConfig.Configuration.LoadFromFile(path);
 
                 // check if the current document version has been seen and accepted already
-                if (cfg.Contains(oo.dav(-2043362648), oo.dav(-2043362637)) && cfg[oo.dav(-2043362648)][oo.dav(-2043362637)].StringValue == mb.csj())
+                if (cfg.Contains(oo.dav(-2043362648), oo.dav(-2043362637)) && cfg[oo.dav(-2043362648)][oo.dav(-2043362637)].StringValue == DocumentVersion.GetCurrent())
                 {
                     // return OK
                     return true;
@@ -138,10 +138,10 @@ internal sealed class PdfDocumentDialog : RadForm
         }
 
         // The version is compared as an exact string, so any change to it shows the dialog again.
-        cfg[oo.dav(-2043362648)][oo.dav(-2043362637)].StringValue = mb.csj();
+        cfg[oo.dav(-2043362648)][oo.dav(-2043362637)].StringValue = DocumentVersion.GetCurrent();
 
         // Stored next to the version, but the check above reads only the version key.
-        cfg[oo.dav(-2043362648)][oo.dav(-2043363008)].StringValue = kt.cmm(DateTime.Now, oo.dav(-2043362988));
+        cfg[oo.dav(-2043362648)][oo.dav(-2043363008)].StringValue = DateFormatting.Format(DateTime.Now, oo.dav(-2043362988));
 
         // save the config file
         cfg.SaveToFile(path);

@@ -2,9 +2,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 
-internal static class jj
+internal static class RowEnumeration
 {
-    public static IEnumerable<DataRow> cfn(DataTable table)
+    public static IEnumerable<DataRow> GetRows(DataTable table)
     {
         return table.Rows.Cast<DataRow>();
     }

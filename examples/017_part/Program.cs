@@ -43,7 +43,7 @@ internal sealed class ExampleForm : Form
         // importer shortens before grouping.
         AddButton("Load data sets", 130, (s, e) =>
         {
-            if (DataSetImporter.TryLoadRecords(oo.dav(-2043348610), out List<lj> records, out var total))
+            if (DataSetImporter.TryLoadRecords(oo.dav(-2043348610), out List<ImportRecord> records, out var total))
                 MessageBox.Show(this, records.Count + " data sets, " + total + " keys");
         });
     }

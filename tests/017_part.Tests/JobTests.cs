@@ -21,7 +21,7 @@ public class JobTests : IDisposable {
 	}
 
 	public void Dispose() {
-		File.Delete(AppPaths.ConfigFilePath);
+		File.Delete(AppPaths.DatabaseFilePath);
 		File.Delete(ConfigPathResolver.ConfigFile);
 		Directory.Delete(folder, true);
 	}
@@ -47,9 +47,9 @@ public class JobTests : IDisposable {
 	}
 
 	internal static ItemsGridForm OpenMakes(params string[] makes) {
-		File.Delete(AppPaths.ConfigFilePath);
-		Exec(AppPaths.ConfigFilePath, "CREATE TABLE vmmmake (id INTEGER PRIMARY KEY, make_cd TEXT, make_desc TEXT, text TEXT, value TEXT, fs TEXT)");
-		foreach (var make in makes) Exec(AppPaths.ConfigFilePath, "INSERT INTO vmmmake (make_cd) VALUES (@m)", make);
+		File.Delete(AppPaths.DatabaseFilePath);
+		Exec(AppPaths.DatabaseFilePath, "CREATE TABLE vmmmake (id INTEGER PRIMARY KEY, make_cd TEXT, make_desc TEXT, text TEXT, value TEXT, fs TEXT)");
+		foreach (var make in makes) Exec(AppPaths.DatabaseFilePath, "INSERT INTO vmmmake (make_cd) VALUES (@m)", make);
 		var form = new ItemsGridForm();
 		form.Show();
 		Application.DoEvents();
@@ -76,13 +76,13 @@ public class JobTests : IDisposable {
 			var table = Ui.Field<DataTable>(form, "table");
 			Assert.Equal(2L, table.Rows[1]["id"]);
 			table.Rows[1]["make_cd"] = "BMW";
-			Assert.Equal(new[] { "1:VW", "2:BMW" }, Makes(AppPaths.ConfigFilePath));
+			Assert.Equal(new[] { "1:VW", "2:BMW" }, Makes(AppPaths.DatabaseFilePath));
 
 			grid.GridNavigator.SelectFirstRow();
 			Ui.Field<RadButton>(form, "btnNext").PerformClick();
 			Ui.Answer(Ui.MessageBox(DialogResult.Yes));
 			Ui.Field<RadButton>(form, "btnDelete").PerformClick();
-			Assert.Equal(new[] { "1:VW" }, Makes(AppPaths.ConfigFilePath));
+			Assert.Equal(new[] { "1:VW" }, Makes(AppPaths.DatabaseFilePath));
 		}
 	}
 
@@ -98,7 +98,7 @@ public class JobTests : IDisposable {
 		Assert.True(PdfDocumentDialog.ShowIfNotAccepted(ini));
 		Assert.True(loaded);
 		var saved = SharpConfig.Configuration.LoadFromFile(ini);
-		Assert.Equal(mb.csj(), saved["-2043362648"]["-2043362637"].StringValue);
+		Assert.Equal(DocumentVersion.GetCurrent(), saved["-2043362648"]["-2043362637"].StringValue);
 		Assert.Equal("yes", saved["Other"]["Keep"].StringValue);
 
 		var shown = false;
@@ -136,7 +136,7 @@ public class JobTests : IDisposable {
 			Ui.Field<RadCheckedListBox>(f, "listBox").Items[0].CheckState = ToggleState.On;
 			ok.PerformClick();
 		}), Ui.MessageBox(DialogResult.OK, s => message = s));
-		Assert.False(DataSetImporter.TryLoadRecords("-2043348610", out List<lj> records, out var total));
+		Assert.False(DataSetImporter.TryLoadRecords("-2043348610", out List<ImportRecord> records, out var total));
 		Assert.False(okAtFirst);
 		Assert.Empty(records);
 		Assert.Equal("-2043355894", message);

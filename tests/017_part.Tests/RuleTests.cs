@@ -16,7 +16,7 @@ public class RuleTests : IDisposable {
 	}
 
 	public void Dispose() {
-		File.Delete(AppPaths.ConfigFilePath);
+		File.Delete(AppPaths.DatabaseFilePath);
 		Directory.Delete(folder, true);
 	}
 
@@ -27,7 +27,7 @@ public class RuleTests : IDisposable {
 		using (var form = new ItemsGridForm()) {
 			form.Show();
 			Application.DoEvents();
-			Assert.Equal("Database file <" + AppPaths.ConfigFilePath + "> not found", message);
+			Assert.Equal("Database file <" + AppPaths.DatabaseFilePath + "> not found", message);
 			Assert.False(Ui.Field<RadButton>(form, "btnAdd").Enabled);
 			Assert.False(Ui.Field<RadButton>(form, "btnDelete").Enabled);
 		}
@@ -40,7 +40,7 @@ public class RuleTests : IDisposable {
 			Ui.Answer(Ui.MessageBox(DialogResult.No));
 			Ui.Field<RadButton>(form, "btnDelete").PerformClick();
 			Assert.Equal(2, Ui.Field<DataTable>(form, "table").Rows.Count);
-			Assert.Equal(new[] { "1:VW", "2:Audi" }, JobTests.Makes(AppPaths.ConfigFilePath));
+			Assert.Equal(new[] { "1:VW", "2:Audi" }, JobTests.Makes(AppPaths.DatabaseFilePath));
 		}
 	}
 
