@@ -52,11 +52,6 @@ internal static class CriteriaBuilder
         return descriptors.Count == 0 ? string.Empty : descriptors.Expression;
     }
 
-    public static string cgb(List<FilterSourceBase> criteria)
-    {
-        return Build(criteria);
-    }
-
     /// <summary>
     /// A date criterion (from the start day to the end of the end day) and a time-of-day criterion;
     /// each is empty when both its bounds are unset. Every caller passes combine false, which keeps
@@ -66,11 +61,6 @@ internal static class CriteriaBuilder
     {
         dateCriterion = new DescriptorCriterion(Bounds(DateColumn, startDate?.Date, endDate?.Date.Add(EndOfDay), negateDate));
         timeCriterion = new DescriptorCriterion(Bounds(DateColumn, startTime, endTime, negateTime));
-    }
-
-    public static void cgc(DateTime? startDate, DateTime? endDate, DateTime? startTime, DateTime? endTime, bool combine, bool negateDate, bool negateTime, out FilterSourceBase dateCriterion, out FilterSourceBase timeCriterion)
-    {
-        CreateDateTimeCriteria(startDate, endDate, startTime, endTime, combine, negateDate, negateTime, out dateCriterion, out timeCriterion);
     }
 
     private static FilterDescriptor Bounds(string column, DateTime? from, DateTime? to, bool negate)

@@ -27,14 +27,6 @@ public abstract class FlagSourceBase
 
     public DateTime EndTime { get; private set; }
 
-    public string bzj => Name;
-
-    public DataTable caj => Table;
-
-    public DateTime cah => StartTime;
-
-    public DateTime cai => EndTime;
-
     protected bool CanCollapse { get; set; }
 
     public abstract bool IsCollapsible();

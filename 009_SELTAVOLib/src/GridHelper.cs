@@ -15,7 +15,7 @@ internal sealed class GridOptions
     public bool ShowGroupPanel = true;
     public GridViewSelectionMode SelectionMode = GridViewSelectionMode.CellSelect;
 
-    public static GridOptions coe = new GridOptions();
+    public static GridOptions Default = new GridOptions();
 }
 
 /// <summary>
@@ -29,11 +29,6 @@ internal static class GridHelper
         grid.AllowAddNewRow = options.AllowAddNewRow;
         grid.ShowGroupPanel = options.ShowGroupPanel;
         grid.SelectionMode = options.SelectionMode;
-    }
-
-    public static void ctk(RadGridView grid, GridOptions options)
-    {
-        Configure(grid, options);
     }
 
     /// <summary>
@@ -60,11 +55,6 @@ internal static class GridHelper
             }
             gridColumn.TextAlignment = ContentAlignment.MiddleCenter;
         }
-    }
-
-    public static void ctn(RadGridView grid)
-    {
-        FormatColumns(grid);
     }
 
     /// <summary>
@@ -112,11 +102,6 @@ internal static class GridHelper
             values.ExtendedProperties[property.Key] = property.Value;
         }
         return true;
-    }
-
-    public static bool ctp(RadGridView grid, out DataTable values, bool shownRowsOnly)
-    {
-        return ToDataTable(grid, out values, shownRowsOnly);
     }
 }
 

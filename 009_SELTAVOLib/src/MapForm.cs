@@ -93,15 +93,15 @@ public sealed class MapForm : RadForm
         dirs = new string[EventList.Count];
         for (int i = 0; i < EventList.Count; i++)
         {
-            dirs[i] = EventList[i].bzj;
+            dirs[i] = EventList[i].Name;
         }
 
-        DatePickerHelper.dja(startDatePicker);
-        DatePickerHelper.dja(endDatePicker);
+        DatePickerHelper.CenterText(startDatePicker);
+        DatePickerHelper.CenterText(endDatePicker);
         TimePickerExtensions.ApplyDefaults(endTimePicker, null);
         TimePickerExtensions.ApplyDefaults(startTimePicker, null);
         resetFilter();
-        GridHelper.ctk(radGridView, GridOptions.coe);
+        GridHelper.Configure(radGridView, GridOptions.Default);
 
         // The log selection dialog opens as soon as the form loads.
         radButton1.PerformClick();
@@ -219,8 +219,8 @@ public sealed class MapForm : RadForm
     {
         // The grid is cleared first so that assigning the new source always rebinds it.
         radGridView.DataSource = null;
-        radGridView.DataSource = ((PinTag)pin.Tag).dmk(pin.Location);
-        GridHelper.ctn(radGridView);
+        radGridView.DataSource = ((PinTag)pin.Tag).GetRowsAt(pin.Location);
+        GridHelper.FormatColumns(radGridView);
         radGridView.BestFitColumns(Telerik.WinControls.UI.BestFitColumnMode.DisplayedCells);
     }
 
@@ -289,10 +289,10 @@ public sealed class MapForm : RadForm
             upperBound = startTimePicker.Value;
             invertBounds = false;
         }
-        CriteriaBuilder.cgc(startDatePicker.NullableValue, endDatePicker.NullableValue, lowerBound, upperBound, false, false, invertBounds, out FilterSourceBase stamping, out FilterSourceBase picking);
+        CriteriaBuilder.CreateDateTimeCriteria(startDatePicker.NullableValue, endDatePicker.NullableValue, lowerBound, upperBound, false, false, invertBounds, out FilterSourceBase stamping, out FilterSourceBase picking);
         List<FilterSourceBase> filterKeys = new List<FilterSourceBase>(3) { stamping, picking, new RangeCriterion("Speed", radSpinEditor2.Value.ToString(), radSpinEditor1.Value.ToString(), false) };
 
-        return CriteriaBuilder.cgb(filterKeys);
+        return CriteriaBuilder.Build(filterKeys);
     }
 
     void createMarkers()
@@ -320,9 +320,9 @@ public sealed class MapForm : RadForm
             FlagSourceBase tabOption = EventList[indices[i]];
             // A log is kept only if its span, as given by getStartDate and getEndDate, overlaps
             // the chosen dates. An unset date leaves that side open.
-            if (!startDate.HasValue || startDate.Value <= tabOption.cai.Date)
+            if (!startDate.HasValue || startDate.Value <= tabOption.EndTime.Date)
             {
-                if (!endDate.HasValue || endDate.Value >= tabOption.cah.Date)
+                if (!endDate.HasValue || endDate.Value >= tabOption.StartTime.Date)
                 {
                     DataTable filtered = applyFilter(tabOption);
                     if (filtered.Rows.Count != 0)
@@ -331,8 +331,8 @@ public sealed class MapForm : RadForm
                         DataColumn longitude = filtered.Columns["Longitude"];
                         // Rows with exactly the same latitude and longitude share one key, so they
                         // become a single pin.
-                        ILookup<PointG, DataRow> pins = RowEnumerator.csn(filtered).ToLookup(row => new PointG((double)row[latitude], (double)row[longitude]));
-                        layers.Add(new MapLayerEntry { Layer = new MapLayer(tabOption.bzj), PointsByLocation = pins, Title = tabOption.bzj });
+                        ILookup<PointG, DataRow> pins = RowEnumerator.Rows(filtered).ToLookup(row => new PointG((double)row[latitude], (double)row[longitude]));
+                        layers.Add(new MapLayerEntry { Layer = new MapLayer(tabOption.Name), PointsByLocation = pins, Title = tabOption.Name });
                     }
                 }
             }
@@ -382,9 +382,9 @@ public sealed class MapForm : RadForm
             foreach (var current in layers.SelectMany((MapLayerEntry entry, int index) => from all in entry.PointsByLocation
                                                                                            select new IndexedPoint
                                                                                            {
-                                                                                               cpa = index,
-                                                                                               cpb = all.Key
-                                                                                           }).GroupBy(point => point.cpb, point => point.cpa))
+                                                                                               LayerIndex = index,
+                                                                                               Location = all.Key
+                                                                                           }).GroupBy(point => point.Location, point => point.LayerIndex))
             {
                 PointG location = current.Key;
                 // Add single points
@@ -457,7 +457,7 @@ public sealed class MapForm : RadForm
 
     DataTable applyFilter(FlagSourceBase tabOption)
     {
-        DataView view = tabOption.caj.AsDataView();
+        DataView view = tabOption.Table.AsDataView();
         // Rows where diagnostic_room is 0 or 3 are excluded only when a filter key has been set.
         view.RowFilter = (filter == string.Empty) ? string.Empty : filter + " and diagnostic_room <> 0 and diagnostic_room <> 3";
         return view.ToTable();
@@ -504,9 +504,9 @@ public sealed class MapForm : RadForm
         else
         {
             // The grid's rows are taken as raw values, and the Timestamp column is then passed
-            // through RowEnumerator.csd before export.
-            GridHelper.ctp(radGridView, out DataTable asRawValues, true);
-            RowEnumerator.csd(asRawValues, "Timestamp");
+            // through RowEnumerator.MarkAsDateTime before export.
+            GridHelper.ToDataTable(radGridView, out DataTable asRawValues, true);
+            RowEnumerator.MarkAsDateTime(asRawValues, "Timestamp");
             dataTable = new DataTable[] { asRawValues };
         }
         if (ExcelExport.ExportWorkbook(dataTable, ExportFormat.Xlsx, path, false, true, workbook))
@@ -803,8 +803,8 @@ public sealed class MapForm : RadForm
             radGroupBox3.Enabled = radGroupBox4.Enabled = true;
             DateTime minimal = indices.Min(getStartDate);
             DateTime maximal = indices.Max(getEndDate);
-            DatePickerHelper.djb(startDatePicker, minimal, maximal);
-            DatePickerHelper.djb(endDatePicker, minimal, maximal);
+            DatePickerHelper.SetRange(startDatePicker, minimal, maximal);
+            DatePickerHelper.SetRange(endDatePicker, minimal, maximal);
 
             createMarkers();
         });
@@ -891,7 +891,7 @@ public sealed class MapForm : RadForm
     /// </summary>
     DateTime getEndDate(int o)
     {
-        return EventList[o].cai.Date;
+        return EventList[o].EndTime.Date;
     }
 
     /// <summary>
@@ -899,7 +899,7 @@ public sealed class MapForm : RadForm
     /// </summary>
     DateTime getStartDate(int o)
     {
-        return EventList[o].cah.Date;
+        return EventList[o].StartTime.Date;
     }
 
     #endregion

@@ -25,11 +25,6 @@ internal static class MapPointConverter
     {
         return ToPointG(point, map);
     }
-
-    public static PointG cqj(Point point, RadMapElement map)
-    {
-        return ToPointG(point, map);
-    }
 }
 
 /// <summary>
@@ -47,8 +42,8 @@ internal sealed class MapLayerEntry
 /// </summary>
 internal sealed class IndexedPoint
 {
-    public int cpa;
-    public PointG cpb;
+    public int LayerIndex;
+    public PointG Location;
 }
 
 /// <summary>
@@ -66,7 +61,7 @@ internal sealed class PinTag
     /// <summary>
     /// The rows at the location from each of the pin's layers, merged into one table.
     /// </summary>
-    public DataTable dmk(PointG location)
+    public DataTable GetRowsAt(PointG location)
     {
         DataTable rows = null;
         foreach (DataRow row in layerIndexes.SelectMany(index => IspRegistry.IspEntries[index].PointsByLocation[location]))

@@ -223,8 +223,8 @@ public sealed class MapReportForm : RadForm
 
     // ..Clear controls
 
-    DatePickerHelper.Reset(startDatePicker);
-    DatePickerHelper.Reset(endDatePicker);
+    DatePickerHelper.CenterText(startDatePicker);
+    DatePickerHelper.CenterText(endDatePicker);
 
     TimePickerExtensions.ApplyDefaults(startTimePicker, null);
     TimePickerExtensions.ApplyDefaults(endTimePicker, null);

@@ -75,11 +75,6 @@ internal static class RowEnumerator
         }
     }
 
-    public static System.Collections.Generic.IEnumerable<DataRow> csn(DataTable table)
-    {
-        return Rows(table);
-    }
-
     /// <summary>
     /// The sheet name ExcelExport gives the table.
     /// </summary>
@@ -91,7 +86,7 @@ internal static class RowEnumerator
     /// <summary>
     /// Marks a column to be exported as date and time.
     /// </summary>
-    public static void csd(DataTable table, string column)
+    public static void MarkAsDateTime(DataTable table, string column)
     {
         DateColumns.MarkAsDateTime(table.Columns[column]);
     }

@@ -101,7 +101,7 @@ internal sealed class RectangleSelectBehavior : MapInputBehavior
 	{
 		// The start point is recorded on every press, whatever the modifier, so a later Ctrl+drag
 		// always has a corner to draw from.
-		startPoint = MapPointConverter.cqj(mouseLocation.Location, base.MapElement);
+		startPoint = MapPointConverter.ToPointG(mouseLocation.Location, base.MapElement);
 		base.OnMouseDown(mouseLocation);
 	}
 
@@ -120,7 +120,7 @@ internal sealed class RectangleSelectBehavior : MapInputBehavior
 			// PointG.Empty marks "no drag in progress", so moves after release draw nothing.
 			if (startPoint != PointG.Empty)
 			{
-				PointG pointG = MapPointConverter.cqj(mouseLocation.Location, base.MapElement);
+				PointG pointG = MapPointConverter.ToPointG(mouseLocation.Location, base.MapElement);
 				// The corners run in ring order: start, then the cursor latitude with the start
 				// longitude, then the cursor, then the start latitude with the cursor longitude.
 				List<PointG> locations = new List<PointG>(4)

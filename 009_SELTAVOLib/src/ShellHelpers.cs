@@ -8,14 +8,9 @@ using Telerik.WinControls.UI;
 /// </summary>
 internal static class DatePickerHelper
 {
-    public static void Reset(RadDateTimePicker picker)
+    public static void CenterText(RadDateTimePicker picker)
     {
         picker.DateTimePickerElement.TextBoxElement.TextAlign = HorizontalAlignment.Center;
-    }
-
-    public static void dja(RadDateTimePicker picker)
-    {
-        Reset(picker);
     }
 
     public static void SetRange(RadDateTimePicker picker, DateTime minDate, DateTime maxDate)
@@ -24,11 +19,6 @@ internal static class DatePickerHelper
         picker.MinDate = minDate;
         picker.MaxDate = maxDate;
         ((RadDateTimePickerCalendar)picker.DateTimePickerElement.GetCurrentBehavior()).Calendar.FocusedDate = maxDate;
-    }
-
-    public static void djb(RadDateTimePicker picker, DateTime minDate, DateTime maxDate)
-    {
-        SetRange(picker, minDate, maxDate);
     }
 }
 
