@@ -25,14 +25,13 @@ internal static class MapExtensions
         // disk.
         bingRestMapProvider.CacheProvider = new LocalFileCacheProvider(System.IO.Path.GetTempPath() + Strings.Get(1739846309));
         bingRestMapProvider.ImagerySet = ImagerySet.Road;
-        BingRestMapProvider bingRestMapProvider2 = bingRestMapProvider;
         // MaxZoomLevel is set only once the provider reports it has initialized. Setting it
         // earlier may be overwritten by the provider's own setup.
-        bingRestMapProvider2.InitializationComplete += delegate (object s, EventArgs args)
+        bingRestMapProvider.InitializationComplete += delegate (object s, EventArgs args)
         {
             ((BingRestMapProvider)s).MaxZoomLevel = 20;
         };
-        rm.Providers.Add(bingRestMapProvider2);
+        rm.Providers.Add(bingRestMapProvider);
     }
 
     public static Bitmap CaptureBitmap(this RadMap rm)
