@@ -90,13 +90,14 @@ public class JobTests : IDisposable {
 	public void LicenceDocumentAcceptedOnceIsNotShownAgain() {
 		var ini = Path.Combine(folder, "licence.ini");
 		File.WriteAllText(ini, "[-2043362648]\n-2043362637 = 0.0\n[Other]\nKeep = yes\n");
-		var loaded = false;
+		PdfDocumentDialog dialog = null;
 		Ui.Answer(Ui.Dialog<PdfDocumentDialog>(f => {
-			loaded = Ui.Field<RadPdfViewer>(f, "radPdfViewer1").FitToWidth && !f.ControlBox;
+			dialog = f;
 			Ui.Field<RadButton>(f, "okButton").PerformClick();
 		}));
 		Assert.True(PdfDocumentDialog.ShowIfNotAccepted(ini));
-		Assert.True(loaded);
+		// Read once the dialog is closed: the answer may come while its Load handler still runs.
+		Assert.True(Ui.Field<RadPdfViewer>(dialog, "radPdfViewer1").FitToWidth && !dialog.ControlBox);
 		var saved = SharpConfig.Configuration.LoadFromFile(ini);
 		Assert.Equal(DocumentVersion.GetCurrent(), saved["-2043362648"]["-2043362637"].StringValue);
 		Assert.Equal("yes", saved["Other"]["Keep"].StringValue);
