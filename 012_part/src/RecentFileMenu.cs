@@ -129,7 +129,7 @@ internal sealed class RecentFileMenu
 
             results.Items.Add(new RadMenuSeparatorItem());
             item = new RadMenuItem(Res.HistoryOpen);
-            item.Click += OpenMore;
+            item.Click += ClearHistoryClick;
             results.Items.Add(item);
             results.ArrowButton.Enabled = true;
         }
@@ -238,7 +238,7 @@ internal sealed class RecentFileMenu
         internal bool MatchesPath(string item) => item.Equals(Path, StringComparison.OrdinalIgnoreCase);
     }
 
-    private void OpenMore(object sender, EventArgs e) => ClearHistory();
+    private void ClearHistoryClick(object sender, EventArgs e) => ClearHistory();
 }
 
 internal sealed class FileOpenedArgs : EventArgs

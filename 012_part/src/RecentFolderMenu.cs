@@ -122,7 +122,7 @@ internal sealed class RecentFolderMenu
 
             _sbe.Items.Add(new RadMenuSeparatorItem());
             item = new RadMenuItem(Res.HistoryOpen);
-            item.Click += HandleOpenMore;
+            item.Click += HandleClearHistory;
             _sbe.Items.Add(item);
             _sbe.ArrowButton.Enabled = true;
         }
@@ -208,5 +208,5 @@ internal sealed class RecentFolderMenu
             openMostRecent?.Invoke(this, new TextEventArgs(path));
     }
 
-    private void HandleOpenMore(object sender, EventArgs e) => ClearHistory();
+    private void HandleClearHistory(object sender, EventArgs e) => ClearHistory();
 }
