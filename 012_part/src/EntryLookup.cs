@@ -31,7 +31,7 @@ internal static class EntryLookup
             case 2:
                 return IspEntry.FromText(value);
             case 3:
-                return IspEntry2.ParseIsp(value);
+                return Ipv6IspEntry.ParseIsp(value);
             case 6:
                 return ItemRef.FromPackedString(value);
             case 7:
@@ -155,7 +155,7 @@ internal static class EntryLookup
                         return true;
                     }
                 }
-                else if (colon && IspEntry2.TryResolveIsp(callingParty, out option))
+                else if (colon && Ipv6IspEntry.TryResolveIsp(callingParty, out option))
                 {
                     value = callingParty;
                     return true;
@@ -167,7 +167,7 @@ internal static class EntryLookup
                     if (ItemRef.TryParse(callingParty, caseBits, out value, out option))
                         return true;
                 }
-                else if (colon && IspEntry2.TryResolveIsp(callingParty, out option))
+                else if (colon && Ipv6IspEntry.TryResolveIsp(callingParty, out option))
                 {
                     value = callingParty;
                     return true;
@@ -180,7 +180,7 @@ internal static class EntryLookup
                     if (!dot && ItemRef.TryParse(callingParty, caseBits, out value, out option))
                         return true;
                 }
-                else if (colon && IspEntry2.TryResolveIsp(callingParty, out option))
+                else if (colon && Ipv6IspEntry.TryResolveIsp(callingParty, out option))
                 {
                     value = callingParty;
                     return true;

@@ -41,9 +41,9 @@ sealed class IspEntry : KeyedValueBase
 
         // A custom reader, when present, takes priority. The code falls back to IspReader when it
         // has no record or its Organization is empty.
-        if (IspEntry2.CustomIspReader != null)
+        if (Ipv6IspEntry.CustomIspReader != null)
         {
-            IspRecord found = IspEntry2.CustomIspReader.Find<IspRecord>(LookupAddress);
+            IspRecord found = Ipv6IspEntry.CustomIspReader.Find<IspRecord>(LookupAddress);
             record = found;
 
             if (found != null && record.Organization != String.Empty)
@@ -55,7 +55,7 @@ sealed class IspEntry : KeyedValueBase
             }
             else
             {
-                record = IspEntry2.IspReader.Find<IspRecord>(LookupAddress);
+                record = Ipv6IspEntry.IspReader.Find<IspRecord>(LookupAddress);
 
                 entry = new IspEntry()
                 {
@@ -68,7 +68,7 @@ sealed class IspEntry : KeyedValueBase
             return true;
         }
 
-        record = IspEntry2.IspReader.Find<IspRecord>(LookupAddress);
+        record = Ipv6IspEntry.IspReader.Find<IspRecord>(LookupAddress);
 
         entry = new IspEntry()
         {

@@ -655,7 +655,7 @@ internal static class NetworkUtils
 
 	#endregion
 }
-internal static class DataColumnExtensions2
+internal static class DataColumnCollectionExtensions
 {
 	/// <summary>
 	/// Marks a run of consecutive columns starting at the given ordinal.

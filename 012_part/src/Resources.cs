@@ -7,12 +7,12 @@ using System.Resources;
 /// Resource accessor in the form of a generated strongly typed resource class.
 /// </summary>
 [DebuggerNonUserCode, GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
-internal sealed class Resources2 {
+internal sealed class Resources {
     private static System.Resources.ResourceManager resourceMan;
 
     private static System.Globalization.CultureInfo resourceCulture;
 
-    internal Resources2() {
+    internal Resources() {
     }
 
     /// <summary>
@@ -20,21 +20,21 @@ internal sealed class Resources2 {
     /// manager; the last assignment wins.
     /// </summary>
     internal static System.Resources.ResourceManager GetResourceManager() {
-        if ((Resources2.resourceMan == null)) {
-            System.Resources.ResourceManager temp = new System.Resources.ResourceManager(StringTable.Get(1064363858), typeof(Resources2).Assembly);
-            Resources2.resourceMan = temp;
+        if ((Resources.resourceMan == null)) {
+            System.Resources.ResourceManager temp = new System.Resources.ResourceManager(StringTable.Get(1064363858), typeof(Resources).Assembly);
+            Resources.resourceMan = temp;
         }
-        return Resources2.resourceMan;
+        return Resources.resourceMan;
     }
 
     /// <summary>
     /// Null until set, which makes lookups use the current UI culture.
     /// </summary>
     internal static System.Globalization.CultureInfo GetResourceCulture() {
-        return Resources2.resourceCulture;
+        return Resources.resourceCulture;
     }
 
     internal static void SetResourceCulture(System.Globalization.CultureInfo value) {
-        Resources2.resourceCulture = value;
+        Resources.resourceCulture = value;
     }
 }

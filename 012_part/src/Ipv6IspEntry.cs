@@ -4,7 +4,7 @@ using System;
 using System.IO;
 using System.Net;
 
-internal sealed class IspEntry2 : KeyedValueBase
+internal sealed class Ipv6IspEntry : KeyedValueBase
 {
     /// <summary>
     /// Opened on first use of the type; a missing file makes type initialization fail.
@@ -12,14 +12,14 @@ internal sealed class IspEntry2 : KeyedValueBase
     public static readonly Reader IspReader = new Reader(AppPaths.ResourceFontFile);
     public static readonly Reader CustomIspReader;
 
-    static IspEntry2()
+    static Ipv6IspEntry()
     {
         // The custom database is optional; when absent, only the main one is used.
         if (File.Exists(AppPaths.ResourceTextFile))
             CustomIspReader = new Reader(AppPaths.ResourceTextFile);
     }
 
-    private IspEntry2() => sortOrder = 3;
+    private Ipv6IspEntry() => sortOrder = 3;
 
     public static bool TryResolveIsp(string callingParty, out KeyedValueBase option)
     {
@@ -32,18 +32,18 @@ internal sealed class IspEntry2 : KeyedValueBase
                 // the main one is used.
                 if ((rec = CustomIspReader.Find<IspRecord>(address)) != null && rec.Organization != string.Empty)
                 {
-                    option = new IspEntry2() { text = rec.Organization };
+                    option = new Ipv6IspEntry() { text = rec.Organization };
                 }
                 else
                 {
                     rec = IspReader.Find<IspRecord>(address);
-                    option = new IspEntry2() { text = rec == null ? string.Empty : rec.Organization };
+                    option = new Ipv6IspEntry() { text = rec == null ? string.Empty : rec.Organization };
                 }
             }
             else
             {
                 rec = IspReader.Find<IspRecord>(address);
-                option = new IspEntry2() { text = rec != null ? rec.Organization : string.Empty };
+                option = new Ipv6IspEntry() { text = rec != null ? rec.Organization : string.Empty };
             }
             // Any parseable IP gives an entry, with empty text when no record is found.
             return true;
@@ -59,9 +59,9 @@ internal sealed class IspEntry2 : KeyedValueBase
         return $"{value}~{text}";
     }
 
-    public static IspEntry2 ParseIsp(string blob)
+    public static Ipv6IspEntry ParseIsp(string blob)
     {
         string[] parts = blob.Split('~');
-        return new IspEntry2() { value = NumberParser2.ParseInt(parts[0]), text = parts[1] };
+        return new Ipv6IspEntry() { value = NumberParser2.ParseInt(parts[0]), text = parts[1] };
     }
 }

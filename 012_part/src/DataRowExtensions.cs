@@ -1,6 +1,6 @@
 using System.Data;
 
-internal static class DataRowExtensions2
+internal static class DataRowExtensions
 {
     /// <summary>
     /// Target must be at least as long as the row, and every column must hold a string, or the cast
