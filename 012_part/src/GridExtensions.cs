@@ -221,7 +221,7 @@ internal static class GridExtensions
 
             if (oDataColumn.DataType == typeof(DateTime) )
             {
-                DataColumnExtensions.ClearMarkerB(oDataColumn);
+                DataColumnExtensions.MarkDate(oDataColumn);
             }
         }
 
@@ -232,7 +232,7 @@ internal static class GridExtensions
 
             if (oDataColumn.DataType == typeof(DateTime) )
             {
-                DataColumnExtensions.ClearMarkerC(oDataColumn);
+                DataColumnExtensions.MarkTime(oDataColumn);
             }
         }
 
@@ -243,24 +243,24 @@ internal static class GridExtensions
             // collections having the same order.
             GridViewDataColumn oGridViewDataColumn = gwvPhone.Columns[i];
 
-            if ( DataColumnExtensions.HasMarkerB(oDataColumn) )
+            if ( DataColumnExtensions.IsMarkedDate(oDataColumn) )
             {
                 // The found flags decide whether the custom filter popup handler gets hooked up
                 // below.
                 bPhoneColumnFound = true;
                 oGridViewDataColumn.FormatString = "{0:g}";
             }
-            else if ( DataColumnExtensions.HasMarkerC(oDataColumn) )
+            else if ( DataColumnExtensions.IsMarkedTime(oDataColumn) )
             {
                 bTimestampColumnFound = true;
                 oGridViewDataColumn.FormatString = "{0:g}";
             }
             else if (!oGridViewDataColumn.IsVisible || 
                  oDataColumn.DataType == typeof(String) && !DataColumnExtensions
-                    .HasMarkerA(oDataColumn) )
+                    .IsMarkedCentered(oDataColumn) )
             {
-                // A hidden column, or a string column without marker A, keeps its default
-                // alignment. Marked columns are centered even when hidden.
+                // A hidden column, or a string column without the centered marker, keeps its
+                // default alignment. Marked columns are centered even when hidden.
                 continue;
             }
 
@@ -313,8 +313,8 @@ internal static class GridExtensions
             // The data column is found by the grid column's name, not by its position.
             DataColumn oDataColumn = oDataTable.Columns[e.Column.Name];
 
-            if ( DataColumnExtensions.HasMarkerB(oDataColumn)
-                || DataColumnExtensions.HasMarkerC(oDataColumn)
+            if ( DataColumnExtensions.IsMarkedDate(oDataColumn)
+                || DataColumnExtensions.IsMarkedTime(oDataColumn)
                 )
             {
                 e.FilterPopup = new RadListFilterPopup(e.Column);
@@ -408,9 +408,9 @@ internal static class GridExtensions
             if (oGridViewDataColumn.TextAlignment == ContentAlignment
                 .MiddleCenter)
             {
-                // Centered grid columns get marker A in the new table, carrying the alignment over
-                // as a marker.
-                DataColumnExtensions.ClearMarkerA(oDataColumnNew);
+                // Centered grid columns get the centered marker in the new table, carrying the alignment
+                // over as a marker.
+                DataColumnExtensions.MarkCentered(oDataColumnNew);
             }
         }
 

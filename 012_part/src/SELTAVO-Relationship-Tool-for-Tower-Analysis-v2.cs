@@ -663,13 +663,13 @@ internal static class DataColumnCollectionExtensions
 	/// <param name="thisColumn"></param>
 	/// <param name="from"></param>
 	/// <param name="columnsCount"></param>
-	public static void RemoveColumnRange(this DataColumnCollection thisColumn, int from, int columnsCount)
+	public static void MarkColumnRangeCentered(this DataColumnCollection thisColumn, int from, int columnsCount)
 	{
 		for (int i = 0; i < columnsCount; i++)
 		{
 			// The index stays fixed while 'from' advances, so the range covers ordinals
 			// from..from+columnsCount-1 and must lie within the collection.
-			DataColumnExtensions.ClearMarkerA(thisColumn[from]);
+			DataColumnExtensions.MarkCentered(thisColumn[from]);
 			from++;
 		}
 	}
@@ -679,11 +679,11 @@ internal static class DataColumnCollectionExtensions
 	/// </summary>
 	/// <param name="thisColumn"></param>
 	/// <param name="ordinalCollection"></param>
-	public static void RemoveColumns(this DataColumnCollection thisColumn, int[] ordinalCollection)
+	public static void MarkColumnsCentered(this DataColumnCollection thisColumn, int[] ordinalCollection)
 	{
 		for (int i = 0; i < ordinalCollection.Length; i++)
 		{
-			DataColumnExtensions.ClearMarkerA(thisColumn[ordinalCollection[i]]);
+			DataColumnExtensions.MarkCentered(thisColumn[ordinalCollection[i]]);
 		}
 	}
 

@@ -446,26 +446,26 @@ internal static class SpreadsheetExporter {
             bool hasDateColumns = false;
             DataTable table = tables[tableIndex];
             DataColumnCollection columns = table.Columns;
-            // The two well-known column names lose marker B or C when they hold DateTime values,
+            // The two well-known column names get the date or time marker when they hold DateTime values,
             // yet still force the converter to be attached.
             if (columns.Contains(StringTable.Get(1064355537))) {
                 DataColumn dateColumn = columns[StringTable.Get(1064355537)];
                 if (dateColumn.DataType == typeof(DateTime)) {
-                    DataColumnExtensions.ClearMarkerB(dateColumn);
+                    DataColumnExtensions.MarkDate(dateColumn);
                     hasDateColumns = true;
                 }
             }
             if (columns.Contains(StringTable.Get(1064355556))) {
                 DataColumn timeColumn = columns[StringTable.Get(1064355556)];
                 if (timeColumn.DataType == typeof(DateTime)) {
-                    DataColumnExtensions.ClearMarkerC(timeColumn);
+                    DataColumnExtensions.MarkTime(timeColumn);
                     hasDateColumns = true;
                 }
             }
             if (!hasDateColumns) {
                 for (int columnIndex = 0; columnIndex < columns.Count; columnIndex++) {
                     DataColumn column = columns[columnIndex];
-                    if (DataColumnExtensions.HasMarkerB(column) || DataColumnExtensions.HasMarkerC(column)) {
+                    if (DataColumnExtensions.IsMarkedDate(column) || DataColumnExtensions.IsMarkedTime(column)) {
                         hasDateColumns = true;
                         break;
                     }
@@ -477,11 +477,11 @@ internal static class SpreadsheetExporter {
                 // text, so the cell shows that fixed pattern rather than a spreadsheet date.
                 options.DataTableCellToExcelCellConverting += (sender, e) => {
                     DataColumn column = e.DataTable.Columns[e.DataTableColumnIndex];
-                    if (DataColumnExtensions.HasMarkerB(column)) {
+                    if (DataColumnExtensions.IsMarkedDate(column)) {
                         if (e.DataTableValue is DateTime) {
                             e.ExcelCellValue = ((DateTime)e.DataTableValue).ToString(StringTable.Get(1064354860));
                         }
-                    } else if (DataColumnExtensions.HasMarkerC(column)) {
+                    } else if (DataColumnExtensions.IsMarkedTime(column)) {
                         if (e.DataTableValue is DateTime) {
                             e.ExcelCellValue = ((DateTime)e.DataTableValue).ToString(StringTable.Get(1064354877));
                         }
@@ -516,11 +516,11 @@ internal static class SpreadsheetExporter {
             for (int columnIndex = 0; columnIndex < columnCount; columnIndex++) {
                 DataColumn column = columns[columnIndex];
                 ExcelColumn excelColumn = worksheet.Columns[columnIndex];
-                if (column.DataType != typeof(string) || DataColumnExtensions.HasMarkerA(column)) {
+                if (column.DataType != typeof(string) || DataColumnExtensions.IsMarkedCentered(column)) {
                     excelColumn.Style.HorizontalAlignment = HorizontalAlignmentStyle.Center;
                 }
                 int width;
-                if (DataColumnExtensions.TryGetSortOrder(column, out width)) {
+                if (DataColumnExtensions.TryGetExportWidth(column, out width)) {
                     excelColumn.Width = width;
                     wrappedColumns.Add(columnIndex);
                 } else {
