@@ -34,7 +34,7 @@ internal sealed class ActiveFlagSetting : FeatureBase
 	public override Boolean IsEnabled
 	{
 		// Visibility is fixed to false, so only the enabled state follows the stored flag.
-		get => dhy;
+		get => storedFlag;
 	}
 
 	//*************************************************************

@@ -27,7 +27,7 @@ internal static class TableValidator {
 	/// <summary>
 	/// A lookup table is usable when it holds the key and name columns that the mapper reads.
 	/// </summary>
-	public static bool dcb(DataTable table) {
+	public static bool HasLookupColumns(DataTable table) {
 		return table.Columns.Contains(StringTable.bzw(1064357233)) && table.Columns.Contains(StringTable.bzw(1064364528));
 	}
 }

@@ -8,11 +8,6 @@ using System.Linq;
 internal static class AppLimits {
 	public static DateRangeDialog RangeDialog;
 	public static PairingResult CurrentPairing;
-
-	/// <summary>
-	/// The range dialog's name for the loaded file set.
-	/// </summary>
-	public static PairingResult ccb => CurrentPairing;
 }
 
 /// <summary>
@@ -31,10 +26,6 @@ internal sealed class PairingResult {
 		RangeStart = files.Min(f => f.StartTime);
 		RangeEnd = files.Max(f => f.EndTime);
 	}
-
-	public DateTime cmo => RangeStart;
-
-	public DateTime cmp => RangeEnd;
 }
 
 /// <summary>

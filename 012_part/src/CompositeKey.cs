@@ -72,7 +72,7 @@ internal sealed class CompositeKey : KeyedValueBase
         // Keys are looked up by the first five characters read as an integer, so only codes found
         // in the tower table yield a key; without validation a short or non-numeric text goes
         // straight to the parser.
-        if (nu.dcc.TryGetValue(code, out location))
+        if (TowerRegistry.Locations.TryGetValue(code, out location))
         {
             CompositeKey compositeKey = new CompositeKey();
             compositeKey.cia = code;
@@ -94,7 +94,7 @@ internal sealed class CompositeKey : KeyedValueBase
         // The format string must list the same four values, in the same order, that ParseKey reads
         // back.
         return String.Format(StringTable.bzw(1064367220),
-            cia, cib, Bounds.dol, Bounds.dom);
+            cia, cib, Bounds.seltavoVersion, Bounds.subProfile);
     }
 
     //*************************************************************************
@@ -126,7 +126,7 @@ internal sealed class CompositeKey : KeyedValueBase
         CompositeKey compositeKey = new CompositeKey();
         compositeKey.cia = NumberParser2.ParseInt(parts[0]);
         compositeKey.cib = parts[1];
-        compositeKey.Bounds = LocationKind.dop(
+        compositeKey.Bounds = LocationKind.Create(
             NumberParser2.ParseInt(parts[2]), NumberParser2.ParseInt(parts[3]));
 
         return (compositeKey);

@@ -181,7 +181,7 @@ internal static class DataTableExtensions
             for (Int32 c = 0; c < columnCount; c++)
             {
 				// Cast the current content to a string column.
-				currentColumn = ((String)currentRow[c]).Trim(TrimChars.bvc);
+				currentColumn = ((String)currentRow[c]).Trim(TrimChars.WhiteSpace);
 
 				// If the content is at most six characters long and is one
 				// of the blank markers.

@@ -59,9 +59,6 @@ internal static class DateParser
     StringTable.Get(1064355069)
   };
 
-  public static bool cgz(bool datePartNumeric, bool hasTime, int datePartsOrdering, string[] dateTimes, out System.DateTime[] parsedDateTimes, out int badIndex, bool accountForTypos)
-    => TryParseDates(datePartNumeric, hasTime, datePartsOrdering, dateTimes, out parsedDateTimes, out badIndex, accountForTypos);
-
   /// <summary>
   /// Tries date and time pattern pairs in order and returns on the first one that parses every
   /// entry. A pattern that fails on entry 0 moves on to the next pair. A failure on any later entry

@@ -39,8 +39,8 @@ public sealed class DateRangeDialog : RadForm
 		DateTimePickerExtensions.SetCustomFormat(this.endDatePicker);
 		TimePickerExtensions.ConfigureTimePicker(this.startTimePicker, null);
 		TimePickerExtensions.ConfigureTimePicker(this.endTimePicker, null);
-		DateTime t = AppLimits.ccb.cmo;
-		DateTime t2 = AppLimits.ccb.cmp;
+		DateTime t = AppLimits.CurrentPairing.RangeStart;
+		DateTime t2 = AppLimits.CurrentPairing.RangeEnd;
 		DateTimePickerExtensions.SetDateRange(this.startDatePicker, t, t2);
 		DateTimePickerExtensions.SetDateRange(this.endDatePicker, t, t2);
 		this.minDateLabel.Text = t.ToString(this.dateFormat);
@@ -50,11 +50,11 @@ public sealed class DateRangeDialog : RadForm
 
 	void ResetValues()
 	{
-		this.startDatePicker.Value = AppLimits.ccb.cmo;
-		this.endDatePicker.Value = AppLimits.ccb.cmp;
+		this.startDatePicker.Value = AppLimits.CurrentPairing.RangeStart;
+		this.endDatePicker.Value = AppLimits.CurrentPairing.RangeEnd;
 		// Only the time of day is used here, since the date part comes from the date pickers.
-		this.startTimePicker.Value = new DateTime?(DateTimeExtensions.ToTimeOfDay(AppLimits.ccb.cmo));
-		this.endTimePicker.Value = new DateTime?(DateTimeExtensions.ToTimeOfDay(AppLimits.ccb.cmp));
+		this.startTimePicker.Value = new DateTime?(DateTimeExtensions.ToTimeOfDay(AppLimits.CurrentPairing.RangeStart));
+		this.endTimePicker.Value = new DateTime?(DateTimeExtensions.ToTimeOfDay(AppLimits.CurrentPairing.RangeEnd));
 		this.minSpinEditor.Value = decimal.Zero;
 		this.maxSpinEditor.Value = decimal.Zero;
 		this.firstOptionCheckBox.Checked = true;
@@ -75,14 +75,14 @@ public sealed class DateRangeDialog : RadForm
 		DateTime end = DateTimeExtensions.CombineWithTimeOfDay(value2, date);
 		// Each bound is checked on its own first, then their order, so the message names the
 		// specific limit that was crossed.
-		if (start < AppLimits.ccb.cmo)
+		if (start < AppLimits.CurrentPairing.RangeStart)
 		{
-			ApplicationUi.ShowError(StringTable.bzw(1064362567) + AppLimits.ccb.cmo.ToString(this.dateFormat) + StringTable.bzw(1064360156));
+			ApplicationUi.ShowError(StringTable.bzw(1064362567) + AppLimits.CurrentPairing.RangeStart.ToString(this.dateFormat) + StringTable.bzw(1064360156));
 			return;
 		}
-		if (end > AppLimits.ccb.cmp)
+		if (end > AppLimits.CurrentPairing.RangeEnd)
 		{
-			ApplicationUi.ShowError(StringTable.bzw(1064362619) + AppLimits.ccb.cmp.ToString(this.dateFormat) + StringTable.bzw(1064360156));
+			ApplicationUi.ShowError(StringTable.bzw(1064362619) + AppLimits.CurrentPairing.RangeEnd.ToString(this.dateFormat) + StringTable.bzw(1064360156));
 			return;
 		}
 		if (start > end)

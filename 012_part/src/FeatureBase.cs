@@ -21,8 +21,8 @@ internal abstract class FeatureBase {
 	public DateTime StartTime;
 	public DateTime EndTime;
 
-	protected bool dhy;
-	protected bool dhz;
+	protected bool storedFlag;
+	protected bool storedVisibleFlag;
 	protected bool enabled;
 	protected bool CurrentValue;
 

@@ -12,8 +12,6 @@ internal abstract class FilterBase {
 		propertyName = name;
 	}
 
-	protected void dbt(string name) => SetPropertyName(name);
-
 	protected string GetPropertyName() {
 		return propertyName;
 	}

@@ -23,7 +23,7 @@ internal sealed class FlaggedItem : FeatureBase
     public override Boolean IsFixed
     {
         // Returns the base class value rather than a constant.
-        get { return (dhy); }
+        get { return (storedFlag); }
     }
 
     public override Boolean AllowsNull

@@ -53,7 +53,7 @@ internal static class ImportHelper
     {
             fileName = String.Empty;
 
-            String folderPath = nr.dca();
+            String folderPath = DataFolder.GetPath();
 
             if (!Directory.Exists(folderPath))
             {
@@ -133,7 +133,7 @@ internal static class ImportHelper
     TryImportFiles
     (
         String keyColumnName,
-        out List<iu> imports,
+        out List<ImportedFile> imports,
         out Int32 keyCount
     )
     {
@@ -141,7 +141,7 @@ internal static class ImportHelper
         imports = null;
         keyCount = 0;
 
-        String folderPath = nr.dca();
+        String folderPath = DataFolder.GetPath();
 
         if (!Directory.Exists(folderPath))
         {
@@ -183,7 +183,7 @@ internal static class ImportHelper
             selectedIndexes = (Int32[])pickerDialog.Tag;
         }
 
-        imports = new List<iu>(selectedIndexes.Length);
+        imports = new List<ImportedFile>(selectedIndexes.Length);
 
         for (Int32 i = 0; i < selectedIndexes.Length; i++)
         {
@@ -226,10 +226,10 @@ internal static class ImportHelper
                 {
                     DataColumnCollection dataColumns = dataTable.Columns;
 
-                    imports.Add(new iu()
+                    imports.Add(new ImportedFile()
                     {
-                        cdz = fileName,
-                        cea = rowsByKey,
+                        FileName = fileName,
+                        RowsByKey = rowsByKey,
                         ceb = dataColumns[StringTable.bzw(1064364307)],
                         cec = dataColumns[StringTable.bzw(1064360110)],
                         ced = dataColumns[StringTable.bzw(1064364528)],

@@ -40,7 +40,7 @@ internal static class LookupCache
 
             Int32 id = (Int32)dataRow[0];
 
-            Entries.Add(id, LocationKind.dop((Int32)dataRow[1],
+            Entries.Add(id, LocationKind.Create((Int32)dataRow[1],
                 (Int32)dataRow[2]));
 
             Counts.Add(id, (Int32)dataRow[3]);

@@ -32,7 +32,7 @@ internal static class LookupColumnMapper
 		// If the data table was read, is valid and is not empty.
 		if ( SqliteHelper.TryReadTable(AppPaths.ResourceStyleFile,
 			StringTable.bzw(1064357196), out m_oDataTable) &&
-			TableValidator.dcb(m_oDataTable) &&
+			TableValidator.HasLookupColumns(m_oDataTable) &&
 			m_oDataTable.Rows.Count != 0 )
 		{
 			// This column is only set on a successful load. ApplyLookup reads it only after

@@ -62,7 +62,7 @@ internal sealed class LookupEntry : KeyedValueBase
 		LocationKind oKind;
 
 		// Unregistered keys give a null entry and false, without throwing.
-		if (!KeyRegistry.cal.TryGetValue(iKey, out oKind))
+		if (!KeyRegistry.Locations.TryGetValue(iKey, out oKind))
 		{
 			oEntry = null;
 			return (false);
@@ -89,7 +89,7 @@ internal sealed class LookupEntry : KeyedValueBase
 	public override String ToString()
 	{
 		return (String.Format(StringTable.bzw(1064367220),
-			new Object[] { cia, cib, Details.dol, Details.dom }));
+			new Object[] { cia, cib, Details.seltavoVersion, Details.subProfile }));
 	}
 
 	//*************************************************************
@@ -114,7 +114,7 @@ internal sealed class LookupEntry : KeyedValueBase
 		{
 			cia = NumberParser2.ParseInt(astrParts[0]),
 			cib = astrParts[1],
-			Details = LocationKind.dop(NumberParser2.ParseInt(astrParts[2]),
+			Details = LocationKind.Create(NumberParser2.ParseInt(astrParts[2]),
 				NumberParser2.ParseInt(astrParts[3]))
 		});
 	}

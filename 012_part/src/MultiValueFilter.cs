@@ -5,17 +5,17 @@ using Telerik.WinControls.Data;
 /// </summary>
 internal sealed class MultiValueFilter : FilterCriterion
 {
-    private readonly int[] ifs;
-    public MultiValueFilter(params int[] ifs)
+    private readonly int[] values;
+    public MultiValueFilter(params int[] values)
     {
         SetPropertyName(StringTable.Get(1064353962));
-        this.ifs = ifs;
+        this.values = values;
     }
 
     public override FilterDescriptor CreateFilterDescriptor()
     {
         // No values means no filter at all rather than a filter matching nothing.
-        if (ifs.Length == 0)
+        if (values.Length == 0)
             return null;
 
         // IsInverted negates the whole OR group, excluding rows that match any value in either
@@ -26,20 +26,20 @@ internal sealed class MultiValueFilter : FilterCriterion
             NotOperator = IsInverted,
         };
 
-        if (ifs.Length == 1)
+        if (values.Length == 1)
         {
-            result.FilterDescriptors.Add(StringTable.Get(1064353962), FilterOperator.IsEqualTo, ifs[0]);
-            result.FilterDescriptors.Add(StringTable.Get(1064354006), FilterOperator.IsEqualTo, ifs[0]);
+            result.FilterDescriptors.Add(StringTable.Get(1064353962), FilterOperator.IsEqualTo, values[0]);
+            result.FilterDescriptors.Add(StringTable.Get(1064354006), FilterOperator.IsEqualTo, values[0]);
         }
         else
         {
             // One OR pair per value nested inside the outer OR, so a row matches when any value
             // appears in either column.
-            for (int i = 0; i < ifs.Length; ++i)
+            for (int i = 0; i < values.Length; ++i)
             {
                 CompositeFilterDescriptor rangeFilters = new CompositeFilterDescriptor() { LogicalOperator = FilterLogicalOperator.Or };
-                rangeFilters.FilterDescriptors.Add(StringTable.Get(1064353962), FilterOperator.IsEqualTo, ifs[i]);
-                rangeFilters.FilterDescriptors.Add(StringTable.Get(1064354006), FilterOperator.IsEqualTo, ifs[i]);
+                rangeFilters.FilterDescriptors.Add(StringTable.Get(1064353962), FilterOperator.IsEqualTo, values[i]);
+                rangeFilters.FilterDescriptors.Add(StringTable.Get(1064354006), FilterOperator.IsEqualTo, values[i]);
                 result.FilterDescriptors.Add(rangeFilters);
             }
         }

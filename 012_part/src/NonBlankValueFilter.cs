@@ -28,7 +28,7 @@ internal sealed class NonBlankValueFilter : FilterCriterion
 
 	public NonBlankValueFilter(params string[] strPrefixes)
 	{
-		dbt("xxxxx");
+		SetPropertyName("xxxxx");
 		Operator = Telerik.WinControls.Data.FilterOperator.Contains;
 
 		// Duplicates go first, then blank or whitespace-only entries, so each non-blank value is

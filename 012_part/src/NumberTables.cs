@@ -23,32 +23,26 @@ internal static class Constants {
 /// A location given by its version and sub-profile numbers.
 /// </summary>
 internal struct LocationKind {
-	public int dol;
-	public int dom;
-
-	public int seltavoVersion => dol;
-
-	public int subProfile => dom;
+	public int seltavoVersion;
+	public int subProfile;
 
 	public static readonly LocationKind Unknown = new LocationKind();
 
-	public static LocationKind dop(int version, int subProfile) => new LocationKind() { dol = version, dom = subProfile };
+	public static LocationKind Create(int version, int subProfile) => new LocationKind() { seltavoVersion = version, subProfile = subProfile };
 
-	public static LocationKind Create(int version, int subProfile) => dop(version, subProfile);
-
-	public override string ToString() => dol.ToString(CultureInfo.InvariantCulture) + "." + dom.ToString(CultureInfo.InvariantCulture);
+	public override string ToString() => seltavoVersion.ToString(CultureInfo.InvariantCulture) + "." + subProfile.ToString(CultureInfo.InvariantCulture);
 }
 
 /// <summary>
 /// The registries of locations, names and prefixes; their data is not in the repository, so they
 /// start empty.
 /// </summary>
-internal static class nu {
-	public static readonly Dictionary<int, LocationKind> dcc = new Dictionary<int, LocationKind>();
+internal static class TowerRegistry {
+	public static readonly Dictionary<int, LocationKind> Locations = new Dictionary<int, LocationKind>();
 }
 
 internal static class KeyRegistry {
-	public static readonly Dictionary<int, LocationKind> cal = new Dictionary<int, LocationKind>();
+	public static readonly Dictionary<int, LocationKind> Locations = new Dictionary<int, LocationKind>();
 }
 
 internal static class EntryRegistry {
@@ -108,7 +102,7 @@ internal sealed class CommandTextOption {
 }
 
 internal static class TrimChars {
-	public static readonly char[] bvc = new char[0];
+	public static readonly char[] WhiteSpace = new char[0];
 }
 
 internal static class ConfigReader {
@@ -122,14 +116,14 @@ internal static class ConfigReader {
 	}
 }
 
-internal static class ConfigReader2 {
-	public static SharpConfig.Configuration cna(string path) => SharpConfig.Configuration.LoadFromFile(path);
+internal static class ConfigFile {
+	public static SharpConfig.Configuration Load(string path) => SharpConfig.Configuration.LoadFromFile(path);
 }
 
 internal static class InstanceFactory<TArg> {
 	private static readonly Dictionary<Type, Func<TArg, object>> constructors = new Dictionary<Type, Func<TArg, object>>();
 
-	public static object dbv(Type type, TArg arg) {
+	public static object Create(Type type, TArg arg) {
 		Func<TArg, object> create;
 		if (!constructors.TryGetValue(type, out create)) {
 			create = (Func<TArg, object>)ReflectionFactoryExtensions.CreateConstructorDelegate(type, typeof(Func<TArg, object>));
@@ -143,18 +137,18 @@ internal static class AppVersion {
 	public static string GetCurrent() => Assembly.GetExecutingAssembly().GetName().Version.ToString();
 }
 
-internal static class nr {
+internal static class DataFolder {
 	/// <summary>
 	/// The data folder.
 	/// </summary>
-	public static string dca() => AppPaths.DataDirectory;
+	public static string GetPath() => AppPaths.DataDirectory;
 }
 
 /// <summary>
 /// One imported lookup file: its name, its rows by key and four of its columns.
 /// </summary>
-internal sealed class iu {
-	public string cdz;
-	public ILookup<string, DataRow> cea;
+internal sealed class ImportedFile {
+	public string FileName;
+	public ILookup<string, DataRow> RowsByKey;
 	public DataColumn ceb, cec, ced, cee;
 }

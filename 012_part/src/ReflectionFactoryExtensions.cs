@@ -25,7 +25,7 @@ internal static class ReflectionFactoryExtensions
 	public static Object CreateWithArgument<TArg>(this Type oType,
 		TArg oArgument)
 	{
-		return (InstanceFactory<TArg>.dbv(oType, oArgument));
+		return (InstanceFactory<TArg>.Create(oType, oArgument));
 	}
 
 	//*************************************************************

@@ -50,7 +50,7 @@ internal static class TableColumnHelper
         {
             try
             {
-                var document = ConfigReader2.cna(filePath);
+                var document = ConfigFile.Load(filePath);
                 var section = document[StringTable.bzw(1064357196)];
                 values = new string[size][];
                 for (var i = 0; i < size; i++)
@@ -105,7 +105,7 @@ internal static class TableColumnHelper
                 }
                 for (var i = 0; i < 4; i++)
                 {
-                    if (DateParser.cgz(true, true, i, data, out array[i], out _, false))
+                    if (DateParser.TryParseDates(true, true, i, data, out array[i], out _, false))
                     {
                         indexes.Add(i);
                     }

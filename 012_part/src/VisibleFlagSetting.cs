@@ -47,6 +47,6 @@ internal sealed class VisibleFlagSetting : FeatureBase
 	public override Boolean IsVisible
 	{
 		// The enabled state is fixed to false, so only visibility follows the stored flag.
-		get => dhz;
+		get => storedVisibleFlag;
 	}
 }
