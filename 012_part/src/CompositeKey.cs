@@ -16,7 +16,7 @@ internal sealed class CompositeKey : KeyedValueBase
     private CompositeKey()
     {
         // Every key of this type reports the same fixed value from the base class field.
-        chz = 5;
+        kind = 5;
     }
 
     //*************************************************************************
@@ -75,10 +75,10 @@ internal sealed class CompositeKey : KeyedValueBase
         if (TowerRegistry.Locations.TryGetValue(code, out location))
         {
             CompositeKey compositeKey = new CompositeKey();
-            compositeKey.cia = code;
+            compositeKey.key = code;
             // The name part is the location's own text form, so a key parsed here and one read
             // back by ParseKey may differ if the stored name was edited.
-            compositeKey.cib = location.ToString();
+            compositeKey.description = location.ToString();
             compositeKey.Bounds = location;
             key = compositeKey;
 
@@ -94,7 +94,7 @@ internal sealed class CompositeKey : KeyedValueBase
         // The format string must list the same four values, in the same order, that ParseKey reads
         // back.
         return String.Format(StringTable.bzw(1064367220),
-            cia, cib, Bounds.seltavoVersion, Bounds.subProfile);
+            key, description, Bounds.seltavoVersion, Bounds.subProfile);
     }
 
     //*************************************************************************
@@ -124,8 +124,8 @@ internal sealed class CompositeKey : KeyedValueBase
         String[] parts = text.Split('~');
 
         CompositeKey compositeKey = new CompositeKey();
-        compositeKey.cia = NumberParser2.ParseInt(parts[0]);
-        compositeKey.cib = parts[1];
+        compositeKey.key = NumberParser2.ParseInt(parts[0]);
+        compositeKey.description = parts[1];
         compositeKey.Bounds = LocationKind.Create(
             NumberParser2.ParseInt(parts[2]), NumberParser2.ParseInt(parts[3]));
 

@@ -14,7 +14,7 @@ sealed class IspEntry : KeyedValueBase
 {
     private IspEntry()
     {
-        chz = 2;
+        kind = 2;
     }
 
     /// <summary>
@@ -50,7 +50,7 @@ sealed class IspEntry : KeyedValueBase
             {
                 entry = new IspEntry()
                 {
-                    cib = record.Organization
+                    description = record.Organization
                 };
             }
             else
@@ -59,12 +59,12 @@ sealed class IspEntry : KeyedValueBase
 
                 entry = new IspEntry()
                 {
-                    cib = (record != null ? record.Organization : String.Empty)
+                    description = (record != null ? record.Organization : String.Empty)
                 };
             }
 
             // Returns true whenever the address parses, even if neither reader finds a record. In
-            // that case cib is empty.
+            // that case description is empty.
             return true;
         }
 
@@ -72,7 +72,7 @@ sealed class IspEntry : KeyedValueBase
 
         entry = new IspEntry()
         {
-            cib = (record != null ? record.Organization : String.Empty)
+            description = (record != null ? record.Organization : String.Empty)
         };
 
         return true;
@@ -147,7 +147,7 @@ sealed class IspEntry : KeyedValueBase
 
     public override String ToText()
     {
-        return String.Format(StringTable.bzw(1064369802), cia, cib);
+        return String.Format(StringTable.bzw(1064369802), key, description);
     }
 
     public static IspEntry FromText(String text)
@@ -158,8 +158,8 @@ sealed class IspEntry : KeyedValueBase
 
         return new IspEntry()
         {
-            cia = NumberParser2.ParseInt(parts[0]),
-            cib = parts[1]
+            key = NumberParser2.ParseInt(parts[0]),
+            description = parts[1]
         };
     }
 }

@@ -21,7 +21,7 @@ internal sealed class KeyValueToken : KeyedValueBase
 	private KeyValueToken()
 	{
 		// Every instance carries this kind value. LookupEntry sets its own kind instead.
-		chz = 0;
+		kind = 0;
 	}
 
 	//*************************************************************
@@ -34,7 +34,7 @@ internal sealed class KeyValueToken : KeyedValueBase
 
 	public static KeyValueToken Blank = new KeyValueToken
 	{
-		cib = String.Empty
+		description = String.Empty
 	};
 
 	//*************************************************************
@@ -47,8 +47,8 @@ internal sealed class KeyValueToken : KeyedValueBase
 
 	public static KeyValueToken First = new KeyValueToken
 	{
-		cia = 1,
-		cib = String.Empty
+		key = 1,
+		description = String.Empty
 	};
 
 	//*************************************************************
@@ -62,7 +62,7 @@ internal sealed class KeyValueToken : KeyedValueBase
 	public override String ToString()
 	{
 		// Parse splits this output on '~' and expects the key first and the text second.
-		return (String.Format(StringTable.bzw(1064369802), cia, cib));
+		return (String.Format(StringTable.bzw(1064369802), key, description));
 	}
 
 	//*************************************************************
@@ -85,8 +85,8 @@ internal sealed class KeyValueToken : KeyedValueBase
 
 		return (new KeyValueToken
 		{
-			cia = NumberParser2.ParseInt(astrParts[0]),
-			cib = astrParts[1]
+			key = NumberParser2.ParseInt(astrParts[0]),
+			description = astrParts[1]
 		});
 	}
 }

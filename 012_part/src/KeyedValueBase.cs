@@ -7,38 +7,38 @@ internal abstract class KeyedValueBase
   public int EndOffset;
   public string Text;
 
-  public virtual string Describe() => cib;
+  public virtual string Describe() => description;
 
   /// <summary>
   /// The kind code 0-10 (the index into KnownNameList.Names), under the names its callers use.
   /// </summary>
-  public int chz;
-  public int Kind { get => chz; set => chz = value; }
-  public int sortOrder { get => chz; set => chz = value; }
-  public int KindIndex { get => chz; set => chz = value; }
+  public int kind;
+  public int Kind { get => kind; set => kind = value; }
+  public int sortOrder { get => kind; set => kind = value; }
+  public int KindIndex { get => kind; set => kind = value; }
 
   /// <summary>
   /// The key, under the names its callers use.
   /// </summary>
-  public int cia;
-  public int Key { get => cia; set => cia = value; }
-  public int value { get => cia; set => cia = value; }
-  public int Code { get => cia; set => cia = value; }
+  public int key;
+  public int Key { get => key; set => key = value; }
+  public int value { get => key; set => key = value; }
+  public int Code { get => key; set => key = value; }
 
   /// <summary>
   /// The text, under the names its callers use.
   /// </summary>
-  public string cib;
-  public string Value { get => cib; set => cib = value; }
-  public string text { get => cib; set => cib = value; }
-  public string Description { get => cib; set => cib = value; }
-  public string Label { get => cib; set => cib = value; }
+  public string description;
+  public string Value { get => description; set => description = value; }
+  public string text { get => description; set => description = value; }
+  public string Description { get => description; set => description = value; }
+  public string Label { get => description; set => description = value; }
 
   public virtual string ToText() => ToString();
 
   public virtual string Serialize() => ToString();
 
-  public virtual string FormatKey() => cia.ToString();
+  public virtual string FormatKey() => key.ToString();
 
   protected KeyedValueBase()
   {

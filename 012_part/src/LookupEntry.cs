@@ -32,7 +32,7 @@ internal sealed class LookupEntry : KeyedValueBase
 	private LookupEntry()
 	{
 		// Every entry has this kind value, unlike KeyValueToken, which uses 0.
-		chz = 10;
+		kind = 10;
 	}
 
 	//*************************************************************
@@ -70,8 +70,8 @@ internal sealed class LookupEntry : KeyedValueBase
 
 		oEntry = new LookupEntry
 		{
-			cia = iKey,
-			cib = oKind.ToString(),
+			key = iKey,
+			description = oKind.ToString(),
 			Details = oKind
 		};
 
@@ -89,7 +89,7 @@ internal sealed class LookupEntry : KeyedValueBase
 	public override String ToString()
 	{
 		return (String.Format(StringTable.bzw(1064367220),
-			new Object[] { cia, cib, Details.seltavoVersion, Details.subProfile }));
+			new Object[] { key, description, Details.seltavoVersion, Details.subProfile }));
 	}
 
 	//*************************************************************
@@ -112,8 +112,8 @@ internal sealed class LookupEntry : KeyedValueBase
 
 		return (new LookupEntry
 		{
-			cia = NumberParser2.ParseInt(astrParts[0]),
-			cib = astrParts[1],
+			key = NumberParser2.ParseInt(astrParts[0]),
+			description = astrParts[1],
 			Details = LocationKind.Create(NumberParser2.ParseInt(astrParts[2]),
 				NumberParser2.ParseInt(astrParts[3]))
 		});

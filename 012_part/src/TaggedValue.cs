@@ -7,12 +7,12 @@ sealed class TaggedValue : KeyedValueBase
 {
     public TaggedValue()
     {
-        chz = 9;
+        kind = 9;
     }
 
     public override String ToText()
     {
-        return String.Format(StringTable.bzw(1064369802), cia, cib);
+        return String.Format(StringTable.bzw(1064369802), key, description);
     }
 
     public static TaggedValue Parse(String text) => FromText(text);
@@ -27,8 +27,8 @@ sealed class TaggedValue : KeyedValueBase
 
         return new TaggedValue()
         {
-            cia = NumberParser2.ParseInt(parts[0]),
-            cib = parts[1]
+            key = NumberParser2.ParseInt(parts[0]),
+            description = parts[1]
         };
     }
 }
