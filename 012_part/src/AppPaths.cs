@@ -22,27 +22,27 @@ static class AppPaths
     public static String ReportsSummaryFile;
     public static String ReportsDetailFile;
     public static String ReportsChartFile;
-    public static String ReportsPdfFile;
+    public static String LocationCountsFile;
     public static String ReportsCsvFile;
-    public static String ReportsXlsFile;
+    public static String OptionTextMapFile;
     public static String ReportsTemplateFile;
-    public static String ResourceStyleFile;
+    public static String GeocodeTableFile;
     public static String ResourceThemeFile;
     public static String ResourceLocaleFile;
     public static String ResourceLayoutFile;
-    public static String ResourceIconFile;
+    public static String NameLookupFile;
     public static String ResourceImageFile;
     public static String DataSettingsFile;
-    public static String DataLogFile;
-    public static String DataCacheFile;
+    public static String ColumnKeywordsFile;
+    public static String DateColumnKeywordsFile;
     public static String DataStateFile;
     public static String DataTempFile;
     public static String DataBackupFile;
     public static String TempLogFile;
     public static String TempCacheFile;
     public static String TempSwapFile;
-    public static String ResourceFontFile;
-    public static String ResourceTextFile;
+    public static String IspDatabaseFile;
+    public static String CustomIspDatabaseFile;
     public static String AppDirectory;
 
     public static String PersonalDirectory;
@@ -72,8 +72,8 @@ static class AppPaths
 
         // Data files depend on DataDirectory, which is set above.
         DataSettingsFile = DataDirectory + StringTable.bzw(1064358795);
-        DataLogFile = DataDirectory + StringTable.bzw(1064358820);
-        DataCacheFile = DataDirectory + StringTable.bzw(1064358834);
+        ColumnKeywordsFile = DataDirectory + StringTable.bzw(1064358820);
+        DateColumnKeywordsFile = DataDirectory + StringTable.bzw(1064358834);
 
         DataStateFile = DataDirectory + StringTable.bzw(1064358857);
         DataTempFile = DataDirectory + StringTable.bzw(1064358882);
@@ -83,21 +83,21 @@ static class AppPaths
         ReportsSummaryFile = ResourcesDirectory + StringTable.bzw(1064358679);
         ReportsDetailFile = ResourcesDirectory + StringTable.bzw(1064358681);
         ReportsChartFile = ResourcesDirectory + StringTable.bzw(1064358699);
-        ReportsPdfFile = ResourcesDirectory + StringTable.bzw(1064358717);
+        LocationCountsFile = ResourcesDirectory + StringTable.bzw(1064358717);
         ReportsCsvFile = ResourcesDirectory + StringTable.bzw(1064358735);
-        ReportsXlsFile = ResourcesDirectory + StringTable.bzw(1064358759);
+        OptionTextMapFile = ResourcesDirectory + StringTable.bzw(1064358759);
         ReportsTemplateFile = ResourcesDirectory + StringTable.bzw(1064358771);
 
-        ResourceIconFile = ResourcesDirectory + StringTable.bzw(1064357004);
+        NameLookupFile = ResourcesDirectory + StringTable.bzw(1064357004);
         ResourceImageFile = ResourcesDirectory + StringTable.bzw(1064357027);
 
-        ResourceStyleFile = ResourcesDirectory + StringTable.bzw(1064357045);
+        GeocodeTableFile = ResourcesDirectory + StringTable.bzw(1064357045);
         ResourceThemeFile = ResourcesDirectory + StringTable.bzw(1064357060);
         ResourceLocaleFile = ResourcesDirectory + StringTable.bzw(1064357074);
         ResourceLayoutFile = ResourcesDirectory + StringTable.bzw(1064357088);
 
-        ResourceFontFile = ResourcesDirectory + StringTable.bzw(1064357113);
-        ResourceTextFile = ResourcesDirectory + StringTable.bzw(1064356874);
+        IspDatabaseFile = ResourcesDirectory + StringTable.bzw(1064357113);
+        CustomIspDatabaseFile = ResourcesDirectory + StringTable.bzw(1064356874);
 
         // Temp files depend on TempDirectory, which is set above.
         TempLogFile = TempDirectory + StringTable.bzw(1064356888);

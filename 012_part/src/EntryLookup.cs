@@ -11,7 +11,7 @@ internal static class EntryLookup
 
     static EntryLookup()
     {
-        if (!SqliteHelper.TryQueryFile(AppPaths.ReportsXlsFile, "SELECT * FROM [OptionTextMap]", LoadEntries))
+        if (!SqliteHelper.TryQueryFile(AppPaths.OptionTextMapFile, "SELECT * FROM [OptionTextMap]", LoadEntries))
             optionTexts = new Dictionary<string, CommandTextOption>(0, System.StringComparer.Ordinal);
     }
 

@@ -9,14 +9,14 @@ internal sealed class Ipv6IspEntry : KeyedValueBase
     /// <summary>
     /// Opened on first use of the type; a missing file makes type initialization fail.
     /// </summary>
-    public static readonly Reader IspReader = new Reader(AppPaths.ResourceFontFile);
+    public static readonly Reader IspReader = new Reader(AppPaths.IspDatabaseFile);
     public static readonly Reader CustomIspReader;
 
     static Ipv6IspEntry()
     {
         // The custom database is optional; when absent, only the main one is used.
-        if (File.Exists(AppPaths.ResourceTextFile))
-            CustomIspReader = new Reader(AppPaths.ResourceTextFile);
+        if (File.Exists(AppPaths.CustomIspDatabaseFile))
+            CustomIspReader = new Reader(AppPaths.CustomIspDatabaseFile);
     }
 
     private Ipv6IspEntry() => sortOrder = 3;

@@ -17,7 +17,7 @@ internal static class LookupCache
     {
         // The static constructor runs once per process; if the query fails both maps stay empty
         // rather than null, so lookups simply find nothing.
-        if (!SqliteHelper.TryQueryFile(AppPaths.ReportsPdfFile,
+        if (!SqliteHelper.TryQueryFile(AppPaths.LocationCountsFile,
             StringTable.bzw(1064357196), LoadRows))
         {
             Entries = new Dictionary<Int32, LocationKind>(0);

@@ -30,7 +30,7 @@ internal static class LookupColumnMapper
 	static LookupColumnMapper()
 	{
 		// If the data table was read, is valid and is not empty.
-		if ( SqliteHelper.TryReadTable(AppPaths.ResourceStyleFile,
+		if ( SqliteHelper.TryReadTable(AppPaths.GeocodeTableFile,
 			StringTable.bzw(1064357196), out m_oDataTable) &&
 			TableValidator.HasLookupColumns(m_oDataTable) &&
 			m_oDataTable.Rows.Count != 0 )

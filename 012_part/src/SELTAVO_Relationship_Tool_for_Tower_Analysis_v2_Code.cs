@@ -668,7 +668,7 @@ internal static class LookupLoader {
         // If the lookup file cannot be read, an empty dictionary is used, so lookups simply miss
         // instead of failing.
         try {
-            if (!SqliteHelper.TryQueryFile(AppPaths.ResourceIconFile, StringTable.Get(1064357196), LoadLookup)) {
+            if (!SqliteHelper.TryQueryFile(AppPaths.NameLookupFile, StringTable.Get(1064357196), LoadLookup)) {
                 NameLookup = new Dictionary<long, string>(0);
             }
         } catch {

@@ -25,15 +25,15 @@ internal static class TableColumnHelper
     public static bool LoadKeywordConfig()
     {
         var errFormat = StringTable.bzw(1064369216);
-        if (!TryLoadKeywords(AppPaths.DataLogFile, 12, out columnKeywords))
+        if (!TryLoadKeywords(AppPaths.ColumnKeywordsFile, 12, out columnKeywords))
         {
-            ApplicationUi.ShowError(string.Format(errFormat, AppPaths.DataLogFile));
+            ApplicationUi.ShowError(string.Format(errFormat, AppPaths.ColumnKeywordsFile));
             return false;
         }
 
-        if (!TryLoadKeywords(AppPaths.DataCacheFile, 1, out dateColumnKeywords))
+        if (!TryLoadKeywords(AppPaths.DateColumnKeywordsFile, 1, out dateColumnKeywords))
         {
-            ApplicationUi.ShowError(string.Format(errFormat, AppPaths.DataCacheFile));
+            ApplicationUi.ShowError(string.Format(errFormat, AppPaths.DateColumnKeywordsFile));
             return false;
         }
 
