@@ -35,8 +35,8 @@ internal sealed class RecentFilesMenu
     this._sectionName = sectionName;
     this._maxNumberEntries = maxNumberEntries;
     RadMenuItem radMenuItem = new RadMenuItem();
-    ((RadElement) radMenuItem).Click += new EventHandler(this.DefaultItem_Click);
-    this._splitButton.DefaultItem = (RadItem) radMenuItem;
+    radMenuItem.Click += new EventHandler(this.DefaultItem_Click);
+    this._splitButton.DefaultItem = radMenuItem;
     this._folders = new List<string>();
     this._openFileDialog = new OpenFileDialog();
     this.LoadRecentFolders();
@@ -52,7 +52,7 @@ internal sealed class RecentFilesMenu
     do
     {
       comparand = eventHandler;
-      EventHandler<FileDialogEventArgs> obj = (EventHandler<FileDialogEventArgs>) Delegate.Combine((Delegate) comparand, (Delegate) handler);
+      EventHandler<FileDialogEventArgs> obj = (EventHandler<FileDialogEventArgs>) Delegate.Combine(comparand, handler);
       eventHandler = Interlocked.CompareExchange<EventHandler<FileDialogEventArgs>>(ref this._fileOpened, obj, comparand);
     }
     while (eventHandler != comparand);
@@ -65,7 +65,7 @@ internal sealed class RecentFilesMenu
     do
     {
       comparand = eventHandler;
-      EventHandler<FileDialogEventArgs> source = (EventHandler<FileDialogEventArgs>) Delegate.Remove((Delegate) comparand, (Delegate) handler);
+      EventHandler<FileDialogEventArgs> source = (EventHandler<FileDialogEventArgs>) Delegate.Remove(comparand, handler);
       eventHandler = Interlocked.CompareExchange<EventHandler<FileDialogEventArgs>>(ref this._fileOpened, source, comparand);
     }
     while (eventHandler != comparand);
@@ -97,7 +97,7 @@ internal sealed class RecentFilesMenu
   /// </summary>
   private void SaveRecentFolders()
   {
-    Configuration configuration = (Configuration) null;
+    Configuration configuration = null;
     if (System.IO.File.Exists(this._configFilePath))
     {
       try
@@ -115,7 +115,7 @@ internal sealed class RecentFilesMenu
       configuration = new Configuration();
     Section section = new Section(this._sectionName);
     for (int index = 0; index < this._folders.Count; ++index)
-      section.Add(new Setting(StringTable.Get(1064356309), (object) this._folders[index]));
+      section.Add(new Setting(StringTable.Get(1064356309), this._folders[index]));
     configuration.Add(section);
     configuration.SaveToFile(this._configFilePath);
   }
@@ -130,17 +130,17 @@ internal sealed class RecentFilesMenu
       for (int index = 0; index < num1; ++index)
       {
         RadMenuItem radMenuItem = new RadMenuItem(this._folders[index]);
-        ((RadElement) radMenuItem).Click += new EventHandler(this.RecentItem_Click);
-        this._splitButton.Items.Add((RadItem) radMenuItem);
+        radMenuItem.Click += new EventHandler(this.RecentItem_Click);
+        this._splitButton.Items.Add(radMenuItem);
       }
-      this._splitButton.Items.Add((RadItem) new RadMenuSeparatorItem());
+      this._splitButton.Items.Add(new RadMenuSeparatorItem());
       RadMenuItem radMenuItem1 = new RadMenuItem(StringTable.Get(1064356312));
-      ((RadElement) radMenuItem1).Click += new EventHandler(this.ClearItem_Click);
-      this._splitButton.Items.Add((RadItem) radMenuItem1);
-      ((RadElement) this._splitButton.ArrowButton).Enabled = true;
+      radMenuItem1.Click += new EventHandler(this.ClearItem_Click);
+      this._splitButton.Items.Add(radMenuItem1);
+      this._splitButton.ArrowButton.Enabled = true;
     }
     else
-      ((RadElement) this._splitButton.ArrowButton).Enabled = false;
+      this._splitButton.ArrowButton.Enabled = false;
   }
 
   private void OpenFromInitialDirectory()
@@ -207,14 +207,14 @@ internal sealed class RecentFilesMenu
     this._openFileDialog.InitialDirectory = directoryName;
     if (!raiseEvent)
       return;
-    this._fileOpened?.Invoke((object) this, new FileDialogEventArgs(this._openFileDialog));
+    this._fileOpened?.Invoke(this, new FileDialogEventArgs(this._openFileDialog));
   }
 
   private void ClearListedEntries()
   {
     // Clear removes only the entries that are shown. Hidden overflow entries move up and become
     // visible. For example, with 13 folders and a maximum of 10, 3 remain.
-    this._folders = System.Linq.Enumerable.ToList<string>(System.Linq.Enumerable.Skip<string>((IEnumerable<string>) this._folders, this._maxNumberEntries));
+    this._folders = System.Linq.Enumerable.ToList<string>(System.Linq.Enumerable.Skip<string>(this._folders, this._maxNumberEntries));
     this.RebuildMenu();
     if (this._folders.Count == 0)
       return;
