@@ -14,7 +14,7 @@ sealed class IspEntry : KeyedValueBase
 {
     private IspEntry()
     {
-        chz = 2;
+        kind = 2;
     }
 
     /// <summary>
@@ -41,38 +41,38 @@ sealed class IspEntry : KeyedValueBase
 
         // A custom reader, when present, takes priority. The code falls back to IspReader when it
         // has no record or its Organization is empty.
-        if (IspEntry2.CustomIspReader != null)
+        if (Ipv6IspEntry.CustomIspReader != null)
         {
-            IspRecord found = IspEntry2.CustomIspReader.Find<IspRecord>(LookupAddress);
+            IspRecord found = Ipv6IspEntry.CustomIspReader.Find<IspRecord>(LookupAddress);
             record = found;
 
             if (found != null && record.Organization != String.Empty)
             {
                 entry = new IspEntry()
                 {
-                    cib = record.Organization
+                    description = record.Organization
                 };
             }
             else
             {
-                record = IspEntry2.IspReader.Find<IspRecord>(LookupAddress);
+                record = Ipv6IspEntry.IspReader.Find<IspRecord>(LookupAddress);
 
                 entry = new IspEntry()
                 {
-                    cib = (record != null ? record.Organization : String.Empty)
+                    description = (record != null ? record.Organization : String.Empty)
                 };
             }
 
             // Returns true whenever the address parses, even if neither reader finds a record. In
-            // that case cib is empty.
+            // that case description is empty.
             return true;
         }
 
-        record = IspEntry2.IspReader.Find<IspRecord>(LookupAddress);
+        record = Ipv6IspEntry.IspReader.Find<IspRecord>(LookupAddress);
 
         entry = new IspEntry()
         {
-            cib = (record != null ? record.Organization : String.Empty)
+            description = (record != null ? record.Organization : String.Empty)
         };
 
         return true;
@@ -147,7 +147,7 @@ sealed class IspEntry : KeyedValueBase
 
     public override String ToText()
     {
-        return String.Format(StringTable.bzw(1064369802), cia, cib);
+        return String.Format(StringTable.bzw(1064369802), key, description);
     }
 
     public static IspEntry FromText(String text)
@@ -158,8 +158,8 @@ sealed class IspEntry : KeyedValueBase
 
         return new IspEntry()
         {
-            cia = NumberParser2.ParseInt(parts[0]),
-            cib = parts[1]
+            key = NumberParser2.ParseInt(parts[0]),
+            description = parts[1]
         };
     }
 }

@@ -17,7 +17,7 @@ internal static class LookupCache
     {
         // The static constructor runs once per process; if the query fails both maps stay empty
         // rather than null, so lookups simply find nothing.
-        if (!SqliteHelper.TryQueryFile(AppPaths.ReportsPdfFile,
+        if (!SqliteHelper.TryQueryFile(AppPaths.LocationCountsFile,
             StringTable.bzw(1064357196), LoadRows))
         {
             Entries = new Dictionary<Int32, LocationKind>(0);
@@ -40,7 +40,7 @@ internal static class LookupCache
 
             Int32 id = (Int32)dataRow[0];
 
-            Entries.Add(id, LocationKind.dop((Int32)dataRow[1],
+            Entries.Add(id, LocationKind.Create((Int32)dataRow[1],
                 (Int32)dataRow[2]));
 
             Counts.Add(id, (Int32)dataRow[3]);
