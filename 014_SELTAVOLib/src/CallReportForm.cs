@@ -146,11 +146,11 @@ public sealed partial class CallReportForm : RadRibbonForm
         SplitButtonExtensions.HideActionButtonBorder(radDropDownButtonChartLine);
         SplitButtonExtensions.HideActionButtonBorder(radDropDownButtonChartSpline);
 
-        // ddd and dde are read as parallel arrays. A repeated key in ddd makes Add throw
+        // CircleCodes and CircleNames are read as parallel arrays. A repeated key in CircleCodes makes Add throw
         // ArgumentException.
-        for (int i = 0; i < ConstantTable.ddd.Length; i++)
+        for (int i = 0; i < ConstantTable.CircleCodes.Length; i++)
         {
-            circleNames.Add(ConstantTable.ddd[i], ConstantTable.dde[i]);
+            circleNames.Add(ConstantTable.CircleCodes[i], ConstantTable.CircleNames[i]);
         }
 
         //Lisence in GemBox
@@ -171,31 +171,31 @@ public sealed partial class CallReportForm : RadRibbonForm
     private void LoadReportFile(string path)
     {
         ReportFile reportFile;
-        if (!ReportFile.dme(path, out reportFile, true))
+        if (!ReportFile.TryLoad(path, out reportFile, true))
         {
             return;
         }
-        if (reportFile.dmd.Count == 0)
+        if (reportFile.EntryNames.Count == 0)
         {
             DialogHelper.daa(StringResources.cgt(1080865240));
             return;
         }
 
         System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-        for (int i = 0; i < reportFile.dmd.Count; i++)
+        for (int i = 0; i < reportFile.EntryNames.Count; i++)
         {
-            string entryPath = reportFile.dma + StringResources.cgt(1080865035) + reportFile.dmd[i];
+            string entryPath = reportFile.Folder + StringResources.cgt(1080865035) + reportFile.EntryNames[i];
             ReportEntryInfo entryInfo;
-            if (ReportSource.cte(entryPath, out entryInfo))
+            if (ReportSource.TryReadInfo(entryPath, out entryInfo))
             {
-                // Only entries whose cjk is 3, 4, 7 or 8 are listed. Other entries, and entries
+                // Only entries whose Kind is 3, 4, 7 or 8 are listed. Other entries, and entries
                 // that fail to open, are skipped without a message.
-                if (entryInfo.cjk == 4 || entryInfo.cjk == 3 || entryInfo.cjk == 8 || entryInfo.cjk == 7)
+                if (entryInfo.Kind == 4 || entryInfo.Kind == 3 || entryInfo.Kind == 8 || entryInfo.Kind == 7)
                 {
                     ReportSource source;
-                    if (ReportSource.ctg(entryPath, out source, (LoadFlags)511, false, ReadMode.dmj))
+                    if (ReportSource.TryLoad(entryPath, out source, (LoadFlags)511, false, ReadMode.dmj))
                     {
-                        radListControl1.Items.Add(new RadListDataItem(source.cra, source));
+                        radListControl1.Items.Add(new RadListDataItem(source.DisplayName, source));
                     }
                 }
             }
@@ -252,7 +252,7 @@ public sealed partial class CallReportForm : RadRibbonForm
         if (radListControl1.SelectedItems.Count != 0)
         {
             radGridView1.DataSource = null;
-            radGridView1.DataSource = SelectedSource().csa;
+            radGridView1.DataSource = SelectedSource().Calls;
             GridHelper.cmk(radGridView1);
             radGridView1.BestFitColumns(BestFitColumnMode.DisplayedCells);
             radChartView.DrillToTop();
@@ -562,7 +562,7 @@ public sealed partial class CallReportForm : RadRibbonForm
                 // follows the chart on screen.
                 drillHandler = RadChartViewNumberDDDrilldown;
                 radGridView1.DataSource = null;
-                radGridView1.DataSource = SelectedSource().csa;
+                radGridView1.DataSource = SelectedSource().Calls;
                 SetChartViewDrillDownGraph(radChartView.View, HoursBarsColumn(), "Time");
                 break;
             case ChartReport.HourWiseCallsDrillDown:
@@ -646,7 +646,7 @@ public sealed partial class CallReportForm : RadRibbonForm
                 {
                     ReportSource source = SelectedSource();
                     DataTable tableTopData;
-                    ReportExporter.dnw(TableHelper.cnc(source.csa), new Dictionary<string, ColumnMap>[] { source.cst }, true, out tableTopData);
+                    ReportExporter.dnw(TableHelper.cnc(source.Calls), new Dictionary<string, ColumnMap>[] { source.Numbers }, true, out tableTopData);
                     // CopyToDataTable throws InvalidOperationException when no row has "Voice" in
                     // column 2.
                     tableTopData = TableHelper.cnc(tableTopData).Where(row => (string)row[2] == "Voice").CopyToDataTable();
@@ -993,12 +993,12 @@ public sealed partial class CallReportForm : RadRibbonForm
         }
 
         ReportSource source = SelectedSource();
-        DataRowCollection rows = source.csa.Rows;
+        DataRowCollection rows = source.Calls.Rows;
         for (int i = 0; i < rows.Count; i++)
         {
             DataRow row = rows[i];
-            // The cse column must hold DateTime values, or the cast throws InvalidCastException.
-            int rowHour = ((DateTime)row[source.cse]).Hour;
+            // StartColumn must hold DateTime values, or the cast throws InvalidCastException.
+            int rowHour = ((DateTime)row[source.StartColumn]).Hour;
             hourRows[rowHour].Add(row);
         }
 
@@ -1016,8 +1016,8 @@ public sealed partial class CallReportForm : RadRibbonForm
             for (int i = 0; i < rows.Count; i++)
             {
                 DataRow row = rows[i];
-                string caller = (string)row[source.csb];
-                string callee = (string)row[source.csc];
+                string caller = (string)row[source.CallerColumn];
+                string callee = (string)row[source.CalleeColumn];
                 int[] counts;
                 if (!numberCounts.TryGetValue(caller, out counts))
                 {
@@ -1057,11 +1057,11 @@ public sealed partial class CallReportForm : RadRibbonForm
             DataRow newRow = table.NewRow();
             newRow[numberColumn] = pair.Key;
             ColumnMap columnMap;
-            // Numbers missing from cst keep DBNull in the name and type columns.
-            if (source.cst.TryGetValue(pair.Key, out columnMap))
+            // Numbers missing from source.Numbers keep DBNull in the name and type columns.
+            if (source.Numbers.TryGetValue(pair.Key, out columnMap))
             {
-                newRow[nameColumn] = columnMap.dmu;
-                newRow[typeColumn] = LookupTable2.cwy[columnMap.dms];
+                newRow[nameColumn] = columnMap.Name;
+                newRow[typeColumn] = LookupTable2.NumberTypeLabels[columnMap.NumberType];
             }
             int[] hourCounts = pair.Value;
             newRow[totalColumn] = hourCounts[24];
@@ -1158,7 +1158,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         ReportSource source = SelectedSource();
         DataTable tablePrepared;
-        ReportExporter.dnw(TableHelper.cnc(source.csa), new Dictionary<string, ColumnMap>[] { source.cst }, true, out tablePrepared);
+        ReportExporter.dnw(TableHelper.cnc(source.Calls), new Dictionary<string, ColumnMap>[] { source.Numbers }, true, out tablePrepared);
         // The first row of the prepared table is dropped before charting. The location and IMEI
         // fills keep theirs.
         tablePrepared.Rows.RemoveAt(0);
@@ -1170,7 +1170,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         ReportSource source = SelectedSource();
         DataTable tablePrepared;
-        ReportExporter.dnx(TableHelper.cnc(source.csa), new Dictionary<string, ColumnMapAlt>[] { source.csv }, out tablePrepared);
+        ReportExporter.dnx(TableHelper.cnc(source.Calls), new Dictionary<string, ColumnMapAlt>[] { source.csv }, out tablePrepared);
         tooltipFormatter = CategoryTooltip;
         ShowTableInSeries(tablePrepared, series, StringResources.cgt(1080885112), StringResources.cgt(1080885170));
     }
@@ -1179,7 +1179,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         ReportSource source = SelectedSource();
         DataTable tablePrepared;
-        ReportExporter.dny(TableHelper.cnc(source.csa), new Dictionary<string, ColumnMap>[] { source.cst }, out tablePrepared);
+        ReportExporter.dny(TableHelper.cnc(source.Calls), new Dictionary<string, ColumnMap>[] { source.Numbers }, out tablePrepared);
         // The first row is dropped here too, as in FillMaxCallSeries.
         tablePrepared.Rows.RemoveAt(0);
         tooltipFormatter = DurationTooltip;
@@ -1190,7 +1190,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         ReportSource source = SelectedSource();
         DataTable tablePrepared;
-        ReportExporter.dnz(TableHelper.cnc(source.csa), new Dictionary<string, string>[] { source.csu }, out tablePrepared);
+        ReportExporter.dnz(TableHelper.cnc(source.Calls), new Dictionary<string, string>[] { source.ImeiNames }, out tablePrepared);
         tooltipFormatter = ImeiTooltip;
         ShowTableInSeries(tablePrepared, series, StringResources.cgt(1080877069), StringResources.cgt(1080885170));
     }
@@ -1481,7 +1481,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     private void ShowCallTypePie()
     {
         radGridView1.DataSource = null;
-        radGridView1.DataSource = SelectedSource().csa;
+        radGridView1.DataSource = SelectedSource().Calls;
         ConfigureAreaAsPieSeries();
     }
 
@@ -1489,7 +1489,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         ReportSource source = SelectedSource();
         DataTable tablePrepared;
-        ReportExporter.dnw(TableHelper.cnc(source.csa), new Dictionary<string, ColumnMap>[] { source.cst }, true, out tablePrepared);
+        ReportExporter.dnw(TableHelper.cnc(source.Calls), new Dictionary<string, ColumnMap>[] { source.Numbers }, true, out tablePrepared);
         radGridView1.DataSource = null;
         radGridView1.DataSource = tablePrepared;
         ConfigureAreaAsPieSeries();
@@ -1499,7 +1499,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         ReportSource source = SelectedSource();
         DataTable tableTop10;
-        ReportExporter.dnw(TableHelper.cnc(source.csa), new Dictionary<string, ColumnMap>[] { source.cst }, true, out tableTop10);
+        ReportExporter.dnw(TableHelper.cnc(source.Calls), new Dictionary<string, ColumnMap>[] { source.Numbers }, true, out tableTop10);
         // Keeps only "Voice" rows, skips the first of them and takes the next ten. An empty result
         // makes CopyToDataTable throw InvalidOperationException.
         tableTop10 = TableHelper.cnc(tableTop10).Where(row => (string)row[2] == "Voice").Skip(1).Take(10).CopyToDataTable();
@@ -1513,7 +1513,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         ReportSource source = SelectedSource();
         DataTable tableFrequency;
-        ReportExporter.dnx(TableHelper.cnc(source.csa), new Dictionary<string, ColumnMapAlt>[] { source.csv }, out tableFrequency);
+        ReportExporter.dnx(TableHelper.cnc(source.Calls), new Dictionary<string, ColumnMapAlt>[] { source.csv }, out tableFrequency);
         // Skips the first row of the frequency table and keeps at most the next ten.
         // CopyToDataTable throws if nothing is left.
         IEnumerable<DataRow> top10Data = tableFrequency.AsEnumerable().Skip(1).Take(10);
@@ -1527,7 +1527,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         ReportSource source = SelectedSource();
         DataTable topData;
-        ReportExporter.dny(TableHelper.cnc(source.csa), new Dictionary<string, ColumnMap>[] { source.cst }, out topData);
+        ReportExporter.dny(TableHelper.cnc(source.Calls), new Dictionary<string, ColumnMap>[] { source.Numbers }, out topData);
         // Skips the first row and keeps at most the next ten. CopyToDataTable throws if nothing is
         // left.
         IEnumerable<DataRow> top10Data = TableHelper.cnc(topData).Skip(1).Take(10);

@@ -11,13 +11,13 @@ using GemBox.Spreadsheet;
 internal sealed class ReportFile
 {
     /// <summary>The entry names.</summary>
-    public IList<string> dmd = new List<string>();
+    public IList<string> EntryNames = new List<string>();
 
     /// <summary>The folder of the report workbook.</summary>
-    public string dma;
+    public string Folder;
 
     /// <summary>Reads the report workbook; false (with a warning when showErrors) when it can't be read.</summary>
-    public static bool dme(string path, out ReportFile file, bool showErrors)
+    public static bool TryLoad(string path, out ReportFile file, bool showErrors)
     {
         file = null;
         ExcelWorksheet sheet;
@@ -31,13 +31,13 @@ internal sealed class ReportFile
                 DialogHelper.daa(ex.Message);
             return false;
         }
-        file = new ReportFile { dma = Path.GetDirectoryName(Path.GetFullPath(path)) };
+        file = new ReportFile { Folder = Path.GetDirectoryName(Path.GetFullPath(path)) };
         CellRange used = sheet.GetUsedCellRange(false);
         for (int row = used.FirstRowIndex; row <= used.LastRowIndex; row++)
         {
             string name = Convert.ToString(sheet.Cells[row, 0].Value);
             if (!string.IsNullOrWhiteSpace(name))
-                file.dmd.Add(name.Trim());
+                file.EntryNames.Add(name.Trim());
         }
         return true;
     }
@@ -46,7 +46,7 @@ internal sealed class ReportFile
 internal sealed class ReportEntryInfo
 {
     /// <summary>The entry's kind: the number its first sheet is named by (0 when it is not a number).</summary>
-    public int cjk;
+    public int Kind;
 }
 
 [Flags]
@@ -59,11 +59,11 @@ internal enum ReadMode
     dmj
 }
 
-/// <summary>Name and number type of a number; dms indexes LookupTable2.cwy.</summary>
+/// <summary>Name and number type of a number; NumberType indexes LookupTable2.NumberTypeLabels.</summary>
 internal sealed class ColumnMap
 {
-    public string dmu;
-    public int dms;
+    public string Name;
+    public int NumberType;
 }
 
 internal sealed class ColumnMapAlt
@@ -76,51 +76,51 @@ internal static class LookupTable2
     /// Number-type labels: the code implies only "Voice" (CallReportForm.cs:652); the other
     /// labels are not in the repository, so they show their index.
     /// </summary>
-    public static string[] cwy = { "Voice", "1", "2", "3" };
+    public static string[] NumberTypeLabels = { "Voice", "1", "2", "3" };
 }
 
 internal static class ConstantTable
 {
     /// <summary>Circle codes and, at the same index, their names; the data is not in the repository.</summary>
-    public static string[] ddd = new string[0], dde = new string[0];
+    public static string[] CircleCodes = new string[0], CircleNames = new string[0];
 }
 
 /// <summary>
 /// One entry of a report: a workbook whose first sheet holds the call table under a header row,
 /// columns in this order: caller, callee, start time, duration (hh:mm:ss), location, call type,
 /// IMEI, circle. An optional second sheet lists numbers with their name and number type (an index
-/// of LookupTable2.cwy).
+/// of LookupTable2.NumberTypeLabels).
 /// </summary>
 internal sealed class ReportSource
 {
     internal const int Caller = 0, Callee = 1, Start = 2, Duration = 3, Location = 4, CallType = 5, Imei = 6, Circle = 7;
 
     /// <summary>Display name: the entry's file name without extension.</summary>
-    public string cra;
+    public string DisplayName;
 
     /// <summary>The call table.</summary>
-    public DataTable csa;
+    public DataTable Calls;
 
     /// <summary>Number to name and type.</summary>
-    public Dictionary<string, ColumnMap> cst = new Dictionary<string, ColumnMap>(StringComparer.Ordinal);
+    public Dictionary<string, ColumnMap> Numbers = new Dictionary<string, ColumnMap>(StringComparer.Ordinal);
 
     public Dictionary<string, ColumnMapAlt> csv = new Dictionary<string, ColumnMapAlt>(StringComparer.Ordinal);
 
     /// <summary>IMEI to the name of the number that used it.</summary>
-    public Dictionary<string, string> csu = new Dictionary<string, string>(StringComparer.Ordinal);
+    public Dictionary<string, string> ImeiNames = new Dictionary<string, string>(StringComparer.Ordinal);
 
     /// <summary>The start-time, caller and callee columns.</summary>
-    public DataColumn cse, csb, csc;
+    public DataColumn StartColumn, CallerColumn, CalleeColumn;
 
     /// <summary>Reads the kind of an entry; false when it can't be read.</summary>
-    public static bool cte(string path, out ReportEntryInfo info)
+    public static bool TryReadInfo(string path, out ReportEntryInfo info)
     {
         info = null;
         try
         {
             string kind = ExcelFile.Load(path).Worksheets[0].Name;
             int number;
-            info = new ReportEntryInfo { cjk = int.TryParse(kind, out number) ? number : 0 };
+            info = new ReportEntryInfo { Kind = int.TryParse(kind, out number) ? number : 0 };
             return true;
         }
         catch (Exception)
@@ -130,7 +130,7 @@ internal sealed class ReportSource
     }
 
     /// <summary>Reads an entry's call table and number list; false when the file or a row can't be read.</summary>
-    public static bool ctg(string path, out ReportSource source, LoadFlags flags, bool showErrors, ReadMode mode)
+    public static bool TryLoad(string path, out ReportSource source, LoadFlags flags, bool showErrors, ReadMode mode)
     {
         source = null;
         try
@@ -151,7 +151,7 @@ internal sealed class ReportSource
                 }
                 table.Rows.Add(values);
             }
-            source = new ReportSource { cra = table.TableName, csa = table, csb = table.Columns[Caller], csc = table.Columns[Callee], cse = table.Columns[Start] };
+            source = new ReportSource { DisplayName = table.TableName, Calls = table, CallerColumn = table.Columns[Caller], CalleeColumn = table.Columns[Callee], StartColumn = table.Columns[Start] };
             if (book.Worksheets.Count > 1)
             {
                 ExcelWorksheet names = book.Worksheets[1];
@@ -159,14 +159,14 @@ internal sealed class ReportSource
                 {
                     string number = Convert.ToString(names.Cells[row, 0].Value);
                     if (number.Length != 0)
-                        source.cst[number] = new ColumnMap { dmu = Convert.ToString(names.Cells[row, 1].Value), dms = Convert.ToInt32(names.Cells[row, 2].Value) };
+                        source.Numbers[number] = new ColumnMap { Name = Convert.ToString(names.Cells[row, 1].Value), NumberType = Convert.ToInt32(names.Cells[row, 2].Value) };
                 }
             }
             foreach (DataRow row in table.Rows)
             {
                 ColumnMap caller;
-                if (source.cst.TryGetValue((string)row[Caller], out caller) && !source.csu.ContainsKey((string)row[Imei]))
-                    source.csu.Add((string)row[Imei], caller.dmu);
+                if (source.Numbers.TryGetValue((string)row[Caller], out caller) && !source.ImeiNames.ContainsKey((string)row[Imei]))
+                    source.ImeiNames.Add((string)row[Imei], caller.Name);
             }
             return true;
         }

@@ -43,7 +43,7 @@ internal static class ReportExporter
         foreach (var pair in calls.OrderByDescending(entry => entry.Value[0]))
         {
             ColumnMap map = Find(maps, pair.Key);
-            table.Rows.Add(pair.Key, circles[pair.Key], map == null ? string.Empty : LookupTable2.cwy[map.dms], pair.Value[0], map == null ? string.Empty : map.dmu, pair.Value[1]);
+            table.Rows.Add(pair.Key, circles[pair.Key], map == null ? string.Empty : LookupTable2.NumberTypeLabels[map.NumberType], pair.Value[0], map == null ? string.Empty : map.Name, pair.Value[1]);
         }
     }
 
@@ -76,7 +76,7 @@ internal static class ReportExporter
         {
             ColumnMap map = Find(maps, pair.Key);
             // A day or more keeps only its time of day, as a clock time reads it.
-            table.Rows.Add(pair.Key, map == null ? string.Empty : map.dmu, map == null ? string.Empty : LookupTable2.cwy[map.dms], pair.Value.ToString(@"hh\:mm\:ss"));
+            table.Rows.Add(pair.Key, map == null ? string.Empty : map.Name, map == null ? string.Empty : LookupTable2.NumberTypeLabels[map.NumberType], pair.Value.ToString(@"hh\:mm\:ss"));
         }
     }
 

@@ -107,11 +107,11 @@ public sealed class JobTests : IDisposable
 	{
 		ReportEntryInfo info;
 		ReportSource source;
-		Assert.True(ReportSource.cte(path, out info));
-		Assert.Equal(7, info.cjk);
-		Assert.True(ReportSource.ctg(path, out source, (LoadFlags)511, false, ReadMode.dmj));
+		Assert.True(ReportSource.TryReadInfo(path, out info));
+		Assert.Equal(7, info.Kind);
+		Assert.True(ReportSource.TryLoad(path, out source, (LoadFlags)511, false, ReadMode.dmj));
 		var list = Ui.Field<RadListControl>(form, "radListControl1");
-		list.Items.Add(new RadListDataItem(source.cra, source));
+		list.Items.Add(new RadListDataItem(source.DisplayName, source));
 		list.SelectedItem = list.Items[0];
 		Ui.Call(form, "SetLoadedState", true);
 		Ui.Field<RadLabelElement>(form, "radLabelElement8").Text = path;

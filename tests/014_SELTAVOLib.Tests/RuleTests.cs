@@ -32,13 +32,13 @@ public sealed class RuleTests : IDisposable
 		ReportFile report;
 		string warning = null;
 		Ui.Answer(Ui.MessageBox(DialogResult.OK, t => warning = t));
-		Assert.False(ReportFile.dme(Path.Combine(folder, "missing.xlsx"), out report, true));
+		Assert.False(ReportFile.TryLoad(Path.Combine(folder, "missing.xlsx"), out report, true));
 		Assert.NotNull(warning);
 
 		ReportEntryInfo info;
-		Assert.False(ReportSource.cte(Path.Combine(folder, "missing.xlsx"), out info));
+		Assert.False(ReportSource.TryReadInfo(Path.Combine(folder, "missing.xlsx"), out info));
 		ReportSource source;
-		Assert.False(ReportSource.ctg(Path.Combine(folder, "missing.xlsx"), out source, (LoadFlags)511, false, ReadMode.dmj));
+		Assert.False(ReportSource.TryLoad(Path.Combine(folder, "missing.xlsx"), out source, (LoadFlags)511, false, ReadMode.dmj));
 	}
 
 	[Fact]
@@ -60,11 +60,11 @@ public sealed class RuleTests : IDisposable
 	{
 		var form = JobTests.Open(Path.Combine(folder, "recent.cfg"));
 		ReportSource source;
-		ReportSource.ctg(JobTests.WriteEntry(folder, "calls.xlsx", "7", JobTests.Calls), out source, (LoadFlags)511, false, ReadMode.dmj);
+		ReportSource.TryLoad(JobTests.WriteEntry(folder, "calls.xlsx", "7", JobTests.Calls), out source, (LoadFlags)511, false, ReadMode.dmj);
 		var list = Ui.Field<RadListControl>(form, "radListControl1");
-		list.Items.Add(new RadListDataItem(source.cra, source));
+		list.Items.Add(new RadListDataItem(source.DisplayName, source));
 		list.SelectedItem = list.Items[0];
-		var hourRows = Enumerable.Range(0, 24).Select(h => source.csa.Rows.Cast<DataRow>().Where(r => ((DateTime)r[source.cse]).Hour == h).ToList()).ToArray();
+		var hourRows = Enumerable.Range(0, 24).Select(h => source.Calls.Rows.Cast<DataRow>().Where(r => ((DateTime)r[source.StartColumn]).Hour == h).ToList()).ToArray();
 		var table = (DataTable)Ui.Call(form, "BuildHourWiseTable", hourRows, Enumerable.Range(0, 24).Select(h => "h" + h).ToArray(), source);
 		// The report's own number has the most calls; its row is taken out as the hour totals.
 		Assert.Equal(new[] { "111", "333", "222" }, table.Rows.Cast<DataRow>().Select(r => r[0]));
