@@ -253,7 +253,7 @@ public sealed partial class CallReportForm : RadRibbonForm
         {
             radGridView1.DataSource = null;
             radGridView1.DataSource = SelectedSource().Calls;
-            GridHelper.cmk(radGridView1);
+            GridHelper.FormatColumns(radGridView1);
             radGridView1.BestFitColumns(BestFitColumnMode.DisplayedCells);
             radChartView.DrillToTop();
             radChartView.Series.Clear();
@@ -576,7 +576,7 @@ public sealed partial class CallReportForm : RadRibbonForm
                 break;
         }
 
-        GridHelper.cmk(radGridView1);
+        GridHelper.FormatColumns(radGridView1);
         radGridView1.BestFitColumns(BestFitColumnMode.DisplayedCells);
         radChartView.Title = mclckedButton == radDropDownButtonChartDrillDown.DefaultItem ? radDropDownButtonChartDrillDown.Items[0].Text : mclckedButton.Text;
     }
@@ -646,11 +646,11 @@ public sealed partial class CallReportForm : RadRibbonForm
                 {
                     ReportSource source = SelectedSource();
                     DataTable tableTopData;
-                    ReportExporter.dnw(TableHelper.cnc(source.Calls), new Dictionary<string, ColumnMap>[] { source.Numbers }, true, out tableTopData);
+                    ReportExporter.CountByNumber(TableHelper.GetRows(source.Calls), new Dictionary<string, ColumnMap>[] { source.Numbers }, true, out tableTopData);
                     // CopyToDataTable throws InvalidOperationException when no row has "Voice" in
                     // column 2.
-                    tableTopData = TableHelper.cnc(tableTopData).Where(row => (string)row[2] == "Voice").CopyToDataTable();
-                    ColumnHelper.cge(tableTopData.Columns, tableTopData.Columns["Count"].Ordinal, 4);
+                    tableTopData = TableHelper.GetRows(tableTopData).Where(row => (string)row[2] == "Voice").CopyToDataTable();
+                    ColumnHelper.MarkHidden(tableTopData.Columns, tableTopData.Columns["Count"].Ordinal, 4);
                     radGridView1.DataSource = null;
                     radGridView1.DataSource = tableTopData;
                     ConfigureAreaAsPieSeries();
@@ -971,9 +971,9 @@ public sealed partial class CallReportForm : RadRibbonForm
 
         BarSeries barDD = new BarSeries();
         barDD.Palette = new PaletteEntry(Color.Orange, Color.Black);
-        foreach (KeyCount<string, int> item in counts.OrderByDescending(count => count.cmq()))
+        foreach (KeyCount<string, int> item in counts.OrderByDescending(count => count.GetCount()))
         {
-            barDD.DataPoints.Add(new CategoricalDataPoint(item.cmq(), item.cmp()));
+            barDD.DataPoints.Add(new CategoricalDataPoint(item.GetCount(), item.GetKey()));
         }
         return barDD;
     }
@@ -1158,7 +1158,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         ReportSource source = SelectedSource();
         DataTable tablePrepared;
-        ReportExporter.dnw(TableHelper.cnc(source.Calls), new Dictionary<string, ColumnMap>[] { source.Numbers }, true, out tablePrepared);
+        ReportExporter.CountByNumber(TableHelper.GetRows(source.Calls), new Dictionary<string, ColumnMap>[] { source.Numbers }, true, out tablePrepared);
         // The first row of the prepared table is dropped before charting. The location and IMEI
         // fills keep theirs.
         tablePrepared.Rows.RemoveAt(0);
@@ -1170,7 +1170,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         ReportSource source = SelectedSource();
         DataTable tablePrepared;
-        ReportExporter.dnx(TableHelper.cnc(source.Calls), new Dictionary<string, ColumnMapAlt>[] { source.csv }, out tablePrepared);
+        ReportExporter.CountByLocation(TableHelper.GetRows(source.Calls), new Dictionary<string, ColumnMapAlt>[] { source.csv }, out tablePrepared);
         tooltipFormatter = CategoryTooltip;
         ShowTableInSeries(tablePrepared, series, StringResources.cgt(1080885112), StringResources.cgt(1080885170));
     }
@@ -1179,7 +1179,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         ReportSource source = SelectedSource();
         DataTable tablePrepared;
-        ReportExporter.dny(TableHelper.cnc(source.Calls), new Dictionary<string, ColumnMap>[] { source.Numbers }, out tablePrepared);
+        ReportExporter.TotalDurationByNumber(TableHelper.GetRows(source.Calls), new Dictionary<string, ColumnMap>[] { source.Numbers }, out tablePrepared);
         // The first row is dropped here too, as in FillMaxCallSeries.
         tablePrepared.Rows.RemoveAt(0);
         tooltipFormatter = DurationTooltip;
@@ -1190,7 +1190,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         ReportSource source = SelectedSource();
         DataTable tablePrepared;
-        ReportExporter.dnz(TableHelper.cnc(source.Calls), new Dictionary<string, string>[] { source.ImeiNames }, out tablePrepared);
+        ReportExporter.CountByImei(TableHelper.GetRows(source.Calls), new Dictionary<string, string>[] { source.ImeiNames }, out tablePrepared);
         tooltipFormatter = ImeiTooltip;
         ShowTableInSeries(tablePrepared, series, StringResources.cgt(1080877069), StringResources.cgt(1080885170));
     }
@@ -1203,7 +1203,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         radGridView1.DataSource = null;
         radGridView1.DataSource = table;
-        GridHelper.cmk(radGridView1);
+        GridHelper.FormatColumns(radGridView1);
         categoryColumn = category;
         valueColumn = value;
         barAxisAndSeriesLegend(series);
@@ -1372,7 +1372,7 @@ public sealed partial class CallReportForm : RadRibbonForm
 
     private void ConfigureAreaAsPieSeries()
     {
-        GridHelper.cmk(radGridView1);
+        GridHelper.FormatColumns(radGridView1);
         radGridView1.BestFitColumns(BestFitColumnMode.DisplayedCells);
         radChartView.Series.Clear();
         radChartView.AreaType = ChartAreaType.Pie;
@@ -1489,7 +1489,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         ReportSource source = SelectedSource();
         DataTable tablePrepared;
-        ReportExporter.dnw(TableHelper.cnc(source.Calls), new Dictionary<string, ColumnMap>[] { source.Numbers }, true, out tablePrepared);
+        ReportExporter.CountByNumber(TableHelper.GetRows(source.Calls), new Dictionary<string, ColumnMap>[] { source.Numbers }, true, out tablePrepared);
         radGridView1.DataSource = null;
         radGridView1.DataSource = tablePrepared;
         ConfigureAreaAsPieSeries();
@@ -1499,11 +1499,11 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         ReportSource source = SelectedSource();
         DataTable tableTop10;
-        ReportExporter.dnw(TableHelper.cnc(source.Calls), new Dictionary<string, ColumnMap>[] { source.Numbers }, true, out tableTop10);
+        ReportExporter.CountByNumber(TableHelper.GetRows(source.Calls), new Dictionary<string, ColumnMap>[] { source.Numbers }, true, out tableTop10);
         // Keeps only "Voice" rows, skips the first of them and takes the next ten. An empty result
         // makes CopyToDataTable throw InvalidOperationException.
-        tableTop10 = TableHelper.cnc(tableTop10).Where(row => (string)row[2] == "Voice").Skip(1).Take(10).CopyToDataTable();
-        ColumnHelper.cge(tableTop10.Columns, tableTop10.Columns["Count"].Ordinal, 4);
+        tableTop10 = TableHelper.GetRows(tableTop10).Where(row => (string)row[2] == "Voice").Skip(1).Take(10).CopyToDataTable();
+        ColumnHelper.MarkHidden(tableTop10.Columns, tableTop10.Columns["Count"].Ordinal, 4);
         radGridView1.DataSource = null;
         radGridView1.DataSource = tableTop10;
         ConfigureAreaAsPieSeries();
@@ -1513,7 +1513,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         ReportSource source = SelectedSource();
         DataTable tableFrequency;
-        ReportExporter.dnx(TableHelper.cnc(source.Calls), new Dictionary<string, ColumnMapAlt>[] { source.csv }, out tableFrequency);
+        ReportExporter.CountByLocation(TableHelper.GetRows(source.Calls), new Dictionary<string, ColumnMapAlt>[] { source.csv }, out tableFrequency);
         // Skips the first row of the frequency table and keeps at most the next ten.
         // CopyToDataTable throws if nothing is left.
         IEnumerable<DataRow> top10Data = tableFrequency.AsEnumerable().Skip(1).Take(10);
@@ -1527,10 +1527,10 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         ReportSource source = SelectedSource();
         DataTable topData;
-        ReportExporter.dny(TableHelper.cnc(source.Calls), new Dictionary<string, ColumnMap>[] { source.Numbers }, out topData);
+        ReportExporter.TotalDurationByNumber(TableHelper.GetRows(source.Calls), new Dictionary<string, ColumnMap>[] { source.Numbers }, out topData);
         // Skips the first row and keeps at most the next ten. CopyToDataTable throws if nothing is
         // left.
-        IEnumerable<DataRow> top10Data = TableHelper.cnc(topData).Skip(1).Take(10);
+        IEnumerable<DataRow> top10Data = TableHelper.GetRows(topData).Skip(1).Take(10);
 
         radGridView1.DataSource = null;
         radGridView1.DataSource = top10Data.CopyToDataTable();
@@ -1573,10 +1573,10 @@ public sealed partial class CallReportForm : RadRibbonForm
 
         DataTable gridTable;
         GridHelper.cwl(radGridView1, out gridTable, true);
-        TableHelper.cms(gridTable, StringResources.cgt(1080876850));
+        TableHelper.SetSheetName(gridTable, StringResources.cgt(1080876850));
         using (gridTable)
         {
-            ExcelExporter.ExportTables(new DataTable[] { gridTable }, (ExportFormat)5, string.Format(StringResources.cgt(1080865981), currentlyExpandedChart, radChartView.Title, DateFormatter.bwt(DateTime.Now)), true, true, workbook);
+            ExcelExporter.ExportTables(new DataTable[] { gridTable }, (ExportFormat)5, string.Format(StringResources.cgt(1080865981), currentlyExpandedChart, radChartView.Title, DateFormatter.FileNameStamp(DateTime.Now)), true, true, workbook);
         }
     }
 

@@ -10,10 +10,10 @@ using Telerik.WinControls.UI;
 internal static partial class GridHelper
 {
     /// <summary>
-    /// Hides the columns ColumnHelper.cge marked, shows date columns as date and time and centres
+    /// Hides the columns ColumnHelper.MarkHidden marked, shows date columns as date and time and centres
     /// every column that is not text. Only a grid bound to a DataTable is changed.
     /// </summary>
-    public static void cmk(RadGridView grid)
+    public static void FormatColumns(RadGridView grid)
     {
         DataTable table = grid.DataSource as DataTable;
         if (table == null)

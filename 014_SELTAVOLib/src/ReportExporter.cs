@@ -13,7 +13,7 @@ internal static class ReportExporter
     /// Per number: number, circle, number type, calls, name and outgoing calls ("Count"). Circle is
     /// the first one seen with the number; name and type come from the maps (empty when unknown).
     /// </summary>
-    public static void dnw(IEnumerable<DataRow> rows, Dictionary<string, ColumnMap>[] maps, bool bothParties, out DataTable table)
+    public static void CountByNumber(IEnumerable<DataRow> rows, Dictionary<string, ColumnMap>[] maps, bool bothParties, out DataTable table)
     {
         var calls = new Dictionary<string, int[]>(StringComparer.Ordinal);
         var circles = new Dictionary<string, string>(StringComparer.Ordinal);
@@ -48,13 +48,13 @@ internal static class ReportExporter
     }
 
     /// <summary>Per location: location and calls.</summary>
-    public static void dnx(IEnumerable<DataRow> rows, Dictionary<string, ColumnMapAlt>[] maps, out DataTable table)
+    public static void CountByLocation(IEnumerable<DataRow> rows, Dictionary<string, ColumnMapAlt>[] maps, out DataTable table)
     {
         table = Counts(rows, ReportSource.Location, StringResources.cgt(1080885112));
     }
 
     /// <summary>Per number: number, name, number type and the total call duration as hh:mm:ss.</summary>
-    public static void dny(IEnumerable<DataRow> rows, Dictionary<string, ColumnMap>[] maps, out DataTable table)
+    public static void TotalDurationByNumber(IEnumerable<DataRow> rows, Dictionary<string, ColumnMap>[] maps, out DataTable table)
     {
         var totals = new Dictionary<string, TimeSpan>(StringComparer.Ordinal);
         foreach (DataRow row in rows)
@@ -81,7 +81,7 @@ internal static class ReportExporter
     }
 
     /// <summary>Per IMEI: IMEI, calls and the name of its user from the maps.</summary>
-    public static void dnz(IEnumerable<DataRow> rows, Dictionary<string, string>[] maps, out DataTable table)
+    public static void CountByImei(IEnumerable<DataRow> rows, Dictionary<string, string>[] maps, out DataTable table)
     {
         table = Counts(rows, ReportSource.Imei, StringResources.cgt(1080877069));
         table.Columns.Add(StringResources.cgt(1080875797));

@@ -5,13 +5,13 @@ using GemBox.Spreadsheet;
 
 internal static class TableHelper
 {
-    public static IEnumerable<DataRow> cnc(DataTable table)
+    public static IEnumerable<DataRow> GetRows(DataTable table)
     {
         return table.AsEnumerable();
     }
 
     /// <summary>Names the sheet the table is exported to.</summary>
-    public static void cms(DataTable table, string name)
+    public static void SetSheetName(DataTable table, string name)
     {
         table.ExtendedProperties[KnwnExternalExcelProps.sheetName] = name;
     }
@@ -22,7 +22,7 @@ internal static class ColumnHelper
     internal const string HiddenKey = "Hidden";
 
     /// <summary>Marks count columns from start (as many as there are) to be hidden in the grid.</summary>
-    public static void cge(DataColumnCollection columns, int start, int count)
+    public static void MarkHidden(DataColumnCollection columns, int start, int count)
     {
         for (int i = start; i < start + count && i < columns.Count; i++)
             columns[i].ExtendedProperties[HiddenKey] = true;
@@ -85,7 +85,7 @@ internal static class Utilities
 internal static class DateFormatter
 {
     /// <summary>A time stamp usable in a file name.</summary>
-    public static string bwt(DateTime time)
+    public static string FileNameStamp(DateTime time)
     {
         return time.ToString("yyyyMMdd_HHmmss");
     }
@@ -103,12 +103,12 @@ internal sealed class KeyCount<TKey, TCount>
         this.count = count;
     }
 
-    public TCount cmq()
+    public TCount GetCount()
     {
         return count;
     }
 
-    public TKey cmp()
+    public TKey GetKey()
     {
         return key;
     }
