@@ -35,7 +35,7 @@ internal sealed class ActionBinder
     }
 
     /// <summary>Subscribes to the choice of a file.</summary>
-    public void deo(EventHandler<ItemSelectedArgs> handler)
+    public void AddSelectedHandler(EventHandler<ItemSelectedArgs> handler)
     {
         selected += handler;
     }
@@ -136,11 +136,11 @@ internal sealed class ActionBinder
 internal sealed class ItemSelectedArgs : EventArgs
 {
     /// <summary>The chosen path.</summary>
-    public readonly string dkf;
+    public readonly string Path;
 
     public ItemSelectedArgs(string path)
     {
-        dkf = path;
+        Path = path;
     }
 }
 

@@ -108,9 +108,9 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         RibbonBarExtensions.ApplyCompactLayout(this.RibbonBar);
 
-        DialogHelper.czz(StringResources.cgt(1080865194));
-        DialogHelper.dad();
-        DialogHelper.dae(this);
+        DialogHelper.SetCaption(StringResources.cgt(1080865194));
+        DialogHelper.ClearOwner();
+        DialogHelper.SetOwner(this);
 
         // A failed check closes the form before any control is wired.
         if (!LicenseCheck.dfu())
@@ -124,7 +124,7 @@ public sealed partial class CallReportForm : RadRibbonForm
         GridHelper.cwg(radGridView1, gridOptions);
         //intialize filebutton
         ActionBinder mFileButtonController = new ActionBinder(this, btnFile, DataFilePath.DataFilePath2, "xlsx", 10);
-        mFileButtonController.deo(new EventHandler<ItemSelectedArgs>(mFileFound));
+        mFileButtonController.AddSelectedHandler(new EventHandler<ItemSelectedArgs>(mFileFound));
         btnOpenNumberDetails.Click += new EventHandler(OpenFilePath_Click);
         InitializeAutoFromChartButtons();
 
@@ -165,7 +165,7 @@ public sealed partial class CallReportForm : RadRibbonForm
 
     private void mFileFound(object sender, ItemSelectedArgs e)
     {
-        LoadReportFile(e.dkf);
+        LoadReportFile(e.Path);
     }
 
     private void LoadReportFile(string path)
@@ -177,7 +177,7 @@ public sealed partial class CallReportForm : RadRibbonForm
         }
         if (reportFile.EntryNames.Count == 0)
         {
-            DialogHelper.daa(StringResources.cgt(1080865240));
+            DialogHelper.ShowWarning(StringResources.cgt(1080865240));
             return;
         }
 
@@ -205,7 +205,7 @@ public sealed partial class CallReportForm : RadRibbonForm
         // Reached when every entry in the file was skipped.
         if (radListControl1.Items.Count == 0)
         {
-            DialogHelper.daa(StringResources.cgt(1080865027));
+            DialogHelper.ShowWarning(StringResources.cgt(1080865027));
             return;
         }
 
@@ -215,7 +215,7 @@ public sealed partial class CallReportForm : RadRibbonForm
         SetLoadedState(true);
         radLabelElement8.Text = path;
         lblFileCount.Text = radListControl1.Items.Count.ToString();
-        DialogHelper.dab(StringResources.cgt(1080865096));
+        DialogHelper.ShowInfo(StringResources.cgt(1080865096));
     }
 
     private void CloseReports_Click(object sender, EventArgs e)
@@ -271,7 +271,7 @@ public sealed partial class CallReportForm : RadRibbonForm
         // refused and removed.
         if (radGridView1.ChildRows.Count == 0)
         {
-            DialogHelper.daa(StringResources.cgt(1080865128));
+            DialogHelper.ShowWarning(StringResources.cgt(1080865128));
             radGridView1.FilterDescriptors.Clear();
             return;
         }

@@ -10,31 +10,31 @@ internal static class DialogHelper
     private static Form owner;
 
     /// <summary>Sets the caption of the messages.</summary>
-    public static void czz(string title)
+    public static void SetCaption(string title)
     {
         caption = title;
     }
 
     /// <summary>Forgets the window the messages belong to.</summary>
-    public static void dad()
+    public static void ClearOwner()
     {
         owner = null;
     }
 
     /// <summary>The window the messages open over.</summary>
-    public static void dae(Form form)
+    public static void SetOwner(Form form)
     {
         owner = form;
     }
 
     /// <summary>A warning.</summary>
-    public static void daa(string message)
+    public static void ShowWarning(string message)
     {
         Show(message, RadMessageIcon.Exclamation);
     }
 
     /// <summary>An information.</summary>
-    public static void dab(string message)
+    public static void ShowInfo(string message)
     {
         Show(message, RadMessageIcon.Info);
     }

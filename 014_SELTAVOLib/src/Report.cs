@@ -28,7 +28,7 @@ internal sealed class ReportFile
         catch (Exception ex)
         {
             if (showErrors)
-                DialogHelper.daa(ex.Message);
+                DialogHelper.ShowWarning(ex.Message);
             return false;
         }
         file = new ReportFile { Folder = Path.GetDirectoryName(Path.GetFullPath(path)) };
@@ -173,7 +173,7 @@ internal sealed class ReportSource
         catch (Exception ex)
         {
             if (showErrors)
-                DialogHelper.daa(ex.Message);
+                DialogHelper.ShowWarning(ex.Message);
             return false;
         }
     }

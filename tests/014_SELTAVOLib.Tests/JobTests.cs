@@ -52,11 +52,11 @@ public sealed class JobTests : IDisposable
 		form.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "CallReportForm_Load");
 		form.Show();
 		RibbonBarExtensions.ApplyCompactLayout(form.RibbonBar);
-		DialogHelper.czz("1080865194");
-		DialogHelper.dad();
-		DialogHelper.dae(form);
+		DialogHelper.SetCaption("1080865194");
+		DialogHelper.ClearOwner();
+		DialogHelper.SetOwner(form);
 		GridHelper.cwg(Ui.Field<RadGridView>(form, "radGridView1"), new GridOptions { djn = false });
-		new ActionBinder(form, Ui.Field<RadSplitButtonElement>(form, "btnFile"), recentFiles, "xlsx", 10).deo((s, e) => Ui.Call(form, "mFileFound", s, e));
+		new ActionBinder(form, Ui.Field<RadSplitButtonElement>(form, "btnFile"), recentFiles, "xlsx", 10).AddSelectedHandler((s, e) => Ui.Call(form, "mFileFound", s, e));
 		Ui.Field<RadButtonElement>(form, "btnOpenNumberDetails").Click += (s, e) => Ui.Call(form, "OpenFilePath_Click", s, e);
 		Ui.Call(form, "InitializeAutoFromChartButtons");
 		var chart = Ui.Field<RadChartView>(form, "radChartView");
