@@ -21,7 +21,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     /// </summary>
     private RadMenuItem mclckedButton;
     /// <summary>
-    /// Visible rows grouped by year*100+month, built by HoursBarsColumn and read by
+    /// Visible rows grouped by year*100+month, built by MonthBarsColumn and read by
     /// MonthDaysColumn.
     /// </summary>
     private Dictionary<int, GridViewRowInfo[]> selectionDictionary;
@@ -285,7 +285,7 @@ public sealed partial class CallReportForm : RadRibbonForm
                 radChartView.DrillToTop();
                 if (mclickedPieButton == ChartReport.CallChartDrillDown)
                 {
-                    SetChartViewDrillDownGraph(radChartView.View, HoursBarsColumn(), "Time");
+                    SetChartViewDrillDownGraph(radChartView.View, MonthBarsColumn(), "Time");
                 }
                 else
                 {
@@ -563,7 +563,7 @@ public sealed partial class CallReportForm : RadRibbonForm
                 drillHandler = RadChartViewNumberDDDrilldown;
                 radGridView1.DataSource = null;
                 radGridView1.DataSource = SelectedSource().Calls;
-                SetChartViewDrillDownGraph(radChartView.View, HoursBarsColumn(), "Time");
+                SetChartViewDrillDownGraph(radChartView.View, MonthBarsColumn(), "Time");
                 break;
             case ChartReport.HourWiseCallsDrillDown:
                 drillHandler = HourWiseDrilldown;
@@ -893,10 +893,10 @@ public sealed partial class CallReportForm : RadRibbonForm
         }
     }
 
-    private BarSeries HoursBarsColumn()
+    private BarSeries MonthBarsColumn()
     {
         selectionDictionary = radGridView1.ChildRows.AsEnumerable()
-            .GroupBy(new Func<GridViewRowInfo, int>(DelegateCache.Shared.GetDayKey))
+            .GroupBy(new Func<GridViewRowInfo, int>(DelegateCache.Shared.GetMonthKey))
             .ToDictionary(grp => grp.Key, grp => grp.ToArray());
 
         BarSeries barDD = new BarSeries();
@@ -910,7 +910,7 @@ public sealed partial class CallReportForm : RadRibbonForm
         while (g <= last)
         {
             GridViewRowInfo[] dataRows;
-            barDD.DataPoints.Add(new CategoricalDataPoint(selectionDictionary.TryGetValue(g, out dataRows) ? dataRows.Length : 0, GenDayHrWrit(g)));
+            barDD.DataPoints.Add(new CategoricalDataPoint(selectionDictionary.TryGetValue(g, out dataRows) ? dataRows.Length : 0, MonthLabel(g)));
             g++;
             // Keys are year*100+month, so after month 12 the counter jumps to January of the next
             // year. For example 202412 steps to 202413, and 202413+88 = 202501. Months inside the
@@ -921,28 +921,28 @@ public sealed partial class CallReportForm : RadRibbonForm
         return barDD;
     }
 
-    private string GenDayHrWrit(int value)
+    private string MonthLabel(int value)
     {
         // value%100 picks a label from TIME_BUCKETS and value/100 is the year. For example 202403
         // gives TIME_BUCKETS[3] followed by " 2024".
         return TIME_BUCKETS[value % 100] + " " + (value / 100);
     }
 
-    private int UnGenDayValues(string value)
+    private int ParseMonthLabel(string value)
     {
         string[] singlew = value.Split(' ');
-        // This inverts GenDayHrWrit. The first word is looked up in TIME_BUCKETS and the second
+        // This inverts MonthLabel. The first word is looked up in TIME_BUCKETS and the second
         // word must be the year.
         return (int.Parse(singlew[1]) * 100) + Array.IndexOf(TIME_BUCKETS, singlew[0]);
     }
 
     private BarSeries MonthDaysColumn(object category)
     {
-        int key = UnGenDayValues((string)category);
-        // Reads the groups built by HoursBarsColumn. The category must come from that same
+        int key = ParseMonthLabel((string)category);
+        // Reads the groups built by MonthBarsColumn. The category must come from that same
         // top-level chart, or the lookup throws KeyNotFoundException.
         monthDictionary = selectionDictionary[key].AsEnumerable()
-            .GroupBy(new Func<GridViewRowInfo, int>(DelegateCache.Shared.GetMonthKey))
+            .GroupBy(new Func<GridViewRowInfo, int>(DelegateCache.Shared.GetDayKey))
             .ToDictionary(grp => grp.Key, grp => grp.ToArray());
 
         BarSeries barDD = new BarSeries();
@@ -1431,8 +1431,8 @@ public sealed partial class CallReportForm : RadRibbonForm
     private void FillSeriesData(ChartSeries series, int column)
     {
         CircleGroupState state = new CircleGroupState();
-        // The column index passed in reaches GetCircleKey and GetCellText through topCount.
-        state.topCount = column;
+        // The column index passed in reaches GetCircleKey and GetCellText through columnIndex.
+        state.columnIndex = column;
 
         if (mclickedPieButton == ChartReport.CircleWisePie || mclickedPieButton == ChartReport.CircleWiseDonut)
         {
@@ -2094,13 +2094,13 @@ public sealed partial class CallReportForm : RadRibbonForm
         public static readonly DelegateCache Shared = new DelegateCache();
 
         /// <summary>year*100+month of the row's call time, its first DateTime cell.</summary>
-        internal int GetDayKey(GridViewRowInfo row)
+        internal int GetMonthKey(GridViewRowInfo row)
         {
             DateTime time = CallTime(row);
             return time.Year * 100 + time.Month;
         }
 
-        internal int GetMonthKey(GridViewRowInfo row)
+        internal int GetDayKey(GridViewRowInfo row)
         {
             return CallTime(row).Day;
         }
@@ -2125,9 +2125,9 @@ public sealed partial class CallReportForm : RadRibbonForm
 
     private sealed partial class CircleGroupState
     {
-        public int topCount;
+        public int columnIndex;
 
-        /// <summary>The circle code, the text of cell topCount.</summary>
+        /// <summary>The circle code, the text of cell columnIndex.</summary>
         internal string GetCircleKey(GridViewRowInfo row)
         {
             return GetCellText(row);
@@ -2135,7 +2135,7 @@ public sealed partial class CallReportForm : RadRibbonForm
 
         internal string GetCellText(GridViewRowInfo row)
         {
-            return Convert.ToString(row.Cells[topCount].Value);
+            return Convert.ToString(row.Cells[columnIndex].Value);
         }
     }
 }
