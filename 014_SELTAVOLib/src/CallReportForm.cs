@@ -798,14 +798,14 @@ public sealed partial class CallReportForm : RadRibbonForm
         view.Pan(0, 0);
         view.Zoom(1, 1);
         series.ShowLabels = true;
-        (series as CartesianSeries).LegendTitle = "";
+        series.LegendTitle = "";
         view.Series.Add(series);
-        LinearAxis verticalAxis = ((CartesianSeries)series).VerticalAxis as LinearAxis;
+        LinearAxis verticalAxis = series.VerticalAxis as LinearAxis;
         // Keeps the call-count axis from placing ticks between whole numbers.
         if (verticalAxis.MajorStep < 1) verticalAxis.MajorStep = 1;
 
         // Horizontal Axis
-        ((CartesianSeries)series).HorizontalAxis.Title = category;
+        series.HorizontalAxis.Title = category;
         // Only the exact string "Date" matches. Callers passing " Date", " Minutes" or "Time" take
         // the else branch with unrotated labels.
         if (category == "Date")
@@ -814,15 +814,15 @@ public sealed partial class CallReportForm : RadRibbonForm
             // while 9 points give 0 and a zoom of 1.
             double NumberOfBarsShouldBeRG = series.DataPoints.Count / 10;
             view.Zoom(NumberOfBarsShouldBeRG > 1 ? NumberOfBarsShouldBeRG : 1, 1);
-            ((CartesianSeries)series).HorizontalAxis.LabelFitMode = Telerik.Charting.AxisLabelFitMode.Rotate;
-            ((CartesianSeries)series).HorizontalAxis.LabelRotationAngle = 300;
+            series.HorizontalAxis.LabelFitMode = Telerik.Charting.AxisLabelFitMode.Rotate;
+            series.HorizontalAxis.LabelRotationAngle = 300;
         }
         else
         {
-            ((CartesianSeries)series).HorizontalAxis.LabelFitMode = Telerik.Charting.AxisLabelFitMode.None;
+            series.HorizontalAxis.LabelFitMode = Telerik.Charting.AxisLabelFitMode.None;
         }
         // Vertical Axis
-        ((CartesianSeries)series).VerticalAxis.Title = "Calls";
+        series.VerticalAxis.Title = "Calls";
         double NumberOfBarsShouldBe =
             Math.Max(radGridView1.ChildRows.Count / 10d, 1);
 
