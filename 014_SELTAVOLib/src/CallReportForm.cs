@@ -1576,7 +1576,7 @@ public sealed partial class CallReportForm : RadRibbonForm
         TableHelper.SetSheetName(gridTable, StringResources.cgt(1080876850));
         using (gridTable)
         {
-            ExcelExporter.ExportTables(new DataTable[] { gridTable }, (ExportFormat)5, string.Format(StringResources.cgt(1080865981), currentlyExpandedChart, radChartView.Title, DateFormatter.FileNameStamp(DateTime.Now)), true, true, workbook);
+            ExcelExporter.ExportTables(new DataTable[] { gridTable }, ExportFormat.XLSX, string.Format(StringResources.cgt(1080865981), currentlyExpandedChart, radChartView.Title, DateFormatter.FileNameStamp(DateTime.Now)), true, true, workbook);
         }
     }
 
