@@ -73,7 +73,7 @@ public sealed class AreaSelectionForm : RadForm
 
     private void AreaSelectionForm_Load(object sender, EventArgs e)
     {
-        MapInitializer.coj(_gMapControl, _selectionOverlay, true);
+        MapInitializer.PrepareMap(_gMapControl, _selectionOverlay, true);
     }
 
     private void _copyButton_Click(object sender, EventArgs e)
@@ -127,11 +127,11 @@ public sealed class AreaSelectionForm : RadForm
         // Save.
         _acreageRadTextBox.Text = GetAcreage(selection).ToString(StringTable.dam(203538399));
 
-        GMarkerGoogle topLeftMarker = new(topLeftPoint, MarkerIconProvider.cfr()) { ToolTipText = string.Format(StringTable.dam(203536504), topLeftPoint.Lat, topLeftPoint.Lng) };
+        GMarkerGoogle topLeftMarker = new(topLeftPoint, MarkerIconProvider.GetTopLeftIcon()) { ToolTipText = string.Format(StringTable.dam(203536504), topLeftPoint.Lat, topLeftPoint.Lng) };
         topLeftMarker.ToolTipMode = MarkerTooltipMode.OnMouseOver;
         _selectionOverlay.Markers.Add(topLeftMarker);
 
-        GMarkerGoogle bottomRightMarker = new(bottomRightPoint, MarkerIconProvider.cfs()) { ToolTipText = string.Format(StringTable.dam(203536504), bottomRightPoint.Lat, bottomRightPoint.Lng) };
+        GMarkerGoogle bottomRightMarker = new(bottomRightPoint, MarkerIconProvider.GetBottomRightIcon()) { ToolTipText = string.Format(StringTable.dam(203536504), bottomRightPoint.Lat, bottomRightPoint.Lng) };
         bottomRightMarker.ToolTipMode = MarkerTooltipMode.OnMouseOver;
         _selectionOverlay.Markers.Add(bottomRightMarker);
     }

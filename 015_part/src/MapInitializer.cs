@@ -22,7 +22,7 @@ internal static class MapInitializer
 
     public static void AddMapControlToPanel(GMapControl map, GMapOverlay overlay, bool flag) => Initialize(map, overlay, flag);
 
-    public static void coj(GMapControl map, GMapOverlay overlay, bool flag) => Initialize(map, overlay, flag);
+    public static void PrepareMap(GMapControl map, GMapOverlay overlay, bool flag) => Initialize(map, overlay, flag);
 
     public static void SetPropertiesAndControls(GMapControl map, GMapOverlay overlay, bool flag) => Initialize(map, overlay, flag);
 

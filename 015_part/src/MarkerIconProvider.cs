@@ -13,10 +13,10 @@ internal static class MarkerIconProvider
     public static Bitmap GetEndIcon() => Dot(Color.Red);
 
     /// <summary>The top-left corner of a selected area.</summary>
-    public static Bitmap cfr() => Dot(Color.DodgerBlue);
+    public static Bitmap GetTopLeftIcon() => Dot(Color.DodgerBlue);
 
     /// <summary>The bottom-right corner of a selected area.</summary>
-    public static Bitmap cfs() => Dot(Color.Orange);
+    public static Bitmap GetBottomRightIcon() => Dot(Color.Orange);
 
     private static Bitmap Dot(Color color)
     {
