@@ -40,7 +40,7 @@ public sealed class MarkerMapForm : RadForm
     private RadTextBox InputTextBox;
     private RadButton PlotBtn;
     private RadButton GetDataFromDBBtn;
-    private RadButton Run2GoogleMapBtn;
+    private RadButton ClearBtn;
 
     public MarkerMapForm()
     {
@@ -206,7 +206,7 @@ public sealed class MarkerMapForm : RadForm
         this.InputTextBox.Text = string.Empty;
         this.overlay.Markers.Clear();
         this.TOExportBtn.Enabled = false;
-        this.Run2GoogleMapBtn.Enabled = false;
+        this.ClearBtn.Enabled = false;
     }
 
     private void ExportBtn_Click(object sender, EventArgs e)
@@ -281,7 +281,7 @@ public sealed class MarkerMapForm : RadForm
     {
         this.mainSplitContainer = new RadSplitContainer();
         this.inputSplitPanel = new SplitPanel();
-        this.Run2GoogleMapBtn = new RadButton();
+        this.ClearBtn = new RadButton();
         this.GetDataFromDBBtn = new RadButton();
         this.PlotBtn = new RadButton();
         this.InputTextBox = new RadTextBox();
@@ -296,7 +296,7 @@ public sealed class MarkerMapForm : RadForm
         this.mainSplitContainer.SuspendLayout();
         ((ISupportInitialize)this.inputSplitPanel).BeginInit();
         this.inputSplitPanel.SuspendLayout();
-        ((ISupportInitialize)this.Run2GoogleMapBtn).BeginInit();
+        ((ISupportInitialize)this.ClearBtn).BeginInit();
         ((ISupportInitialize)this.GetDataFromDBBtn).BeginInit();
         ((ISupportInitialize)this.PlotBtn).BeginInit();
         ((ISupportInitialize)this.InputTextBox).BeginInit();
@@ -328,7 +328,7 @@ public sealed class MarkerMapForm : RadForm
         // 
         // inputSplitPanel
         // 
-        this.inputSplitPanel.Controls.Add(this.Run2GoogleMapBtn);
+        this.inputSplitPanel.Controls.Add(this.ClearBtn);
         this.inputSplitPanel.Controls.Add(this.GetDataFromDBBtn);
         this.inputSplitPanel.Controls.Add(this.PlotBtn);
         this.inputSplitPanel.Controls.Add(this.InputTextBox);
@@ -347,16 +347,16 @@ public sealed class MarkerMapForm : RadForm
         this.inputSplitPanel.TabStop = false;
         this.inputSplitPanel.Text = StringTable.Get(203542665);
         // 
-        // Run2GoogleMapBtn
+        // ClearBtn
         // 
-        this.Run2GoogleMapBtn.Anchor = AnchorStyles.Bottom;
-        this.Run2GoogleMapBtn.Enabled = false;
-        this.Run2GoogleMapBtn.Location = new Point(49, 613);
-        this.Run2GoogleMapBtn.Name = StringTable.Get(203539597);
-        this.Run2GoogleMapBtn.Size = new Size(82, 24);
-        this.Run2GoogleMapBtn.TabIndex = 3;
-        this.Run2GoogleMapBtn.Text = StringTable.Get(203534873);
-        this.Run2GoogleMapBtn.Click += new EventHandler(this.ClearBtn_Click);
+        this.ClearBtn.Anchor = AnchorStyles.Bottom;
+        this.ClearBtn.Enabled = false;
+        this.ClearBtn.Location = new Point(49, 613);
+        this.ClearBtn.Name = StringTable.Get(203539597);
+        this.ClearBtn.Size = new Size(82, 24);
+        this.ClearBtn.TabIndex = 3;
+        this.ClearBtn.Text = StringTable.Get(203534873);
+        this.ClearBtn.Click += new EventHandler(this.ClearBtn_Click);
         // 
         // GetDataFromDBBtn
         // 
@@ -393,7 +393,7 @@ public sealed class MarkerMapForm : RadForm
         this.InputTextBox.TabIndex = 0;
         this.InputTextBox.TextChanged += (sender, e) =>
         {
-            this.PlotBtn.Enabled = this.Run2GoogleMapBtn.Enabled = !string.IsNullOrEmpty(this.InputTextBox.Text);
+            this.PlotBtn.Enabled = this.ClearBtn.Enabled = !string.IsNullOrEmpty(this.InputTextBox.Text);
         };
         // 
         // mapAreaSplitPanel
@@ -526,7 +526,7 @@ public sealed class MarkerMapForm : RadForm
         this.mainSplitContainer.ResumeLayout(false);
         ((ISupportInitialize)this.inputSplitPanel).EndInit();
         this.inputSplitPanel.ResumeLayout(false);
-        ((ISupportInitialize)this.Run2GoogleMapBtn).EndInit();
+        ((ISupportInitialize)this.ClearBtn).EndInit();
         ((ISupportInitialize)this.GetDataFromDBBtn).EndInit();
         ((ISupportInitialize)this.PlotBtn).EndInit();
         ((ISupportInitialize)this.InputTextBox).EndInit();
