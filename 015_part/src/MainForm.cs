@@ -62,11 +62,11 @@ public sealed partial class MainForm : RadForm
       try
       {
         System.IO.File.WriteAllText(System.IO.Path.ChangeExtension(path, ".xy_tool"), fileContents);
-        MessageBox.Show("Config saved to file", ((Form)this).Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+        MessageBox.Show("Config saved to file", Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
       }
       catch
       {
-        MessageBox.Show("Could not save, check the path and/or try again.", ((Form)this).Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        MessageBox.Show("Could not save, check the path and/or try again.", Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
       }
     }
   }

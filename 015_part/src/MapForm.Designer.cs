@@ -253,7 +253,7 @@ partial class MapForm
         // groupBoxSearch
         // 
         this.groupBoxSearch.AccessibleRole = System.Windows.Forms.AccessibleRole.Grouping;
-        this.groupBoxSearch.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+        this.groupBoxSearch.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
         this.groupBoxSearch.BackColor = System.Drawing.Color.Transparent;
         this.groupBoxSearch.Controls.Add(this.labelLocation);
         this.groupBoxSearch.Controls.Add(this.autoCompleteBox);
