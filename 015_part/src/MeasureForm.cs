@@ -164,9 +164,8 @@ public sealed class MeasureForm : RadForm
             GMarkerGoogle marker = new GMarkerGoogle(point, MarkerIconProvider.GetEndIcon()){ToolTipText = string.Format("Ponto: {0}, {1}", point.Lat, point.Lng)};
             marker.ToolTipMode = MarkerTooltipMode.OnMouseOver;
 
-            GMarkerGoogle gMarkerGoogle = marker;
-            overlay.Markers.Add(gMarkerGoogle);
-            EndMarker = gMarkerGoogle;
+            overlay.Markers.Add(marker);
+            EndMarker = marker;
             // Writes the coordinates in the destinations groupBox.
             RadTextBoxLatDest.Text = point.Lat.ToString();
             RadTextBoxLngDest.Text = point.Lng.ToString();
