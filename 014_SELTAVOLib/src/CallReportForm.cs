@@ -21,7 +21,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     /// </summary>
     private RadMenuItem mclckedButton;
     /// <summary>
-    /// Visible rows grouped by year*100+month, built by HoursBarsColumn and read by
+    /// Visible rows grouped by year*100+month, built by MonthBarsColumn and read by
     /// MonthDaysColumn.
     /// </summary>
     private Dictionary<int, GridViewRowInfo[]> selectionDictionary;
@@ -108,9 +108,9 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         RibbonBarExtensions.ApplyCompactLayout(this.RibbonBar);
 
-        DialogHelper.czz(StringResources.cgt(1080865194));
-        DialogHelper.dad();
-        DialogHelper.dae(this);
+        DialogHelper.SetCaption(StringResources.cgt(1080865194));
+        DialogHelper.ClearOwner();
+        DialogHelper.SetOwner(this);
 
         // A failed check closes the form before any control is wired.
         if (!LicenseCheck.dfu())
@@ -124,7 +124,7 @@ public sealed partial class CallReportForm : RadRibbonForm
         GridHelper.cwg(radGridView1, gridOptions);
         //intialize filebutton
         ActionBinder mFileButtonController = new ActionBinder(this, btnFile, DataFilePath.DataFilePath2, "xlsx", 10);
-        mFileButtonController.deo(new EventHandler<ItemSelectedArgs>(mFileFound));
+        mFileButtonController.AddSelectedHandler(new EventHandler<ItemSelectedArgs>(mFileFound));
         btnOpenNumberDetails.Click += new EventHandler(OpenFilePath_Click);
         InitializeAutoFromChartButtons();
 
@@ -146,11 +146,11 @@ public sealed partial class CallReportForm : RadRibbonForm
         SplitButtonExtensions.HideActionButtonBorder(radDropDownButtonChartLine);
         SplitButtonExtensions.HideActionButtonBorder(radDropDownButtonChartSpline);
 
-        // ddd and dde are read as parallel arrays. A repeated key in ddd makes Add throw
+        // CircleCodes and CircleNames are read as parallel arrays. A repeated key in CircleCodes makes Add throw
         // ArgumentException.
-        for (int i = 0; i < ConstantTable.ddd.Length; i++)
+        for (int i = 0; i < ConstantTable.CircleCodes.Length; i++)
         {
-            circleNames.Add(ConstantTable.ddd[i], ConstantTable.dde[i]);
+            circleNames.Add(ConstantTable.CircleCodes[i], ConstantTable.CircleNames[i]);
         }
 
         //Lisence in GemBox
@@ -165,37 +165,37 @@ public sealed partial class CallReportForm : RadRibbonForm
 
     private void mFileFound(object sender, ItemSelectedArgs e)
     {
-        LoadReportFile(e.dkf);
+        LoadReportFile(e.Path);
     }
 
     private void LoadReportFile(string path)
     {
         ReportFile reportFile;
-        if (!ReportFile.dme(path, out reportFile, true))
+        if (!ReportFile.TryLoad(path, out reportFile, true))
         {
             return;
         }
-        if (reportFile.dmd.Count == 0)
+        if (reportFile.EntryNames.Count == 0)
         {
-            DialogHelper.daa(StringResources.cgt(1080865240));
+            DialogHelper.ShowWarning(StringResources.cgt(1080865240));
             return;
         }
 
         System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-        for (int i = 0; i < reportFile.dmd.Count; i++)
+        for (int i = 0; i < reportFile.EntryNames.Count; i++)
         {
-            string entryPath = reportFile.dma + StringResources.cgt(1080865035) + reportFile.dmd[i];
+            string entryPath = reportFile.Folder + StringResources.cgt(1080865035) + reportFile.EntryNames[i];
             ReportEntryInfo entryInfo;
-            if (ReportSource.cte(entryPath, out entryInfo))
+            if (ReportSource.TryReadInfo(entryPath, out entryInfo))
             {
-                // Only entries whose cjk is 3, 4, 7 or 8 are listed. Other entries, and entries
+                // Only entries whose Kind is 3, 4, 7 or 8 are listed. Other entries, and entries
                 // that fail to open, are skipped without a message.
-                if (entryInfo.cjk == 4 || entryInfo.cjk == 3 || entryInfo.cjk == 8 || entryInfo.cjk == 7)
+                if (entryInfo.Kind == 4 || entryInfo.Kind == 3 || entryInfo.Kind == 8 || entryInfo.Kind == 7)
                 {
                     ReportSource source;
-                    if (ReportSource.ctg(entryPath, out source, (LoadFlags)511, false, ReadMode.dmj))
+                    if (ReportSource.TryLoad(entryPath, out source, (LoadFlags)511, false, ReadMode.dmj))
                     {
-                        radListControl1.Items.Add(new RadListDataItem(source.cra, source));
+                        radListControl1.Items.Add(new RadListDataItem(source.DisplayName, source));
                     }
                 }
             }
@@ -205,7 +205,7 @@ public sealed partial class CallReportForm : RadRibbonForm
         // Reached when every entry in the file was skipped.
         if (radListControl1.Items.Count == 0)
         {
-            DialogHelper.daa(StringResources.cgt(1080865027));
+            DialogHelper.ShowWarning(StringResources.cgt(1080865027));
             return;
         }
 
@@ -215,7 +215,7 @@ public sealed partial class CallReportForm : RadRibbonForm
         SetLoadedState(true);
         radLabelElement8.Text = path;
         lblFileCount.Text = radListControl1.Items.Count.ToString();
-        DialogHelper.dab(StringResources.cgt(1080865096));
+        DialogHelper.ShowInfo(StringResources.cgt(1080865096));
     }
 
     private void CloseReports_Click(object sender, EventArgs e)
@@ -252,8 +252,8 @@ public sealed partial class CallReportForm : RadRibbonForm
         if (radListControl1.SelectedItems.Count != 0)
         {
             radGridView1.DataSource = null;
-            radGridView1.DataSource = SelectedSource().csa;
-            GridHelper.cmk(radGridView1);
+            radGridView1.DataSource = SelectedSource().Calls;
+            GridHelper.FormatColumns(radGridView1);
             radGridView1.BestFitColumns(BestFitColumnMode.DisplayedCells);
             radChartView.DrillToTop();
             radChartView.Series.Clear();
@@ -271,7 +271,7 @@ public sealed partial class CallReportForm : RadRibbonForm
         // refused and removed.
         if (radGridView1.ChildRows.Count == 0)
         {
-            DialogHelper.daa(StringResources.cgt(1080865128));
+            DialogHelper.ShowWarning(StringResources.cgt(1080865128));
             radGridView1.FilterDescriptors.Clear();
             return;
         }
@@ -285,7 +285,7 @@ public sealed partial class CallReportForm : RadRibbonForm
                 radChartView.DrillToTop();
                 if (mclickedPieButton == ChartReport.CallChartDrillDown)
                 {
-                    SetChartViewDrillDownGraph(radChartView.View, HoursBarsColumn(), "Time");
+                    SetChartViewDrillDownGraph(radChartView.View, MonthBarsColumn(), "Time");
                 }
                 else
                 {
@@ -562,8 +562,8 @@ public sealed partial class CallReportForm : RadRibbonForm
                 // follows the chart on screen.
                 drillHandler = RadChartViewNumberDDDrilldown;
                 radGridView1.DataSource = null;
-                radGridView1.DataSource = SelectedSource().csa;
-                SetChartViewDrillDownGraph(radChartView.View, HoursBarsColumn(), "Time");
+                radGridView1.DataSource = SelectedSource().Calls;
+                SetChartViewDrillDownGraph(radChartView.View, MonthBarsColumn(), "Time");
                 break;
             case ChartReport.HourWiseCallsDrillDown:
                 drillHandler = HourWiseDrilldown;
@@ -576,7 +576,7 @@ public sealed partial class CallReportForm : RadRibbonForm
                 break;
         }
 
-        GridHelper.cmk(radGridView1);
+        GridHelper.FormatColumns(radGridView1);
         radGridView1.BestFitColumns(BestFitColumnMode.DisplayedCells);
         radChartView.Title = mclckedButton == radDropDownButtonChartDrillDown.DefaultItem ? radDropDownButtonChartDrillDown.Items[0].Text : mclckedButton.Text;
     }
@@ -646,11 +646,11 @@ public sealed partial class CallReportForm : RadRibbonForm
                 {
                     ReportSource source = SelectedSource();
                     DataTable tableTopData;
-                    ReportExporter.dnw(TableHelper.cnc(source.csa), new Dictionary<string, ColumnMap>[] { source.cst }, true, out tableTopData);
+                    ReportExporter.CountByNumber(TableHelper.GetRows(source.Calls), new Dictionary<string, ColumnMap>[] { source.Numbers }, true, out tableTopData);
                     // CopyToDataTable throws InvalidOperationException when no row has "Voice" in
                     // column 2.
-                    tableTopData = TableHelper.cnc(tableTopData).Where(row => (string)row[2] == "Voice").CopyToDataTable();
-                    ColumnHelper.cge(tableTopData.Columns, tableTopData.Columns["Count"].Ordinal, 4);
+                    tableTopData = TableHelper.GetRows(tableTopData).Where(row => (string)row[2] == "Voice").CopyToDataTable();
+                    ColumnHelper.MarkHidden(tableTopData.Columns, tableTopData.Columns["Count"].Ordinal, 4);
                     radGridView1.DataSource = null;
                     radGridView1.DataSource = tableTopData;
                     ConfigureAreaAsPieSeries();
@@ -798,14 +798,14 @@ public sealed partial class CallReportForm : RadRibbonForm
         view.Pan(0, 0);
         view.Zoom(1, 1);
         series.ShowLabels = true;
-        (series as CartesianSeries).LegendTitle = "";
+        series.LegendTitle = "";
         view.Series.Add(series);
-        LinearAxis verticalAxis = ((CartesianSeries)series).VerticalAxis as LinearAxis;
+        LinearAxis verticalAxis = series.VerticalAxis as LinearAxis;
         // Keeps the call-count axis from placing ticks between whole numbers.
         if (verticalAxis.MajorStep < 1) verticalAxis.MajorStep = 1;
 
         // Horizontal Axis
-        ((CartesianSeries)series).HorizontalAxis.Title = category;
+        series.HorizontalAxis.Title = category;
         // Only the exact string "Date" matches. Callers passing " Date", " Minutes" or "Time" take
         // the else branch with unrotated labels.
         if (category == "Date")
@@ -814,15 +814,15 @@ public sealed partial class CallReportForm : RadRibbonForm
             // while 9 points give 0 and a zoom of 1.
             double NumberOfBarsShouldBeRG = series.DataPoints.Count / 10;
             view.Zoom(NumberOfBarsShouldBeRG > 1 ? NumberOfBarsShouldBeRG : 1, 1);
-            ((CartesianSeries)series).HorizontalAxis.LabelFitMode = Telerik.Charting.AxisLabelFitMode.Rotate;
-            ((CartesianSeries)series).HorizontalAxis.LabelRotationAngle = 300;
+            series.HorizontalAxis.LabelFitMode = Telerik.Charting.AxisLabelFitMode.Rotate;
+            series.HorizontalAxis.LabelRotationAngle = 300;
         }
         else
         {
-            ((CartesianSeries)series).HorizontalAxis.LabelFitMode = Telerik.Charting.AxisLabelFitMode.None;
+            series.HorizontalAxis.LabelFitMode = Telerik.Charting.AxisLabelFitMode.None;
         }
         // Vertical Axis
-        ((CartesianSeries)series).VerticalAxis.Title = "Calls";
+        series.VerticalAxis.Title = "Calls";
         double NumberOfBarsShouldBe =
             Math.Max(radGridView1.ChildRows.Count / 10d, 1);
 
@@ -893,10 +893,10 @@ public sealed partial class CallReportForm : RadRibbonForm
         }
     }
 
-    private BarSeries HoursBarsColumn()
+    private BarSeries MonthBarsColumn()
     {
         selectionDictionary = radGridView1.ChildRows.AsEnumerable()
-            .GroupBy(new Func<GridViewRowInfo, int>(DelegateCache.Shared.GetDayKey))
+            .GroupBy(new Func<GridViewRowInfo, int>(DelegateCache.Shared.GetMonthKey))
             .ToDictionary(grp => grp.Key, grp => grp.ToArray());
 
         BarSeries barDD = new BarSeries();
@@ -910,7 +910,7 @@ public sealed partial class CallReportForm : RadRibbonForm
         while (g <= last)
         {
             GridViewRowInfo[] dataRows;
-            barDD.DataPoints.Add(new CategoricalDataPoint(selectionDictionary.TryGetValue(g, out dataRows) ? dataRows.Length : 0, GenDayHrWrit(g)));
+            barDD.DataPoints.Add(new CategoricalDataPoint(selectionDictionary.TryGetValue(g, out dataRows) ? dataRows.Length : 0, MonthLabel(g)));
             g++;
             // Keys are year*100+month, so after month 12 the counter jumps to January of the next
             // year. For example 202412 steps to 202413, and 202413+88 = 202501. Months inside the
@@ -921,28 +921,28 @@ public sealed partial class CallReportForm : RadRibbonForm
         return barDD;
     }
 
-    private string GenDayHrWrit(int value)
+    private string MonthLabel(int value)
     {
         // value%100 picks a label from TIME_BUCKETS and value/100 is the year. For example 202403
         // gives TIME_BUCKETS[3] followed by " 2024".
         return TIME_BUCKETS[value % 100] + " " + (value / 100);
     }
 
-    private int UnGenDayValues(string value)
+    private int ParseMonthLabel(string value)
     {
         string[] singlew = value.Split(' ');
-        // This inverts GenDayHrWrit. The first word is looked up in TIME_BUCKETS and the second
+        // This inverts MonthLabel. The first word is looked up in TIME_BUCKETS and the second
         // word must be the year.
         return (int.Parse(singlew[1]) * 100) + Array.IndexOf(TIME_BUCKETS, singlew[0]);
     }
 
     private BarSeries MonthDaysColumn(object category)
     {
-        int key = UnGenDayValues((string)category);
-        // Reads the groups built by HoursBarsColumn. The category must come from that same
+        int key = ParseMonthLabel((string)category);
+        // Reads the groups built by MonthBarsColumn. The category must come from that same
         // top-level chart, or the lookup throws KeyNotFoundException.
         monthDictionary = selectionDictionary[key].AsEnumerable()
-            .GroupBy(new Func<GridViewRowInfo, int>(DelegateCache.Shared.GetMonthKey))
+            .GroupBy(new Func<GridViewRowInfo, int>(DelegateCache.Shared.GetDayKey))
             .ToDictionary(grp => grp.Key, grp => grp.ToArray());
 
         BarSeries barDD = new BarSeries();
@@ -971,9 +971,9 @@ public sealed partial class CallReportForm : RadRibbonForm
 
         BarSeries barDD = new BarSeries();
         barDD.Palette = new PaletteEntry(Color.Orange, Color.Black);
-        foreach (KeyCount<string, int> item in counts.OrderByDescending(count => count.cmq()))
+        foreach (KeyCount<string, int> item in counts.OrderByDescending(count => count.GetCount()))
         {
-            barDD.DataPoints.Add(new CategoricalDataPoint(item.cmq(), item.cmp()));
+            barDD.DataPoints.Add(new CategoricalDataPoint(item.GetCount(), item.GetKey()));
         }
         return barDD;
     }
@@ -993,12 +993,12 @@ public sealed partial class CallReportForm : RadRibbonForm
         }
 
         ReportSource source = SelectedSource();
-        DataRowCollection rows = source.csa.Rows;
+        DataRowCollection rows = source.Calls.Rows;
         for (int i = 0; i < rows.Count; i++)
         {
             DataRow row = rows[i];
-            // The cse column must hold DateTime values, or the cast throws InvalidCastException.
-            int rowHour = ((DateTime)row[source.cse]).Hour;
+            // StartColumn must hold DateTime values, or the cast throws InvalidCastException.
+            int rowHour = ((DateTime)row[source.StartColumn]).Hour;
             hourRows[rowHour].Add(row);
         }
 
@@ -1016,8 +1016,8 @@ public sealed partial class CallReportForm : RadRibbonForm
             for (int i = 0; i < rows.Count; i++)
             {
                 DataRow row = rows[i];
-                string caller = (string)row[source.csb];
-                string callee = (string)row[source.csc];
+                string caller = (string)row[source.CallerColumn];
+                string callee = (string)row[source.CalleeColumn];
                 int[] counts;
                 if (!numberCounts.TryGetValue(caller, out counts))
                 {
@@ -1057,11 +1057,11 @@ public sealed partial class CallReportForm : RadRibbonForm
             DataRow newRow = table.NewRow();
             newRow[numberColumn] = pair.Key;
             ColumnMap columnMap;
-            // Numbers missing from cst keep DBNull in the name and type columns.
-            if (source.cst.TryGetValue(pair.Key, out columnMap))
+            // Numbers missing from source.Numbers keep DBNull in the name and type columns.
+            if (source.Numbers.TryGetValue(pair.Key, out columnMap))
             {
-                newRow[nameColumn] = columnMap.dmu;
-                newRow[typeColumn] = LookupTable2.cwy[columnMap.dms];
+                newRow[nameColumn] = columnMap.Name;
+                newRow[typeColumn] = LookupTable2.NumberTypeLabels[columnMap.NumberType];
             }
             int[] hourCounts = pair.Value;
             newRow[totalColumn] = hourCounts[24];
@@ -1158,7 +1158,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         ReportSource source = SelectedSource();
         DataTable tablePrepared;
-        ReportExporter.dnw(TableHelper.cnc(source.csa), new Dictionary<string, ColumnMap>[] { source.cst }, true, out tablePrepared);
+        ReportExporter.CountByNumber(TableHelper.GetRows(source.Calls), new Dictionary<string, ColumnMap>[] { source.Numbers }, true, out tablePrepared);
         // The first row of the prepared table is dropped before charting. The location and IMEI
         // fills keep theirs.
         tablePrepared.Rows.RemoveAt(0);
@@ -1170,7 +1170,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         ReportSource source = SelectedSource();
         DataTable tablePrepared;
-        ReportExporter.dnx(TableHelper.cnc(source.csa), new Dictionary<string, ColumnMapAlt>[] { source.csv }, out tablePrepared);
+        ReportExporter.CountByLocation(TableHelper.GetRows(source.Calls), new Dictionary<string, ColumnMapAlt>[] { source.csv }, out tablePrepared);
         tooltipFormatter = CategoryTooltip;
         ShowTableInSeries(tablePrepared, series, StringResources.cgt(1080885112), StringResources.cgt(1080885170));
     }
@@ -1179,7 +1179,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         ReportSource source = SelectedSource();
         DataTable tablePrepared;
-        ReportExporter.dny(TableHelper.cnc(source.csa), new Dictionary<string, ColumnMap>[] { source.cst }, out tablePrepared);
+        ReportExporter.TotalDurationByNumber(TableHelper.GetRows(source.Calls), new Dictionary<string, ColumnMap>[] { source.Numbers }, out tablePrepared);
         // The first row is dropped here too, as in FillMaxCallSeries.
         tablePrepared.Rows.RemoveAt(0);
         tooltipFormatter = DurationTooltip;
@@ -1190,7 +1190,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         ReportSource source = SelectedSource();
         DataTable tablePrepared;
-        ReportExporter.dnz(TableHelper.cnc(source.csa), new Dictionary<string, string>[] { source.csu }, out tablePrepared);
+        ReportExporter.CountByImei(TableHelper.GetRows(source.Calls), new Dictionary<string, string>[] { source.ImeiNames }, out tablePrepared);
         tooltipFormatter = ImeiTooltip;
         ShowTableInSeries(tablePrepared, series, StringResources.cgt(1080877069), StringResources.cgt(1080885170));
     }
@@ -1203,7 +1203,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         radGridView1.DataSource = null;
         radGridView1.DataSource = table;
-        GridHelper.cmk(radGridView1);
+        GridHelper.FormatColumns(radGridView1);
         categoryColumn = category;
         valueColumn = value;
         barAxisAndSeriesLegend(series);
@@ -1372,7 +1372,7 @@ public sealed partial class CallReportForm : RadRibbonForm
 
     private void ConfigureAreaAsPieSeries()
     {
-        GridHelper.cmk(radGridView1);
+        GridHelper.FormatColumns(radGridView1);
         radGridView1.BestFitColumns(BestFitColumnMode.DisplayedCells);
         radChartView.Series.Clear();
         radChartView.AreaType = ChartAreaType.Pie;
@@ -1431,8 +1431,8 @@ public sealed partial class CallReportForm : RadRibbonForm
     private void FillSeriesData(ChartSeries series, int column)
     {
         CircleGroupState state = new CircleGroupState();
-        // The column index passed in reaches GetCircleKey and GetCellText through topCount.
-        state.topCount = column;
+        // The column index passed in reaches GetCircleKey and GetCellText through columnIndex.
+        state.columnIndex = column;
 
         if (mclickedPieButton == ChartReport.CircleWisePie || mclickedPieButton == ChartReport.CircleWiseDonut)
         {
@@ -1481,7 +1481,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     private void ShowCallTypePie()
     {
         radGridView1.DataSource = null;
-        radGridView1.DataSource = SelectedSource().csa;
+        radGridView1.DataSource = SelectedSource().Calls;
         ConfigureAreaAsPieSeries();
     }
 
@@ -1489,7 +1489,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         ReportSource source = SelectedSource();
         DataTable tablePrepared;
-        ReportExporter.dnw(TableHelper.cnc(source.csa), new Dictionary<string, ColumnMap>[] { source.cst }, true, out tablePrepared);
+        ReportExporter.CountByNumber(TableHelper.GetRows(source.Calls), new Dictionary<string, ColumnMap>[] { source.Numbers }, true, out tablePrepared);
         radGridView1.DataSource = null;
         radGridView1.DataSource = tablePrepared;
         ConfigureAreaAsPieSeries();
@@ -1499,11 +1499,11 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         ReportSource source = SelectedSource();
         DataTable tableTop10;
-        ReportExporter.dnw(TableHelper.cnc(source.csa), new Dictionary<string, ColumnMap>[] { source.cst }, true, out tableTop10);
+        ReportExporter.CountByNumber(TableHelper.GetRows(source.Calls), new Dictionary<string, ColumnMap>[] { source.Numbers }, true, out tableTop10);
         // Keeps only "Voice" rows, skips the first of them and takes the next ten. An empty result
         // makes CopyToDataTable throw InvalidOperationException.
-        tableTop10 = TableHelper.cnc(tableTop10).Where(row => (string)row[2] == "Voice").Skip(1).Take(10).CopyToDataTable();
-        ColumnHelper.cge(tableTop10.Columns, tableTop10.Columns["Count"].Ordinal, 4);
+        tableTop10 = TableHelper.GetRows(tableTop10).Where(row => (string)row[2] == "Voice").Skip(1).Take(10).CopyToDataTable();
+        ColumnHelper.MarkHidden(tableTop10.Columns, tableTop10.Columns["Count"].Ordinal, 4);
         radGridView1.DataSource = null;
         radGridView1.DataSource = tableTop10;
         ConfigureAreaAsPieSeries();
@@ -1513,7 +1513,7 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         ReportSource source = SelectedSource();
         DataTable tableFrequency;
-        ReportExporter.dnx(TableHelper.cnc(source.csa), new Dictionary<string, ColumnMapAlt>[] { source.csv }, out tableFrequency);
+        ReportExporter.CountByLocation(TableHelper.GetRows(source.Calls), new Dictionary<string, ColumnMapAlt>[] { source.csv }, out tableFrequency);
         // Skips the first row of the frequency table and keeps at most the next ten.
         // CopyToDataTable throws if nothing is left.
         IEnumerable<DataRow> top10Data = tableFrequency.AsEnumerable().Skip(1).Take(10);
@@ -1527,10 +1527,10 @@ public sealed partial class CallReportForm : RadRibbonForm
     {
         ReportSource source = SelectedSource();
         DataTable topData;
-        ReportExporter.dny(TableHelper.cnc(source.csa), new Dictionary<string, ColumnMap>[] { source.cst }, out topData);
+        ReportExporter.TotalDurationByNumber(TableHelper.GetRows(source.Calls), new Dictionary<string, ColumnMap>[] { source.Numbers }, out topData);
         // Skips the first row and keeps at most the next ten. CopyToDataTable throws if nothing is
         // left.
-        IEnumerable<DataRow> top10Data = TableHelper.cnc(topData).Skip(1).Take(10);
+        IEnumerable<DataRow> top10Data = TableHelper.GetRows(topData).Skip(1).Take(10);
 
         radGridView1.DataSource = null;
         radGridView1.DataSource = top10Data.CopyToDataTable();
@@ -1573,10 +1573,10 @@ public sealed partial class CallReportForm : RadRibbonForm
 
         DataTable gridTable;
         GridHelper.cwl(radGridView1, out gridTable, true);
-        TableHelper.cms(gridTable, StringResources.cgt(1080876850));
+        TableHelper.SetSheetName(gridTable, StringResources.cgt(1080876850));
         using (gridTable)
         {
-            ExcelExporter.ExportTables(new DataTable[] { gridTable }, (ExportFormat)5, string.Format(StringResources.cgt(1080865981), currentlyExpandedChart, radChartView.Title, DateFormatter.bwt(DateTime.Now)), true, true, workbook);
+            ExcelExporter.ExportTables(new DataTable[] { gridTable }, ExportFormat.XLSX, string.Format(StringResources.cgt(1080865981), currentlyExpandedChart, radChartView.Title, DateFormatter.FileNameStamp(DateTime.Now)), true, true, workbook);
         }
     }
 
@@ -2094,13 +2094,13 @@ public sealed partial class CallReportForm : RadRibbonForm
         public static readonly DelegateCache Shared = new DelegateCache();
 
         /// <summary>year*100+month of the row's call time, its first DateTime cell.</summary>
-        internal int GetDayKey(GridViewRowInfo row)
+        internal int GetMonthKey(GridViewRowInfo row)
         {
             DateTime time = CallTime(row);
             return time.Year * 100 + time.Month;
         }
 
-        internal int GetMonthKey(GridViewRowInfo row)
+        internal int GetDayKey(GridViewRowInfo row)
         {
             return CallTime(row).Day;
         }
@@ -2125,9 +2125,9 @@ public sealed partial class CallReportForm : RadRibbonForm
 
     private sealed partial class CircleGroupState
     {
-        public int topCount;
+        public int columnIndex;
 
-        /// <summary>The circle code, the text of cell topCount.</summary>
+        /// <summary>The circle code, the text of cell columnIndex.</summary>
         internal string GetCircleKey(GridViewRowInfo row)
         {
             return GetCellText(row);
@@ -2135,7 +2135,7 @@ public sealed partial class CallReportForm : RadRibbonForm
 
         internal string GetCellText(GridViewRowInfo row)
         {
-            return Convert.ToString(row.Cells[topCount].Value);
+            return Convert.ToString(row.Cells[columnIndex].Value);
         }
     }
 }

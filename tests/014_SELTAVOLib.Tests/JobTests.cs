@@ -52,11 +52,11 @@ public sealed class JobTests : IDisposable
 		form.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "CallReportForm_Load");
 		form.Show();
 		RibbonBarExtensions.ApplyCompactLayout(form.RibbonBar);
-		DialogHelper.czz("1080865194");
-		DialogHelper.dad();
-		DialogHelper.dae(form);
+		DialogHelper.SetCaption("1080865194");
+		DialogHelper.ClearOwner();
+		DialogHelper.SetOwner(form);
 		GridHelper.cwg(Ui.Field<RadGridView>(form, "radGridView1"), new GridOptions { djn = false });
-		new ActionBinder(form, Ui.Field<RadSplitButtonElement>(form, "btnFile"), recentFiles, "xlsx", 10).deo((s, e) => Ui.Call(form, "mFileFound", s, e));
+		new ActionBinder(form, Ui.Field<RadSplitButtonElement>(form, "btnFile"), recentFiles, "xlsx", 10).AddSelectedHandler((s, e) => Ui.Call(form, "mFileFound", s, e));
 		Ui.Field<RadButtonElement>(form, "btnOpenNumberDetails").Click += (s, e) => Ui.Call(form, "OpenFilePath_Click", s, e);
 		Ui.Call(form, "InitializeAutoFromChartButtons");
 		var chart = Ui.Field<RadChartView>(form, "radChartView");
@@ -107,11 +107,11 @@ public sealed class JobTests : IDisposable
 	{
 		ReportEntryInfo info;
 		ReportSource source;
-		Assert.True(ReportSource.cte(path, out info));
-		Assert.Equal(7, info.cjk);
-		Assert.True(ReportSource.ctg(path, out source, (LoadFlags)511, false, ReadMode.dmj));
+		Assert.True(ReportSource.TryReadInfo(path, out info));
+		Assert.Equal(7, info.Kind);
+		Assert.True(ReportSource.TryLoad(path, out source, (LoadFlags)511, false, ReadMode.dmj));
 		var list = Ui.Field<RadListControl>(form, "radListControl1");
-		list.Items.Add(new RadListDataItem(source.cra, source));
+		list.Items.Add(new RadListDataItem(source.DisplayName, source));
 		list.SelectedItem = list.Items[0];
 		Ui.Call(form, "SetLoadedState", true);
 		Ui.Field<RadLabelElement>(form, "radLabelElement8").Text = path;
