@@ -50,12 +50,12 @@ public sealed class ExportRangeForm : RadForm
 		Text = ResourceText.csz(1263252948) + databaseSet.Name;
 		IEnumerable<MediaFile> files = databaseSet.Databases.Where((MediaFile casefile) =>
 		{
-			return casefile.dfp == 1 || casefile.dfp == 6;
+			return casefile.Kind == 1 || casefile.Kind == 6;
 		});
-		// Only files whose dfp is 1 or 6 set the bounds; other files are copied whole and never
+		// Only files whose Kind is 1 or 6 set the bounds; other files are copied whole and never
 		// trimmed.
-		minTime = DateTimeExtensions.TruncateToMinute(files.Min((MediaFile casefile) => casefile.dgk));
-		maxTime = files.Max((MediaFile casefile) => casefile.dgl);
+		minTime = DateTimeExtensions.TruncateToMinute(files.Min((MediaFile casefile) => casefile.FirstTime));
+		maxTime = files.Max((MediaFile casefile) => casefile.LastTime);
 		// A last record with nonzero seconds lifts the upper bound to the next whole minute, so
 		// that record stays inside the range the pickers allow.
 		if (maxTime.Second != 0)
@@ -142,24 +142,24 @@ public sealed class ExportRangeForm : RadForm
 		foreach (MediaFile item in databaseSet.Databases)
 		{
 			currentFile = item;
-			string fileName = Path.GetFileName(currentFile.dfo);
-			if (currentFile.dfp == 1 || currentFile.dfp == 6)
+			string fileName = Path.GetFileName(currentFile.FilePath);
+			if (currentFile.Kind == 1 || currentFile.Kind == 6)
 			{
 				// The file lies wholly outside the range: it is left out, and its group membership
 				// is dropped.
-				if (currentFile.dgk > endTime || currentFile.dgl < startTime)
+				if (currentFile.FirstTime > endTime || currentFile.LastTime < startTime)
 				{
 					RemoveFromGroups();
 					continue;
 				}
 				// The file lies wholly inside the range, so a byte copy is enough.
-				if (currentFile.dgk >= startTime && currentFile.dgl <= endTime)
+				if (currentFile.FirstTime >= startTime && currentFile.LastTime <= endTime)
 				{
-					File.Copy(currentFile.dfo, Path.Combine(tmp, fileName));
+					File.Copy(currentFile.FilePath, Path.Combine(tmp, fileName));
 				}
 				else
 				{
-					using (SQLiteConnection connection = new SQLiteConnection(SqliteHelper.dek(currentFile.dfo)))
+					using (SQLiteConnection connection = new SQLiteConnection(SqliteHelper.dek(currentFile.FilePath)))
 					{
 						connection.Open();
 						DataTable table;
@@ -231,36 +231,36 @@ public sealed class ExportRangeForm : RadForm
 							RemoveFromGroups();
 							continue;
 						}
-						currentFile.dgm = table;
-						currentFile.dhu();
-						currentFile.dia();
-						currentFile.dib();
-						currentFile.dic();
-						currentFile.dha = TableFactory.cea();
-						if (currentFile.dfv)
+						currentFile.Records = table;
+						currentFile.UpdateTimes();
+						currentFile.DropUnusedChoices();
+						currentFile.DropUnusedNames();
+						currentFile.DropUnusedRecordRows();
+						currentFile.KeyTable = TableFactory.cea();
+						if (currentFile.HasKeyCounts)
 						{
-							currentFile.dil(TableCounter.cyn(table), out Dictionary<string, int> dic);
+							currentFile.CopyKeyCounts(TableCounter.cyn(table), out Dictionary<string, int> dic);
 							foreach (KeyValuePair<string, int> item2 in dic.OrderByDescending((KeyValuePair<string, int> p) => p.Value))
 							{
 								string value;
-								currentFile.dha.Rows.Add(item2.Value, item2.Key, currentFile.dhg.TryGetValue(item2.Key, out value) ? value : string.Empty);
+								currentFile.KeyTable.Rows.Add(item2.Value, item2.Key, currentFile.Names.TryGetValue(item2.Key, out value) ? value : string.Empty);
 							}
 						}
 						// The save below needs fresh choice, record and name maps, and it changes
-						// dfo. The originals are kept here and restored afterwards, so the
+						// FilePath. The originals are kept here and restored afterwards, so the
 						// in-memory case still points at the source file.
-						Dictionary<string, ChoiceBase> savedChoices = currentFile.dhf;
-						Dictionary<string, RecordRow> savedRecords = currentFile.dhh;
-						Dictionary<string, string> savedNames = currentFile.dhg;
-						string savedPath = currentFile.dfo;
-						currentFile.dhf = currentFile.dhx();
-						currentFile.dhh = currentFile.dhy();
-						currentFile.dhg = currentFile.dhz();
-						currentFile.dhr(Path.Combine(tmp, fileName));
-						currentFile.dhf = savedChoices;
-						currentFile.dhh = savedRecords;
-						currentFile.dhg = savedNames;
-						currentFile.dfo = savedPath;
+						Dictionary<string, ChoiceBase> savedChoices = currentFile.Choices;
+						Dictionary<string, RecordRow> savedRecords = currentFile.RecordRows;
+						Dictionary<string, string> savedNames = currentFile.Names;
+						string savedPath = currentFile.FilePath;
+						currentFile.Choices = currentFile.NewChoices();
+						currentFile.RecordRows = currentFile.NewRecordRows();
+						currentFile.Names = currentFile.NewNames();
+						currentFile.SaveAs(Path.Combine(tmp, fileName));
+						currentFile.Choices = savedChoices;
+						currentFile.RecordRows = savedRecords;
+						currentFile.Names = savedNames;
+						currentFile.FilePath = savedPath;
 						// Each kept link gets the new index of its target row. Links whose row was
 						// trimmed are dropped.
 						if (hasLinks)
@@ -288,7 +288,7 @@ public sealed class ExportRangeForm : RadForm
 			}
 			else
 			{
-				File.Copy(currentFile.dfo, Path.Combine(tmp, fileName));
+				File.Copy(currentFile.FilePath, Path.Combine(tmp, fileName));
 			}
 			// Every file that was written is listed in the exported config, including those copied
 			// whole.

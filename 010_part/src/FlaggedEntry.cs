@@ -6,7 +6,7 @@ internal sealed class FlaggedEntry : MediaFile
   {
   }
 
-  public override bool IsFlagged() => this.dfx;
+  public override bool IsFlagged() => this.Flagged;
 
   public override bool IsHidden() => false;
 }

@@ -68,7 +68,7 @@ internal sealed class GroupConfigStore
           foreach (Setting setting in section.GetSettingsNamed(jx.csz(1263265317)))
           {
             string targetName = setting.StringValue;
-            MediaFile file = files.FirstOrDefault<MediaFile>(f => f.dfm == targetName);
+            MediaFile file = files.FirstOrDefault<MediaFile>(f => f.FileName == targetName);
             if (file != null)
               grouping.drx.Add(file);
           }
@@ -100,7 +100,7 @@ internal sealed class GroupConfigStore
         section[jx.csz(1263257077)].StringValue = qc.drv;
         section[jx.csz(1263271237)].StringValue = qc.drw.ToString();
         for (int index2 = 0; index2 < qc.drx.Count; ++index2)
-          section.Add(jx.csz(1263265317), (object) qc.drx[index2].dfm);
+          section.Add(jx.csz(1263265317), (object) qc.drx[index2].FileName);
         configuration.Add(section);
       }
       configuration.SaveToFile(path);

@@ -17,45 +17,45 @@ public abstract class MediaFile
     internal static readonly string TimeColumn = ResourceText.csz(1263266089);
 
     /// <summary>The file's path.</summary>
-    public string dfo;
+    public string FilePath;
 
     /// <summary>The file's kind.</summary>
-    public int dfp;
+    public int Kind;
 
-    internal int dfr;
+    internal int PrimaryNameIndex;
 
-    internal int dfs;
+    internal int SecondaryNameIndex;
 
     /// <summary>The first and last record time (time-based kinds).</summary>
-    public DateTime dgk;
+    public DateTime FirstTime;
 
-    public DateTime dgl;
+    public DateTime LastTime;
 
-    /// <summary>Whether the records are counted by key (dha).</summary>
-    internal bool dfv;
+    /// <summary>Whether the records are counted by key (KeyTable).</summary>
+    internal bool HasKeyCounts;
 
-    protected bool dfx;
+    protected bool Flagged;
 
-    internal DataTable dgm;
+    internal DataTable Records;
 
-    internal DataTable dha;
+    internal DataTable KeyTable;
 
-    internal Dictionary<string, ChoiceBase> dhf = new Dictionary<string, ChoiceBase>();
+    internal Dictionary<string, ChoiceBase> Choices = new Dictionary<string, ChoiceBase>();
 
-    internal Dictionary<string, string> dhg = new Dictionary<string, string>();
+    internal Dictionary<string, string> Names = new Dictionary<string, string>();
 
-    internal Dictionary<string, RecordRow> dhh = new Dictionary<string, RecordRow>();
+    internal Dictionary<string, RecordRow> RecordRows = new Dictionary<string, RecordRow>();
 
-    internal readonly MediaOptions dho;
+    internal readonly MediaOptions Options;
 
     private protected MediaFile(int kind, MediaKind mediaKind)
     {
-        dfp = kind;
-        dho = new MediaOptions { Kind = mediaKind };
+        Kind = kind;
+        Options = new MediaOptions { Kind = mediaKind };
     }
 
     /// <summary>The file's name.</summary>
-    public string dfm => Path.GetFileName(dfo);
+    public string FileName => Path.GetFileName(FilePath);
 
     public virtual bool IsFlagged() => false;
 
@@ -68,7 +68,7 @@ public abstract class MediaFile
     /// <summary>
     /// Reads the header of a case file: false when it is missing or not a SQLite database.
     /// </summary>
-    internal static bool dhq(string path, out rf header)
+    internal static bool TryReadHeader(string path, out CaseFileHeader header)
     {
         header = null;
         if (!File.Exists(path))
@@ -79,7 +79,7 @@ public abstract class MediaFile
             using (SQLiteCommand command = new SQLiteCommand("PRAGMA user_version", connection))
             {
                 connection.Open();
-                header = new rf { dvq = Convert.ToInt32(command.ExecuteScalar()) };
+                header = new CaseFileHeader { Kind = Convert.ToInt32(command.ExecuteScalar()) };
                 return true;
             }
         }
@@ -93,97 +93,97 @@ public abstract class MediaFile
     /// Opens a case file: reads its records table and, with the time option, the first and last
     /// record time. False when the file or the table cannot be read.
     /// </summary>
-    internal static bool dhs(string path, out MediaFile file, jn options, bool keepRecords, string table)
+    internal static bool TryOpen(string path, out MediaFile file, OpenOptions options, bool keepRecords, string table)
     {
         file = null;
-        if (!dhq(path, out rf header))
+        if (!TryReadHeader(path, out CaseFileHeader header))
             return false;
-        MediaFile opened = header.dvq == 3 ? new FlaggedEntry() : header.dvq == 9 ? (MediaFile)new UnclassifiedFile() : new CaseFile(header.dvq);
-        opened.dfo = path;
+        MediaFile opened = header.Kind == 3 ? new FlaggedEntry() : header.Kind == 9 ? (MediaFile)new UnclassifiedFile() : new CaseFile(header.Kind);
+        opened.FilePath = path;
         using (SQLiteConnection connection = new SQLiteConnection(SqliteHelper.dek(path)))
         {
             connection.Open();
-            if (!SqliteHelper.dem(connection, "SELECT * FROM \"" + table.Replace("\"", "\"\"") + "\"", out opened.dgm))
+            if (!SqliteHelper.dem(connection, "SELECT * FROM \"" + table.Replace("\"", "\"\"") + "\"", out opened.Records))
                 return false;
         }
-        if ((options & jn.ReadTimes) != 0)
+        if ((options & OpenOptions.ReadTimes) != 0)
         {
-            if (!opened.dgm.Columns.Contains(TimeColumn))
+            if (!opened.Records.Columns.Contains(TimeColumn))
                 return false;
-            opened.dhu();
+            opened.UpdateTimes();
         }
         if (!keepRecords)
-            opened.dgm = null;
+            opened.Records = null;
         file = opened;
         return true;
     }
 
-    /// <summary>Takes the first and last record time from the records (dgm).</summary>
-    internal void dhu()
+    /// <summary>Takes the first and last record time from the records (Records).</summary>
+    internal void UpdateTimes()
     {
-        if (!dgm.Columns.Contains(TimeColumn) || dgm.Rows.Count == 0)
+        if (!Records.Columns.Contains(TimeColumn) || Records.Rows.Count == 0)
             return;
-        IEnumerable<DateTime> times = dgm.Rows.Cast<DataRow>().Select(row => Convert.ToDateTime(row[TimeColumn]));
-        dgk = times.Min();
-        dgl = times.Max();
+        IEnumerable<DateTime> times = Records.Rows.Cast<DataRow>().Select(row => Convert.ToDateTime(row[TimeColumn]));
+        FirstTime = times.Min();
+        LastTime = times.Max();
     }
 
     /// <summary>Drops key choices no longer used by a record.</summary>
-    internal void dia()
+    internal void DropUnusedChoices()
     {
         HashSet<string> keys = Keys();
-        foreach (string key in dhf.Keys.Where(k => !keys.Contains(k)).ToList())
-            dhf.Remove(key);
+        foreach (string key in Choices.Keys.Where(k => !keys.Contains(k)).ToList())
+            Choices.Remove(key);
     }
 
     /// <summary>Drops key names no longer used by a record.</summary>
-    internal void dib()
+    internal void DropUnusedNames()
     {
         HashSet<string> keys = Keys();
-        foreach (string key in dhg.Keys.Where(k => !keys.Contains(k)).ToList())
-            dhg.Remove(key);
+        foreach (string key in Names.Keys.Where(k => !keys.Contains(k)).ToList())
+            Names.Remove(key);
     }
 
     /// <summary>Drops record rows whose key is no longer used by a record.</summary>
-    internal void dic()
+    internal void DropUnusedRecordRows()
     {
         HashSet<string> keys = Keys();
-        foreach (string key in dhh.Keys.Where(k => !keys.Contains(k)).ToList())
-            dhh.Remove(key);
+        foreach (string key in RecordRows.Keys.Where(k => !keys.Contains(k)).ToList())
+            RecordRows.Remove(key);
     }
 
     /// <summary>The record keys: the first column's texts.</summary>
     private HashSet<string> Keys()
     {
-        return new HashSet<string>(dgm.Rows.Cast<DataRow>().Select(row => Convert.ToString(row[0])), StringComparer.Ordinal);
+        return new HashSet<string>(Records.Rows.Cast<DataRow>().Select(row => Convert.ToString(row[0])), StringComparer.Ordinal);
     }
 
-    /// <summary>The counts by key, for the key table (dha).</summary>
-    internal void dil(Dictionary<string, int> counts, out Dictionary<string, int> byKey)
+    /// <summary>The counts by key, for the key table (KeyTable).</summary>
+    internal void CopyKeyCounts(Dictionary<string, int> counts, out Dictionary<string, int> byKey)
     {
         byKey = new Dictionary<string, int>(counts, StringComparer.Ordinal);
     }
 
-    internal Dictionary<string, ChoiceBase> dhx() => new Dictionary<string, ChoiceBase>();
+    internal Dictionary<string, ChoiceBase> NewChoices() => new Dictionary<string, ChoiceBase>();
 
-    internal Dictionary<string, RecordRow> dhy() => new Dictionary<string, RecordRow>();
+    internal Dictionary<string, RecordRow> NewRecordRows() => new Dictionary<string, RecordRow>();
 
-    internal Dictionary<string, string> dhz() => new Dictionary<string, string>();
+    internal Dictionary<string, string> NewNames() => new Dictionary<string, string>();
 
     /// <summary>
     /// Saves the file to path: a copy of the database whose records table holds the records
-    /// (dgm); the file then stands at path.
+    /// (Records); the file then stands at path.
     /// </summary>
-    internal void dhr(string path)
+    internal void SaveAs(string path)
     {
-        File.Copy(dfo, path, true);
+        File.Copy(FilePath, path, true);
         using (SQLiteConnection connection = new SQLiteConnection(SqliteHelper.dek(path)))
         {
             connection.Open();
-            SqliteHelper.des(connection, dgm, RecordsTable);
-            new SQLiteCommand("PRAGMA user_version = " + dfp, connection).ExecuteNonQuery();
+            SqliteHelper.des(connection, Records, RecordsTable);
+            new SQLiteCommand("PRAGMA user_version = " + Kind, connection).ExecuteNonQuery();
         }
-        dfo = path;
+        FilePath = path;
     }
 }
 
@@ -197,15 +197,15 @@ internal sealed class CaseFile : MediaFile
 }
 
 /// <summary>A case file's header.</summary>
-internal sealed class rf
+internal sealed class CaseFileHeader
 {
     /// <summary>The file's kind.</summary>
-    public int dvq;
+    public int Kind;
 }
 
 /// <summary>Options for opening a case file.</summary>
 [Flags]
-internal enum jn
+internal enum OpenOptions
 {
     ReadTimes = 128
 }
@@ -221,5 +221,5 @@ internal sealed class MediaOptions
     public MediaKind Kind;
 
     /// <summary>Whether the file is prepared as read-only.</summary>
-    public bool ced;
+    public bool ReadOnly;
 }

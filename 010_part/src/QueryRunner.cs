@@ -42,7 +42,7 @@ internal static class QueryRunner
                 // Each database file is opened and closed in turn, so only one connection is open
                 // at a time.
                 using (var connection =
-                    new SQLiteConnection(SqliteHelper.dek(ctDrive.dfo)))
+                    new SQLiteConnection(SqliteHelper.dek(ctDrive.FilePath)))
                 {
                     connection.Open();
                     using (var sqLiteDataReader =
@@ -55,7 +55,7 @@ internal static class QueryRunner
                                 // The column order here must match both the select built from
                                 // le.cxc and the table from kj.cug; columns 11 and 12 go through
                                 // GetValue because they may hold null.
-                                dt.Rows.Add(ctCase.Name, ctDrive.dfm, sqLiteDataReader.GetString(0),
+                                dt.Rows.Add(ctCase.Name, ctDrive.FileName, sqLiteDataReader.GetString(0),
                                     sqLiteDataReader.GetString(1), sqLiteDataReader.GetDateTime(2),
                                     sqLiteDataReader.GetDateTime(3), sqLiteDataReader.GetInt32(4),
                                     sqLiteDataReader.GetString(5), sqLiteDataReader.GetString(6),

@@ -21,14 +21,14 @@ public sealed class SqliteDatabaseSet
     for (int index1 = 0; index1 < config.FileNames.Count; ++index1)
     {
       string path1 = config.FolderPath + jx.csz(1263257619) + config.FileNames[index1];
-      rf headerData;
-      if (MediaFile.dhq(path1, out headerData))
+      CaseFileHeader headerData;
+      if (MediaFile.TryReadHeader(path1, out headerData))
       {
-        jn iOOptions = (jn) 320;
-        if (headerData.dvq == 1 || headerData.dvq == 6)
-          iOOptions |= (jn) 128;
+        OpenOptions iOOptions = (OpenOptions) 320;
+        if (headerData.Kind == 1 || headerData.Kind == 6)
+          iOOptions |= (OpenOptions) 128;
         MediaFile metaData;
-        if (MediaFile.dhs(path1, out metaData, iOOptions, false, jx.csz(1263264171)))
+        if (MediaFile.TryOpen(path1, out metaData, iOOptions, false, jx.csz(1263264171)))
           this.Databases.Add(metaData);
       }
     }
@@ -48,12 +48,12 @@ public sealed class SqliteDatabaseSet
     for (int index2 = 0; index2 < this.Databases.Count; ++index2)
     {
       MediaFile metaData = this.Databases[index2];
-      SQLiteConnection connection = new SQLiteConnection(SqliteHelper.dek(metaData.dfo));
+      SQLiteConnection connection = new SQLiteConnection(SqliteHelper.dek(metaData.FilePath));
       try
       {
         connection.Open();
         int count = qw.duj(connection);
-        this.Summary.Rows.Add((object) metaData.dfm, (object) il.clg[metaData.dfp], (object) ke.cua(metaData.dfr), (object) js.crq(metaData.dfs), (object) metaData.dgk.ToString(jx.csz(1263266524)), (object) metaData.dgk.ToString(jx.csz(1263266509)), (object) metaData.dgl.ToString(jx.csz(1263266524)), (object) metaData.dgl.ToString(jx.csz(1263266509)), (object) count);
+        this.Summary.Rows.Add((object) metaData.FileName, (object) il.clg[metaData.Kind], (object) ke.cua(metaData.PrimaryNameIndex), (object) js.crq(metaData.SecondaryNameIndex), (object) metaData.FirstTime.ToString(jx.csz(1263266524)), (object) metaData.FirstTime.ToString(jx.csz(1263266509)), (object) metaData.LastTime.ToString(jx.csz(1263266524)), (object) metaData.LastTime.ToString(jx.csz(1263266509)), (object) count);
         this.TotalRows += count;
         List<string> stack;
         if (SqliteHelper.deq(connection, out stack))
@@ -71,7 +71,7 @@ public sealed class SqliteDatabaseSet
     HashSet<string> stringSet = new HashSet<string>((IEqualityComparer<string>) StringComparer.Ordinal);
     for (int index = 0; index < this.Databases.Count; ++index)
     {
-      using (SQLiteConnection connection = new SQLiteConnection(SqliteHelper.dek(this.Databases[index].dfo)))
+      using (SQLiteConnection connection = new SQLiteConnection(SqliteHelper.dek(this.Databases[index].FilePath)))
       {
         connection.Open();
         using (SQLiteDataReader reader = qw.duk(connection, name))
@@ -90,7 +90,7 @@ public sealed class SqliteDatabaseSet
     {
       if (!this.SkipFlags[index])
       {
-        le.cxf(this.Databases[index].dfo, true, !this.Databases[index].dho.ced);
+        le.cxf(this.Databases[index].FilePath, true, !this.Databases[index].Options.ReadOnly);
         this.SkipFlags[index] = true;
       }
     }

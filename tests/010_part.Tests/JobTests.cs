@@ -90,7 +90,7 @@ public class JobTests : IDisposable
                 insert.ExecuteNonQuery();
             }
         }
-        Assert.True(MediaFile.dhs(path, out var file, (jn)320 | (jn)128, false, MediaFile.RecordsTable));
+        Assert.True(MediaFile.TryOpen(path, out var file, (OpenOptions)320 | (OpenOptions)128, false, MediaFile.RecordsTable));
         return file;
     }
 
@@ -140,9 +140,9 @@ public class JobTests : IDisposable
 
         // Behind the stop: a case file opens with its kind and its first and last record time.
         var file = TimeFile(Path.Combine(folder, "one", "a.db"), 3);
-        Assert.Equal(1, file.dfp);
-        Assert.Equal(new DateTime(2024, 5, 1, 10, 2, 0), file.dgl);
-        Assert.False(MediaFile.dhs(Path.Combine(folder, "missing.db"), out _, (jn)320, false, MediaFile.RecordsTable));
+        Assert.Equal(1, file.Kind);
+        Assert.Equal(new DateTime(2024, 5, 1, 10, 2, 0), file.LastTime);
+        Assert.False(MediaFile.TryOpen(Path.Combine(folder, "missing.db"), out _, (OpenOptions)320, false, MediaFile.RecordsTable));
     }
 
     [Fact]
