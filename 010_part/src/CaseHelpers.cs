@@ -162,7 +162,7 @@ internal static class le
     {
         if (!create || !writable)
             return;
-        using (System.Data.SQLite.SQLiteConnection connection = new System.Data.SQLite.SQLiteConnection(SqliteHelper.dek(dbPath)))
+        using (System.Data.SQLite.SQLiteConnection connection = new System.Data.SQLite.SQLiteConnection(SqliteHelper.ConnectionString(dbPath)))
         {
             connection.Open();
             new System.Data.SQLite.SQLiteCommand("CREATE TABLE IF NOT EXISTS \"" + ResourceText.csz(1263259578) + "\" (Value TEXT)", connection).ExecuteNonQuery();

@@ -159,7 +159,7 @@ public sealed class ExportRangeForm : RadForm
 				}
 				else
 				{
-					using (SQLiteConnection connection = new SQLiteConnection(SqliteHelper.dek(currentFile.FilePath)))
+					using (SQLiteConnection connection = new SQLiteConnection(SqliteHelper.ConnectionString(currentFile.FilePath)))
 					{
 						connection.Open();
 						DataTable table;
@@ -167,16 +167,16 @@ public sealed class ExportRangeForm : RadForm
 						DataRowCollection rows;
 						DataRowCollection linkRows = null;
 						List<RowSnapshot> list = null;
-						SqliteHelper.deq(connection, out List<string> tableNames);
+						SqliteHelper.TryGetTableNames(connection, out List<string> tableNames);
 						bool hasLinks = tableNames.Contains(ResourceText.csz(1263252694));
 						if (hasLinks)
 						{
-							SqliteHelper.dem(connection, ResourceText.csz(1263252694), out linkTable);
+							SqliteHelper.TryQuery(connection, ResourceText.csz(1263252694), out linkTable);
 							hasLinks = linkTable.Rows.Count != 0;
 						}
 						if (hasLinks)
 						{
-							SqliteHelper.dem(connection, ResourceText.csz(1263264171), out table);
+							SqliteHelper.TryQuery(connection, ResourceText.csz(1263264171), out table);
 							rows = table.Rows;
 							linkRows = linkTable.Rows;
 							list = new List<RowSnapshot>(linkRows.Count);
@@ -221,7 +221,7 @@ public sealed class ExportRangeForm : RadForm
 						}
 						else
 						{
-							SqliteHelper.dem(connection, string.Format(ResourceText.csz(1263252678), ResourceText.csz(1263264171), ResourceText.csz(1263266089), startTime, ResourceText.csz(1263266089), endTime), out table);
+							SqliteHelper.TryQuery(connection, string.Format(ResourceText.csz(1263252678), ResourceText.csz(1263264171), ResourceText.csz(1263266089), startTime, ResourceText.csz(1263266089), endTime), out table);
 							rows = table.Rows;
 						}
 						// No records remain after trimming, so the file is treated like one
@@ -276,10 +276,10 @@ public sealed class ExportRangeForm : RadForm
 							}
 							if (linkRows.Count != 0)
 							{
-								using (SQLiteConnection connection2 = new SQLiteConnection(SqliteHelper.dek(Path.Combine(tmp, fileName))))
+								using (SQLiteConnection connection2 = new SQLiteConnection(SqliteHelper.ConnectionString(Path.Combine(tmp, fileName))))
 								{
 									connection2.Open();
-									SqliteHelper.des(connection2, linkTable, ResourceText.csz(1263252694));
+									SqliteHelper.WriteTable(connection2, linkTable, ResourceText.csz(1263252694));
 								}
 							}
 						}

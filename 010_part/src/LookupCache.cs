@@ -11,7 +11,7 @@ internal static class LookupCache
     /// </summary>
     static LookupCache()
     {
-        if (!SqliteHelper.den(CatalogSource.dlo, ResourceText.csz(1263264171), LoadTable))
+        if (!SqliteHelper.TryLoad(CatalogSource.dlo, ResourceText.csz(1263264171), LoadTable))
         {
             Entries = new Dictionary<int, ks>(0);
             Values = new Dictionary<int, int>(0);

@@ -75,7 +75,7 @@ public abstract class MediaFile
             return false;
         try
         {
-            using (SQLiteConnection connection = new SQLiteConnection(SqliteHelper.dek(path)))
+            using (SQLiteConnection connection = new SQLiteConnection(SqliteHelper.ConnectionString(path)))
             using (SQLiteCommand command = new SQLiteCommand("PRAGMA user_version", connection))
             {
                 connection.Open();
@@ -100,10 +100,10 @@ public abstract class MediaFile
             return false;
         MediaFile opened = header.Kind == 3 ? new FlaggedEntry() : header.Kind == 9 ? (MediaFile)new UnclassifiedFile() : new CaseFile(header.Kind);
         opened.FilePath = path;
-        using (SQLiteConnection connection = new SQLiteConnection(SqliteHelper.dek(path)))
+        using (SQLiteConnection connection = new SQLiteConnection(SqliteHelper.ConnectionString(path)))
         {
             connection.Open();
-            if (!SqliteHelper.dem(connection, "SELECT * FROM \"" + table.Replace("\"", "\"\"") + "\"", out opened.Records))
+            if (!SqliteHelper.TryQuery(connection, "SELECT * FROM \"" + table.Replace("\"", "\"\"") + "\"", out opened.Records))
                 return false;
         }
         if ((options & OpenOptions.ReadTimes) != 0)
@@ -177,10 +177,10 @@ public abstract class MediaFile
     internal void SaveAs(string path)
     {
         File.Copy(FilePath, path, true);
-        using (SQLiteConnection connection = new SQLiteConnection(SqliteHelper.dek(path)))
+        using (SQLiteConnection connection = new SQLiteConnection(SqliteHelper.ConnectionString(path)))
         {
             connection.Open();
-            SqliteHelper.des(connection, Records, RecordsTable);
+            SqliteHelper.WriteTable(connection, Records, RecordsTable);
             new SQLiteCommand("PRAGMA user_version = " + Kind, connection).ExecuteNonQuery();
         }
         FilePath = path;

@@ -42,11 +42,11 @@ internal static class QueryRunner
                 // Each database file is opened and closed in turn, so only one connection is open
                 // at a time.
                 using (var connection =
-                    new SQLiteConnection(SqliteHelper.dek(ctDrive.FilePath)))
+                    new SQLiteConnection(SqliteHelper.ConnectionString(ctDrive.FilePath)))
                 {
                     connection.Open();
                     using (var sqLiteDataReader =
-                        qw.duk(connection, le.cxc + ResourceText.csz(1263248468) + location))
+                        RecordQueries.ExecuteReader(connection, le.cxc + ResourceText.csz(1263248468) + location))
                     {
                         if (sqLiteDataReader.HasRows)
                         {

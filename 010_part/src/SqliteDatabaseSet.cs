@@ -48,16 +48,16 @@ public sealed class SqliteDatabaseSet
     for (int index2 = 0; index2 < this.Databases.Count; ++index2)
     {
       MediaFile metaData = this.Databases[index2];
-      SQLiteConnection connection = new SQLiteConnection(SqliteHelper.dek(metaData.FilePath));
+      SQLiteConnection connection = new SQLiteConnection(SqliteHelper.ConnectionString(metaData.FilePath));
       try
       {
         connection.Open();
-        int count = qw.duj(connection);
+        int count = RecordQueries.CountRecords(connection);
         this.Summary.Rows.Add((object) metaData.FileName, (object) il.clg[metaData.Kind], (object) ke.cua(metaData.PrimaryNameIndex), (object) js.crq(metaData.SecondaryNameIndex), (object) metaData.FirstTime.ToString(jx.csz(1263266524)), (object) metaData.FirstTime.ToString(jx.csz(1263266509)), (object) metaData.LastTime.ToString(jx.csz(1263266524)), (object) metaData.LastTime.ToString(jx.csz(1263266509)), (object) count);
         this.TotalRows += count;
-        List<string> stack;
-        if (SqliteHelper.deq(connection, out stack))
-          this.SkipFlags[index2] = stack.Contains(jx.csz(1263259578));
+        List<string> tableNames;
+        if (SqliteHelper.TryGetTableNames(connection, out tableNames))
+          this.SkipFlags[index2] = tableNames.Contains(jx.csz(1263259578));
       }
       finally
       {
@@ -71,10 +71,10 @@ public sealed class SqliteDatabaseSet
     HashSet<string> stringSet = new HashSet<string>((IEqualityComparer<string>) StringComparer.Ordinal);
     for (int index = 0; index < this.Databases.Count; ++index)
     {
-      using (SQLiteConnection connection = new SQLiteConnection(SqliteHelper.dek(this.Databases[index].FilePath)))
+      using (SQLiteConnection connection = new SQLiteConnection(SqliteHelper.ConnectionString(this.Databases[index].FilePath)))
       {
         connection.Open();
-        using (SQLiteDataReader reader = qw.duk(connection, name))
+        using (SQLiteDataReader reader = RecordQueries.ExecuteReader(connection, name))
         {
           while (reader.Read())
             stringSet.Add(reader.GetString(0));

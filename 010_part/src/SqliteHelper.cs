@@ -11,7 +11,7 @@ using System.Linq;
 internal static class SqliteHelper
 {
     /// <summary>The connection string of a database file.</summary>
-    public static string dek(string path)
+    public static string ConnectionString(string path)
     {
         return new SQLiteConnectionStringBuilder { DataSource = path }.ToString();
     }
@@ -19,7 +19,7 @@ internal static class SqliteHelper
     /// <summary>
     /// Runs a query; false on any SQLite error.
     /// </summary>
-    public static bool dem(SQLiteConnection connection, string query, out DataTable table)
+    public static bool TryQuery(SQLiteConnection connection, string query, out DataTable table)
     {
         table = new DataTable();
         try
@@ -39,15 +39,15 @@ internal static class SqliteHelper
     /// Hands the query's result on the file to load; false when the file is missing or the query
     /// fails.
     /// </summary>
-    public static bool den(string path, string query, Action<DataTable> load)
+    public static bool TryLoad(string path, string query, Action<DataTable> load)
     {
         if (!File.Exists(path))
             return false;
         DataTable table;
-        using (SQLiteConnection connection = new SQLiteConnection(dek(path)))
+        using (SQLiteConnection connection = new SQLiteConnection(ConnectionString(path)))
         {
             connection.Open();
-            if (!dem(connection, query, out table))
+            if (!TryQuery(connection, query, out table))
                 return false;
         }
         using (table)
@@ -56,9 +56,9 @@ internal static class SqliteHelper
     }
 
     /// <summary>The names of the database's tables.</summary>
-    public static bool deq(SQLiteConnection connection, out List<string> tables)
+    public static bool TryGetTableNames(SQLiteConnection connection, out List<string> tables)
     {
-        bool read = dem(connection, "SELECT name FROM sqlite_master WHERE type = 'table'", out DataTable table);
+        bool read = TryQuery(connection, "SELECT name FROM sqlite_master WHERE type = 'table'", out DataTable table);
         tables = read ? table.Rows.Cast<DataRow>().Select(row => (string)row[0]).ToList() : new List<string>();
         return read;
     }
@@ -67,7 +67,7 @@ internal static class SqliteHelper
     /// Writes the table's rows into the database table of that name, made anew with the table's
     /// columns.
     /// </summary>
-    public static void des(SQLiteConnection connection, DataTable table, string name)
+    public static void WriteTable(SQLiteConnection connection, DataTable table, string name)
     {
         string quoted = "\"" + name.Replace("\"", "\"\"") + "\"";
         string[] columns = table.Columns.Cast<DataColumn>().Select(c => "\"" + c.ColumnName.Replace("\"", "\"\"") + "\"").ToArray();
@@ -93,9 +93,9 @@ internal static class SqliteHelper
 /// <summary>
 /// Readers over a case file's records.
 /// </summary>
-internal static class qw
+internal static class RecordQueries
 {
-    public static SQLiteDataReader duk(SQLiteConnection connection, string sql)
+    public static SQLiteDataReader ExecuteReader(SQLiteConnection connection, string sql)
     {
         return new SQLiteCommand(sql, connection).ExecuteReader(CommandBehavior.Default);
     }
@@ -103,7 +103,7 @@ internal static class qw
     /// <summary>
     /// The number of records: the rows of the records table.
     /// </summary>
-    public static int duj(SQLiteConnection connection)
+    public static int CountRecords(SQLiteConnection connection)
     {
         using (SQLiteCommand command = new SQLiteCommand("SELECT COUNT(*) FROM \"" + MediaFile.RecordsTable + "\"", connection))
             return Convert.ToInt32(command.ExecuteScalar());
