@@ -14,13 +14,13 @@ using Telerik.WinControls.UI;
 /// </summary>
 internal static class Notifier
 {
-    public static string drj() => Application.ProductName;
+    public static string ApplicationName() => Application.ProductName;
 
-    public static void ShowInformation(string message) => RadMessageBox.Show(message, drj(), MessageBoxButtons.OK, RadMessageIcon.Info);
+    public static void ShowInformation(string message) => RadMessageBox.Show(message, ApplicationName(), MessageBoxButtons.OK, RadMessageIcon.Info);
 
-    public static void ShowWarning(string message) => RadMessageBox.Show(message, drj(), MessageBoxButtons.OK, RadMessageIcon.Exclamation);
+    public static void ShowWarning(string message) => RadMessageBox.Show(message, ApplicationName(), MessageBoxButtons.OK, RadMessageIcon.Exclamation);
 
-    public static void drm(string message) => ShowWarning(message);
+    public static void Warn(string message) => ShowWarning(message);
 }
 
 internal static class ExportNotifier
@@ -28,18 +28,18 @@ internal static class ExportNotifier
     /// <summary>
     /// Tells that the export is done and where it went.
     /// </summary>
-    public static void dmm(string message, string folder) => Notifier.ShowInformation(message + Environment.NewLine + folder);
+    public static void ShowDone(string message, string folder) => Notifier.ShowInformation(message + Environment.NewLine + folder);
 }
 
 internal static class PickerBounds
 {
     /// <summary>Shows the date only.</summary>
-    public static void cws(RadDateTimePicker picker)
+    public static void ShowDateOnly(RadDateTimePicker picker)
     {
         picker.Format = DateTimePickerFormat.Short;
     }
 
-    public static void cwt(RadDateTimePicker picker, DateTime min, DateTime max)
+    public static void SetRange(RadDateTimePicker picker, DateTime min, DateTime max)
     {
         picker.MinDate = min.Date;
         picker.MaxDate = max;
@@ -49,7 +49,7 @@ internal static class PickerBounds
 internal static class TimePickerHelper
 {
     /// <summary>Starts the picker empty, with the handler (when given) on its value.</summary>
-    public static void cso(RadTimePicker picker, EventHandler valueChanged)
+    public static void StartEmpty(RadTimePicker picker, EventHandler valueChanged)
     {
         picker.Value = null;
         if (valueChanged != null)
@@ -62,17 +62,17 @@ internal static class TableCounter
     /// <summary>
     /// The rows that pass the filter expression (all for an empty one), as a new table.
     /// </summary>
-    public static DataTable cye(DataTable table, string filter) => new DataView(table) { RowFilter = filter }.ToTable();
+    public static DataTable Filter(DataTable table, string filter) => new DataView(table) { RowFilter = filter }.ToTable();
 
     /// <summary>The number of records by key (the first column's text).</summary>
-    public static Dictionary<string, int> cyn(DataTable table) =>
+    public static Dictionary<string, int> CountByKey(DataTable table) =>
         table.Rows.Cast<DataRow>().GroupBy(row => Convert.ToString(row[0], CultureInfo.InvariantCulture), StringComparer.Ordinal).ToDictionary(g => g.Key, g => g.Count(), StringComparer.Ordinal);
 }
 
 internal static class TableFactory
 {
     /// <summary>The key table: count, key and name.</summary>
-    public static DataTable cea()
+    public static DataTable CreateKeyTable()
     {
         DataTable table = new DataTable();
         table.Columns.Add(ResourceText.csz(1263263289), typeof(int));
@@ -85,39 +85,39 @@ internal static class TableFactory
 /// <summary>A link row kept while its record rows are trimmed.</summary>
 internal sealed class RowSnapshot
 {
-    public DataRow cwu;
+    public DataRow Row;
 
-    public string cwv;
+    public string FirstText;
 
-    public string cww;
+    public string SecondText;
 }
 
 /// <summary>A group of case files.</summary>
-internal sealed class qc
+internal sealed class CaseGroup
 {
-    public readonly string drv;
+    public readonly string Name;
 
-    public readonly CaseLib.GroupType drw;
+    public readonly CaseLib.GroupType Type;
 
-    public readonly List<MediaFile> drx = new List<MediaFile>();
+    public readonly List<MediaFile> Files = new List<MediaFile>();
 
-    public qc(string name, CaseLib.GroupType type)
+    public CaseGroup(string name, CaseLib.GroupType type)
     {
-        drv = name;
-        drw = type;
+        Name = name;
+        Type = type;
     }
 }
 
-internal static class od
+internal static class CaseNames
 {
     /// <summary>Case names are the same when they differ only in case.</summary>
-    public static bool dkg(string name, string other) => string.Equals(name, other, StringComparison.OrdinalIgnoreCase);
+    public static bool AreSame(string name, string other) => string.Equals(name, other, StringComparison.OrdinalIgnoreCase);
 }
 
-internal static class nm
+internal static class ColumnHelper
 {
     /// <summary>Marks count columns from start as hidden; they stay in the table.</summary>
-    public static void dff(DataColumnCollection columns, int start, int count)
+    public static void HideColumns(DataColumnCollection columns, int start, int count)
     {
         for (int index = start; index < start + count; index++)
             columns[index].ColumnMapping = MappingType.Hidden;
@@ -125,40 +125,40 @@ internal static class nm
 }
 
 /// <summary>The names of the file kinds, by kind; the texts are not in the repository.</summary>
-internal static class il
+internal static class FileKindNames
 {
-    public static readonly string[] clg = Enumerable.Range(0, 10).Select(kind => kind.ToString(CultureInfo.InvariantCulture)).ToArray();
+    public static readonly string[] Names = Enumerable.Range(0, 10).Select(kind => kind.ToString(CultureInfo.InvariantCulture)).ToArray();
 }
 
 /// <summary>The first name list of the case files; its texts are not in the repository.</summary>
-internal static class ke
+internal static class PrimaryNames
 {
-    public static readonly string[] cty = { string.Empty };
+    public static readonly string[] Names = { string.Empty };
 
-    public static string cua(int index) => index >= 0 && index < cty.Length ? cty[index] : string.Empty;
+    public static string NameAt(int index) => index >= 0 && index < Names.Length ? Names[index] : string.Empty;
 }
 
 /// <summary>The second name list of the case files; its texts are not in the repository.</summary>
-internal static class js
+internal static class SecondaryNames
 {
-    public static readonly string[] cro = { string.Empty };
+    public static readonly string[] Names = { string.Empty };
 
-    public static string crq(int index) => index >= 0 && index < cro.Length ? cro[index] : string.Empty;
+    public static string NameAt(int index) => index >= 0 && index < Names.Length ? Names[index] : string.Empty;
 }
 
-internal static class le
+internal static class CaseDatabase
 {
     /// <summary>
-    /// The select over the records table, whose columns the report table (kj.cug) follows; its
+    /// The select over the records table, whose columns the report table (ReportTableFactory.CreateTable) follows; its
     /// text is not in the repository.
     /// </summary>
-    public static string cxc = string.Empty;
+    public static string RecordsSelect = string.Empty;
 
     /// <summary>
     /// Attaches a case file: when create is set and the file may be written, it gets the table
     /// whose presence SqliteDatabaseSet.SkipFlags reads.
     /// </summary>
-    public static void cxf(string dbPath, bool create, bool writable)
+    public static void Attach(string dbPath, bool create, bool writable)
     {
         if (!create || !writable)
             return;
@@ -171,24 +171,24 @@ internal static class le
 }
 
 /// <summary>A search condition, as the main window builds it.</summary>
-internal sealed class qx
+internal sealed class SearchCondition
 {
     public string Condition;
 }
 
-internal static class rb
+internal static class SearchConditions
 {
     /// <summary>The conditions joined with AND; "" for none.</summary>
-    public static string duy(List<qx> items) => string.Join(" AND ", items.Where(item => !string.IsNullOrWhiteSpace(item.Condition)).Select(item => "(" + item.Condition + ")"));
+    public static string Join(List<SearchCondition> items) => string.Join(" AND ", items.Where(item => !string.IsNullOrWhiteSpace(item.Condition)).Select(item => "(" + item.Condition + ")"));
 }
 
-internal static class kj
+internal static class ReportTableFactory
 {
     /// <summary>
     /// The report table: two texts, start and end time, a number, six texts, and two coordinate
     /// columns when asked; its column names are not in the repository, so DataTable names them.
     /// </summary>
-    public static DataTable cug(bool withCoordinates)
+    public static DataTable CreateTable(bool withCoordinates)
     {
         DataTable table = new DataTable();
         Type[] types = { typeof(string), typeof(string), typeof(DateTime), typeof(DateTime), typeof(int), typeof(string), typeof(string), typeof(string), typeof(string), typeof(string), typeof(string) };

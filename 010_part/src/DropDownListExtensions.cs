@@ -6,12 +6,12 @@ internal static class DropDownListExtensions
 {
   public static void ApplyPrimaryOptions(this RadDropDownList list, bool removeFirst, bool enableFirst)
   {
-    DropDownListExtensions.ApplyOptions(list, ke.cty, removeFirst, enableFirst);
+    DropDownListExtensions.ApplyOptions(list, PrimaryNames.Names, removeFirst, enableFirst);
   }
 
   public static void ApplySecondaryOptions(this RadDropDownList list, bool removeFirst, bool enableFirst)
   {
-    DropDownListExtensions.ApplyOptions(list, js.cro, removeFirst, enableFirst);
+    DropDownListExtensions.ApplyOptions(list, SecondaryNames.Names, removeFirst, enableFirst);
   }
 
   public static void ApplyItems(this RadDropDownList list, IEnumerable<string> types)

@@ -62,15 +62,15 @@ public sealed class ExportRangeForm : RadForm
 		{
 			maxTime = DateTimeExtensions.TruncateToMinute(maxTime).AddMinutes(1.0);
 		}
-		PickerBounds.cws(startDatePicker);
-		PickerBounds.cwt(startDatePicker, minTime, maxTime);
+		PickerBounds.ShowDateOnly(startDatePicker);
+		PickerBounds.SetRange(startDatePicker, minTime, maxTime);
 		startDatePicker.Value = minTime;
-		PickerBounds.cws(endDatePicker);
-		PickerBounds.cwt(endDatePicker, minTime, maxTime);
+		PickerBounds.ShowDateOnly(endDatePicker);
+		PickerBounds.SetRange(endDatePicker, minTime, maxTime);
 		endDatePicker.Value = maxTime;
-		TimePickerHelper.cso(startTimePicker, null);
+		TimePickerHelper.StartEmpty(startTimePicker, null);
 		startTimePicker.Value = minTime;
-		TimePickerHelper.cso(endTimePicker, null);
+		TimePickerHelper.StartEmpty(endTimePicker, null);
 		endTimePicker.Value = maxTime;
 		minTimeLabel.Text = minTime.ToString(ResourceText.csz(1263252934));
 		maxTimeLabel.Text = maxTime.ToString(ResourceText.csz(1263252934));
@@ -85,13 +85,13 @@ public sealed class ExportRangeForm : RadForm
 		// refused before any folder is made.
 		if (dateTime > dateTime2 || dateTime < minTime || dateTime2 > maxTime)
 		{
-			Notifier.drm(ResourceText.csz(1263252921));
+			Notifier.Warn(ResourceText.csz(1263252921));
 			return;
 		}
 		// Picking exactly the full span would only reproduce the case, so nothing is written.
 		if (dateTime == minTime && dateTime2 == maxTime)
 		{
-			Notifier.drm(ResourceText.csz(1263252852));
+			Notifier.Warn(ResourceText.csz(1263252852));
 		}
 		else
 		{
@@ -123,14 +123,14 @@ public sealed class ExportRangeForm : RadForm
 			}
 			if (exported)
 			{
-				ExportNotifier.dmm(ResourceText.csz(1263252783), text);
+				ExportNotifier.ShowDone(ResourceText.csz(1263252783), text);
 				Close();
 			}
 			else
 			{
 				// Nothing was exported, so the empty folder made above is removed again.
 				Directory.Delete(text);
-				Notifier.drm(ResourceText.csz(1263252734));
+				Notifier.Warn(ResourceText.csz(1263252734));
 			}
 		}
 	}
@@ -188,9 +188,9 @@ public sealed class ExportRangeForm : RadForm
 								object[] itemArray = linkRows[i].ItemArray;
 								list.Add(new RowSnapshot
 								{
-									cwu = rows[(int)itemArray[0]],
-									cwv = (string)itemArray[1],
-									cww = (string)itemArray[2]
+									Row = rows[(int)itemArray[0]],
+									FirstText = (string)itemArray[1],
+									SecondText = (string)itemArray[2]
 								});
 							}
 							DataColumn timeColumn = table.Columns[ResourceText.csz(1263266089)];
@@ -236,10 +236,10 @@ public sealed class ExportRangeForm : RadForm
 						currentFile.DropUnusedChoices();
 						currentFile.DropUnusedNames();
 						currentFile.DropUnusedRecordRows();
-						currentFile.KeyTable = TableFactory.cea();
+						currentFile.KeyTable = TableFactory.CreateKeyTable();
 						if (currentFile.HasKeyCounts)
 						{
-							currentFile.CopyKeyCounts(TableCounter.cyn(table), out Dictionary<string, int> dic);
+							currentFile.CopyKeyCounts(TableCounter.CountByKey(table), out Dictionary<string, int> dic);
 							foreach (KeyValuePair<string, int> item2 in dic.OrderByDescending((KeyValuePair<string, int> p) => p.Value))
 							{
 								string value;
@@ -268,10 +268,10 @@ public sealed class ExportRangeForm : RadForm
 							linkRows.Clear();
 							for (int l = 0; l < list.Count; l++)
 							{
-								int num2 = rows.IndexOf(list[l].cwu);
+								int num2 = rows.IndexOf(list[l].Row);
 								if (num2 != -1)
 								{
-									linkRows.Add(num2, list[l].cwv, list[l].cww);
+									linkRows.Add(num2, list[l].FirstText, list[l].SecondText);
 								}
 							}
 							if (linkRows.Count != 0)
@@ -313,7 +313,7 @@ public sealed class ExportRangeForm : RadForm
 		// at most.
 		for (int i = 0; i < groupStore.Groups.Count; i++)
 		{
-			if (groupStore.Groups[i].drx.Remove(currentFile))
+			if (groupStore.Groups[i].Files.Remove(currentFile))
 			{
 				break;
 			}

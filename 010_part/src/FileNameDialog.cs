@@ -43,11 +43,11 @@ public sealed class FileNameDialog : RadForm
     private void OkButton_Click(object sender, EventArgs eventArgs)
     {
         var text = nameTextBox.Text.Trim();
-        // A name that od.dkg matches against any existing case name is rejected and the dialog
+        // A name that CaseNames.AreSame matches against any existing case name is rejected and the dialog
         // stays open.
-        if (PageCatalog.DatabaseSets.Any(set => od.dkg(set.Name, text)))
+        if (PageCatalog.DatabaseSets.Any(set => CaseNames.AreSame(set.Name, text)))
         {
-            Notifier.drm(ResourceText.csz(1263252172));
+            Notifier.Warn(ResourceText.csz(1263252172));
         }
         else
         {

@@ -9,7 +9,7 @@ internal sealed class GroupConfigStore
 {
   private EventHandler changeHandler;
   private bool modified;
-  public List<qc> Groups = new List<qc>();
+  public List<CaseGroup> Groups = new List<CaseGroup>();
 
   public void AddChangeHandler(EventHandler listener)
   {
@@ -64,13 +64,13 @@ internal sealed class GroupConfigStore
         {
           string stringValue = ((Setting) section[jx.csz(1263257077)]).StringValue;
           CaseLib.GroupType groupType = section[jx.csz(1263271237)].GetValue<CaseLib.GroupType>();
-          qc grouping = new qc(stringValue, groupType);
+          CaseGroup grouping = new CaseGroup(stringValue, groupType);
           foreach (Setting setting in section.GetSettingsNamed(jx.csz(1263265317)))
           {
             string targetName = setting.StringValue;
             MediaFile file = files.FirstOrDefault<MediaFile>(f => f.FileName == targetName);
             if (file != null)
-              grouping.drx.Add(file);
+              grouping.Files.Add(file);
           }
           this.Groups.Add(grouping);
         }
@@ -95,12 +95,12 @@ internal sealed class GroupConfigStore
       Configuration configuration = new Configuration();
       for (int index1 = 0; index1 < this.Groups.Count; ++index1)
       {
-        qc qc = this.Groups[index1];
+        CaseGroup group = this.Groups[index1];
         Section section = new Section(jx.csz(1263249998));
-        section[jx.csz(1263257077)].StringValue = qc.drv;
-        section[jx.csz(1263271237)].StringValue = qc.drw.ToString();
-        for (int index2 = 0; index2 < qc.drx.Count; ++index2)
-          section.Add(jx.csz(1263265317), (object) qc.drx[index2].FileName);
+        section[jx.csz(1263257077)].StringValue = group.Name;
+        section[jx.csz(1263271237)].StringValue = group.Type.ToString();
+        for (int index2 = 0; index2 < group.Files.Count; ++index2)
+          section.Add(jx.csz(1263265317), (object) group.Files[index2].FileName);
         configuration.Add(section);
       }
       configuration.SaveToFile(path);

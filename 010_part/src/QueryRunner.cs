@@ -5,7 +5,7 @@ using System.Data.SQLite;
 internal static class QueryRunner
 {
     /// <returns>Number of cases in which records were found</returns>
-    public static int QueryResults(List<qx> list, out DataTable dt)
+    public static int QueryResults(List<SearchCondition> list, out DataTable dt)
     {
         // The checkbox chooses between searching every case in PageCatalog.DatabaseSets and only the
         // current case.
@@ -16,9 +16,9 @@ internal static class QueryRunner
     /// <summary>
     /// Returns the number of cases with at least one matching record, not the number of rows found.
     /// </summary>
-    private static int QueryResults(IList<SqliteDatabaseSet> sets, List<qx> list, out DataTable dt)
+    private static int QueryResults(IList<SqliteDatabaseSet> sets, List<SearchCondition> list, out DataTable dt)
     {
-        var location = rb.duy(list);
+        var location = SearchConditions.Join(list);
         // An empty location means there is nothing to query, so dt is null rather than an empty
         // table; callers must check for that.
         if (location == string.Empty)
@@ -26,7 +26,7 @@ internal static class QueryRunner
             dt = null;
             return 0;
         }
-        dt = kj.cug(true);
+        dt = ReportTableFactory.CreateTable(true);
         // The case and database columns are placed at ordinals 0 and 1 so they line up with the
         // first two values in each Rows.Add call.
         dt.Columns.Add(ResourceText.csz(1263254924)).SetOrdinal(0);
@@ -46,14 +46,14 @@ internal static class QueryRunner
                 {
                     connection.Open();
                     using (var sqLiteDataReader =
-                        RecordQueries.ExecuteReader(connection, le.cxc + ResourceText.csz(1263248468) + location))
+                        RecordQueries.ExecuteReader(connection, CaseDatabase.RecordsSelect + ResourceText.csz(1263248468) + location))
                     {
                         if (sqLiteDataReader.HasRows)
                         {
                             while (sqLiteDataReader.Read())
                             {
                                 // The column order here must match both the select built from
-                                // le.cxc and the table from kj.cug; columns 11 and 12 go through
+                                // CaseDatabase.RecordsSelect and the table from ReportTableFactory.CreateTable; columns 11 and 12 go through
                                 // GetValue because they may hold null.
                                 dt.Rows.Add(ctCase.Name, ctDrive.FileName, sqLiteDataReader.GetString(0),
                                     sqLiteDataReader.GetString(1), sqLiteDataReader.GetDateTime(2),
@@ -74,7 +74,7 @@ internal static class QueryRunner
                 ++num;
             }
         }
-        dt = TableCounter.cye(dt, string.Empty);
+        dt = TableCounter.Filter(dt, string.Empty);
         return num;
     }
 }

@@ -44,7 +44,7 @@ public sealed class SqliteDatabaseSet
     columns.Add(jx.csz(1263259608));
     columns.Add(jx.csz(1263259595));
     columns.Add(jx.csz(1263263289), typeof (int));
-    nm.dff(columns, 4, 4);
+    ColumnHelper.HideColumns(columns, 4, 4);
     for (int index2 = 0; index2 < this.Databases.Count; ++index2)
     {
       MediaFile metaData = this.Databases[index2];
@@ -53,7 +53,7 @@ public sealed class SqliteDatabaseSet
       {
         connection.Open();
         int count = RecordQueries.CountRecords(connection);
-        this.Summary.Rows.Add((object) metaData.FileName, (object) il.clg[metaData.Kind], (object) ke.cua(metaData.PrimaryNameIndex), (object) js.crq(metaData.SecondaryNameIndex), (object) metaData.FirstTime.ToString(jx.csz(1263266524)), (object) metaData.FirstTime.ToString(jx.csz(1263266509)), (object) metaData.LastTime.ToString(jx.csz(1263266524)), (object) metaData.LastTime.ToString(jx.csz(1263266509)), (object) count);
+        this.Summary.Rows.Add((object) metaData.FileName, (object) FileKindNames.Names[metaData.Kind], (object) PrimaryNames.NameAt(metaData.PrimaryNameIndex), (object) SecondaryNames.NameAt(metaData.SecondaryNameIndex), (object) metaData.FirstTime.ToString(jx.csz(1263266524)), (object) metaData.FirstTime.ToString(jx.csz(1263266509)), (object) metaData.LastTime.ToString(jx.csz(1263266524)), (object) metaData.LastTime.ToString(jx.csz(1263266509)), (object) count);
         this.TotalRows += count;
         List<string> tableNames;
         if (SqliteHelper.TryGetTableNames(connection, out tableNames))
@@ -90,7 +90,7 @@ public sealed class SqliteDatabaseSet
     {
       if (!this.SkipFlags[index])
       {
-        le.cxf(this.Databases[index].FilePath, true, !this.Databases[index].Options.ReadOnly);
+        CaseDatabase.Attach(this.Databases[index].FilePath, true, !this.Databases[index].Options.ReadOnly);
         this.SkipFlags[index] = true;
       }
     }

@@ -88,7 +88,7 @@ internal sealed class ExampleForm : qv
 
     private void Search()
     {
-        var items = conditions.Text.Split(';').Select(c => new qx { Condition = c }).ToList();
+        var items = conditions.Text.Split(';').Select(c => new SearchCondition { Condition = c }).ToList();
         int cases = QueryRunner.QueryResults(items, out DataTable found);
         status.Text = found == null ? "Nothing to search for" : cases + " cases, " + found.Rows.Count + " records";
     }

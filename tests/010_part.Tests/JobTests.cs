@@ -216,13 +216,13 @@ public class JobTests : IDisposable
         set.Databases.Add(TimeFile(Path.Combine(folder, "one", "a.db"), 1));
         using (var window = new qv { cer = set })
         {
-            Assert.Equal(0, QueryResults(new qx { Condition = " " }, out var none));
+            Assert.Equal(0, QueryResults(new SearchCondition { Condition = " " }, out var none));
             Assert.Null(none);
-            Assert.Throws<SQLiteException>(() => QueryResults(new qx { Condition = "Key = 'k0'" }, out _));
+            Assert.Throws<SQLiteException>(() => QueryResults(new SearchCondition { Condition = "Key = 'k0'" }, out _));
         }
     }
 
-    static int QueryResults(qx item, out DataTable found) => QueryRunner.QueryResults(new List<qx> { item }, out found);
+    static int QueryResults(SearchCondition item, out DataTable found) => QueryRunner.QueryResults(new List<SearchCondition> { item }, out found);
 
     [Fact]
     public void Groups_SaveAndLoadBackByFileName()
@@ -230,16 +230,16 @@ public class JobTests : IDisposable
         var set = Case("one", "a.db");
         var file = TimeFile(Path.Combine(folder, "one", "a.db"), 1);
         var store = new GroupConfigStore();
-        store.Groups.Add(new qc("towers", CaseLib.GroupType.Tower));
-        store.Groups[0].drx.Add(file);
+        store.Groups.Add(new CaseGroup("towers", CaseLib.GroupType.Tower));
+        store.Groups[0].Files.Add(file);
         var path = Path.Combine(folder, "groups.ini");
         store.SaveGroups(path);
 
         var loaded = new GroupConfigStore();
         Assert.True(loaded.LoadGroups(path, new List<MediaFile> { file }));
-        Assert.Equal("towers", loaded.Groups.Single().drv);
-        Assert.Equal(CaseLib.GroupType.Tower, loaded.Groups[0].drw);
-        Assert.Same(file, loaded.Groups[0].drx.Single());
+        Assert.Equal("towers", loaded.Groups.Single().Name);
+        Assert.Equal(CaseLib.GroupType.Tower, loaded.Groups[0].Type);
+        Assert.Same(file, loaded.Groups[0].Files.Single());
         // With no groups the file is removed.
         loaded.Groups.Clear();
         loaded.SaveGroups(path);
