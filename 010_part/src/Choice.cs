@@ -1,27 +1,27 @@
 /// <summary>
-/// Serialized as the pattern text over cxm and cxn; Parse splits on '~'.
+/// Serialized as the pattern text over Number and Text; Parse splits on '~'.
 /// </summary>
 internal sealed class Choice : ChoiceBase
 {
 	public static Choice Zero = new Choice
 	{
-		cxn = string.Empty
+		Text = string.Empty
 	};
 
 	public static Choice One = new Choice
 	{
-		cxm = 1,
-		cxn = string.Empty
+		Number = 1,
+		Text = string.Empty
 	};
 
 	private Choice()
 	{
-		cxl = 0;
+		Kind = 0;
 	}
 
 	public override string ToText()
 	{
-		return string.Format(ResourceText.csz(1263260002), cxm, cxn);
+		return string.Format(ResourceText.csz(1263260002), Number, Text);
 	}
 
 	public static Choice Parse(string str)
@@ -30,8 +30,8 @@ internal sealed class Choice : ChoiceBase
 		string[] array = str.Split('~');
 		return new Choice
 		{
-			cxm = NumberParser.ParseDigits(array[0]),
-			cxn = array[1]
+			Number = NumberParser.ParseDigits(array[0]),
+			Text = array[1]
 		};
 	}
 }

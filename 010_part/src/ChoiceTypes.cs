@@ -6,11 +6,11 @@ using Telerik.WinControls.Data;
 /// </summary>
 internal abstract class ChoiceBase
 {
-    public int cxl;
+    public int Kind;
 
-    public int cxm;
+    public int Number;
 
-    public string cxn;
+    public string Text;
 
     public virtual string ToText() => ToString();
 }
@@ -19,17 +19,17 @@ internal abstract class ChoiceBase
 /// Key kinds by key text. The table's data is not in the repository, so it starts empty and every
 /// key is of kind 0 (unknown).
 /// </summary>
-internal static class kt
+internal static class KeyKinds
 {
     public static readonly Dictionary<string, int> Kinds = new Dictionary<string, int>();
 
-    public static int cvh(string key) => Kinds.TryGetValue(key, out int kind) ? kind : 0;
+    public static int KindOf(string key) => Kinds.TryGetValue(key, out int kind) ? kind : 0;
 
     /// <summary>A key of a known kind parses as that kind's first choice.</summary>
-    public static bool cvg(string key, out string text, out ChoiceBase choice)
+    public static bool TryParse(string key, out string text, out ChoiceBase choice)
     {
         text = key;
-        choice = cvh(key) != 0 ? Choice.Zero : null;
+        choice = KindOf(key) != 0 ? Choice.Zero : null;
         return choice != null;
     }
 }
@@ -37,33 +37,33 @@ internal static class kt
 /// <summary>
 /// Long keys with their short form. The table's data is not in the repository, so it starts empty.
 /// </summary>
-internal static class my
+internal static class KeyShortForms
 {
     public static readonly Dictionary<string, string> ShortKeys = new Dictionary<string, string>();
 
-    public static bool ddv(string key, out string shortKey) => ShortKeys.TryGetValue(key, out shortKey);
+    public static bool TryGetShortKey(string key, out string shortKey) => ShortKeys.TryGetValue(key, out shortKey);
 }
 
 /// <summary>
 /// Country codes by base-36 key. The table's data is not in the repository, so it starts empty.
 /// </summary>
-internal static class ou
+internal static class CountryCodes
 {
-    public static readonly Dictionary<long, string> dmz = new Dictionary<long, string>();
+    public static readonly Dictionary<long, string> ByKey = new Dictionary<long, string>();
 }
 
 /// <summary>A pair of numbers.</summary>
-internal struct ks
+internal struct NumberPair
 {
     public int First;
 
     public int Second;
 
-    public static ks cvc(int first, int second) => new ks { First = first, Second = second };
+    public static NumberPair Create(int first, int second) => new NumberPair { First = first, Second = second };
 }
 
 /// <summary>The kind of a lookup table's column.</summary>
-internal enum ik
+internal enum ColumnKind
 {
     cxw,
     cxx
@@ -74,28 +74,28 @@ internal enum ik
 /// </summary>
 internal static class CatalogSource
 {
-    public static string dlf = System.AppDomain.CurrentDomain.BaseDirectory;
+    public static string Folder = System.AppDomain.CurrentDomain.BaseDirectory;
 
-    public static string dlm = System.IO.Path.Combine(dlf, "Entries.db");
+    public static string EntriesPath = System.IO.Path.Combine(Folder, "Entries.db");
 
-    public static string dlo = System.IO.Path.Combine(dlf, "Lookup.db");
+    public static string LookupPath = System.IO.Path.Combine(Folder, "Lookup.db");
 }
 
 /// <summary>
 /// A grid filter over one field; subclasses build the descriptor.
 /// </summary>
-internal abstract class mc
+internal abstract class FieldFilter
 {
     private string field;
 
-    public FilterOperator czs = FilterOperator.IsEqualTo;
+    public FilterOperator Operator = FilterOperator.IsEqualTo;
 
     /// <summary>Inverts the filter.</summary>
-    public bool czt;
+    public bool Invert;
 
-    protected void dun(string name) => field = name;
+    protected void SetField(string name) => field = name;
 
-    public string dum() => field;
+    public string GetField() => field;
 
-    public abstract FilterDescriptor __ncae4ba0d4c730caaa237e04b();
+    public abstract FilterDescriptor CreateDescriptor();
 }

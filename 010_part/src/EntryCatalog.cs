@@ -10,7 +10,7 @@ internal static class EntryCatalog
 
 	static EntryCatalog()
 	{
-		if (SqliteHelper.TryLoad(CatalogSource.dlm, ResourceText.csz(1263264171), LoadEntries))
+		if (SqliteHelper.TryLoad(CatalogSource.EntriesPath, ResourceText.csz(1263264171), LoadEntries))
 		{
 			return;
 		}

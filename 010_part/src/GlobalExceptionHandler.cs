@@ -27,7 +27,7 @@ internal static class GlobalExceptionHandler
     private static void HandleException(Exception ex)
     {
         // The log file is overwritten on each error, so only the latest one is kept.
-        File.WriteAllText(CatalogSource.dlf + Notifier.ApplicationName() + ResourceText.csz(1263264401), ex.Message + ResourceText.csz(1263264390) + ex.StackTrace);
+        File.WriteAllText(CatalogSource.Folder + Notifier.ApplicationName() + ResourceText.csz(1263264401), ex.Message + ResourceText.csz(1263264390) + ex.StackTrace);
         MessageBox.Show(ResourceText.csz(1263264399) + ex.Message, Notifier.ApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
         // The app exits after any unhandled error, even one that could have been recovered from.
         Application.Exit();

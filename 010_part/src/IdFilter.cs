@@ -1,23 +1,23 @@
 using Telerik.WinControls.Data;
 
 #nullable disable
-internal sealed class IdFilter : mc
+internal sealed class IdFilter : FieldFilter
 {
   private int[] ids;
 
   public IdFilter(params int[] ids)
   {
-    this.dun(jx.csz(1263267650));
+    this.SetField(jx.csz(1263267650));
     this.ids = ids;
   }
 
-  public override Telerik.WinControls.Data.FilterDescriptor __ncae4ba0d4c730caaa237e04b()
+  public override Telerik.WinControls.Data.FilterDescriptor CreateDescriptor()
   {
     if (this.ids.Length == 0)
       return (Telerik.WinControls.Data.FilterDescriptor) null;
     CompositeFilterDescriptor filterDescriptor = new CompositeFilterDescriptor();
     filterDescriptor.LogicalOperator = FilterLogicalOperator.Or;
-    filterDescriptor.NotOperator = this.czt;
+    filterDescriptor.NotOperator = this.Invert;
     if (this.ids.Length == 1)
     {
       filterDescriptor.FilterDescriptors.Add(jx.csz(1263267650), FilterOperator.IsEqualTo, (object) this.ids[0]);

@@ -9,7 +9,7 @@ internal static class LookupTables
         ResourceText.csz(1263264255), ResourceText.csz(1263264208), ResourceText.csz(1263264202)
     };
 
-    public static readonly ik[] Kinds = {
-        ik.cxw, ik.cxx, ik.cxw, ik.cxx, ik.cxw, ik.cxx, ik.cxw, ik.cxx, ik.cxx,
+    public static readonly ColumnKind[] Kinds = {
+        ColumnKind.cxw, ColumnKind.cxx, ColumnKind.cxw, ColumnKind.cxx, ColumnKind.cxw, ColumnKind.cxx, ColumnKind.cxw, ColumnKind.cxx, ColumnKind.cxx,
     };
 }

@@ -4,7 +4,7 @@ internal sealed class TaggedValue : ChoiceBase
 {
     private TaggedValue()
     {
-        cxl = 6;
+        Kind = 6;
     }
 
     /// <summary>
@@ -16,15 +16,15 @@ internal sealed class TaggedValue : ChoiceBase
         outString = string.Empty;
         intlUsType = null;
 
-        // Code 3 is checked again here: strings of 12 or more characters that my.ddv accepts are
+        // Code 3 is checked again here: strings of 12 or more characters that KeyShortForms.TryGetShortKey accepts are
         // replaced and re-coded, and shorter ones with a trailing letter are retried without it.
         if (code == 3)
         {
             int length = str.Length;
-            if (length >= 12 && my.ddv(str, out var did))
+            if (length >= 12 && KeyShortForms.TryGetShortKey(str, out var did))
             {
                 str = did;
-                code = kt.cvh(did);
+                code = KeyKinds.KindOf(did);
             }
             else
             {
@@ -38,9 +38,9 @@ internal sealed class TaggedValue : ChoiceBase
                 if (char.IsLetter(str[length]))
                 {
                     var trimmed = str.Substring(0, length);
-                    if (kt.cvh(trimmed) == 1)
+                    if (KeyKinds.KindOf(trimmed) == 1)
                     {
-                        return kt.cvg(trimmed, out outString, out intlUsType);
+                        return KeyKinds.TryParse(trimmed, out outString, out intlUsType);
                     }
                 }
             }
@@ -50,7 +50,7 @@ internal sealed class TaggedValue : ChoiceBase
         switch (code)
         {
             case 2:
-                if (ou.dmz.TryGetValue(ToBase36Key(str), out var isoCode2))
+                if (CountryCodes.ByKey.TryGetValue(ToBase36Key(str), out var isoCode2))
                 {
                     isoCode = isoCode2;
                 }
@@ -60,7 +60,7 @@ internal sealed class TaggedValue : ChoiceBase
                 // For codes 6 and 7 a hyphen at index 2 marks that the key starts at index 3.
                 if (str.Length > 3 && str[2] == '-')
                 {
-                    if (ou.dmz.TryGetValue(ToBase36Key(str.Substring(3)), out var isoCode3))
+                    if (CountryCodes.ByKey.TryGetValue(ToBase36Key(str.Substring(3)), out var isoCode3))
                     {
                         isoCode = isoCode3;
                     }
@@ -78,7 +78,7 @@ internal sealed class TaggedValue : ChoiceBase
         }
 
         outString = str;
-        intlUsType = new TaggedValue {cxn = isoCode};
+        intlUsType = new TaggedValue {Text = isoCode};
         return true;
     }
 
@@ -115,12 +115,12 @@ internal sealed class TaggedValue : ChoiceBase
 
     public override string ToString()
     {
-        return string.Format(ResourceText.csz(1263260002), cxm, cxn);
+        return string.Format(ResourceText.csz(1263260002), Number, Text);
     }
 
     public static TaggedValue Deserialize(string str)
     {
         // Expects the form "x~y"; with no '~' the [1] index throws.
-        return new TaggedValue {cxm = NumberParser.ParseDigits(str.Split('~')[0]), cxn = str.Split('~')[1]};
+        return new TaggedValue {Number = NumberParser.ParseDigits(str.Split('~')[0]), Text = str.Split('~')[1]};
     }
 }

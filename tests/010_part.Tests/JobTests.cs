@@ -276,7 +276,7 @@ public class JobTests : IDisposable
 
     static void ReportAnError()
     {
-        CatalogSource.dlf = (string)AppDomain.CurrentDomain.GetData("folder");
+        CatalogSource.Folder = (string)AppDomain.CurrentDomain.GetData("folder");
         var answer = new Timer { Interval = 50 };
         answer.Tick += (s, e) =>
         {
