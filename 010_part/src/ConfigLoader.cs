@@ -14,9 +14,9 @@ public sealed class ConfigLoader
 
     public List<string> FileNames;
 
-    public double dqy;
+    public double Version;
 
-    public int dqz;
+    public int Value;
 
     private ConfigLoader()
     {
@@ -50,8 +50,8 @@ public sealed class ConfigLoader
             loader = new ConfigLoader
             {
                 FolderPath = Path.GetDirectoryName(Path.GetFullPath(settingsPath)),
-                dqy = settings["Version"].DoubleValue,
-                dqz = settings["Value"].IntValue,
+                Version = settings["Version"].DoubleValue,
+                Value = settings["Value"].IntValue,
                 FileNames = new List<string>()
             };
             foreach (Setting file in configuration["Copy"].GetSettingsNamed("CopyFile"))

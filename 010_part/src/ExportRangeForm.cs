@@ -137,7 +137,7 @@ public sealed class ExportRangeForm : RadForm
 
 	private void ExportRange(DateTime startTime, DateTime endTime, string tmp)
 	{
-		Configuration config = ConfigLoader.LoadConfiguration(databaseSet.Config.dqy, databaseSet.Config.dqz);
+		Configuration config = ConfigLoader.LoadConfiguration(databaseSet.Config.Version, databaseSet.Config.Value);
 		Section section = config[ResourceText.csz(1263258743)];
 		foreach (MediaFile item in databaseSet.Databases)
 		{

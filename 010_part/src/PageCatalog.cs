@@ -23,16 +23,16 @@ internal sealed class NodeLocation
 /// The case manager's main window, as the folder's code reads it: the "search all cases" box and
 /// the current case. The window itself is not in the repository; a host derives from this class.
 /// </summary>
-internal class qv : RadForm
+internal class CaseManagerWindow : RadForm
 {
-    public static qv dud;
+    public static CaseManagerWindow Instance;
 
-    public RadCheckBox cfu = new RadCheckBox();
+    public RadCheckBox SearchAllCheckBox = new RadCheckBox();
 
-    public SqliteDatabaseSet cer;
+    public SqliteDatabaseSet CurrentCase;
 
-    public qv()
+    public CaseManagerWindow()
     {
-        dud = this;
+        Instance = this;
     }
 }

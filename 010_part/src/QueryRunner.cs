@@ -9,8 +9,8 @@ internal static class QueryRunner
     {
         // The checkbox chooses between searching every case in PageCatalog.DatabaseSets and only the
         // current case.
-        return qv.dud.cfu.Checked ? QueryResults(PageCatalog.DatabaseSets, list, out dt) :
-                                        QueryResults(new[] { qv.dud.cer }, list, out dt);
+        return CaseManagerWindow.Instance.SearchAllCheckBox.Checked ? QueryResults(PageCatalog.DatabaseSets, list, out dt) :
+                                        QueryResults(new[] { CaseManagerWindow.Instance.CurrentCase }, list, out dt);
     }
 
     /// <summary>

@@ -13,9 +13,9 @@ public sealed class SqliteDatabaseSet
   public readonly int TotalRows;
   public readonly bool[] SkipFlags;
 
-  public SqliteDatabaseSet(string path, ConfigLoader config)
+  public SqliteDatabaseSet(string name, ConfigLoader config)
   {
-    this.Name = path;
+    this.Name = name;
     this.Config = config;
     this.Databases = new List<MediaFile>(config.FileNames.Count);
     for (int index1 = 0; index1 < config.FileNames.Count; ++index1)

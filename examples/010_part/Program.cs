@@ -8,10 +8,10 @@ using Telerik.WinControls.UI;
 
 /// <summary>
 /// Example for 010_part: the case manager's main window is not in the repository, so this form
-/// stands for it (qv: the "search all cases" box and the current case) and opens the folder's
+/// stands for it (CaseManagerWindow: the "search all cases" box and the current case) and opens the folder's
 /// dialogs. A case is opened from its settings file (section Copy, CopyFile entries).
 /// </summary>
-internal sealed class ExampleForm : qv
+internal sealed class ExampleForm : CaseManagerWindow
 {
     private readonly Label status = new Label { Dock = DockStyle.Bottom, Height = 40 };
     private readonly TextBox conditions = new TextBox { Width = 300 };
@@ -22,18 +22,18 @@ internal sealed class ExampleForm : qv
         Text = "010_part example";
         Width = 720;
         Height = 260;
-        cfu.Text = "Search all cases";
+        SearchAllCheckBox.Text = "Search all cases";
         var panel = new FlowLayoutPanel { Dock = DockStyle.Fill };
         Add(panel, "Pick items...", PickItems);
         Add(panel, "Open case...", OpenCase);
         Add(panel, "Copy case files...", () => Show(new ExportForm()));
-        Add(panel, "Export time range...", () => WithCase(() => Show(new ExportRangeForm(cer))));
-        Add(panel, "Case name...", () => WithCase(() => status.Text = Show(new FileNameDialog(cer.Config)) as string ?? status.Text));
-        Add(panel, "Load groups...", () => WithCase(() => status.Text = Pick(new OpenFileDialog(), path => groups.LoadGroups(path, cer.Databases) + ": " + groups.Groups.Count + " groups")));
+        Add(panel, "Export time range...", () => WithCase(() => Show(new ExportRangeForm(CurrentCase))));
+        Add(panel, "Case name...", () => WithCase(() => status.Text = Show(new FileNameDialog(CurrentCase.Config)) as string ?? status.Text));
+        Add(panel, "Load groups...", () => WithCase(() => status.Text = Pick(new OpenFileDialog(), path => groups.LoadGroups(path, CurrentCase.Databases) + ": " + groups.Groups.Count + " groups")));
         Add(panel, "Save groups...", () => status.Text = Pick(new SaveFileDialog(), path => { groups.SaveGroups(path); return "Saved"; }));
         Add(panel, "Catalogues", () => status.Text = EntryCatalog.Entries.Count + " entries, " + LookupCache.Entries.Count + " lookups");
         Add(panel, "Fail", () => throw new InvalidOperationException("A test failure"));
-        panel.Controls.Add(cfu);
+        panel.Controls.Add(SearchAllCheckBox);
         panel.Controls.Add(conditions);
         Add(panel, "Search", Search);
         Controls.Add(panel);
@@ -49,7 +49,7 @@ internal sealed class ExampleForm : qv
 
     private void WithCase(Action use)
     {
-        if (cer == null)
+        if (CurrentCase == null)
             status.Text = "Open a case first";
         else
             use();
@@ -80,9 +80,9 @@ internal sealed class ExampleForm : qv
         {
             if (!ConfigLoader.TryLoad(path, out ConfigLoader loader))
                 return "Not a case settings file";
-            cer = new SqliteDatabaseSet(Path.GetFileName(loader.FolderPath), loader);
-            PageCatalog.DatabaseSets.Add(cer);
-            return cer.Name + ": " + loader.FileNames.Count + " files, " + cer.Databases.Count + " opened";
+            CurrentCase = new SqliteDatabaseSet(Path.GetFileName(loader.FolderPath), loader);
+            PageCatalog.DatabaseSets.Add(CurrentCase);
+            return CurrentCase.Name + ": " + loader.FileNames.Count + " files, " + CurrentCase.Databases.Count + " opened";
         }) ?? status.Text;
     }
 

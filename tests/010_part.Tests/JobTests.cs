@@ -214,7 +214,7 @@ public class JobTests : IDisposable
     {
         var set = Case("one", "a.db");
         set.Databases.Add(TimeFile(Path.Combine(folder, "one", "a.db"), 1));
-        using (var window = new qv { cer = set })
+        using (var window = new CaseManagerWindow { CurrentCase = set })
         {
             Assert.Equal(0, QueryResults(new SearchCondition { Condition = " " }, out var none));
             Assert.Null(none);
