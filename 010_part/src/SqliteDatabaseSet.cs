@@ -26,7 +26,7 @@ public sealed class SqliteDatabaseSet
       {
         OpenOptions iOOptions = (OpenOptions) 320;
         if (headerData.Kind == 1 || headerData.Kind == 6)
-          iOOptions |= (OpenOptions) 128;
+          iOOptions |= OpenOptions.ReadTimes;
         MediaFile metaData;
         if (MediaFile.TryOpen(path1, out metaData, iOOptions, false, jx.csz(1263264171)))
           this.Databases.Add(metaData);

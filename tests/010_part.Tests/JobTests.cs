@@ -90,7 +90,7 @@ public class JobTests : IDisposable
                 insert.ExecuteNonQuery();
             }
         }
-        Assert.True(MediaFile.TryOpen(path, out var file, (OpenOptions)320 | (OpenOptions)128, false, MediaFile.RecordsTable));
+        Assert.True(MediaFile.TryOpen(path, out var file, (OpenOptions)320 | OpenOptions.ReadTimes, false, MediaFile.RecordsTable));
         return file;
     }
 
