@@ -28,14 +28,14 @@ internal sealed class CheckedListDialog : RadForm
 
   private void Dialog_Load(object sender, EventArgs e)
   {
-    this.synchronizer = new SelectAllToggleBinder(this.selectAllCheckBox, new StateChangedEventHandler(this.SelectAll_ToggleStateChanged), (RadListView) this.listBox, new ListViewItemEventHandler(this.List_ItemCheckedChanged));
+    this.synchronizer = new SelectAllToggleBinder(this.selectAllCheckBox, new StateChangedEventHandler(this.SelectAll_ToggleStateChanged), this.listBox, new ListViewItemEventHandler(this.List_ItemCheckedChanged));
     this.listBox.BeginUpdate();
     for (int index = 0; index < this.items.Count; ++index)
       this.listBox.Items.Add(this.items[index]);
     this.listBox.EndUpdate();
     if (this.initialSelection == jx.csz(1263270539))
     {
-      ((RadToggleButton) this.selectAllCheckBox).ToggleState = Telerik.WinControls.Enumerations.ToggleState.On;
+      this.selectAllCheckBox.ToggleState = Telerik.WinControls.Enumerations.ToggleState.On;
     }
     else
     {
@@ -65,7 +65,7 @@ internal sealed class CheckedListDialog : RadForm
 
   private void UpdateCount()
   {
-    this.countLabel.Text = string.Format(jx.csz(1263256199), (object) this.listBox.CheckedItems.Count, (object) this.listBox.Items.Count);
+    this.countLabel.Text = string.Format(jx.csz(1263256199), this.listBox.CheckedItems.Count, this.listBox.Items.Count);
     this.okButton.Enabled = this.listBox.CheckedItems.Count != 0;
   }
 
@@ -79,7 +79,7 @@ internal sealed class CheckedListDialog : RadForm
       if (this.listBox.Items[index1].CheckState == Telerik.WinControls.Enumerations.ToggleState.On)
         numArray[index2++] = index1;
     }
-    this.Tag = (object) numArray;
+    this.Tag = numArray;
     this.DialogResult = DialogResult.OK;
   }
 
@@ -122,7 +122,7 @@ internal sealed class CheckedListDialog : RadForm
     this.okButton.Size = new System.Drawing.Size(55, 24);
     this.okButton.TabIndex = 0;
     this.okButton.Text = jx.csz(1263256439);
-    this.okButton.Click += (EventHandler) ((object obj, EventArgs ea_1) =>
+    this.okButton.Click += (object obj, EventArgs ea_1) =>
     {
       int[] numArray = new int[this.listBox.CheckedItems.Count];
       int index1 = 0;
@@ -132,9 +132,9 @@ internal sealed class CheckedListDialog : RadForm
         if (this.listBox.Items[index1].CheckState == Telerik.WinControls.Enumerations.ToggleState.On)
           numArray[index2++] = index1;
       }
-      this.Tag = (object) numArray;
+      this.Tag = numArray;
       this.DialogResult = DialogResult.OK;
-    });
+    };
     this.cancelButton.DialogResult = DialogResult.Cancel;
     this.cancelButton.Location = new System.Drawing.Point(200, 574);
     this.cancelButton.Name = jx.csz(1263261928);
@@ -158,18 +158,18 @@ internal sealed class CheckedListDialog : RadForm
     this.selectAllCheckBox.Size = new System.Drawing.Size(66, 18);
     this.selectAllCheckBox.TabIndex = 2;
     this.selectAllCheckBox.Text = jx.csz(1263256140);
-    ((RadToggleButton) this.selectAllCheckBox).ToggleStateChanged += new Telerik.WinControls.UI.StateChangedEventHandler(this.SelectAll_ToggleStateChanged);
-    this.AcceptButton = (IButtonControl) this.okButton;
+    this.selectAllCheckBox.ToggleStateChanged += new Telerik.WinControls.UI.StateChangedEventHandler(this.SelectAll_ToggleStateChanged);
+    this.AcceptButton = this.okButton;
     this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
     this.AutoScaleMode = AutoScaleMode.Font;
-    this.CancelButton = (IButtonControl) this.cancelButton;
+    this.CancelButton = this.cancelButton;
     this.ClientSize = new System.Drawing.Size(392, 610);
-    this.Controls.Add((Control) this.selectAllCheckBox);
-    this.Controls.Add((Control) this.countLabel);
-    this.Controls.Add((Control) this.selectedLabel);
-    this.Controls.Add((Control) this.cancelButton);
-    this.Controls.Add((Control) this.okButton);
-    this.Controls.Add((Control) this.listBox);
+    this.Controls.Add(this.selectAllCheckBox);
+    this.Controls.Add(this.countLabel);
+    this.Controls.Add(this.selectedLabel);
+    this.Controls.Add(this.cancelButton);
+    this.Controls.Add(this.okButton);
+    this.Controls.Add(this.listBox);
     this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
     this.MaximizeBox = false;
     this.Name = jx.csz(1263256098);

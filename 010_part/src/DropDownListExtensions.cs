@@ -27,7 +27,7 @@ internal static class DropDownListExtensions
   {
     comboBox.DropDownStyle = Telerik.WinControls.RadDropDownStyle.DropDownList;
     comboBox.DropDownAnimationEnabled = false;
-    ((LightVisualElement) comboBox.DropDownListElement.EditableElement).TextAlignment = System.Drawing.ContentAlignment.MiddleLeft;
+    comboBox.DropDownListElement.EditableElement.TextAlignment = System.Drawing.ContentAlignment.MiddleLeft;
     comboBox.Items.AddRange(types);
     comboBox.DefaultItemsCountInDropDown = 24;
     if (removeFirst)

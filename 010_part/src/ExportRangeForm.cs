@@ -292,7 +292,7 @@ public sealed class ExportRangeForm : RadForm
 			}
 			// Every file that was written is listed in the exported config, including those copied
 			// whole.
-			section.Add(ResourceText.csz(1263258723), (object)fileName);
+			section.Add(ResourceText.csz(1263258723), fileName);
 		}
 		// When no file was listed, the caller deletes the empty folder.
 		exported = section.SettingCount != 0;

@@ -18,7 +18,7 @@ internal sealed class GroupConfigStore
     do
     {
       comparand = eventHandler;
-      eventHandler = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.changeHandler, (EventHandler) Delegate.Combine((Delegate) comparand, (Delegate) listener), comparand);
+      eventHandler = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.changeHandler, (EventHandler) Delegate.Combine(comparand, listener), comparand);
     }
     while (eventHandler != comparand);
   }
@@ -30,7 +30,7 @@ internal sealed class GroupConfigStore
     do
     {
       comparand = eventHandler;
-      eventHandler = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.changeHandler, (EventHandler) Delegate.Remove((Delegate) comparand, (Delegate) listener), comparand);
+      eventHandler = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.changeHandler, (EventHandler) Delegate.Remove(comparand, listener), comparand);
     }
     while (eventHandler != comparand);
   }
@@ -62,7 +62,7 @@ internal sealed class GroupConfigStore
       {
         foreach (Section section in Configuration.LoadFromFile(path).GetSectionsNamed(jx.csz(1263249998)))
         {
-          string stringValue = ((Setting) section[jx.csz(1263257077)]).StringValue;
+          string stringValue = section[jx.csz(1263257077)].StringValue;
           CaseLib.GroupType groupType = section[jx.csz(1263271237)].GetValue<CaseLib.GroupType>();
           CaseGroup grouping = new CaseGroup(stringValue, groupType);
           foreach (Setting setting in section.GetSettingsNamed(jx.csz(1263265317)))
@@ -100,7 +100,7 @@ internal sealed class GroupConfigStore
         section[jx.csz(1263257077)].StringValue = group.Name;
         section[jx.csz(1263271237)].StringValue = group.Type.ToString();
         for (int index2 = 0; index2 < group.Files.Count; ++index2)
-          section.Add(jx.csz(1263265317), (object) group.Files[index2].FileName);
+          section.Add(jx.csz(1263265317), group.Files[index2].FileName);
         configuration.Add(section);
       }
       configuration.SaveToFile(path);

@@ -14,14 +14,14 @@ internal sealed class IdFilter : FieldFilter
   public override Telerik.WinControls.Data.FilterDescriptor CreateDescriptor()
   {
     if (this.ids.Length == 0)
-      return (Telerik.WinControls.Data.FilterDescriptor) null;
+      return null;
     CompositeFilterDescriptor filterDescriptor = new CompositeFilterDescriptor();
     filterDescriptor.LogicalOperator = FilterLogicalOperator.Or;
     filterDescriptor.NotOperator = this.Invert;
     if (this.ids.Length == 1)
     {
-      filterDescriptor.FilterDescriptors.Add(jx.csz(1263267650), FilterOperator.IsEqualTo, (object) this.ids[0]);
-      filterDescriptor.FilterDescriptors.Add(jx.csz(1263267622), FilterOperator.IsEqualTo, (object) this.ids[0]);
+      filterDescriptor.FilterDescriptors.Add(jx.csz(1263267650), FilterOperator.IsEqualTo, this.ids[0]);
+      filterDescriptor.FilterDescriptors.Add(jx.csz(1263267622), FilterOperator.IsEqualTo, this.ids[0]);
     }
     else
     {
@@ -29,11 +29,11 @@ internal sealed class IdFilter : FieldFilter
       {
         CompositeFilterDescriptor compositeFilterDescriptor = new CompositeFilterDescriptor();
         compositeFilterDescriptor.LogicalOperator = FilterLogicalOperator.Or;
-        compositeFilterDescriptor.FilterDescriptors.Add(jx.csz(1263267650), FilterOperator.IsEqualTo, (object) this.ids[index]);
-        compositeFilterDescriptor.FilterDescriptors.Add(jx.csz(1263267622), FilterOperator.IsEqualTo, (object) this.ids[index]);
-        filterDescriptor.FilterDescriptors.Add((Telerik.WinControls.Data.FilterDescriptor) compositeFilterDescriptor);
+        compositeFilterDescriptor.FilterDescriptors.Add(jx.csz(1263267650), FilterOperator.IsEqualTo, this.ids[index]);
+        compositeFilterDescriptor.FilterDescriptors.Add(jx.csz(1263267622), FilterOperator.IsEqualTo, this.ids[index]);
+        filterDescriptor.FilterDescriptors.Add(compositeFilterDescriptor);
       }
     }
-    return (Telerik.WinControls.Data.FilterDescriptor) filterDescriptor;
+    return filterDescriptor;
   }
 }

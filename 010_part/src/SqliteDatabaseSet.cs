@@ -53,7 +53,7 @@ public sealed class SqliteDatabaseSet
       {
         connection.Open();
         int count = RecordQueries.CountRecords(connection);
-        this.Summary.Rows.Add((object) metaData.FileName, (object) FileKindNames.Names[metaData.Kind], (object) PrimaryNames.NameAt(metaData.PrimaryNameIndex), (object) SecondaryNames.NameAt(metaData.SecondaryNameIndex), (object) metaData.FirstTime.ToString(jx.csz(1263266524)), (object) metaData.FirstTime.ToString(jx.csz(1263266509)), (object) metaData.LastTime.ToString(jx.csz(1263266524)), (object) metaData.LastTime.ToString(jx.csz(1263266509)), (object) count);
+        this.Summary.Rows.Add(metaData.FileName, FileKindNames.Names[metaData.Kind], PrimaryNames.NameAt(metaData.PrimaryNameIndex), SecondaryNames.NameAt(metaData.SecondaryNameIndex), metaData.FirstTime.ToString(jx.csz(1263266524)), metaData.FirstTime.ToString(jx.csz(1263266509)), metaData.LastTime.ToString(jx.csz(1263266524)), metaData.LastTime.ToString(jx.csz(1263266509)), count);
         this.TotalRows += count;
         List<string> tableNames;
         if (SqliteHelper.TryGetTableNames(connection, out tableNames))
@@ -68,7 +68,7 @@ public sealed class SqliteDatabaseSet
 
   public HashSet<string> QueryDistinctValues(string name)
   {
-    HashSet<string> stringSet = new HashSet<string>((IEqualityComparer<string>) StringComparer.Ordinal);
+    HashSet<string> stringSet = new HashSet<string>(StringComparer.Ordinal);
     for (int index = 0; index < this.Databases.Count; ++index)
     {
       using (SQLiteConnection connection = new SQLiteConnection(SqliteHelper.ConnectionString(this.Databases[index].FilePath)))

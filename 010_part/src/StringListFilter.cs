@@ -12,13 +12,13 @@ internal sealed class StringListFilter : FieldFilter
   {
     this.SetField(fieldName);
     this.Operator = FilterOperator.Contains;
-    this.values = values.Distinct<string>((IEqualityComparer<string>) StringComparer.Ordinal).Where<string>(value => !string.IsNullOrWhiteSpace(value)).ToArray<string>();
+    this.values = values.Distinct<string>(StringComparer.Ordinal).Where<string>(value => !string.IsNullOrWhiteSpace(value)).ToArray<string>();
   }
 
   public override Telerik.WinControls.Data.FilterDescriptor CreateDescriptor()
   {
     if (this.values.Length == 0)
-      return (Telerik.WinControls.Data.FilterDescriptor) null;
+      return null;
     if (this.values.Length == 1)
     {
       string value = this.values[0];
@@ -27,19 +27,19 @@ internal sealed class StringListFilter : FieldFilter
         switch (this.Operator)
         {
           case FilterOperator.IsEqualTo:
-            return new Telerik.WinControls.Data.FilterDescriptor(this.GetField(), FilterOperator.IsNotEqualTo, (object) value);
+            return new Telerik.WinControls.Data.FilterDescriptor(this.GetField(), FilterOperator.IsNotEqualTo, value);
           case FilterOperator.StartsWith:
-            return new Telerik.WinControls.Data.FilterDescriptor(this.GetField(), FilterOperator.IsNotLike, (object) (value + jx.csz(1263266937)));
+            return new Telerik.WinControls.Data.FilterDescriptor(this.GetField(), FilterOperator.IsNotLike, value + jx.csz(1263266937));
           case FilterOperator.EndsWith:
-            return new Telerik.WinControls.Data.FilterDescriptor(this.GetField(), FilterOperator.IsNotLike, (object) (jx.csz(1263266937) + value));
+            return new Telerik.WinControls.Data.FilterDescriptor(this.GetField(), FilterOperator.IsNotLike, jx.csz(1263266937) + value);
           case FilterOperator.Contains:
-            return new Telerik.WinControls.Data.FilterDescriptor(this.GetField(), FilterOperator.NotContains, (object) value);
+            return new Telerik.WinControls.Data.FilterDescriptor(this.GetField(), FilterOperator.NotContains, value);
           default:
-            return (Telerik.WinControls.Data.FilterDescriptor) null;
+            return null;
         }
       }
       else
-        return new Telerik.WinControls.Data.FilterDescriptor(this.GetField(), this.Operator, (object) value);
+        return new Telerik.WinControls.Data.FilterDescriptor(this.GetField(), this.Operator, value);
     }
     else
     {
@@ -47,8 +47,8 @@ internal sealed class StringListFilter : FieldFilter
       filterDescriptor.LogicalOperator = FilterLogicalOperator.Or;
       filterDescriptor.NotOperator = this.Invert;
       for (int index = 0; index < this.values.Length; ++index)
-        filterDescriptor.FilterDescriptors.Add(this.GetField(), this.Operator, (object) this.values[index]);
-      return (Telerik.WinControls.Data.FilterDescriptor) filterDescriptor;
+        filterDescriptor.FilterDescriptors.Add(this.GetField(), this.Operator, this.values[index]);
+      return filterDescriptor;
     }
   }
 }
