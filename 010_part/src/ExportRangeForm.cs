@@ -78,18 +78,18 @@ public sealed class ExportRangeForm : RadForm
 
 	private void OkButton_Click(object sender, EventArgs e)
 	{
-		string text;
-		DateTime dateTime = DateTimeExtensions.CombineWithTime(startDatePicker.Value, startTimePicker.Value.Value);
-		DateTime dateTime2 = DateTimeExtensions.CombineWithTime(endDatePicker.Value, endTimePicker.Value.Value);
+		string exportFolder;
+		DateTime start = DateTimeExtensions.CombineWithTime(startDatePicker.Value, startTimePicker.Value.Value);
+		DateTime end = DateTimeExtensions.CombineWithTime(endDatePicker.Value, endTimePicker.Value.Value);
 		// Both ends are inclusive; a start after the end, or either end outside the case span, is
 		// refused before any folder is made.
-		if (dateTime > dateTime2 || dateTime < minTime || dateTime2 > maxTime)
+		if (start > end || start < minTime || end > maxTime)
 		{
 			Notifier.Warn(ResourceText.csz(1263252921));
 			return;
 		}
 		// Picking exactly the full span would only reproduce the case, so nothing is written.
-		if (dateTime == minTime && dateTime2 == maxTime)
+		if (start == minTime && end == maxTime)
 		{
 			Notifier.Warn(ResourceText.csz(1263252852));
 		}
@@ -100,42 +100,42 @@ public sealed class ExportRangeForm : RadForm
 			// yet, so earlier exports are never overwritten.
 			while (true)
 			{
-				text = databaseSet.Config.FolderPath + ResourceText.csz(1263267365) + num.ToString();
-				if (!Directory.Exists(text))
+				exportFolder = databaseSet.Config.FolderPath + ResourceText.csz(1263267365) + num.ToString();
+				if (!Directory.Exists(exportFolder))
 				{
-					Directory.CreateDirectory(text);
+					Directory.CreateDirectory(exportFolder);
 					break;
 				}
 				num++;
 			}
-			string text2 = databaseSet.Config.FolderPath + ResourceText.csz(1263252804);
-			if (File.Exists(text2))
+			string groupsPath = databaseSet.Config.FolderPath + ResourceText.csz(1263252804);
+			if (File.Exists(groupsPath))
 			{
 				groupStore = new GroupConfigStore();
-				groupStore.LoadGroups(text2, databaseSet.Databases);
+				groupStore.LoadGroups(groupsPath, databaseSet.Databases);
 			}
 			using (WaitingDialog progress = new WaitingDialog(ResourceText.csz(1263252794), delegate
 			{
-				ExportRange(dateTime, dateTime2, text);
+				ExportRange(start, end, exportFolder);
 			}))
 			{
 				progress.ShowDialog();
 			}
 			if (exported)
 			{
-				ExportNotifier.ShowDone(ResourceText.csz(1263252783), text);
+				ExportNotifier.ShowDone(ResourceText.csz(1263252783), exportFolder);
 				Close();
 			}
 			else
 			{
 				// Nothing was exported, so the empty folder made above is removed again.
-				Directory.Delete(text);
+				Directory.Delete(exportFolder);
 				Notifier.Warn(ResourceText.csz(1263252734));
 			}
 		}
 	}
 
-	private void ExportRange(DateTime startTime, DateTime endTime, string tmp)
+	private void ExportRange(DateTime startTime, DateTime endTime, string folder)
 	{
 		Configuration config = ConfigLoader.LoadConfiguration(databaseSet.Config.Version, databaseSet.Config.Value);
 		Section section = config[ResourceText.csz(1263258743)];
@@ -155,7 +155,7 @@ public sealed class ExportRangeForm : RadForm
 				// The file lies wholly inside the range, so a byte copy is enough.
 				if (currentFile.FirstTime >= startTime && currentFile.LastTime <= endTime)
 				{
-					File.Copy(currentFile.FilePath, Path.Combine(tmp, fileName));
+					File.Copy(currentFile.FilePath, Path.Combine(folder, fileName));
 				}
 				else
 				{
@@ -256,7 +256,7 @@ public sealed class ExportRangeForm : RadForm
 						currentFile.Choices = currentFile.NewChoices();
 						currentFile.RecordRows = currentFile.NewRecordRows();
 						currentFile.Names = currentFile.NewNames();
-						currentFile.SaveAs(Path.Combine(tmp, fileName));
+						currentFile.SaveAs(Path.Combine(folder, fileName));
 						currentFile.Choices = savedChoices;
 						currentFile.RecordRows = savedRecords;
 						currentFile.Names = savedNames;
@@ -276,7 +276,7 @@ public sealed class ExportRangeForm : RadForm
 							}
 							if (linkRows.Count != 0)
 							{
-								using (SQLiteConnection connection2 = new SQLiteConnection(SqliteHelper.ConnectionString(Path.Combine(tmp, fileName))))
+								using (SQLiteConnection connection2 = new SQLiteConnection(SqliteHelper.ConnectionString(Path.Combine(folder, fileName))))
 								{
 									connection2.Open();
 									SqliteHelper.WriteTable(connection2, linkTable, ResourceText.csz(1263252694));
@@ -288,7 +288,7 @@ public sealed class ExportRangeForm : RadForm
 			}
 			else
 			{
-				File.Copy(currentFile.FilePath, Path.Combine(tmp, fileName));
+				File.Copy(currentFile.FilePath, Path.Combine(folder, fileName));
 			}
 			// Every file that was written is listed in the exported config, including those copied
 			// whole.
@@ -298,8 +298,8 @@ public sealed class ExportRangeForm : RadForm
 		exported = section.SettingCount != 0;
 		if (exported)
 		{
-			config.SaveToFile(Path.Combine(tmp, ResourceText.csz(1263258734)));
-			groupStore?.SaveGroups(Path.Combine(tmp, ResourceText.csz(1263252588)));
+			config.SaveToFile(Path.Combine(folder, ResourceText.csz(1263258734)));
+			groupStore?.SaveGroups(Path.Combine(folder, ResourceText.csz(1263252588)));
 		}
 	}
 
