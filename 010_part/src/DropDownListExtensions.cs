@@ -6,12 +6,12 @@ internal static class DropDownListExtensions
 {
   public static void ApplyPrimaryOptions(this RadDropDownList list, bool removeFirst, bool enableFirst)
   {
-    DropDownListExtensions.ApplyOptions(list, ke.cty, removeFirst, enableFirst);
+    DropDownListExtensions.ApplyOptions(list, PrimaryNames.Names, removeFirst, enableFirst);
   }
 
   public static void ApplySecondaryOptions(this RadDropDownList list, bool removeFirst, bool enableFirst)
   {
-    DropDownListExtensions.ApplyOptions(list, js.cro, removeFirst, enableFirst);
+    DropDownListExtensions.ApplyOptions(list, SecondaryNames.Names, removeFirst, enableFirst);
   }
 
   public static void ApplyItems(this RadDropDownList list, IEnumerable<string> types)
@@ -27,7 +27,7 @@ internal static class DropDownListExtensions
   {
     comboBox.DropDownStyle = Telerik.WinControls.RadDropDownStyle.DropDownList;
     comboBox.DropDownAnimationEnabled = false;
-    ((LightVisualElement) comboBox.DropDownListElement.EditableElement).TextAlignment = System.Drawing.ContentAlignment.MiddleLeft;
+    comboBox.DropDownListElement.EditableElement.TextAlignment = System.Drawing.ContentAlignment.MiddleLeft;
     comboBox.Items.AddRange(types);
     comboBox.DefaultItemsCountInDropDown = 24;
     if (removeFirst)

@@ -50,27 +50,27 @@ public sealed class ExportRangeForm : RadForm
 		Text = ResourceText.csz(1263252948) + databaseSet.Name;
 		IEnumerable<MediaFile> files = databaseSet.Databases.Where((MediaFile casefile) =>
 		{
-			return casefile.dfp == 1 || casefile.dfp == 6;
+			return casefile.Kind == 1 || casefile.Kind == 6;
 		});
-		// Only files whose dfp is 1 or 6 set the bounds; other files are copied whole and never
+		// Only files whose Kind is 1 or 6 set the bounds; other files are copied whole and never
 		// trimmed.
-		minTime = DateTimeExtensions.TruncateToMinute(files.Min((MediaFile casefile) => casefile.dgk));
-		maxTime = files.Max((MediaFile casefile) => casefile.dgl);
+		minTime = DateTimeExtensions.TruncateToMinute(files.Min((MediaFile casefile) => casefile.FirstTime));
+		maxTime = files.Max((MediaFile casefile) => casefile.LastTime);
 		// A last record with nonzero seconds lifts the upper bound to the next whole minute, so
 		// that record stays inside the range the pickers allow.
 		if (maxTime.Second != 0)
 		{
 			maxTime = DateTimeExtensions.TruncateToMinute(maxTime).AddMinutes(1.0);
 		}
-		PickerBounds.cws(startDatePicker);
-		PickerBounds.cwt(startDatePicker, minTime, maxTime);
+		PickerBounds.ShowDateOnly(startDatePicker);
+		PickerBounds.SetRange(startDatePicker, minTime, maxTime);
 		startDatePicker.Value = minTime;
-		PickerBounds.cws(endDatePicker);
-		PickerBounds.cwt(endDatePicker, minTime, maxTime);
+		PickerBounds.ShowDateOnly(endDatePicker);
+		PickerBounds.SetRange(endDatePicker, minTime, maxTime);
 		endDatePicker.Value = maxTime;
-		TimePickerHelper.cso(startTimePicker, null);
+		TimePickerHelper.StartEmpty(startTimePicker, null);
 		startTimePicker.Value = minTime;
-		TimePickerHelper.cso(endTimePicker, null);
+		TimePickerHelper.StartEmpty(endTimePicker, null);
 		endTimePicker.Value = maxTime;
 		minTimeLabel.Text = minTime.ToString(ResourceText.csz(1263252934));
 		maxTimeLabel.Text = maxTime.ToString(ResourceText.csz(1263252934));
@@ -78,20 +78,20 @@ public sealed class ExportRangeForm : RadForm
 
 	private void OkButton_Click(object sender, EventArgs e)
 	{
-		string text;
-		DateTime dateTime = DateTimeExtensions.CombineWithTime(startDatePicker.Value, startTimePicker.Value.Value);
-		DateTime dateTime2 = DateTimeExtensions.CombineWithTime(endDatePicker.Value, endTimePicker.Value.Value);
+		string exportFolder;
+		DateTime start = DateTimeExtensions.CombineWithTime(startDatePicker.Value, startTimePicker.Value.Value);
+		DateTime end = DateTimeExtensions.CombineWithTime(endDatePicker.Value, endTimePicker.Value.Value);
 		// Both ends are inclusive; a start after the end, or either end outside the case span, is
 		// refused before any folder is made.
-		if (dateTime > dateTime2 || dateTime < minTime || dateTime2 > maxTime)
+		if (start > end || start < minTime || end > maxTime)
 		{
-			Notifier.drm(ResourceText.csz(1263252921));
+			Notifier.Warn(ResourceText.csz(1263252921));
 			return;
 		}
 		// Picking exactly the full span would only reproduce the case, so nothing is written.
-		if (dateTime == minTime && dateTime2 == maxTime)
+		if (start == minTime && end == maxTime)
 		{
-			Notifier.drm(ResourceText.csz(1263252852));
+			Notifier.Warn(ResourceText.csz(1263252852));
 		}
 		else
 		{
@@ -100,66 +100,66 @@ public sealed class ExportRangeForm : RadForm
 			// yet, so earlier exports are never overwritten.
 			while (true)
 			{
-				text = databaseSet.Config.FolderPath + ResourceText.csz(1263267365) + num.ToString();
-				if (!Directory.Exists(text))
+				exportFolder = databaseSet.Config.FolderPath + ResourceText.csz(1263267365) + num.ToString();
+				if (!Directory.Exists(exportFolder))
 				{
-					Directory.CreateDirectory(text);
+					Directory.CreateDirectory(exportFolder);
 					break;
 				}
 				num++;
 			}
-			string text2 = databaseSet.Config.FolderPath + ResourceText.csz(1263252804);
-			if (File.Exists(text2))
+			string groupsPath = databaseSet.Config.FolderPath + ResourceText.csz(1263252804);
+			if (File.Exists(groupsPath))
 			{
 				groupStore = new GroupConfigStore();
-				groupStore.LoadGroups(text2, databaseSet.Databases);
+				groupStore.LoadGroups(groupsPath, databaseSet.Databases);
 			}
 			using (WaitingDialog progress = new WaitingDialog(ResourceText.csz(1263252794), delegate
 			{
-				ExportRange(dateTime, dateTime2, text);
+				ExportRange(start, end, exportFolder);
 			}))
 			{
 				progress.ShowDialog();
 			}
 			if (exported)
 			{
-				ExportNotifier.dmm(ResourceText.csz(1263252783), text);
+				ExportNotifier.ShowDone(ResourceText.csz(1263252783), exportFolder);
 				Close();
 			}
 			else
 			{
 				// Nothing was exported, so the empty folder made above is removed again.
-				Directory.Delete(text);
-				Notifier.drm(ResourceText.csz(1263252734));
+				Directory.Delete(exportFolder);
+				Notifier.Warn(ResourceText.csz(1263252734));
 			}
 		}
 	}
 
-	private void ExportRange(DateTime startTime, DateTime endTime, string tmp)
+	private void ExportRange(DateTime startTime, DateTime endTime, string folder)
 	{
-		Configuration config = ConfigLoader.LoadConfiguration(databaseSet.Config.dqy, databaseSet.Config.dqz);
+		Configuration config = ConfigLoader.LoadConfiguration(databaseSet.Config.Version, databaseSet.Config.Value);
 		Section section = config[ResourceText.csz(1263258743)];
 		foreach (MediaFile item in databaseSet.Databases)
 		{
 			currentFile = item;
-			string fileName = Path.GetFileName(currentFile.dfo);
-			if (currentFile.dfp == 1 || currentFile.dfp == 6)
+			string fileName = Path.GetFileName(currentFile.FilePath);
+			if (currentFile.Kind == 1 || currentFile.Kind == 6)
 			{
 				// The file lies wholly outside the range: it is left out, and its group membership
 				// is dropped.
-				if (currentFile.dgk > endTime || currentFile.dgl < startTime)
+				if (currentFile.FirstTime > endTime || currentFile.LastTime < startTime)
 				{
 					RemoveFromGroups();
 					continue;
 				}
 				// The file lies wholly inside the range, so a byte copy is enough.
-				if (currentFile.dgk >= startTime && currentFile.dgl <= endTime)
+				if (currentFile.FirstTime >= startTime && currentFile.LastTime <= endTime)
 				{
-					File.Copy(currentFile.dfo, Path.Combine(tmp, fileName));
+					File.Copy(currentFile.FilePath, Path.Combine(folder, fileName));
 				}
 				else
 				{
-					using (SQLiteConnection connection = new SQLiteConnection(SqliteHelper.dek(currentFile.dfo)))
+					using (SQLiteConnection connection = new SQLiteConnection(SqliteHelper.ConnectionString(currentFile.FilePath)))
 					{
 						connection.Open();
 						DataTable table;
@@ -167,16 +167,16 @@ public sealed class ExportRangeForm : RadForm
 						DataRowCollection rows;
 						DataRowCollection linkRows = null;
 						List<RowSnapshot> list = null;
-						SqliteHelper.deq(connection, out List<string> tableNames);
+						SqliteHelper.TryGetTableNames(connection, out List<string> tableNames);
 						bool hasLinks = tableNames.Contains(ResourceText.csz(1263252694));
 						if (hasLinks)
 						{
-							SqliteHelper.dem(connection, ResourceText.csz(1263252694), out linkTable);
+							SqliteHelper.TryQuery(connection, ResourceText.csz(1263252694), out linkTable);
 							hasLinks = linkTable.Rows.Count != 0;
 						}
 						if (hasLinks)
 						{
-							SqliteHelper.dem(connection, ResourceText.csz(1263264171), out table);
+							SqliteHelper.TryQuery(connection, ResourceText.csz(1263264171), out table);
 							rows = table.Rows;
 							linkRows = linkTable.Rows;
 							list = new List<RowSnapshot>(linkRows.Count);
@@ -188,9 +188,9 @@ public sealed class ExportRangeForm : RadForm
 								object[] itemArray = linkRows[i].ItemArray;
 								list.Add(new RowSnapshot
 								{
-									cwu = rows[(int)itemArray[0]],
-									cwv = (string)itemArray[1],
-									cww = (string)itemArray[2]
+									Row = rows[(int)itemArray[0]],
+									FirstText = (string)itemArray[1],
+									SecondText = (string)itemArray[2]
 								});
 							}
 							DataColumn timeColumn = table.Columns[ResourceText.csz(1263266089)];
@@ -221,7 +221,7 @@ public sealed class ExportRangeForm : RadForm
 						}
 						else
 						{
-							SqliteHelper.dem(connection, string.Format(ResourceText.csz(1263252678), ResourceText.csz(1263264171), ResourceText.csz(1263266089), startTime, ResourceText.csz(1263266089), endTime), out table);
+							SqliteHelper.TryQuery(connection, string.Format(ResourceText.csz(1263252678), ResourceText.csz(1263264171), ResourceText.csz(1263266089), startTime, ResourceText.csz(1263266089), endTime), out table);
 							rows = table.Rows;
 						}
 						// No records remain after trimming, so the file is treated like one
@@ -231,36 +231,36 @@ public sealed class ExportRangeForm : RadForm
 							RemoveFromGroups();
 							continue;
 						}
-						currentFile.dgm = table;
-						currentFile.dhu();
-						currentFile.dia();
-						currentFile.dib();
-						currentFile.dic();
-						currentFile.dha = TableFactory.cea();
-						if (currentFile.dfv)
+						currentFile.Records = table;
+						currentFile.UpdateTimes();
+						currentFile.DropUnusedChoices();
+						currentFile.DropUnusedNames();
+						currentFile.DropUnusedRecordRows();
+						currentFile.KeyTable = TableFactory.CreateKeyTable();
+						if (currentFile.HasKeyCounts)
 						{
-							currentFile.dil(TableCounter.cyn(table), out Dictionary<string, int> dic);
+							currentFile.CopyKeyCounts(TableCounter.CountByKey(table), out Dictionary<string, int> dic);
 							foreach (KeyValuePair<string, int> item2 in dic.OrderByDescending((KeyValuePair<string, int> p) => p.Value))
 							{
 								string value;
-								currentFile.dha.Rows.Add(item2.Value, item2.Key, currentFile.dhg.TryGetValue(item2.Key, out value) ? value : string.Empty);
+								currentFile.KeyTable.Rows.Add(item2.Value, item2.Key, currentFile.Names.TryGetValue(item2.Key, out value) ? value : string.Empty);
 							}
 						}
 						// The save below needs fresh choice, record and name maps, and it changes
-						// dfo. The originals are kept here and restored afterwards, so the
+						// FilePath. The originals are kept here and restored afterwards, so the
 						// in-memory case still points at the source file.
-						Dictionary<string, ChoiceBase> savedChoices = currentFile.dhf;
-						Dictionary<string, RecordRow> savedRecords = currentFile.dhh;
-						Dictionary<string, string> savedNames = currentFile.dhg;
-						string savedPath = currentFile.dfo;
-						currentFile.dhf = currentFile.dhx();
-						currentFile.dhh = currentFile.dhy();
-						currentFile.dhg = currentFile.dhz();
-						currentFile.dhr(Path.Combine(tmp, fileName));
-						currentFile.dhf = savedChoices;
-						currentFile.dhh = savedRecords;
-						currentFile.dhg = savedNames;
-						currentFile.dfo = savedPath;
+						Dictionary<string, ChoiceBase> savedChoices = currentFile.Choices;
+						Dictionary<string, RecordRow> savedRecords = currentFile.RecordRows;
+						Dictionary<string, string> savedNames = currentFile.Names;
+						string savedPath = currentFile.FilePath;
+						currentFile.Choices = currentFile.NewChoices();
+						currentFile.RecordRows = currentFile.NewRecordRows();
+						currentFile.Names = currentFile.NewNames();
+						currentFile.SaveAs(Path.Combine(folder, fileName));
+						currentFile.Choices = savedChoices;
+						currentFile.RecordRows = savedRecords;
+						currentFile.Names = savedNames;
+						currentFile.FilePath = savedPath;
 						// Each kept link gets the new index of its target row. Links whose row was
 						// trimmed are dropped.
 						if (hasLinks)
@@ -268,18 +268,18 @@ public sealed class ExportRangeForm : RadForm
 							linkRows.Clear();
 							for (int l = 0; l < list.Count; l++)
 							{
-								int num2 = rows.IndexOf(list[l].cwu);
+								int num2 = rows.IndexOf(list[l].Row);
 								if (num2 != -1)
 								{
-									linkRows.Add(num2, list[l].cwv, list[l].cww);
+									linkRows.Add(num2, list[l].FirstText, list[l].SecondText);
 								}
 							}
 							if (linkRows.Count != 0)
 							{
-								using (SQLiteConnection connection2 = new SQLiteConnection(SqliteHelper.dek(Path.Combine(tmp, fileName))))
+								using (SQLiteConnection connection2 = new SQLiteConnection(SqliteHelper.ConnectionString(Path.Combine(folder, fileName))))
 								{
 									connection2.Open();
-									SqliteHelper.des(connection2, linkTable, ResourceText.csz(1263252694));
+									SqliteHelper.WriteTable(connection2, linkTable, ResourceText.csz(1263252694));
 								}
 							}
 						}
@@ -288,18 +288,18 @@ public sealed class ExportRangeForm : RadForm
 			}
 			else
 			{
-				File.Copy(currentFile.dfo, Path.Combine(tmp, fileName));
+				File.Copy(currentFile.FilePath, Path.Combine(folder, fileName));
 			}
 			// Every file that was written is listed in the exported config, including those copied
 			// whole.
-			section.Add(ResourceText.csz(1263258723), (object)fileName);
+			section.Add(ResourceText.csz(1263258723), fileName);
 		}
 		// When no file was listed, the caller deletes the empty folder.
 		exported = section.SettingCount != 0;
 		if (exported)
 		{
-			config.SaveToFile(Path.Combine(tmp, ResourceText.csz(1263258734)));
-			groupStore?.SaveGroups(Path.Combine(tmp, ResourceText.csz(1263252588)));
+			config.SaveToFile(Path.Combine(folder, ResourceText.csz(1263258734)));
+			groupStore?.SaveGroups(Path.Combine(folder, ResourceText.csz(1263252588)));
 		}
 	}
 
@@ -313,7 +313,7 @@ public sealed class ExportRangeForm : RadForm
 		// at most.
 		for (int i = 0; i < groupStore.Groups.Count; i++)
 		{
-			if (groupStore.Groups[i].drx.Remove(currentFile))
+			if (groupStore.Groups[i].Files.Remove(currentFile))
 			{
 				break;
 			}

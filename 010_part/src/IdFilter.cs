@@ -1,27 +1,27 @@
 using Telerik.WinControls.Data;
 
 #nullable disable
-internal sealed class IdFilter : mc
+internal sealed class IdFilter : FieldFilter
 {
   private int[] ids;
 
   public IdFilter(params int[] ids)
   {
-    this.dun(jx.csz(1263267650));
+    this.SetField(jx.csz(1263267650));
     this.ids = ids;
   }
 
-  public override Telerik.WinControls.Data.FilterDescriptor __ncae4ba0d4c730caaa237e04b()
+  public override Telerik.WinControls.Data.FilterDescriptor CreateDescriptor()
   {
     if (this.ids.Length == 0)
-      return (Telerik.WinControls.Data.FilterDescriptor) null;
+      return null;
     CompositeFilterDescriptor filterDescriptor = new CompositeFilterDescriptor();
     filterDescriptor.LogicalOperator = FilterLogicalOperator.Or;
-    filterDescriptor.NotOperator = this.czt;
+    filterDescriptor.NotOperator = this.Invert;
     if (this.ids.Length == 1)
     {
-      filterDescriptor.FilterDescriptors.Add(jx.csz(1263267650), FilterOperator.IsEqualTo, (object) this.ids[0]);
-      filterDescriptor.FilterDescriptors.Add(jx.csz(1263267622), FilterOperator.IsEqualTo, (object) this.ids[0]);
+      filterDescriptor.FilterDescriptors.Add(jx.csz(1263267650), FilterOperator.IsEqualTo, this.ids[0]);
+      filterDescriptor.FilterDescriptors.Add(jx.csz(1263267622), FilterOperator.IsEqualTo, this.ids[0]);
     }
     else
     {
@@ -29,11 +29,11 @@ internal sealed class IdFilter : mc
       {
         CompositeFilterDescriptor compositeFilterDescriptor = new CompositeFilterDescriptor();
         compositeFilterDescriptor.LogicalOperator = FilterLogicalOperator.Or;
-        compositeFilterDescriptor.FilterDescriptors.Add(jx.csz(1263267650), FilterOperator.IsEqualTo, (object) this.ids[index]);
-        compositeFilterDescriptor.FilterDescriptors.Add(jx.csz(1263267622), FilterOperator.IsEqualTo, (object) this.ids[index]);
-        filterDescriptor.FilterDescriptors.Add((Telerik.WinControls.Data.FilterDescriptor) compositeFilterDescriptor);
+        compositeFilterDescriptor.FilterDescriptors.Add(jx.csz(1263267650), FilterOperator.IsEqualTo, this.ids[index]);
+        compositeFilterDescriptor.FilterDescriptors.Add(jx.csz(1263267622), FilterOperator.IsEqualTo, this.ids[index]);
+        filterDescriptor.FilterDescriptors.Add(compositeFilterDescriptor);
       }
     }
-    return (Telerik.WinControls.Data.FilterDescriptor) filterDescriptor;
+    return filterDescriptor;
   }
 }

@@ -13,22 +13,22 @@ public sealed class SqliteDatabaseSet
   public readonly int TotalRows;
   public readonly bool[] SkipFlags;
 
-  public SqliteDatabaseSet(string path, ConfigLoader config)
+  public SqliteDatabaseSet(string name, ConfigLoader config)
   {
-    this.Name = path;
+    this.Name = name;
     this.Config = config;
     this.Databases = new List<MediaFile>(config.FileNames.Count);
     for (int index1 = 0; index1 < config.FileNames.Count; ++index1)
     {
       string path1 = config.FolderPath + jx.csz(1263257619) + config.FileNames[index1];
-      rf headerData;
-      if (MediaFile.dhq(path1, out headerData))
+      CaseFileHeader headerData;
+      if (MediaFile.TryReadHeader(path1, out headerData))
       {
-        jn iOOptions = (jn) 320;
-        if (headerData.dvq == 1 || headerData.dvq == 6)
-          iOOptions |= (jn) 128;
+        OpenOptions iOOptions = (OpenOptions) 320;
+        if (headerData.Kind == 1 || headerData.Kind == 6)
+          iOOptions |= OpenOptions.ReadTimes;
         MediaFile metaData;
-        if (MediaFile.dhs(path1, out metaData, iOOptions, false, jx.csz(1263264171)))
+        if (MediaFile.TryOpen(path1, out metaData, iOOptions, false, jx.csz(1263264171)))
           this.Databases.Add(metaData);
       }
     }
@@ -44,20 +44,20 @@ public sealed class SqliteDatabaseSet
     columns.Add(jx.csz(1263259608));
     columns.Add(jx.csz(1263259595));
     columns.Add(jx.csz(1263263289), typeof (int));
-    nm.dff(columns, 4, 4);
+    ColumnHelper.HideColumns(columns, 4, 4);
     for (int index2 = 0; index2 < this.Databases.Count; ++index2)
     {
       MediaFile metaData = this.Databases[index2];
-      SQLiteConnection connection = new SQLiteConnection(SqliteHelper.dek(metaData.dfo));
+      SQLiteConnection connection = new SQLiteConnection(SqliteHelper.ConnectionString(metaData.FilePath));
       try
       {
         connection.Open();
-        int count = qw.duj(connection);
-        this.Summary.Rows.Add((object) metaData.dfm, (object) il.clg[metaData.dfp], (object) ke.cua(metaData.dfr), (object) js.crq(metaData.dfs), (object) metaData.dgk.ToString(jx.csz(1263266524)), (object) metaData.dgk.ToString(jx.csz(1263266509)), (object) metaData.dgl.ToString(jx.csz(1263266524)), (object) metaData.dgl.ToString(jx.csz(1263266509)), (object) count);
+        int count = RecordQueries.CountRecords(connection);
+        this.Summary.Rows.Add(metaData.FileName, FileKindNames.Names[metaData.Kind], PrimaryNames.NameAt(metaData.PrimaryNameIndex), SecondaryNames.NameAt(metaData.SecondaryNameIndex), metaData.FirstTime.ToString(jx.csz(1263266524)), metaData.FirstTime.ToString(jx.csz(1263266509)), metaData.LastTime.ToString(jx.csz(1263266524)), metaData.LastTime.ToString(jx.csz(1263266509)), count);
         this.TotalRows += count;
-        List<string> stack;
-        if (SqliteHelper.deq(connection, out stack))
-          this.SkipFlags[index2] = stack.Contains(jx.csz(1263259578));
+        List<string> tableNames;
+        if (SqliteHelper.TryGetTableNames(connection, out tableNames))
+          this.SkipFlags[index2] = tableNames.Contains(jx.csz(1263259578));
       }
       finally
       {
@@ -68,13 +68,13 @@ public sealed class SqliteDatabaseSet
 
   public HashSet<string> QueryDistinctValues(string name)
   {
-    HashSet<string> stringSet = new HashSet<string>((IEqualityComparer<string>) StringComparer.Ordinal);
+    HashSet<string> stringSet = new HashSet<string>(StringComparer.Ordinal);
     for (int index = 0; index < this.Databases.Count; ++index)
     {
-      using (SQLiteConnection connection = new SQLiteConnection(SqliteHelper.dek(this.Databases[index].dfo)))
+      using (SQLiteConnection connection = new SQLiteConnection(SqliteHelper.ConnectionString(this.Databases[index].FilePath)))
       {
         connection.Open();
-        using (SQLiteDataReader reader = qw.duk(connection, name))
+        using (SQLiteDataReader reader = RecordQueries.ExecuteReader(connection, name))
         {
           while (reader.Read())
             stringSet.Add(reader.GetString(0));
@@ -90,7 +90,7 @@ public sealed class SqliteDatabaseSet
     {
       if (!this.SkipFlags[index])
       {
-        le.cxf(this.Databases[index].dfo, true, !this.Databases[index].dho.ced);
+        CaseDatabase.Attach(this.Databases[index].FilePath, true, !this.Databases[index].Options.ReadOnly);
         this.SkipFlags[index] = true;
       }
     }
