@@ -109,7 +109,7 @@ public sealed class JobTests : IDisposable
 			string warning = null;
 			Ui.Answer(Ui.MessageBox(t => warning = t));
 			Click(form, "buttonMap");
-			// MainForm.ceo.cs:72: the key check refuses every key, so no source dialog opens.
+			// MainRibbonForm.cs:72: the key check refuses every key, so no source dialog opens.
 			Assert.Equal("1925106259", warning);
 			Assert.Null(AppState.DatabasePath);
 		}
@@ -142,7 +142,7 @@ public sealed class JobTests : IDisposable
 			}));
 			var ex = Assert.Throws<SQLiteException>(() => Click(form, "RadQueryWithParams"));
 
-			// MainForm.ceo.cs:146: the select text before the where clause is hidden.
+			// MainRibbonForm.cs:146: the select text before the where clause is hidden.
 			Assert.Contains("1925106513", ex.Message);
 			Assert.Equal("[AreaCode] = 26", AppState.FilterForm.WhereClause);
 		}
