@@ -53,10 +53,10 @@ partial class FilterDialog
         groupBox1 = new Telerik.WinControls.UI.RadGroupBox();
         radLabel15 = new Telerik.WinControls.UI.RadLabel();
         radLabel16 = new Telerik.WinControls.UI.RadLabel();
-        m_LongMaxItem = new Telerik.WinControls.UI.RadMaskedEditBox();
+        m_LatMinItem = new Telerik.WinControls.UI.RadMaskedEditBox();
         m_LatMaxItem = new Telerik.WinControls.UI.RadMaskedEditBox();
         m_LongMinItem = new Telerik.WinControls.UI.RadMaskedEditBox();
-        m_LatMinItem = new Telerik.WinControls.UI.RadMaskedEditBox();
+        m_LongMaxItem = new Telerik.WinControls.UI.RadMaskedEditBox();
         radLabel3 = new Telerik.WinControls.UI.RadLabel();
         radLabel4 = new Telerik.WinControls.UI.RadLabel();
         m_cancelBtn = new Telerik.WinControls.UI.RadButton();
@@ -95,10 +95,10 @@ partial class FilterDialog
         groupBox1.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)radLabel15).BeginInit();
         ((System.ComponentModel.ISupportInitialize)radLabel16).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)m_LongMaxItem).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)m_LatMinItem).BeginInit();
         ((System.ComponentModel.ISupportInitialize)m_LatMaxItem).BeginInit();
         ((System.ComponentModel.ISupportInitialize)m_LongMinItem).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)m_LatMinItem).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)m_LongMaxItem).BeginInit();
         ((System.ComponentModel.ISupportInitialize)radLabel3).BeginInit();
         ((System.ComponentModel.ISupportInitialize)radLabel4).BeginInit();
         ((System.ComponentModel.ISupportInitialize)m_cancelBtn).BeginInit();
@@ -330,10 +330,10 @@ partial class FilterDialog
         groupBox1.AccessibleRole = System.Windows.Forms.AccessibleRole.Grouping;
         groupBox1.Controls.Add(radLabel15);
         groupBox1.Controls.Add(radLabel16);
-        groupBox1.Controls.Add(m_LongMaxItem);
+        groupBox1.Controls.Add(m_LatMinItem);
         groupBox1.Controls.Add(m_LatMaxItem);
         groupBox1.Controls.Add(m_LongMinItem);
-        groupBox1.Controls.Add(m_LatMinItem);
+        groupBox1.Controls.Add(m_LongMaxItem);
         groupBox1.Controls.Add(radLabel3);
         groupBox1.Controls.Add(radLabel4);
         groupBox1.HeaderText = "Range";
@@ -359,18 +359,18 @@ partial class FilterDialog
         radLabel16.TabIndex = 4;
         radLabel16.Text = "Longitude";
         // 
-        // m_LongMaxItem
+        // m_LatMinItem
         // 
-        m_LongMaxItem.Location = new System.Drawing.Point(128, 80);
-        m_LongMaxItem.Mask = "-#.######";
-        m_LongMaxItem.MaskType = Telerik.WinControls.UI.MaskType.Numeric;
-        m_LongMaxItem.Name = "m_LongMaxItem";
-        m_LongMaxItem.Size = new System.Drawing.Size(60, 20);
-        m_LongMaxItem.TabIndex = 3;
-        m_LongMaxItem.TabStop = false;
-        m_LongMaxItem.Text = "0";
-        m_LongMaxItem.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-        m_LongMaxItem.TextChanged += new System.EventHandler(m_LongMaxItem_TextChanged);
+        m_LatMinItem.Location = new System.Drawing.Point(128, 80);
+        m_LatMinItem.Mask = "-#.######";
+        m_LatMinItem.MaskType = Telerik.WinControls.UI.MaskType.Numeric;
+        m_LatMinItem.Name = "m_LongMaxItem";
+        m_LatMinItem.Size = new System.Drawing.Size(60, 20);
+        m_LatMinItem.TabIndex = 3;
+        m_LatMinItem.TabStop = false;
+        m_LatMinItem.Text = "0";
+        m_LatMinItem.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+        m_LatMinItem.TextChanged += new System.EventHandler(m_LatMinItem_TextChanged);
         // 
         // m_LatMaxItem
         // 
@@ -398,18 +398,18 @@ partial class FilterDialog
         m_LongMinItem.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
         m_LongMinItem.TextChanged += new System.EventHandler(m_LongMinItem_TextChanged);
         // 
-        // m_LatMinItem
+        // m_LongMaxItem
         // 
-        m_LatMinItem.Location = new System.Drawing.Point(60, 54);
-        m_LatMinItem.Mask = "-#.######";
-        m_LatMinItem.MaskType = Telerik.WinControls.UI.MaskType.Numeric;
-        m_LatMinItem.Name = "m_LatMinItem";
-        m_LatMinItem.Size = new System.Drawing.Size(60, 20);
-        m_LatMinItem.TabIndex = 0;
-        m_LatMinItem.TabStop = false;
-        m_LatMinItem.Text = "0";
-        m_LatMinItem.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-        m_LatMinItem.TextChanged += new System.EventHandler(m_LatMinItem_TextChanged);
+        m_LongMaxItem.Location = new System.Drawing.Point(60, 54);
+        m_LongMaxItem.Mask = "-#.######";
+        m_LongMaxItem.MaskType = Telerik.WinControls.UI.MaskType.Numeric;
+        m_LongMaxItem.Name = "m_LatMinItem";
+        m_LongMaxItem.Size = new System.Drawing.Size(60, 20);
+        m_LongMaxItem.TabIndex = 0;
+        m_LongMaxItem.TabStop = false;
+        m_LongMaxItem.Text = "0";
+        m_LongMaxItem.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+        m_LongMaxItem.TextChanged += new System.EventHandler(m_LongMaxItem_TextChanged);
         // 
         // radLabel3
         // 
@@ -548,10 +548,10 @@ partial class FilterDialog
         groupBox1.PerformLayout();
         ((System.ComponentModel.ISupportInitialize)radLabel15).EndInit();
         ((System.ComponentModel.ISupportInitialize)radLabel16).EndInit();
-        ((System.ComponentModel.ISupportInitialize)m_LongMaxItem).EndInit();
+        ((System.ComponentModel.ISupportInitialize)m_LatMinItem).EndInit();
         ((System.ComponentModel.ISupportInitialize)m_LatMaxItem).EndInit();
         ((System.ComponentModel.ISupportInitialize)m_LongMinItem).EndInit();
-        ((System.ComponentModel.ISupportInitialize)m_LatMinItem).EndInit();
+        ((System.ComponentModel.ISupportInitialize)m_LongMaxItem).EndInit();
         ((System.ComponentModel.ISupportInitialize)radLabel3).EndInit();
         ((System.ComponentModel.ISupportInitialize)radLabel4).EndInit();
         ((System.ComponentModel.ISupportInitialize)m_cancelBtn).EndInit();
@@ -582,10 +582,10 @@ partial class FilterDialog
     private Telerik.WinControls.UI.RadLabel lbl_miltiple_op_3;
     private Telerik.WinControls.UI.RadLabel radLabel3;
     private Telerik.WinControls.UI.RadLabel radLabel4;
-    private Telerik.WinControls.UI.RadMaskedEditBox m_LongMaxItem;
+    private Telerik.WinControls.UI.RadMaskedEditBox m_LatMinItem;
     private Telerik.WinControls.UI.RadMaskedEditBox m_LatMaxItem;
     private Telerik.WinControls.UI.RadMaskedEditBox m_LongMinItem;
-    private Telerik.WinControls.UI.RadMaskedEditBox m_LatMinItem;
+    private Telerik.WinControls.UI.RadMaskedEditBox m_LongMaxItem;
     private Telerik.WinControls.UI.RadLabel radLabel11;
     private Telerik.WinControls.UI.RadTextBox m_lac_CodeItem;
     private Telerik.WinControls.UI.RadTextBox m_lac_LongItem;

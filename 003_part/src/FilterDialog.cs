@@ -12,10 +12,10 @@ public sealed partial class FilterDialog : RadForm
     private bool m_hasLacCode;
     private bool m_hasLacLat;
     private bool m_hasLacLong;
-    private bool m_hasLatMin;
+    private bool m_hasLongMax;
     private bool m_hasLatMax;
     private bool m_hasLongMin;
-    private bool m_hasLongMax;
+    private bool m_hasLatMin;
     private ToggleState m_coordState;
     private bool m_onSameTower;
     private string m_whereClause;
@@ -71,10 +71,10 @@ public sealed partial class FilterDialog : RadForm
         m_lac_CodeItem.Text = string.Empty;
         m_lac_LatItem.Text = string.Empty;
         m_lac_LongItem.Text = string.Empty;
-        m_LatMinItem.Text = string.Empty;
+        m_LongMaxItem.Text = string.Empty;
         m_LongMinItem.Text = string.Empty;
         m_LatMaxItem.Text = string.Empty;
-        m_LongMaxItem.Text = string.Empty;
+        m_LatMinItem.Text = string.Empty;
     }
 
     private void m_RadButtonFind_Click(object sender, EventArgs e)
@@ -147,10 +147,10 @@ public sealed partial class FilterDialog : RadForm
         {
             OnSameTower = false;
 
-            double minLongitude = double.Parse((string)m_LatMinItem.Value);
+            double minLongitude = double.Parse((string)m_LongMaxItem.Value);
             double maxLongitude = double.Parse((string)m_LongMinItem.Value);
             double minLatitude = double.Parse((string)m_LatMaxItem.Value);
-            double maxLatitude = double.Parse((string)m_LongMaxItem.Value);
+            double maxLatitude = double.Parse((string)m_LatMinItem.Value);
 
             // Reversed bounds are swapped so the range always runs low to high: entering 3 and 1
             // gives the range 1 to 3.
@@ -274,9 +274,9 @@ public sealed partial class FilterDialog : RadForm
         m_cancelBtn.Enabled = this.m_hasLacCode || this.m_hasLacLat || this.m_hasLacLong;
     }
 
-    private void m_LongMaxItem_TextChanged(object sender, EventArgs e)
+    private void m_LatMinItem_TextChanged(object sender, EventArgs e)
     {
-        m_CoordinateRecognition(this.m_LongMaxItem, ref this.m_hasLongMax);
+        m_CoordinateRecognition(this.m_LatMinItem, ref this.m_hasLatMin);
     }
 
     private void m_LatMaxItem_TextChanged(object sender, EventArgs e)
@@ -284,9 +284,9 @@ public sealed partial class FilterDialog : RadForm
         m_CoordinateRecognition(this.m_LatMaxItem, ref this.m_hasLatMax);
     }
 
-    private void m_LatMinItem_TextChanged(object sender, EventArgs e)
+    private void m_LongMaxItem_TextChanged(object sender, EventArgs e)
     {
-        m_CoordinateRecognition(this.m_LatMinItem, ref this.m_hasLatMin);
+        m_CoordinateRecognition(this.m_LongMaxItem, ref this.m_hasLongMax);
     }
 
     private void m_LongMinItem_TextChanged(object sender, EventArgs e)
@@ -304,9 +304,9 @@ public sealed partial class FilterDialog : RadForm
             ToggleState toggleState = ToggleState.Indeterminate;
             // The box of four is all-or-nothing: three filled and one left at "0" gives
             // Indeterminate, which keeps the search button disabled.
-            if (this.m_hasLatMin == this.m_hasLongMin && this.m_hasLatMin == this.m_hasLatMax && this.m_hasLatMin == this.m_hasLongMax)
+            if (this.m_hasLongMax == this.m_hasLongMin && this.m_hasLongMax == this.m_hasLatMax && this.m_hasLongMax == this.m_hasLatMin)
             {
-                toggleState = this.m_hasLatMin ? ToggleState.On : ToggleState.Off;
+                toggleState = this.m_hasLongMax ? ToggleState.On : ToggleState.Off;
             }
             // The button is refreshed only when the combined state changes, not on every
             // keystroke.

@@ -352,10 +352,10 @@ public sealed class JobTests : IDisposable
 
 			// Coordinates: reversed bounds are swapped.
 			Ui.Field<RadRadioButton>(dialog, "m_CoordRadioButton").IsChecked = true;
-			Ui.Field<RadMaskedEditBox>(dialog, "m_LatMinItem").Text = "20.5";
+			Ui.Field<RadMaskedEditBox>(dialog, "m_LongMaxItem").Text = "20.5";
 			Ui.Field<RadMaskedEditBox>(dialog, "m_LongMinItem").Text = "19";
 			Ui.Field<RadMaskedEditBox>(dialog, "m_LatMaxItem").Text = "47";
-			Ui.Field<RadMaskedEditBox>(dialog, "m_LongMaxItem").Text = "46";
+			Ui.Field<RadMaskedEditBox>(dialog, "m_LatMinItem").Text = "46";
 			Assert.Equal(new[] { 700L }, run());
 		}
 	}
