@@ -147,20 +147,20 @@ public sealed partial class FilterDialog : RadForm
         {
             OnSameTower = false;
 
-            double minLongitude = double.Parse((string)m_LongMaxItem.Value);
-            double maxLongitude = double.Parse((string)m_LongMinItem.Value);
-            double minLatitude = double.Parse((string)m_LatMaxItem.Value);
-            double maxLatitude = double.Parse((string)m_LatMinItem.Value);
+            double maxLongitude = double.Parse((string)m_LongMaxItem.Value);
+            double minLongitude = double.Parse((string)m_LongMinItem.Value);
+            double maxLatitude = double.Parse((string)m_LatMaxItem.Value);
+            double minLatitude = double.Parse((string)m_LatMinItem.Value);
 
             // Reversed bounds are swapped so the range always runs low to high: entering 3 and 1
             // gives the range 1 to 3.
-            RangeFilter longitudeRange = minLongitude <= maxLongitude ?
-                new RangeFilter("Longitude", minLongitude.ToString(), maxLongitude.ToString(), false) :
-                new RangeFilter("Longitude", maxLongitude.ToString(), minLongitude.ToString(), false);
+            RangeFilter longitudeRange = maxLongitude <= minLongitude ?
+                new RangeFilter("Longitude", maxLongitude.ToString(), minLongitude.ToString(), false) :
+                new RangeFilter("Longitude", minLongitude.ToString(), maxLongitude.ToString(), false);
 
-            RangeFilter latitudeRange = minLatitude <= maxLatitude ?
-                new RangeFilter("Latitude", minLatitude.ToString(), maxLatitude.ToString(), false) :
-                new RangeFilter("Latitude", maxLatitude.ToString(), minLatitude.ToString(), false);
+            RangeFilter latitudeRange = maxLatitude <= minLatitude ?
+                new RangeFilter("Latitude", maxLatitude.ToString(), minLatitude.ToString(), false) :
+                new RangeFilter("Latitude", minLatitude.ToString(), maxLatitude.ToString(), false);
 
             filterExpressions.Add(longitudeRange);
             filterExpressions.Add(latitudeRange);

@@ -350,7 +350,7 @@ public sealed class JobTests : IDisposable
 			Assert.Equal(new[] { 5L, 6L }, run());
 			Assert.False(dialog.OnSameTower);
 
-			// Coordinates: reversed bounds are swapped.
+			// Coordinates: each range runs from its Min box to its Max box.
 			Ui.Field<RadRadioButton>(dialog, "m_CoordRadioButton").IsChecked = true;
 			Ui.Field<RadMaskedEditBox>(dialog, "m_LongMaxItem").Text = "20.5";
 			Ui.Field<RadMaskedEditBox>(dialog, "m_LongMinItem").Text = "19";
