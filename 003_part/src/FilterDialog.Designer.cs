@@ -59,10 +59,10 @@ partial class FilterDialog
         m_LongMaxItem = new Telerik.WinControls.UI.RadMaskedEditBox();
         radLabel3 = new Telerik.WinControls.UI.RadLabel();
         radLabel4 = new Telerik.WinControls.UI.RadLabel();
-        m_cancelBtn = new Telerik.WinControls.UI.RadButton();
+        m_searchBtn = new Telerik.WinControls.UI.RadButton();
         radButton2 = new Telerik.WinControls.UI.RadButton();
         radSeparator1 = new Telerik.WinControls.UI.RadSeparator();
-        m_findBtn = new Telerik.WinControls.UI.RadButton();
+        m_clearBtn = new Telerik.WinControls.UI.RadButton();
         m_CIRadioButton = new Telerik.WinControls.UI.RadRadioButton();
         m_RangeRadioButton = new Telerik.WinControls.UI.RadRadioButton();
         m_CoordRadioButton = new Telerik.WinControls.UI.RadRadioButton();
@@ -101,10 +101,10 @@ partial class FilterDialog
         ((System.ComponentModel.ISupportInitialize)m_LongMaxItem).BeginInit();
         ((System.ComponentModel.ISupportInitialize)radLabel3).BeginInit();
         ((System.ComponentModel.ISupportInitialize)radLabel4).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)m_cancelBtn).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)m_searchBtn).BeginInit();
         ((System.ComponentModel.ISupportInitialize)radButton2).BeginInit();
         ((System.ComponentModel.ISupportInitialize)radSeparator1).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)m_findBtn).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)m_clearBtn).BeginInit();
         ((System.ComponentModel.ISupportInitialize)m_CIRadioButton).BeginInit();
         ((System.ComponentModel.ISupportInitialize)m_RangeRadioButton).BeginInit();
         ((System.ComponentModel.ISupportInitialize)m_CoordRadioButton).BeginInit();
@@ -283,7 +283,7 @@ partial class FilterDialog
         m_lac_LongItem.Name = "m_lac_LongItem";
         m_lac_LongItem.Size = new System.Drawing.Size(75, 20);
         m_lac_LongItem.TabIndex = 2;
-        m_lac_LongItem.TextChanged += new System.EventHandler(m_LatMaxTextBox_TextChanged);
+        m_lac_LongItem.TextChanged += new System.EventHandler(m_lac_LongItem_TextChanged);
         // 
         // radLabel10
         // 
@@ -299,7 +299,7 @@ partial class FilterDialog
         m_lac_LatItem.Name = "m_lac_LatItem";
         m_lac_LatItem.Size = new System.Drawing.Size(75, 20);
         m_lac_LatItem.TabIndex = 1;
-        m_lac_LatItem.TextChanged += new System.EventHandler(m_LongMaxTextBox_TextChanged);
+        m_lac_LatItem.TextChanged += new System.EventHandler(m_lac_LatItem_TextChanged);
         // 
         // m_lac_CodeItem
         // 
@@ -307,7 +307,7 @@ partial class FilterDialog
         m_lac_CodeItem.Name = "m_lac_CodeItem";
         m_lac_CodeItem.Size = new System.Drawing.Size(75, 20);
         m_lac_CodeItem.TabIndex = 0;
-        m_lac_CodeItem.TextChanged += new System.EventHandler(m_LongMinTextBox_TextChanged);
+        m_lac_CodeItem.TextChanged += new System.EventHandler(m_lac_CodeItem_TextChanged);
         // 
         // radLabel9
         // 
@@ -427,15 +427,15 @@ partial class FilterDialog
         radLabel4.TabIndex = 6;
         radLabel4.Text = "Max";
         // 
-        // m_cancelBtn
+        // m_searchBtn
         // 
-        m_cancelBtn.Enabled = false;
-        m_cancelBtn.Location = new System.Drawing.Point(95, 390);
-        m_cancelBtn.Name = "m_cancelBtn";
-        m_cancelBtn.Size = new System.Drawing.Size(50, 24);
-        m_cancelBtn.TabIndex = 4;
-        m_cancelBtn.Text = "查询";
-        m_cancelBtn.Click += new System.EventHandler(m_RadButtonFind_Click);
+        m_searchBtn.Enabled = false;
+        m_searchBtn.Location = new System.Drawing.Point(95, 390);
+        m_searchBtn.Name = "m_cancelBtn";
+        m_searchBtn.Size = new System.Drawing.Size(50, 24);
+        m_searchBtn.TabIndex = 4;
+        m_searchBtn.Text = "查询";
+        m_searchBtn.Click += new System.EventHandler(m_RadButtonFind_Click);
         // 
         // radButton2
         // 
@@ -460,14 +460,14 @@ partial class FilterDialog
         ((Telerik.WinControls.Primitives.LinePrimitive)(radSeparator1.GetChildAt(0).GetChildAt(1))).BackColor = System.Drawing.Color.White;
         ((Telerik.WinControls.Primitives.LinePrimitive)(radSeparator1.GetChildAt(0).GetChildAt(1))).SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
         // 
-        // m_findBtn
+        // m_clearBtn
         // 
-        m_findBtn.Location = new System.Drawing.Point(153, 390);
-        m_findBtn.Name = "m_findBtn";
-        m_findBtn.Size = new System.Drawing.Size(48, 24);
-        m_findBtn.TabIndex = 5;
-        m_findBtn.Text = "复制";
-        m_findBtn.Click += new System.EventHandler(m_FindBtn_Click);
+        m_clearBtn.Location = new System.Drawing.Point(153, 390);
+        m_clearBtn.Name = "m_findBtn";
+        m_clearBtn.Size = new System.Drawing.Size(48, 24);
+        m_clearBtn.TabIndex = 5;
+        m_clearBtn.Text = "复制";
+        m_clearBtn.Click += new System.EventHandler(m_ClearBtn_Click);
         // 
         // m_CIRadioButton
         // 
@@ -502,9 +502,9 @@ partial class FilterDialog
         Controls.Add(m_CoordRadioButton);
         Controls.Add(m_RangeRadioButton);
         Controls.Add(m_CIRadioButton);
-        Controls.Add(m_findBtn);
+        Controls.Add(m_clearBtn);
         Controls.Add(radButton2);
-        Controls.Add(m_cancelBtn);
+        Controls.Add(m_searchBtn);
         Controls.Add(radSeparator1);
         Controls.Add(groupBox1);
         Controls.Add(groupBox2);
@@ -554,10 +554,10 @@ partial class FilterDialog
         ((System.ComponentModel.ISupportInitialize)m_LongMaxItem).EndInit();
         ((System.ComponentModel.ISupportInitialize)radLabel3).EndInit();
         ((System.ComponentModel.ISupportInitialize)radLabel4).EndInit();
-        ((System.ComponentModel.ISupportInitialize)m_cancelBtn).EndInit();
+        ((System.ComponentModel.ISupportInitialize)m_searchBtn).EndInit();
         ((System.ComponentModel.ISupportInitialize)radButton2).EndInit();
         ((System.ComponentModel.ISupportInitialize)radSeparator1).EndInit();
-        ((System.ComponentModel.ISupportInitialize)m_findBtn).EndInit();
+        ((System.ComponentModel.ISupportInitialize)m_clearBtn).EndInit();
         ((System.ComponentModel.ISupportInitialize)m_CIRadioButton).EndInit();
         ((System.ComponentModel.ISupportInitialize)m_RangeRadioButton).EndInit();
         ((System.ComponentModel.ISupportInitialize)m_CoordRadioButton).EndInit();
@@ -571,7 +571,7 @@ partial class FilterDialog
     private Telerik.WinControls.UI.RadGroupBox groupBox3;
     private Telerik.WinControls.UI.RadGroupBox groupBox2;
     private Telerik.WinControls.UI.RadGroupBox groupBox1;
-    private Telerik.WinControls.UI.RadButton m_cancelBtn;
+    private Telerik.WinControls.UI.RadButton m_searchBtn;
     private Telerik.WinControls.UI.RadButton radButton2;
     private Telerik.WinControls.UI.RadLabel radLabel5;
     private Telerik.WinControls.UI.RadLabel radLabel6;
@@ -599,7 +599,7 @@ partial class FilterDialog
     public  Telerik.WinControls.UI.RadTextBox towerLeadBox;
     private Telerik.WinControls.UI.RadLabel radLabel13;
     private Telerik.WinControls.UI.RadLabel radLabel14;
-    private Telerik.WinControls.UI.RadButton m_findBtn;
+    private Telerik.WinControls.UI.RadButton m_clearBtn;
     public  Telerik.WinControls.UI.RadTextBox lowTowerBox;
     public  Telerik.WinControls.UI.RadLabel towerIconLabel;
     public  Telerik.WinControls.UI.RadTextBox highTowerBox;

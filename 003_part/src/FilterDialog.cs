@@ -170,7 +170,7 @@ public sealed partial class FilterDialog : RadForm
         DialogResult = DialogResult.OK;
     }
 
-    private void m_FindBtn_Click(object sender, EventArgs e)
+    private void m_ClearBtn_Click(object sender, EventArgs e)
     {
         ClearInputs();
     }
@@ -241,20 +241,20 @@ public sealed partial class FilterDialog : RadForm
     {
         // Shared by the CI text boxes and the CI radio button, so the search button follows only
         // the CI flags while that mode is active.
-        m_cancelBtn.Enabled = this.m_hasCid || this.m_hasLac;
+        m_searchBtn.Enabled = this.m_hasCid || this.m_hasLac;
     }
 
-    private void m_LongMinTextBox_TextChanged(object sender, EventArgs e)
+    private void m_lac_CodeItem_TextChanged(object sender, EventArgs e)
     {
         m_LacTextRecognition(this.m_lac_CodeItem, ref this.m_hasLacCode);
     }
 
-    private void m_LongMaxTextBox_TextChanged(object sender, EventArgs e)
+    private void m_lac_LatItem_TextChanged(object sender, EventArgs e)
     {
         m_LacTextRecognition(this.m_lac_LatItem, ref this.m_hasLacLat);
     }
 
-    private void m_LatMaxTextBox_TextChanged(object sender, EventArgs e)
+    private void m_lac_LongItem_TextChanged(object sender, EventArgs e)
     {
         m_LacTextRecognition(this.m_lac_LongItem, ref this.m_hasLacLong);
     }
@@ -271,7 +271,7 @@ public sealed partial class FilterDialog : RadForm
 
     private void m_RangeRecognize()
     {
-        m_cancelBtn.Enabled = this.m_hasLacCode || this.m_hasLacLat || this.m_hasLacLong;
+        m_searchBtn.Enabled = this.m_hasLacCode || this.m_hasLacLat || this.m_hasLacLong;
     }
 
     private void m_LatMinItem_TextChanged(object sender, EventArgs e)
@@ -320,6 +320,6 @@ public sealed partial class FilterDialog : RadForm
 
     private void m_AreaCodeInfoRecognize()
     {
-        m_cancelBtn.Enabled = m_coordState == ToggleState.On;
+        m_searchBtn.Enabled = m_coordState == ToggleState.On;
     }
 }

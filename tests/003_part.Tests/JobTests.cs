@@ -138,7 +138,7 @@ public sealed class JobTests : IDisposable
 			Ui.Answer(Ui.Dialog<FilterDialog>(f =>
 			{
 				f.highTowerBox.Text = "1A";
-				Ui.Field<RadButton>(f, "m_cancelBtn").PerformClick();
+				Ui.Field<RadButton>(f, "m_searchBtn").PerformClick();
 			}));
 			var ex = Assert.Throws<SQLiteException>(() => Click(form, "RadQueryWithParams"));
 
@@ -318,7 +318,7 @@ public sealed class JobTests : IDisposable
 		{
 			dialog.Show();
 			connection.Open();
-			var search = Ui.Field<RadButton>(dialog, "m_cancelBtn");
+			var search = Ui.Field<RadButton>(dialog, "m_searchBtn");
 			Func<long[]> run = () =>
 			{
 				search.PerformClick();
