@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 
 /// <summary>
-/// SQLite helpers (model: 012's SqliteHelper), each under the two names its callers use.
+/// SQLite helpers (model: 012's SqliteHelper).
 /// </summary>
 internal static class AppEnvironment {
 	/// <summary>
@@ -22,8 +22,6 @@ internal static class AppEnvironment {
 		return new SQLiteConnectionStringBuilder() { DataSource = path, SyncMode = SynchronizationModes.Off, JournalMode = SQLiteJournalModeEnum.Off }.ToString();
 	}
 
-	public static string czl(string path) => BuildConnectionString(path);
-
 	/// <summary>
 	/// The names of the tables in the open database; false when the query fails or finds none.
 	/// </summary>
@@ -41,6 +39,4 @@ internal static class AppEnvironment {
 		}
 		return names.Count != 0;
 	}
-
-	public static bool czr(SQLiteConnection connection, out List<string> names) => TryGetTableNames(connection, out names);
 }

@@ -27,8 +27,6 @@ internal static class AppState {
 	/// The sources a search reads, rebuilt on every search click.
 	/// </summary>
 	public static List<DatabaseSource> EnabledSources = new List<DatabaseSource>();
-
-	public static List<DatabaseSource> buy => EnabledSources;
 }
 
 internal static class AppPaths {
@@ -43,16 +41,10 @@ internal static class AppPaths {
 	/// </summary>
 	public static string DataFolder = ProgramDirectory + Path.DirectorySeparatorChar;
 
-	public static string dbx = DataFolder;
-
 	/// <summary>
 	/// The user's documents folder: exports go there until a data folder is set.
 	/// </summary>
 	public static string DefaultDataPath = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
-
-	public static string dca = ProgramDirectory;
-
-	public static string ddb = ProgramDirectory;
 }
 
 internal static class Paths {

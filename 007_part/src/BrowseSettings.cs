@@ -1,8 +1,7 @@
 using System;
 
 /// <summary>
-/// What the folder dialog asks for and where it keeps the answer (model: 012's SearchState), each
-/// member also under the name FolderSettingsDialog reads.
+/// What the folder dialog asks for and where it keeps the answer (model: 012's SearchState).
 /// </summary>
 internal sealed class BrowseSettings {
 	public readonly string Caption;
@@ -31,12 +30,4 @@ internal sealed class BrowseSettings {
 	public BrowseSettings(string caption) {
 		Caption = caption;
 	}
-
-	public string cze => Caption;
-	public string czd { get => SelectedPath; set => SelectedPath = value; }
-	public bool czf => SaveToConfig;
-	public Predicate<string> czg => Validator;
-	public string czh => ConfigFilePath;
-	public string czi => SectionName;
-	public string czj => KeyName;
 }

@@ -3,9 +3,9 @@ using System.Linq;
 
 internal static class ConfigPaths
 {
-	public static string ConfigPath = string.Concat(AppPaths.dbx, ResourceStrings.cdk(-408652422));
+	public static string ConfigPath = string.Concat(AppPaths.DataFolder, ResourceStrings.cdk(-408652422));
 	/// <summary>
-	/// Falls back to AppPaths.dca when the file is missing, reading fails, or the stored folder
+	/// Falls back to AppPaths.ProgramDirectory when the file is missing, reading fails, or the stored folder
 	/// does not exist.
 	/// </summary>
 	public static string GetDataDirectory()
@@ -23,7 +23,7 @@ internal static class ConfigPaths
 		}
 		if (!System.IO.Directory.Exists(path))
 		{
-			return AppPaths.dca;
+			return AppPaths.ProgramDirectory;
 		}
 		return path;
 	}

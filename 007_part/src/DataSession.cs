@@ -19,11 +19,7 @@ internal sealed class DatabaseSource {
 	/// </summary>
 	public string FullPath => Value == string.Empty ? string.Empty : Path.GetFullPath(Path.Combine(AppPaths.ProgramDirectory, Value));
 
-	public string dej => FullPath;
-
 	public string ItemName => Title;
-
-	public string del => ItemName;
 }
 
 /// <summary>

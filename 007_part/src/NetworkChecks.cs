@@ -17,7 +17,7 @@ internal static class NetworkChecks
 		}
 		if (showMessage)
 		{
-			Notifier.bul(ResourceStrings.cdk(-408676617));
+			Notifier.NotifyUser(ResourceStrings.cdk(-408676617));
 		}
 		return false;
 	}

@@ -38,6 +38,4 @@ internal static class Notifier {
 	public static void NotifyUser(string message) {
 		MessageBox.Show(message, title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 	}
-
-	public static void bul(string message) => NotifyUser(message);
 }

@@ -18,6 +18,4 @@ internal static class PathHelper {
 	/// Two paths name the same folder when they are equal ignoring case.
 	/// </summary>
 	public static bool IsSamePath(string a, string b) => string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
-
-	public static bool cln(string a, string b) => IsSamePath(a, b);
 }

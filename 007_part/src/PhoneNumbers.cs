@@ -17,10 +17,6 @@ internal struct GroupKey {
 		CircleCode = circleCode;
 		LevelCode = levelCode;
 	}
-
-	public int cvl => CircleCode;
-
-	public int cvm => LevelCode;
 }
 
 /// <summary>
@@ -29,8 +25,6 @@ internal struct GroupKey {
 /// </summary>
 internal sealed class CodeEntry : ItemBase {
 	public GroupKey Info;
-
-	public GroupKey cbr => Info;
 
 	public override string Describe() => Location + " (" + Position.ToString(CultureInfo.InvariantCulture) + ")";
 }
@@ -66,8 +60,6 @@ internal static class FileInspector {
 		item = new CodeEntry() { Kind = 5, Position = NumberParser2.ParseInt(digits, 0, 5), Location = digits, Info = key };
 		return true;
 	}
-
-	public static bool ddl(string text, out string code, out ItemBase item, bool clean) => IsPhoneNumber(text, out code, out item, clean);
 }
 
 internal static class CodeFormatter {
@@ -77,8 +69,6 @@ internal static class CodeFormatter {
 	/// The label of a level code; empty for an unknown one.
 	/// </summary>
 	public static string Format(int code) => code >= 0 && code < SecondaryLabels.Length ? SecondaryLabels[code] : string.Empty;
-
-	public static string cnz(int code) => Format(code);
 }
 
 internal static class CodeParser {
@@ -95,13 +85,6 @@ internal sealed class MatchRecord {
 	public int CircleCode;
 	public int LevelCode;
 	public string Source;
-
-	public string clt { get => Number; set => Number = value; }
-	public string clu { get => Name; set => Name = value; }
-	public DateTime clv { get => Latest; set => Latest = value; }
-	public int clw { get => CircleCode; set => CircleCode = value; }
-	public int clx { get => LevelCode; set => LevelCode = value; }
-	public string cly { get => Source; set => Source = value; }
 }
 
 /// <summary>

@@ -30,13 +30,13 @@ internal static class SqliteRecordFinder
 		// One plan per group key: the file name comes from the key's label and formatted code, and
 		// each Position becomes a table holding its codes.
 		foreach (var codeGroup in from entry in entries
-			group entry by entry.Value.cbr into grouped
+			group entry by entry.Value.Info into grouped
 			select grouped)
 		{
 			GroupKey key = codeGroup.Key;
 			QueryPlan plan = new QueryPlan
 			{
-				ddp = LookupTables.GetLabel(key.cvl) + ResourceStrings.cdk(-408671366) + CodeFormatter.cnz(key.cvm) + ResourceStrings.cdk(-408670873)
+				ddp = LookupTables.GetLabel(key.CircleCode) + ResourceStrings.cdk(-408671366) + CodeFormatter.Format(key.LevelCode) + ResourceStrings.cdk(-408670873)
 			};
 			foreach (var positionGroup in from entry in codeGroup
 				group entry.Key by entry.Value.Position)
@@ -48,8 +48,8 @@ internal static class SqliteRecordFinder
 
 		// Every source is searched with every plan, and rows from all sources accumulate in one
 		// list.
-		for (int i = 0; i < AppState.buy.Count; i++)
-			SearchDatabase(AppState.buy[i]);
+		for (int i = 0; i < AppState.EnabledSources.Count; i++)
+			SearchDatabase(AppState.EnabledSources[i]);
 		if (foundRecords.Count == 0)
 			return false;
 		// A code found in several sources or tables yields several records for its request.
@@ -69,14 +69,14 @@ internal static class SqliteRecordFinder
 		for (int i = 0; i < queryPlans.Count; i++)
 		{
 			QueryPlan plan = queryPlans[i];
-			string path = Path.Combine(source.dej, plan.ddp);
+			string path = Path.Combine(source.FullPath, plan.ddp);
 			// A source without this file is skipped.
 			if (File.Exists(path))
 			{
-				using (var connection = new System.Data.SQLite.SQLiteConnection(AppEnvironment.czl(path)))
+				using (var connection = new System.Data.SQLite.SQLiteConnection(AppEnvironment.BuildConnectionString(path)))
 				{
 					connection.Open();
-					if (AppEnvironment.czr(connection, out var tables))
+					if (AppEnvironment.TryGetTableNames(connection, out var tables))
 					{
 						using (var command = connection.CreateCommand())
 						{
@@ -97,12 +97,12 @@ internal static class SqliteRecordFinder
 												// this order.
 												foundRecords.Add(new KeyValuePair<string, MatchRecord>(reader.GetString(0), new MatchRecord
 												{
-													clt = reader.GetString(1),
-													clu = reader.GetString(2),
-													clv = reader.GetDateTime(3),
-													clw = reader.GetInt32(4),
-													clx = reader.GetInt32(5),
-													cly = source.del
+													Number = reader.GetString(1),
+													Name = reader.GetString(2),
+													Latest = reader.GetDateTime(3),
+													CircleCode = reader.GetInt32(4),
+													LevelCode = reader.GetInt32(5),
+													Source = source.ItemName
 												}));
 											}
 										}
@@ -123,7 +123,7 @@ internal static class SqliteRecordFinder
 		// of Kind 5 are kept.
 		foreach (var request in requests.Distinct(StringComparer.Ordinal))
 		{
-			if (FileInspector.ddl(request, out var code, out ItemBase item, true) && item.Kind == 5)
+			if (FileInspector.IsPhoneNumber(request, out var code, out ItemBase item, true) && item.Kind == 5)
 			{
 				normalized.Add(request, code);
 				entries[code] = (CodeEntry)item;

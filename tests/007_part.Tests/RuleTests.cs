@@ -48,7 +48,7 @@ public class RuleTests : IDisposable {
 	public void ARegisteredSeriesNamesItsGroupsDatabase() {
 		CodeRegistry.cfl[9876] = new GroupKey(2, 3);
 		Assert.True(FileInspector.IsPhoneNumber("9876543210", out _, out ItemBase item, true));
-		Assert.Equal(new GroupKey(2, 3), ((CodeEntry)item).cbr);
+		Assert.Equal(new GroupKey(2, 3), ((CodeEntry)item).Info);
 
 		var dir = JobTests.Source(folder);
 		AppState.EnabledSources.Add(DataSession.Paths[0]);
@@ -100,7 +100,7 @@ public class RuleTests : IDisposable {
 		Assert.Equal("data", DataSession.Paths[2].Value);
 		Assert.True(DataSession.Paths[2].Checked);
 		Assert.False(DataSession.Paths[3].Checked);
-		Assert.Equal(Path.Combine(AppPaths.ProgramDirectory, "data"), Assert.Single(DataSession.Sources).dej);
+		Assert.Equal(Path.Combine(AppPaths.ProgramDirectory, "data"), Assert.Single(DataSession.Sources).FullPath);
 	}
 
 	[Fact]
