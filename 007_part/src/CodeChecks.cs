@@ -7,7 +7,7 @@ internal static class CodeChecks
 	/// </summary>
 	public static bool IsValidCode(string code, int length)
 	{
-		if (CodeParser.coc(code, 0, length, out var value))
+		if (CodeParser.TryParseDecimal(code, 0, length, out var value))
 		{
 			if (value == 0)
 			{
@@ -30,9 +30,9 @@ internal static class CodeChecks
 			// characters must be a registered prefix.
 			if (length == 4 || (length == 5 && code[4] == '0' || length == 6 && code[4] == '9' && code[5] == '1'))
 			{
-				if (CodeParser.coc(code, 0, 4, out var prefix))
+				if (CodeParser.TryParseDecimal(code, 0, 4, out var prefix))
 				{
-					return CodeRegistry.cfl.ContainsKey(prefix);
+					return CodeRegistry.Prefixes.ContainsKey(prefix);
 				}
 			}
 		}

@@ -34,7 +34,7 @@ internal sealed class CodeEntry : ItemBase {
 /// data is not in the repository, so the registry starts empty.
 /// </summary>
 internal static class CodeRegistry {
-	public static readonly Dictionary<int, GroupKey> cfl = new Dictionary<int, GroupKey>();
+	public static readonly Dictionary<int, GroupKey> Prefixes = new Dictionary<int, GroupKey>();
 }
 
 internal static class FileInspector {
@@ -54,7 +54,7 @@ internal static class FileInspector {
 			digits = digits.Substring(2);
 		if (digits.Length != 10)
 			return false;
-		if (!CodeRegistry.cfl.TryGetValue(NumberParser2.ParseInt(digits, 0, 4), out GroupKey key))
+		if (!CodeRegistry.Prefixes.TryGetValue(NumberParser2.ParseInt(digits, 0, 4), out GroupKey key))
 			key = GroupKey.Unknown;
 		code = digits;
 		item = new CodeEntry() { Kind = 5, Position = NumberParser2.ParseInt(digits, 0, 5), Location = digits, Info = key };
@@ -72,7 +72,7 @@ internal static class CodeFormatter {
 }
 
 internal static class CodeParser {
-	public static bool coc(string s, int start, int length, out int value) => NumberParser2.TryParseDecimal(s, start, length, out value);
+	public static bool TryParseDecimal(string s, int start, int length, out int value) => NumberParser2.TryParseDecimal(s, start, length, out value);
 }
 
 /// <summary>
@@ -91,6 +91,6 @@ internal sealed class MatchRecord {
 /// The database file of one group and, per table, the numbers to look up in it.
 /// </summary>
 internal sealed class QueryPlan {
-	public string ddp;
-	public Dictionary<string, string[]> ddq = new Dictionary<string, string[]>(StringComparer.Ordinal);
+	public string FileName;
+	public Dictionary<string, string[]> Tables = new Dictionary<string, string[]>(StringComparer.Ordinal);
 }

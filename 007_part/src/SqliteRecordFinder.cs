@@ -36,12 +36,12 @@ internal static class SqliteRecordFinder
 			GroupKey key = codeGroup.Key;
 			QueryPlan plan = new QueryPlan
 			{
-				ddp = LookupTables.GetLabel(key.CircleCode) + ResourceStrings.cdk(-408671366) + CodeFormatter.Format(key.LevelCode) + ResourceStrings.cdk(-408670873)
+				FileName = LookupTables.GetLabel(key.CircleCode) + ResourceStrings.cdk(-408671366) + CodeFormatter.Format(key.LevelCode) + ResourceStrings.cdk(-408670873)
 			};
 			foreach (var positionGroup in from entry in codeGroup
 				group entry.Key by entry.Value.Position)
 			{
-				plan.ddq.Add(positionGroup.Key.ToString(), positionGroup.ToArray());
+				plan.Tables.Add(positionGroup.Key.ToString(), positionGroup.ToArray());
 			}
 			queryPlans.Add(plan);
 		}
@@ -69,7 +69,7 @@ internal static class SqliteRecordFinder
 		for (int i = 0; i < queryPlans.Count; i++)
 		{
 			QueryPlan plan = queryPlans[i];
-			string path = Path.Combine(source.FullPath, plan.ddp);
+			string path = Path.Combine(source.FullPath, plan.FileName);
 			// A source without this file is skipped.
 			if (File.Exists(path))
 			{
@@ -80,7 +80,7 @@ internal static class SqliteRecordFinder
 					{
 						using (var command = connection.CreateCommand())
 						{
-							foreach (var table in plan.ddq)
+							foreach (var table in plan.Tables)
 							{
 								// Only tables the file actually contains are queried.
 								if (tables.Contains(table.Key))

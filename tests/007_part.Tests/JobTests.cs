@@ -24,7 +24,7 @@ public class JobTests : IDisposable {
 		ConfigPaths.ConfigPath = Path.Combine(folder, "settings.ini");
 		foreach (var source in DataSession.Paths) { source.Value = string.Empty; source.Checked = false; }
 		AppState.SearchLimit = 0;
-		CodeRegistry.cfl.Clear();
+		CodeRegistry.Prefixes.Clear();
 		form = new MainForm();
 		form.Show();
 		Application.DoEvents();

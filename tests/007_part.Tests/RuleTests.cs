@@ -17,7 +17,7 @@ public class RuleTests : IDisposable {
 		Directory.CreateDirectory(folder);
 		ConfigPaths.ConfigPath = Path.Combine(folder, "settings.ini");
 		foreach (var source in DataSession.Paths) { source.Value = string.Empty; source.Checked = false; }
-		CodeRegistry.cfl.Clear();
+		CodeRegistry.Prefixes.Clear();
 		AppState.EnabledSources.Clear();
 	}
 
@@ -46,7 +46,7 @@ public class RuleTests : IDisposable {
 
 	[Fact]
 	public void ARegisteredSeriesNamesItsGroupsDatabase() {
-		CodeRegistry.cfl[9876] = new GroupKey(2, 3);
+		CodeRegistry.Prefixes[9876] = new GroupKey(2, 3);
 		Assert.True(FileInspector.IsPhoneNumber("9876543210", out _, out ItemBase item, true));
 		Assert.Equal(new GroupKey(2, 3), ((CodeEntry)item).Info);
 
