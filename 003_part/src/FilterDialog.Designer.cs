@@ -30,11 +30,11 @@ partial class FilterDialog
         groupBox3 = new Telerik.WinControls.UI.RadGroupBox();
         m_ci_FilterByOnSameTowerCheckBox = new Telerik.WinControls.UI.RadCheckBox();
         towerIconLabel = new Telerik.WinControls.UI.RadLabel();
-        lowTowerBox = new Telerik.WinControls.UI.RadTextBox();
+        m_ci_CidItem = new Telerik.WinControls.UI.RadTextBox();
         lbl_miltiple_op_4 = new Telerik.WinControls.UI.RadLabel();
         lbl_miltiple_op_3 = new Telerik.WinControls.UI.RadLabel();
         lbl_miltiple_op_2 = new Telerik.WinControls.UI.RadLabel();
-        highTowerBox = new Telerik.WinControls.UI.RadTextBox();
+        m_ci_LacItem = new Telerik.WinControls.UI.RadTextBox();
         towerMiddleBox = new Telerik.WinControls.UI.RadTextBox();
         towerLeadBox = new Telerik.WinControls.UI.RadTextBox();
         radLabel5 = new Telerik.WinControls.UI.RadLabel();
@@ -70,11 +70,11 @@ partial class FilterDialog
         groupBox3.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)m_ci_FilterByOnSameTowerCheckBox).BeginInit();
         ((System.ComponentModel.ISupportInitialize)towerIconLabel).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)lowTowerBox).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)m_ci_CidItem).BeginInit();
         ((System.ComponentModel.ISupportInitialize)lbl_miltiple_op_4).BeginInit();
         ((System.ComponentModel.ISupportInitialize)lbl_miltiple_op_3).BeginInit();
         ((System.ComponentModel.ISupportInitialize)lbl_miltiple_op_2).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)highTowerBox).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)m_ci_LacItem).BeginInit();
         ((System.ComponentModel.ISupportInitialize)towerMiddleBox).BeginInit();
         ((System.ComponentModel.ISupportInitialize)towerLeadBox).BeginInit();
         ((System.ComponentModel.ISupportInitialize)radLabel5).BeginInit();
@@ -116,11 +116,11 @@ partial class FilterDialog
         groupBox3.AccessibleRole = System.Windows.Forms.AccessibleRole.Grouping;
         groupBox3.Controls.Add(m_ci_FilterByOnSameTowerCheckBox);
         groupBox3.Controls.Add(towerIconLabel);
-        groupBox3.Controls.Add(lowTowerBox);
+        groupBox3.Controls.Add(m_ci_CidItem);
         groupBox3.Controls.Add(lbl_miltiple_op_4);
         groupBox3.Controls.Add(lbl_miltiple_op_3);
         groupBox3.Controls.Add(lbl_miltiple_op_2);
-        groupBox3.Controls.Add(highTowerBox);
+        groupBox3.Controls.Add(m_ci_LacItem);
         groupBox3.Controls.Add(towerMiddleBox);
         groupBox3.Controls.Add(towerLeadBox);
         groupBox3.Controls.Add(radLabel5);
@@ -151,14 +151,14 @@ partial class FilterDialog
         towerIconLabel.TabIndex = 12;
         towerIconLabel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
         // 
-        // lowTowerBox
+        // m_ci_CidItem
         // 
-        lowTowerBox.Location = new System.Drawing.Point(119, 53);
-        lowTowerBox.Name = "m_ci_CidItem";
-        lowTowerBox.Size = new System.Drawing.Size(70, 20);
-        lowTowerBox.TabIndex = 2;
-        lowTowerBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-        lowTowerBox.TextChanged += new System.EventHandler(m_CiTextBox_TextChanged);
+        m_ci_CidItem.Location = new System.Drawing.Point(119, 53);
+        m_ci_CidItem.Name = "m_ci_CidItem";
+        m_ci_CidItem.Size = new System.Drawing.Size(70, 20);
+        m_ci_CidItem.TabIndex = 2;
+        m_ci_CidItem.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+        m_ci_CidItem.TextChanged += new System.EventHandler(m_CiTextBox_TextChanged);
         // 
         // lbl_miltiple_op_4
         // 
@@ -184,14 +184,14 @@ partial class FilterDialog
         lbl_miltiple_op_2.TabIndex = 8;
         lbl_miltiple_op_2.Text = ")";
         // 
-        // highTowerBox
+        // m_ci_LacItem
         // 
-        highTowerBox.Location = new System.Drawing.Point(206, 53);
-        highTowerBox.Name = "m_ci_LacItem";
-        highTowerBox.Size = new System.Drawing.Size(80, 20);
-        highTowerBox.TabIndex = 3;
-        highTowerBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-        highTowerBox.TextChanged += new System.EventHandler(m_LacTextBox_TextChanged);
+        m_ci_LacItem.Location = new System.Drawing.Point(206, 53);
+        m_ci_LacItem.Name = "m_ci_LacItem";
+        m_ci_LacItem.Size = new System.Drawing.Size(80, 20);
+        m_ci_LacItem.TabIndex = 3;
+        m_ci_LacItem.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+        m_ci_LacItem.TextChanged += new System.EventHandler(m_LacTextBox_TextChanged);
         // 
         // towerMiddleBox
         // 
@@ -521,11 +521,11 @@ partial class FilterDialog
         groupBox3.PerformLayout();
         ((System.ComponentModel.ISupportInitialize)m_ci_FilterByOnSameTowerCheckBox).EndInit();
         ((System.ComponentModel.ISupportInitialize)towerIconLabel).EndInit();
-        ((System.ComponentModel.ISupportInitialize)lowTowerBox).EndInit();
+        ((System.ComponentModel.ISupportInitialize)m_ci_CidItem).EndInit();
         ((System.ComponentModel.ISupportInitialize)lbl_miltiple_op_4).EndInit();
         ((System.ComponentModel.ISupportInitialize)lbl_miltiple_op_3).EndInit();
         ((System.ComponentModel.ISupportInitialize)lbl_miltiple_op_2).EndInit();
-        ((System.ComponentModel.ISupportInitialize)highTowerBox).EndInit();
+        ((System.ComponentModel.ISupportInitialize)m_ci_LacItem).EndInit();
         ((System.ComponentModel.ISupportInitialize)towerMiddleBox).EndInit();
         ((System.ComponentModel.ISupportInitialize)towerLeadBox).EndInit();
         ((System.ComponentModel.ISupportInitialize)radLabel5).EndInit();
@@ -600,9 +600,9 @@ partial class FilterDialog
     private Telerik.WinControls.UI.RadLabel radLabel13;
     private Telerik.WinControls.UI.RadLabel radLabel14;
     private Telerik.WinControls.UI.RadButton m_clearBtn;
-    public  Telerik.WinControls.UI.RadTextBox lowTowerBox;
+    public  Telerik.WinControls.UI.RadTextBox m_ci_CidItem;
     public  Telerik.WinControls.UI.RadLabel towerIconLabel;
-    public  Telerik.WinControls.UI.RadTextBox highTowerBox;
+    public  Telerik.WinControls.UI.RadTextBox m_ci_LacItem;
     private Telerik.WinControls.UI.RadRadioButton m_CIRadioButton;
     private Telerik.WinControls.UI.RadRadioButton m_RangeRadioButton;
     private Telerik.WinControls.UI.RadRadioButton m_CoordRadioButton;

@@ -66,8 +66,8 @@ public sealed partial class FilterDialog : RadForm
     /// </summary>
     public void ClearInputs()
     {
-        lowTowerBox.Text = string.Empty;
-        highTowerBox.Text = string.Empty;
+        m_ci_CidItem.Text = string.Empty;
+        m_ci_LacItem.Text = string.Empty;
         m_lac_CodeItem.Text = string.Empty;
         m_lac_LatItem.Text = string.Empty;
         m_lac_LongItem.Text = string.Empty;
@@ -93,7 +93,7 @@ public sealed partial class FilterDialog : RadForm
             if (m_hasCid)
             {
                 int cid;
-                if (!IntParser.TryParse(lowTowerBox.Text.Trim(), out cid) || cid < minVal || cid > 65535)
+                if (!IntParser.TryParse(m_ci_CidItem.Text.Trim(), out cid) || cid < minVal || cid > 65535)
                 {
                     MessageNotifier.ShowError(string.Format("CId必须是整数并且在{0}和{1}之间.", minVal, 65535));
                     // Returns without setting DialogResult, so the dialog stays open and the user
@@ -109,7 +109,7 @@ public sealed partial class FilterDialog : RadForm
                 long lac;
                 // maxVal is the lower bound here, so a LAC of 0 is rejected. The upper bound
                 // 68719476735 is 2^36 - 1.
-                if (!(AppState.ExportDatabaseVersion == DatabaseVersion.V1_4_16 ? HexLongParser.TryParse(highTowerBox.Text.Trim(), out lac) : long.TryParse(highTowerBox.Text.Trim(), out lac)) || lac < maxVal || lac > 68719476735L)
+                if (!(AppState.ExportDatabaseVersion == DatabaseVersion.V1_4_16 ? HexLongParser.TryParse(m_ci_LacItem.Text.Trim(), out lac) : long.TryParse(m_ci_LacItem.Text.Trim(), out lac)) || lac < maxVal || lac > 68719476735L)
                 {
                     // For V1_4_16 the limit is shown in hex (0XFFFFFFFFF); otherwise it is shown
                     // in decimal.
@@ -219,7 +219,7 @@ public sealed partial class FilterDialog : RadForm
     {
         // Whitespace-only text counts as empty. The flag and the button are updated only when
         // emptiness actually changes.
-        bool isAdd = !string.IsNullOrWhiteSpace(lowTowerBox.Text);
+        bool isAdd = !string.IsNullOrWhiteSpace(m_ci_CidItem.Text);
         if (this.m_hasCid != isAdd)
         {
             this.m_hasCid = isAdd;
@@ -229,7 +229,7 @@ public sealed partial class FilterDialog : RadForm
 
     private void m_LacTextBox_TextChanged(object sender, EventArgs e)
     {
-        bool isAdd = !string.IsNullOrWhiteSpace(highTowerBox.Text);
+        bool isAdd = !string.IsNullOrWhiteSpace(m_ci_LacItem.Text);
         if (this.m_hasLac != isAdd)
         {
             this.m_hasLac = isAdd;

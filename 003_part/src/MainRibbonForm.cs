@@ -95,13 +95,13 @@ public sealed partial class MainRibbonForm : RadRibbonForm
                 AppState.FilterForm.towerMiddleBox.Text = towerStats.InactiveCellCount.ToString();
                 if (AppState.SelectedRat == 16)
                 {
-                    AppState.FilterForm.lowTowerBox.Enabled = false;
+                    AppState.FilterForm.m_ci_CidItem.Enabled = false;
                     AppState.FilterForm.towerIconLabel.Visible = true;
                     AppState.FilterForm.towerIconLabel.Text = ResourceStrings.Get(1925106607);
                 }
                 else
                 {
-                    AppState.FilterForm.lowTowerBox.Enabled = true;
+                    AppState.FilterForm.m_ci_CidItem.Enabled = true;
                     AppState.FilterForm.towerIconLabel.Visible = false;
                 }
 

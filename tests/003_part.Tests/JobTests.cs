@@ -137,7 +137,7 @@ public sealed class JobTests : IDisposable
 			Ui.Call(form, "SetQueryButtons", true);
 			Ui.Answer(Ui.Dialog<FilterDialog>(f =>
 			{
-				f.highTowerBox.Text = "1A";
+				f.m_ci_LacItem.Text = "1A";
 				Ui.Field<RadButton>(f, "m_searchBtn").PerformClick();
 			}));
 			var ex = Assert.Throws<SQLiteException>(() => Click(form, "RadQueryWithParams"));
@@ -330,18 +330,18 @@ public sealed class JobTests : IDisposable
 			var errors = new System.Collections.Generic.List<string>();
 
 			// CI 70000 is out of range and LAC 0 is below the minimum: the dialog stays open.
-			dialog.lowTowerBox.Text = "70000";
+			dialog.m_ci_CidItem.Text = "70000";
 			Ui.Answer(Ui.MessageBox(errors.Add));
 			search.PerformClick();
-			dialog.lowTowerBox.Text = "5";
-			dialog.highTowerBox.Text = "0";
+			dialog.m_ci_CidItem.Text = "5";
+			dialog.m_ci_LacItem.Text = "0";
 			Ui.Answer(Ui.MessageBox(errors.Add));
 			search.PerformClick();
 			Assert.Equal(2, errors.Count);
 			Assert.Equal(DialogResult.None, dialog.DialogResult);
 
 			// LAC is hex in this database version: 1A is 26.
-			dialog.highTowerBox.Text = "1A";
+			dialog.m_ci_LacItem.Text = "1A";
 			Assert.Equal(new[] { 5L }, run());
 			Assert.True(dialog.OnSameTower);
 
