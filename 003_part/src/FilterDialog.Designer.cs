@@ -30,11 +30,11 @@ partial class FilterDialog
         groupBox3 = new Telerik.WinControls.UI.RadGroupBox();
         m_ci_FilterByOnSameTowerCheckBox = new Telerik.WinControls.UI.RadCheckBox();
         towerIconLabel = new Telerik.WinControls.UI.RadLabel();
-        lowTowerBox = new Telerik.WinControls.UI.RadTextBox();
+        m_ci_CidItem = new Telerik.WinControls.UI.RadTextBox();
         lbl_miltiple_op_4 = new Telerik.WinControls.UI.RadLabel();
         lbl_miltiple_op_3 = new Telerik.WinControls.UI.RadLabel();
         lbl_miltiple_op_2 = new Telerik.WinControls.UI.RadLabel();
-        highTowerBox = new Telerik.WinControls.UI.RadTextBox();
+        m_ci_LacItem = new Telerik.WinControls.UI.RadTextBox();
         towerMiddleBox = new Telerik.WinControls.UI.RadTextBox();
         towerLeadBox = new Telerik.WinControls.UI.RadTextBox();
         radLabel5 = new Telerik.WinControls.UI.RadLabel();
@@ -53,16 +53,16 @@ partial class FilterDialog
         groupBox1 = new Telerik.WinControls.UI.RadGroupBox();
         radLabel15 = new Telerik.WinControls.UI.RadLabel();
         radLabel16 = new Telerik.WinControls.UI.RadLabel();
-        m_LongMaxItem = new Telerik.WinControls.UI.RadMaskedEditBox();
+        m_LatMinItem = new Telerik.WinControls.UI.RadMaskedEditBox();
         m_LatMaxItem = new Telerik.WinControls.UI.RadMaskedEditBox();
         m_LongMinItem = new Telerik.WinControls.UI.RadMaskedEditBox();
-        m_LatMinItem = new Telerik.WinControls.UI.RadMaskedEditBox();
+        m_LongMaxItem = new Telerik.WinControls.UI.RadMaskedEditBox();
         radLabel3 = new Telerik.WinControls.UI.RadLabel();
         radLabel4 = new Telerik.WinControls.UI.RadLabel();
-        m_cancelBtn = new Telerik.WinControls.UI.RadButton();
+        m_searchBtn = new Telerik.WinControls.UI.RadButton();
         radButton2 = new Telerik.WinControls.UI.RadButton();
         radSeparator1 = new Telerik.WinControls.UI.RadSeparator();
-        m_findBtn = new Telerik.WinControls.UI.RadButton();
+        m_clearBtn = new Telerik.WinControls.UI.RadButton();
         m_CIRadioButton = new Telerik.WinControls.UI.RadRadioButton();
         m_RangeRadioButton = new Telerik.WinControls.UI.RadRadioButton();
         m_CoordRadioButton = new Telerik.WinControls.UI.RadRadioButton();
@@ -70,11 +70,11 @@ partial class FilterDialog
         groupBox3.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)m_ci_FilterByOnSameTowerCheckBox).BeginInit();
         ((System.ComponentModel.ISupportInitialize)towerIconLabel).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)lowTowerBox).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)m_ci_CidItem).BeginInit();
         ((System.ComponentModel.ISupportInitialize)lbl_miltiple_op_4).BeginInit();
         ((System.ComponentModel.ISupportInitialize)lbl_miltiple_op_3).BeginInit();
         ((System.ComponentModel.ISupportInitialize)lbl_miltiple_op_2).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)highTowerBox).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)m_ci_LacItem).BeginInit();
         ((System.ComponentModel.ISupportInitialize)towerMiddleBox).BeginInit();
         ((System.ComponentModel.ISupportInitialize)towerLeadBox).BeginInit();
         ((System.ComponentModel.ISupportInitialize)radLabel5).BeginInit();
@@ -95,16 +95,16 @@ partial class FilterDialog
         groupBox1.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)radLabel15).BeginInit();
         ((System.ComponentModel.ISupportInitialize)radLabel16).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)m_LongMaxItem).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)m_LatMinItem).BeginInit();
         ((System.ComponentModel.ISupportInitialize)m_LatMaxItem).BeginInit();
         ((System.ComponentModel.ISupportInitialize)m_LongMinItem).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)m_LatMinItem).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)m_LongMaxItem).BeginInit();
         ((System.ComponentModel.ISupportInitialize)radLabel3).BeginInit();
         ((System.ComponentModel.ISupportInitialize)radLabel4).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)m_cancelBtn).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)m_searchBtn).BeginInit();
         ((System.ComponentModel.ISupportInitialize)radButton2).BeginInit();
         ((System.ComponentModel.ISupportInitialize)radSeparator1).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)m_findBtn).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)m_clearBtn).BeginInit();
         ((System.ComponentModel.ISupportInitialize)m_CIRadioButton).BeginInit();
         ((System.ComponentModel.ISupportInitialize)m_RangeRadioButton).BeginInit();
         ((System.ComponentModel.ISupportInitialize)m_CoordRadioButton).BeginInit();
@@ -116,11 +116,11 @@ partial class FilterDialog
         groupBox3.AccessibleRole = System.Windows.Forms.AccessibleRole.Grouping;
         groupBox3.Controls.Add(m_ci_FilterByOnSameTowerCheckBox);
         groupBox3.Controls.Add(towerIconLabel);
-        groupBox3.Controls.Add(lowTowerBox);
+        groupBox3.Controls.Add(m_ci_CidItem);
         groupBox3.Controls.Add(lbl_miltiple_op_4);
         groupBox3.Controls.Add(lbl_miltiple_op_3);
         groupBox3.Controls.Add(lbl_miltiple_op_2);
-        groupBox3.Controls.Add(highTowerBox);
+        groupBox3.Controls.Add(m_ci_LacItem);
         groupBox3.Controls.Add(towerMiddleBox);
         groupBox3.Controls.Add(towerLeadBox);
         groupBox3.Controls.Add(radLabel5);
@@ -151,14 +151,14 @@ partial class FilterDialog
         towerIconLabel.TabIndex = 12;
         towerIconLabel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
         // 
-        // lowTowerBox
+        // m_ci_CidItem
         // 
-        lowTowerBox.Location = new System.Drawing.Point(119, 53);
-        lowTowerBox.Name = "m_ci_CidItem";
-        lowTowerBox.Size = new System.Drawing.Size(70, 20);
-        lowTowerBox.TabIndex = 2;
-        lowTowerBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-        lowTowerBox.TextChanged += new System.EventHandler(m_CiTextBox_TextChanged);
+        m_ci_CidItem.Location = new System.Drawing.Point(119, 53);
+        m_ci_CidItem.Name = "m_ci_CidItem";
+        m_ci_CidItem.Size = new System.Drawing.Size(70, 20);
+        m_ci_CidItem.TabIndex = 2;
+        m_ci_CidItem.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+        m_ci_CidItem.TextChanged += new System.EventHandler(m_CiTextBox_TextChanged);
         // 
         // lbl_miltiple_op_4
         // 
@@ -184,14 +184,14 @@ partial class FilterDialog
         lbl_miltiple_op_2.TabIndex = 8;
         lbl_miltiple_op_2.Text = ")";
         // 
-        // highTowerBox
+        // m_ci_LacItem
         // 
-        highTowerBox.Location = new System.Drawing.Point(206, 53);
-        highTowerBox.Name = "m_ci_LacItem";
-        highTowerBox.Size = new System.Drawing.Size(80, 20);
-        highTowerBox.TabIndex = 3;
-        highTowerBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-        highTowerBox.TextChanged += new System.EventHandler(m_LacTextBox_TextChanged);
+        m_ci_LacItem.Location = new System.Drawing.Point(206, 53);
+        m_ci_LacItem.Name = "m_ci_LacItem";
+        m_ci_LacItem.Size = new System.Drawing.Size(80, 20);
+        m_ci_LacItem.TabIndex = 3;
+        m_ci_LacItem.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+        m_ci_LacItem.TextChanged += new System.EventHandler(m_LacTextBox_TextChanged);
         // 
         // towerMiddleBox
         // 
@@ -283,7 +283,7 @@ partial class FilterDialog
         m_lac_LongItem.Name = "m_lac_LongItem";
         m_lac_LongItem.Size = new System.Drawing.Size(75, 20);
         m_lac_LongItem.TabIndex = 2;
-        m_lac_LongItem.TextChanged += new System.EventHandler(m_LatMaxTextBox_TextChanged);
+        m_lac_LongItem.TextChanged += new System.EventHandler(m_lac_LongItem_TextChanged);
         // 
         // radLabel10
         // 
@@ -299,7 +299,7 @@ partial class FilterDialog
         m_lac_LatItem.Name = "m_lac_LatItem";
         m_lac_LatItem.Size = new System.Drawing.Size(75, 20);
         m_lac_LatItem.TabIndex = 1;
-        m_lac_LatItem.TextChanged += new System.EventHandler(m_LongMaxTextBox_TextChanged);
+        m_lac_LatItem.TextChanged += new System.EventHandler(m_lac_LatItem_TextChanged);
         // 
         // m_lac_CodeItem
         // 
@@ -307,7 +307,7 @@ partial class FilterDialog
         m_lac_CodeItem.Name = "m_lac_CodeItem";
         m_lac_CodeItem.Size = new System.Drawing.Size(75, 20);
         m_lac_CodeItem.TabIndex = 0;
-        m_lac_CodeItem.TextChanged += new System.EventHandler(m_LongMinTextBox_TextChanged);
+        m_lac_CodeItem.TextChanged += new System.EventHandler(m_lac_CodeItem_TextChanged);
         // 
         // radLabel9
         // 
@@ -330,10 +330,10 @@ partial class FilterDialog
         groupBox1.AccessibleRole = System.Windows.Forms.AccessibleRole.Grouping;
         groupBox1.Controls.Add(radLabel15);
         groupBox1.Controls.Add(radLabel16);
-        groupBox1.Controls.Add(m_LongMaxItem);
+        groupBox1.Controls.Add(m_LatMinItem);
         groupBox1.Controls.Add(m_LatMaxItem);
         groupBox1.Controls.Add(m_LongMinItem);
-        groupBox1.Controls.Add(m_LatMinItem);
+        groupBox1.Controls.Add(m_LongMaxItem);
         groupBox1.Controls.Add(radLabel3);
         groupBox1.Controls.Add(radLabel4);
         groupBox1.HeaderText = "Range";
@@ -359,18 +359,18 @@ partial class FilterDialog
         radLabel16.TabIndex = 4;
         radLabel16.Text = "Longitude";
         // 
-        // m_LongMaxItem
+        // m_LatMinItem
         // 
-        m_LongMaxItem.Location = new System.Drawing.Point(128, 80);
-        m_LongMaxItem.Mask = "-#.######";
-        m_LongMaxItem.MaskType = Telerik.WinControls.UI.MaskType.Numeric;
-        m_LongMaxItem.Name = "m_LongMaxItem";
-        m_LongMaxItem.Size = new System.Drawing.Size(60, 20);
-        m_LongMaxItem.TabIndex = 3;
-        m_LongMaxItem.TabStop = false;
-        m_LongMaxItem.Text = "0";
-        m_LongMaxItem.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-        m_LongMaxItem.TextChanged += new System.EventHandler(m_LongMaxItem_TextChanged);
+        m_LatMinItem.Location = new System.Drawing.Point(128, 80);
+        m_LatMinItem.Mask = "-#.######";
+        m_LatMinItem.MaskType = Telerik.WinControls.UI.MaskType.Numeric;
+        m_LatMinItem.Name = "m_LongMaxItem";
+        m_LatMinItem.Size = new System.Drawing.Size(60, 20);
+        m_LatMinItem.TabIndex = 3;
+        m_LatMinItem.TabStop = false;
+        m_LatMinItem.Text = "0";
+        m_LatMinItem.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+        m_LatMinItem.TextChanged += new System.EventHandler(m_LatMinItem_TextChanged);
         // 
         // m_LatMaxItem
         // 
@@ -398,18 +398,18 @@ partial class FilterDialog
         m_LongMinItem.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
         m_LongMinItem.TextChanged += new System.EventHandler(m_LongMinItem_TextChanged);
         // 
-        // m_LatMinItem
+        // m_LongMaxItem
         // 
-        m_LatMinItem.Location = new System.Drawing.Point(60, 54);
-        m_LatMinItem.Mask = "-#.######";
-        m_LatMinItem.MaskType = Telerik.WinControls.UI.MaskType.Numeric;
-        m_LatMinItem.Name = "m_LatMinItem";
-        m_LatMinItem.Size = new System.Drawing.Size(60, 20);
-        m_LatMinItem.TabIndex = 0;
-        m_LatMinItem.TabStop = false;
-        m_LatMinItem.Text = "0";
-        m_LatMinItem.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-        m_LatMinItem.TextChanged += new System.EventHandler(m_LatMinItem_TextChanged);
+        m_LongMaxItem.Location = new System.Drawing.Point(60, 54);
+        m_LongMaxItem.Mask = "-#.######";
+        m_LongMaxItem.MaskType = Telerik.WinControls.UI.MaskType.Numeric;
+        m_LongMaxItem.Name = "m_LatMinItem";
+        m_LongMaxItem.Size = new System.Drawing.Size(60, 20);
+        m_LongMaxItem.TabIndex = 0;
+        m_LongMaxItem.TabStop = false;
+        m_LongMaxItem.Text = "0";
+        m_LongMaxItem.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+        m_LongMaxItem.TextChanged += new System.EventHandler(m_LongMaxItem_TextChanged);
         // 
         // radLabel3
         // 
@@ -427,15 +427,15 @@ partial class FilterDialog
         radLabel4.TabIndex = 6;
         radLabel4.Text = "Max";
         // 
-        // m_cancelBtn
+        // m_searchBtn
         // 
-        m_cancelBtn.Enabled = false;
-        m_cancelBtn.Location = new System.Drawing.Point(95, 390);
-        m_cancelBtn.Name = "m_cancelBtn";
-        m_cancelBtn.Size = new System.Drawing.Size(50, 24);
-        m_cancelBtn.TabIndex = 4;
-        m_cancelBtn.Text = "查询";
-        m_cancelBtn.Click += new System.EventHandler(m_RadButtonFind_Click);
+        m_searchBtn.Enabled = false;
+        m_searchBtn.Location = new System.Drawing.Point(95, 390);
+        m_searchBtn.Name = "m_cancelBtn";
+        m_searchBtn.Size = new System.Drawing.Size(50, 24);
+        m_searchBtn.TabIndex = 4;
+        m_searchBtn.Text = "查询";
+        m_searchBtn.Click += new System.EventHandler(m_RadButtonFind_Click);
         // 
         // radButton2
         // 
@@ -460,14 +460,14 @@ partial class FilterDialog
         ((Telerik.WinControls.Primitives.LinePrimitive)(radSeparator1.GetChildAt(0).GetChildAt(1))).BackColor = System.Drawing.Color.White;
         ((Telerik.WinControls.Primitives.LinePrimitive)(radSeparator1.GetChildAt(0).GetChildAt(1))).SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
         // 
-        // m_findBtn
+        // m_clearBtn
         // 
-        m_findBtn.Location = new System.Drawing.Point(153, 390);
-        m_findBtn.Name = "m_findBtn";
-        m_findBtn.Size = new System.Drawing.Size(48, 24);
-        m_findBtn.TabIndex = 5;
-        m_findBtn.Text = "复制";
-        m_findBtn.Click += new System.EventHandler(m_FindBtn_Click);
+        m_clearBtn.Location = new System.Drawing.Point(153, 390);
+        m_clearBtn.Name = "m_findBtn";
+        m_clearBtn.Size = new System.Drawing.Size(48, 24);
+        m_clearBtn.TabIndex = 5;
+        m_clearBtn.Text = "复制";
+        m_clearBtn.Click += new System.EventHandler(m_ClearBtn_Click);
         // 
         // m_CIRadioButton
         // 
@@ -502,9 +502,9 @@ partial class FilterDialog
         Controls.Add(m_CoordRadioButton);
         Controls.Add(m_RangeRadioButton);
         Controls.Add(m_CIRadioButton);
-        Controls.Add(m_findBtn);
+        Controls.Add(m_clearBtn);
         Controls.Add(radButton2);
-        Controls.Add(m_cancelBtn);
+        Controls.Add(m_searchBtn);
         Controls.Add(radSeparator1);
         Controls.Add(groupBox1);
         Controls.Add(groupBox2);
@@ -521,11 +521,11 @@ partial class FilterDialog
         groupBox3.PerformLayout();
         ((System.ComponentModel.ISupportInitialize)m_ci_FilterByOnSameTowerCheckBox).EndInit();
         ((System.ComponentModel.ISupportInitialize)towerIconLabel).EndInit();
-        ((System.ComponentModel.ISupportInitialize)lowTowerBox).EndInit();
+        ((System.ComponentModel.ISupportInitialize)m_ci_CidItem).EndInit();
         ((System.ComponentModel.ISupportInitialize)lbl_miltiple_op_4).EndInit();
         ((System.ComponentModel.ISupportInitialize)lbl_miltiple_op_3).EndInit();
         ((System.ComponentModel.ISupportInitialize)lbl_miltiple_op_2).EndInit();
-        ((System.ComponentModel.ISupportInitialize)highTowerBox).EndInit();
+        ((System.ComponentModel.ISupportInitialize)m_ci_LacItem).EndInit();
         ((System.ComponentModel.ISupportInitialize)towerMiddleBox).EndInit();
         ((System.ComponentModel.ISupportInitialize)towerLeadBox).EndInit();
         ((System.ComponentModel.ISupportInitialize)radLabel5).EndInit();
@@ -548,16 +548,16 @@ partial class FilterDialog
         groupBox1.PerformLayout();
         ((System.ComponentModel.ISupportInitialize)radLabel15).EndInit();
         ((System.ComponentModel.ISupportInitialize)radLabel16).EndInit();
-        ((System.ComponentModel.ISupportInitialize)m_LongMaxItem).EndInit();
+        ((System.ComponentModel.ISupportInitialize)m_LatMinItem).EndInit();
         ((System.ComponentModel.ISupportInitialize)m_LatMaxItem).EndInit();
         ((System.ComponentModel.ISupportInitialize)m_LongMinItem).EndInit();
-        ((System.ComponentModel.ISupportInitialize)m_LatMinItem).EndInit();
+        ((System.ComponentModel.ISupportInitialize)m_LongMaxItem).EndInit();
         ((System.ComponentModel.ISupportInitialize)radLabel3).EndInit();
         ((System.ComponentModel.ISupportInitialize)radLabel4).EndInit();
-        ((System.ComponentModel.ISupportInitialize)m_cancelBtn).EndInit();
+        ((System.ComponentModel.ISupportInitialize)m_searchBtn).EndInit();
         ((System.ComponentModel.ISupportInitialize)radButton2).EndInit();
         ((System.ComponentModel.ISupportInitialize)radSeparator1).EndInit();
-        ((System.ComponentModel.ISupportInitialize)m_findBtn).EndInit();
+        ((System.ComponentModel.ISupportInitialize)m_clearBtn).EndInit();
         ((System.ComponentModel.ISupportInitialize)m_CIRadioButton).EndInit();
         ((System.ComponentModel.ISupportInitialize)m_RangeRadioButton).EndInit();
         ((System.ComponentModel.ISupportInitialize)m_CoordRadioButton).EndInit();
@@ -571,7 +571,7 @@ partial class FilterDialog
     private Telerik.WinControls.UI.RadGroupBox groupBox3;
     private Telerik.WinControls.UI.RadGroupBox groupBox2;
     private Telerik.WinControls.UI.RadGroupBox groupBox1;
-    private Telerik.WinControls.UI.RadButton m_cancelBtn;
+    private Telerik.WinControls.UI.RadButton m_searchBtn;
     private Telerik.WinControls.UI.RadButton radButton2;
     private Telerik.WinControls.UI.RadLabel radLabel5;
     private Telerik.WinControls.UI.RadLabel radLabel6;
@@ -582,10 +582,10 @@ partial class FilterDialog
     private Telerik.WinControls.UI.RadLabel lbl_miltiple_op_3;
     private Telerik.WinControls.UI.RadLabel radLabel3;
     private Telerik.WinControls.UI.RadLabel radLabel4;
-    private Telerik.WinControls.UI.RadMaskedEditBox m_LongMaxItem;
+    private Telerik.WinControls.UI.RadMaskedEditBox m_LatMinItem;
     private Telerik.WinControls.UI.RadMaskedEditBox m_LatMaxItem;
     private Telerik.WinControls.UI.RadMaskedEditBox m_LongMinItem;
-    private Telerik.WinControls.UI.RadMaskedEditBox m_LatMinItem;
+    private Telerik.WinControls.UI.RadMaskedEditBox m_LongMaxItem;
     private Telerik.WinControls.UI.RadLabel radLabel11;
     private Telerik.WinControls.UI.RadTextBox m_lac_CodeItem;
     private Telerik.WinControls.UI.RadTextBox m_lac_LongItem;
@@ -599,10 +599,10 @@ partial class FilterDialog
     public  Telerik.WinControls.UI.RadTextBox towerLeadBox;
     private Telerik.WinControls.UI.RadLabel radLabel13;
     private Telerik.WinControls.UI.RadLabel radLabel14;
-    private Telerik.WinControls.UI.RadButton m_findBtn;
-    public  Telerik.WinControls.UI.RadTextBox lowTowerBox;
+    private Telerik.WinControls.UI.RadButton m_clearBtn;
+    public  Telerik.WinControls.UI.RadTextBox m_ci_CidItem;
     public  Telerik.WinControls.UI.RadLabel towerIconLabel;
-    public  Telerik.WinControls.UI.RadTextBox highTowerBox;
+    public  Telerik.WinControls.UI.RadTextBox m_ci_LacItem;
     private Telerik.WinControls.UI.RadRadioButton m_CIRadioButton;
     private Telerik.WinControls.UI.RadRadioButton m_RangeRadioButton;
     private Telerik.WinControls.UI.RadRadioButton m_CoordRadioButton;

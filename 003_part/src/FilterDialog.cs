@@ -12,10 +12,10 @@ public sealed partial class FilterDialog : RadForm
     private bool m_hasLacCode;
     private bool m_hasLacLat;
     private bool m_hasLacLong;
-    private bool m_hasLatMin;
+    private bool m_hasLongMax;
     private bool m_hasLatMax;
     private bool m_hasLongMin;
-    private bool m_hasLongMax;
+    private bool m_hasLatMin;
     private ToggleState m_coordState;
     private bool m_onSameTower;
     private string m_whereClause;
@@ -66,15 +66,15 @@ public sealed partial class FilterDialog : RadForm
     /// </summary>
     public void ClearInputs()
     {
-        lowTowerBox.Text = string.Empty;
-        highTowerBox.Text = string.Empty;
+        m_ci_CidItem.Text = string.Empty;
+        m_ci_LacItem.Text = string.Empty;
         m_lac_CodeItem.Text = string.Empty;
         m_lac_LatItem.Text = string.Empty;
         m_lac_LongItem.Text = string.Empty;
-        m_LatMinItem.Text = string.Empty;
+        m_LongMaxItem.Text = string.Empty;
         m_LongMinItem.Text = string.Empty;
         m_LatMaxItem.Text = string.Empty;
-        m_LongMaxItem.Text = string.Empty;
+        m_LatMinItem.Text = string.Empty;
     }
 
     private void m_RadButtonFind_Click(object sender, EventArgs e)
@@ -93,7 +93,7 @@ public sealed partial class FilterDialog : RadForm
             if (m_hasCid)
             {
                 int cid;
-                if (!IntParser.TryParse(lowTowerBox.Text.Trim(), out cid) || cid < minVal || cid > 65535)
+                if (!IntParser.TryParse(m_ci_CidItem.Text.Trim(), out cid) || cid < minVal || cid > 65535)
                 {
                     MessageNotifier.ShowError(string.Format("CId必须是整数并且在{0}和{1}之间.", minVal, 65535));
                     // Returns without setting DialogResult, so the dialog stays open and the user
@@ -109,7 +109,7 @@ public sealed partial class FilterDialog : RadForm
                 long lac;
                 // maxVal is the lower bound here, so a LAC of 0 is rejected. The upper bound
                 // 68719476735 is 2^36 - 1.
-                if (!(AppState.ExportDatabaseVersion == DatabaseVersion.V1_4_16 ? HexLongParser.TryParse(highTowerBox.Text.Trim(), out lac) : long.TryParse(highTowerBox.Text.Trim(), out lac)) || lac < maxVal || lac > 68719476735L)
+                if (!(AppState.ExportDatabaseVersion == DatabaseVersion.V1_4_16 ? HexLongParser.TryParse(m_ci_LacItem.Text.Trim(), out lac) : long.TryParse(m_ci_LacItem.Text.Trim(), out lac)) || lac < maxVal || lac > 68719476735L)
                 {
                     // For V1_4_16 the limit is shown in hex (0XFFFFFFFFF); otherwise it is shown
                     // in decimal.
@@ -147,20 +147,20 @@ public sealed partial class FilterDialog : RadForm
         {
             OnSameTower = false;
 
-            double minLongitude = double.Parse((string)m_LatMinItem.Value);
-            double maxLongitude = double.Parse((string)m_LongMinItem.Value);
-            double minLatitude = double.Parse((string)m_LatMaxItem.Value);
-            double maxLatitude = double.Parse((string)m_LongMaxItem.Value);
+            double maxLongitude = double.Parse((string)m_LongMaxItem.Value);
+            double minLongitude = double.Parse((string)m_LongMinItem.Value);
+            double maxLatitude = double.Parse((string)m_LatMaxItem.Value);
+            double minLatitude = double.Parse((string)m_LatMinItem.Value);
 
             // Reversed bounds are swapped so the range always runs low to high: entering 3 and 1
             // gives the range 1 to 3.
-            RangeFilter longitudeRange = minLongitude <= maxLongitude ?
-                new RangeFilter("Longitude", minLongitude.ToString(), maxLongitude.ToString(), false) :
-                new RangeFilter("Longitude", maxLongitude.ToString(), minLongitude.ToString(), false);
+            RangeFilter longitudeRange = maxLongitude <= minLongitude ?
+                new RangeFilter("Longitude", maxLongitude.ToString(), minLongitude.ToString(), false) :
+                new RangeFilter("Longitude", minLongitude.ToString(), maxLongitude.ToString(), false);
 
-            RangeFilter latitudeRange = minLatitude <= maxLatitude ?
-                new RangeFilter("Latitude", minLatitude.ToString(), maxLatitude.ToString(), false) :
-                new RangeFilter("Latitude", maxLatitude.ToString(), minLatitude.ToString(), false);
+            RangeFilter latitudeRange = maxLatitude <= minLatitude ?
+                new RangeFilter("Latitude", maxLatitude.ToString(), minLatitude.ToString(), false) :
+                new RangeFilter("Latitude", minLatitude.ToString(), maxLatitude.ToString(), false);
 
             filterExpressions.Add(longitudeRange);
             filterExpressions.Add(latitudeRange);
@@ -170,7 +170,7 @@ public sealed partial class FilterDialog : RadForm
         DialogResult = DialogResult.OK;
     }
 
-    private void m_FindBtn_Click(object sender, EventArgs e)
+    private void m_ClearBtn_Click(object sender, EventArgs e)
     {
         ClearInputs();
     }
@@ -219,7 +219,7 @@ public sealed partial class FilterDialog : RadForm
     {
         // Whitespace-only text counts as empty. The flag and the button are updated only when
         // emptiness actually changes.
-        bool isAdd = !string.IsNullOrWhiteSpace(lowTowerBox.Text);
+        bool isAdd = !string.IsNullOrWhiteSpace(m_ci_CidItem.Text);
         if (this.m_hasCid != isAdd)
         {
             this.m_hasCid = isAdd;
@@ -229,7 +229,7 @@ public sealed partial class FilterDialog : RadForm
 
     private void m_LacTextBox_TextChanged(object sender, EventArgs e)
     {
-        bool isAdd = !string.IsNullOrWhiteSpace(highTowerBox.Text);
+        bool isAdd = !string.IsNullOrWhiteSpace(m_ci_LacItem.Text);
         if (this.m_hasLac != isAdd)
         {
             this.m_hasLac = isAdd;
@@ -241,20 +241,20 @@ public sealed partial class FilterDialog : RadForm
     {
         // Shared by the CI text boxes and the CI radio button, so the search button follows only
         // the CI flags while that mode is active.
-        m_cancelBtn.Enabled = this.m_hasCid || this.m_hasLac;
+        m_searchBtn.Enabled = this.m_hasCid || this.m_hasLac;
     }
 
-    private void m_LongMinTextBox_TextChanged(object sender, EventArgs e)
+    private void m_lac_CodeItem_TextChanged(object sender, EventArgs e)
     {
         m_LacTextRecognition(this.m_lac_CodeItem, ref this.m_hasLacCode);
     }
 
-    private void m_LongMaxTextBox_TextChanged(object sender, EventArgs e)
+    private void m_lac_LatItem_TextChanged(object sender, EventArgs e)
     {
         m_LacTextRecognition(this.m_lac_LatItem, ref this.m_hasLacLat);
     }
 
-    private void m_LatMaxTextBox_TextChanged(object sender, EventArgs e)
+    private void m_lac_LongItem_TextChanged(object sender, EventArgs e)
     {
         m_LacTextRecognition(this.m_lac_LongItem, ref this.m_hasLacLong);
     }
@@ -271,12 +271,12 @@ public sealed partial class FilterDialog : RadForm
 
     private void m_RangeRecognize()
     {
-        m_cancelBtn.Enabled = this.m_hasLacCode || this.m_hasLacLat || this.m_hasLacLong;
+        m_searchBtn.Enabled = this.m_hasLacCode || this.m_hasLacLat || this.m_hasLacLong;
     }
 
-    private void m_LongMaxItem_TextChanged(object sender, EventArgs e)
+    private void m_LatMinItem_TextChanged(object sender, EventArgs e)
     {
-        m_CoordinateRecognition(this.m_LongMaxItem, ref this.m_hasLongMax);
+        m_CoordinateRecognition(this.m_LatMinItem, ref this.m_hasLatMin);
     }
 
     private void m_LatMaxItem_TextChanged(object sender, EventArgs e)
@@ -284,9 +284,9 @@ public sealed partial class FilterDialog : RadForm
         m_CoordinateRecognition(this.m_LatMaxItem, ref this.m_hasLatMax);
     }
 
-    private void m_LatMinItem_TextChanged(object sender, EventArgs e)
+    private void m_LongMaxItem_TextChanged(object sender, EventArgs e)
     {
-        m_CoordinateRecognition(this.m_LatMinItem, ref this.m_hasLatMin);
+        m_CoordinateRecognition(this.m_LongMaxItem, ref this.m_hasLongMax);
     }
 
     private void m_LongMinItem_TextChanged(object sender, EventArgs e)
@@ -304,9 +304,9 @@ public sealed partial class FilterDialog : RadForm
             ToggleState toggleState = ToggleState.Indeterminate;
             // The box of four is all-or-nothing: three filled and one left at "0" gives
             // Indeterminate, which keeps the search button disabled.
-            if (this.m_hasLatMin == this.m_hasLongMin && this.m_hasLatMin == this.m_hasLatMax && this.m_hasLatMin == this.m_hasLongMax)
+            if (this.m_hasLongMax == this.m_hasLongMin && this.m_hasLongMax == this.m_hasLatMax && this.m_hasLongMax == this.m_hasLatMin)
             {
-                toggleState = this.m_hasLatMin ? ToggleState.On : ToggleState.Off;
+                toggleState = this.m_hasLongMax ? ToggleState.On : ToggleState.Off;
             }
             // The button is refreshed only when the combined state changes, not on every
             // keystroke.
@@ -320,6 +320,6 @@ public sealed partial class FilterDialog : RadForm
 
     private void m_AreaCodeInfoRecognize()
     {
-        m_cancelBtn.Enabled = m_coordState == ToggleState.On;
+        m_searchBtn.Enabled = m_coordState == ToggleState.On;
     }
 }

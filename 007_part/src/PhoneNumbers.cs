@@ -17,10 +17,6 @@ internal struct GroupKey {
 		CircleCode = circleCode;
 		LevelCode = levelCode;
 	}
-
-	public int cvl => CircleCode;
-
-	public int cvm => LevelCode;
 }
 
 /// <summary>
@@ -30,8 +26,6 @@ internal struct GroupKey {
 internal sealed class CodeEntry : ItemBase {
 	public GroupKey Info;
 
-	public GroupKey cbr => Info;
-
 	public override string Describe() => Location + " (" + Position.ToString(CultureInfo.InvariantCulture) + ")";
 }
 
@@ -40,7 +34,7 @@ internal sealed class CodeEntry : ItemBase {
 /// data is not in the repository, so the registry starts empty.
 /// </summary>
 internal static class CodeRegistry {
-	public static readonly Dictionary<int, GroupKey> cfl = new Dictionary<int, GroupKey>();
+	public static readonly Dictionary<int, GroupKey> Prefixes = new Dictionary<int, GroupKey>();
 }
 
 internal static class FileInspector {
@@ -60,14 +54,12 @@ internal static class FileInspector {
 			digits = digits.Substring(2);
 		if (digits.Length != 10)
 			return false;
-		if (!CodeRegistry.cfl.TryGetValue(NumberParser2.ParseInt(digits, 0, 4), out GroupKey key))
+		if (!CodeRegistry.Prefixes.TryGetValue(NumberParser2.ParseInt(digits, 0, 4), out GroupKey key))
 			key = GroupKey.Unknown;
 		code = digits;
 		item = new CodeEntry() { Kind = 5, Position = NumberParser2.ParseInt(digits, 0, 5), Location = digits, Info = key };
 		return true;
 	}
-
-	public static bool ddl(string text, out string code, out ItemBase item, bool clean) => IsPhoneNumber(text, out code, out item, clean);
 }
 
 internal static class CodeFormatter {
@@ -77,12 +69,10 @@ internal static class CodeFormatter {
 	/// The label of a level code; empty for an unknown one.
 	/// </summary>
 	public static string Format(int code) => code >= 0 && code < SecondaryLabels.Length ? SecondaryLabels[code] : string.Empty;
-
-	public static string cnz(int code) => Format(code);
 }
 
 internal static class CodeParser {
-	public static bool coc(string s, int start, int length, out int value) => NumberParser2.TryParseDecimal(s, start, length, out value);
+	public static bool TryParseDecimal(string s, int start, int length, out int value) => NumberParser2.TryParseDecimal(s, start, length, out value);
 }
 
 /// <summary>
@@ -95,19 +85,12 @@ internal sealed class MatchRecord {
 	public int CircleCode;
 	public int LevelCode;
 	public string Source;
-
-	public string clt { get => Number; set => Number = value; }
-	public string clu { get => Name; set => Name = value; }
-	public DateTime clv { get => Latest; set => Latest = value; }
-	public int clw { get => CircleCode; set => CircleCode = value; }
-	public int clx { get => LevelCode; set => LevelCode = value; }
-	public string cly { get => Source; set => Source = value; }
 }
 
 /// <summary>
 /// The database file of one group and, per table, the numbers to look up in it.
 /// </summary>
 internal sealed class QueryPlan {
-	public string ddp;
-	public Dictionary<string, string[]> ddq = new Dictionary<string, string[]>(StringComparer.Ordinal);
+	public string FileName;
+	public Dictionary<string, string[]> Tables = new Dictionary<string, string[]>(StringComparer.Ordinal);
 }

@@ -109,7 +109,7 @@ public sealed class JobTests : IDisposable
 			string warning = null;
 			Ui.Answer(Ui.MessageBox(t => warning = t));
 			Click(form, "buttonMap");
-			// MainForm.ceo.cs:72: the key check refuses every key, so no source dialog opens.
+			// MainRibbonForm.cs:72: the key check refuses every key, so no source dialog opens.
 			Assert.Equal("1925106259", warning);
 			Assert.Null(AppState.DatabasePath);
 		}
@@ -137,12 +137,12 @@ public sealed class JobTests : IDisposable
 			Ui.Call(form, "SetQueryButtons", true);
 			Ui.Answer(Ui.Dialog<FilterDialog>(f =>
 			{
-				f.highTowerBox.Text = "1A";
-				Ui.Field<RadButton>(f, "m_cancelBtn").PerformClick();
+				f.m_ci_LacItem.Text = "1A";
+				Ui.Field<RadButton>(f, "m_searchBtn").PerformClick();
 			}));
 			var ex = Assert.Throws<SQLiteException>(() => Click(form, "RadQueryWithParams"));
 
-			// MainForm.ceo.cs:146: the select text before the where clause is hidden.
+			// MainRibbonForm.cs:146: the select text before the where clause is hidden.
 			Assert.Contains("1925106513", ex.Message);
 			Assert.Equal("[AreaCode] = 26", AppState.FilterForm.WhereClause);
 		}
@@ -318,7 +318,7 @@ public sealed class JobTests : IDisposable
 		{
 			dialog.Show();
 			connection.Open();
-			var search = Ui.Field<RadButton>(dialog, "m_cancelBtn");
+			var search = Ui.Field<RadButton>(dialog, "m_searchBtn");
 			Func<long[]> run = () =>
 			{
 				search.PerformClick();
@@ -330,18 +330,18 @@ public sealed class JobTests : IDisposable
 			var errors = new System.Collections.Generic.List<string>();
 
 			// CI 70000 is out of range and LAC 0 is below the minimum: the dialog stays open.
-			dialog.lowTowerBox.Text = "70000";
+			dialog.m_ci_CidItem.Text = "70000";
 			Ui.Answer(Ui.MessageBox(errors.Add));
 			search.PerformClick();
-			dialog.lowTowerBox.Text = "5";
-			dialog.highTowerBox.Text = "0";
+			dialog.m_ci_CidItem.Text = "5";
+			dialog.m_ci_LacItem.Text = "0";
 			Ui.Answer(Ui.MessageBox(errors.Add));
 			search.PerformClick();
 			Assert.Equal(2, errors.Count);
 			Assert.Equal(DialogResult.None, dialog.DialogResult);
 
 			// LAC is hex in this database version: 1A is 26.
-			dialog.highTowerBox.Text = "1A";
+			dialog.m_ci_LacItem.Text = "1A";
 			Assert.Equal(new[] { 5L }, run());
 			Assert.True(dialog.OnSameTower);
 
@@ -350,12 +350,12 @@ public sealed class JobTests : IDisposable
 			Assert.Equal(new[] { 5L, 6L }, run());
 			Assert.False(dialog.OnSameTower);
 
-			// Coordinates: reversed bounds are swapped.
+			// Coordinates: each range runs from its Min box to its Max box.
 			Ui.Field<RadRadioButton>(dialog, "m_CoordRadioButton").IsChecked = true;
-			Ui.Field<RadMaskedEditBox>(dialog, "m_LatMinItem").Text = "20.5";
+			Ui.Field<RadMaskedEditBox>(dialog, "m_LongMaxItem").Text = "20.5";
 			Ui.Field<RadMaskedEditBox>(dialog, "m_LongMinItem").Text = "19";
 			Ui.Field<RadMaskedEditBox>(dialog, "m_LatMaxItem").Text = "47";
-			Ui.Field<RadMaskedEditBox>(dialog, "m_LongMaxItem").Text = "46";
+			Ui.Field<RadMaskedEditBox>(dialog, "m_LatMinItem").Text = "46";
 			Assert.Equal(new[] { 700L }, run());
 		}
 	}
