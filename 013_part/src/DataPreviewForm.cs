@@ -26,7 +26,7 @@ internal sealed class DataPreviewForm : RadForm {
 		ShowInTaskbar = false;
 		Load += (sender, e) => {
 			Text = table.ExtendedProperties[DataTableHelper.NameProperty] as string;
-			GridHelper.cwg(grid, new GridOptions { ShowFilter = true, AllowSort = true });
+			GridHelper.ApplyGridOptions(grid, new GridOptions { ShowFilter = true, AllowSort = true });
 			grid.DataSource = table;
 			grid.BestFitColumns(BestFitColumnMode.AllCells);
 		};

@@ -9,7 +9,7 @@ using Telerik.WinControls.UI;
 /// 012's GridExtensions, without its column markers and filter-menu copy option).
 /// </summary>
 internal static partial class GridHelper {
-	public static void cwg(RadGridView grid, GridOptions options) {
+	public static void ApplyGridOptions(RadGridView grid, GridOptions options) {
 		grid.AllowAddNewRow = options.ShowGroupPanel;
 		grid.AllowCellContextMenu = options.AllowResize;
 		grid.AllowColumnHeaderContextMenu = options.AllowReorder;
@@ -33,7 +33,7 @@ internal static partial class GridHelper {
 	/// rows (the filtered, sorted ChildRows, or all Rows) into a new table, with the table's and the
 	/// columns' extended properties. False when the grid is not bound to a DataTable.
 	/// </summary>
-	public static bool cwl(RadGridView grid, out DataTable table, bool childRows) {
+	public static bool ExportToDataTable(RadGridView grid, out DataTable table, bool childRows) {
 		DataTable source = grid.DataSource as DataTable;
 		if (source == null) {
 			table = null;

@@ -372,7 +372,7 @@ public sealed class MainForm : RadRibbonForm
             ClipboardCopyMode = GridViewClipboardCopyMode.Enable,
             Dock = DockStyle.Fill
         };
-        GridHelper.cwg(radGridView, new GridOptions()
+        GridHelper.ApplyGridOptions(radGridView, new GridOptions()
         {
             SelectionMode = GridViewSelectionMode.CellSelect
         });
@@ -628,7 +628,7 @@ public sealed class MainForm : RadRibbonForm
                 pickerForm.Dispose();
             }
             DataTable visibleTable;
-            GridHelper.cwl(this.currentSheet.ccu, out visibleTable, true);
+            GridHelper.ExportToDataTable(this.currentSheet.ccu, out visibleTable, true);
             ItemGroupingDialog groupingDialog = new ItemGroupingDialog(this.currentPage.Text, visibleTable, splitColumnName);
             try
             {
@@ -712,7 +712,7 @@ public sealed class MainForm : RadRibbonForm
             else
             {
                 DataTable visibleTable;
-                GridHelper.cwl(this.currentSheet.ccu, out visibleTable, true);
+                GridHelper.ExportToDataTable(this.currentSheet.ccu, out visibleTable, true);
                 // Take(5) limits the preview to the first five rows. A sheet with no visible rows
                 // previews only its columns.
                 DataRow[] previewRows = DataTableHelper.cdt(visibleTable).Take<DataRow>(5).ToArray<DataRow>();
@@ -750,7 +750,7 @@ public sealed class MainForm : RadRibbonForm
         else
         {
             DataTable visibleTable;
-            if (!GridHelper.cwl(this.currentSheet.ccu, out visibleTable, true))
+            if (!GridHelper.ExportToDataTable(this.currentSheet.ccu, out visibleTable, true))
                 return;
             this.AddSheetPage(visibleTable, this.currentPage.Text, StringLookup.cls(-769638697), true);
         }

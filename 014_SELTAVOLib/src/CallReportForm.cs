@@ -121,7 +121,7 @@ public sealed partial class CallReportForm : RadRibbonForm
 
         GridOptions gridOptions = new GridOptions();
         gridOptions.djn = false;
-        GridHelper.cwg(radGridView1, gridOptions);
+        GridHelper.ApplyGridOptions(radGridView1, gridOptions);
         //intialize filebutton
         ActionBinder mFileButtonController = new ActionBinder(this, btnFile, DataFilePath.DataFilePath2, "xlsx", 10);
         mFileButtonController.deo(new EventHandler<ItemSelectedArgs>(mFileFound));
@@ -1572,7 +1572,7 @@ public sealed partial class CallReportForm : RadRibbonForm
         workbook.Worksheets.Add(StringResources.cgt(1080865936)).Pictures.Add(imageStream, ExcelPictureFormat.Png, StringResources.cgt(1080865956), radChartView.Size.Width, radChartView.Size.Height, LengthUnit.Pixel);
 
         DataTable gridTable;
-        GridHelper.cwl(radGridView1, out gridTable, true);
+        GridHelper.ExportToDataTable(radGridView1, out gridTable, true);
         TableHelper.cms(gridTable, StringResources.cgt(1080876850));
         using (gridTable)
         {

@@ -55,7 +55,7 @@ public sealed class JobTests : IDisposable
 		DialogHelper.czz("1080865194");
 		DialogHelper.dad();
 		DialogHelper.dae(form);
-		GridHelper.cwg(Ui.Field<RadGridView>(form, "radGridView1"), new GridOptions { djn = false });
+		GridHelper.ApplyGridOptions(Ui.Field<RadGridView>(form, "radGridView1"), new GridOptions { djn = false });
 		new ActionBinder(form, Ui.Field<RadSplitButtonElement>(form, "btnFile"), recentFiles, "xlsx", 10).deo((s, e) => Ui.Call(form, "mFileFound", s, e));
 		Ui.Field<RadButtonElement>(form, "btnOpenNumberDetails").Click += (s, e) => Ui.Call(form, "OpenFilePath_Click", s, e);
 		Ui.Call(form, "InitializeAutoFromChartButtons");
