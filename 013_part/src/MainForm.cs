@@ -257,7 +257,7 @@ public sealed class MainForm : RadRibbonForm
         RadPageViewPage newPage = new RadPageViewPage(text);
         RadPageViewPage radPageViewPage = newPage;
         SheetData sheetData = new SheetData(view, table);
-        sheetData.ccw = hasHeader;
+        sheetData.HasHeader = hasHeader;
         // Tag must hold the SheetData before the page is added and selected, because
         // SelectedPageChanged casts Tag to SheetData at once.
         radPageViewPage.Tag = (object)sheetData;
@@ -301,9 +301,9 @@ public sealed class MainForm : RadRibbonForm
         for (int index = 0; index < this.pages.Count; ++index)
         {
             SheetData tag = (SheetData)this.pages[index].Tag;
-            if (tag.ccv.ExtendedProperties.ContainsKey((object)StringLookup.cls(-769640020)))
+            if (tag.Table.ExtendedProperties.ContainsKey((object)StringLookup.cls(-769640020)))
             {
-                string extendedProperty = (string)tag.ccv.ExtendedProperties[(object)StringLookup.cls(-769640020)];
+                string extendedProperty = (string)tag.Table.ExtendedProperties[(object)StringLookup.cls(-769640020)];
                 int num = 0;
                 if (name == extendedProperty)
                 {
@@ -438,7 +438,7 @@ public sealed class MainForm : RadRibbonForm
     private bool SaveToSingleWorkbook(IList<RadPageViewPage> selectedPages)
     {
         Cursor.Current = Cursors.WaitCursor;
-        bool flag = WorkbookWriter.czt(selectedPages.Select<RadPageViewPage, DataTable>((Func<RadPageViewPage, DataTable>)(page => ((SheetData)page.Tag).ccv)).ToArray<DataTable>(), ExportFormat.DB2012_Standard, this.currentPage.Text, true, false, null);
+        bool flag = WorkbookWriter.czt(selectedPages.Select<RadPageViewPage, DataTable>((Func<RadPageViewPage, DataTable>)(page => ((SheetData)page.Tag).Table)).ToArray<DataTable>(), ExportFormat.DB2012_Standard, this.currentPage.Text, true, false, null);
         Cursor.Current = Cursors.Default;
         return flag;
     }
@@ -459,7 +459,7 @@ public sealed class MainForm : RadRibbonForm
         foreach (RadPageViewPage page in (IEnumerable<RadPageViewPage>)selectedPages)
             WorkbookWriter.czt(new DataTable[1]
             {
-                ((SheetData) page.Tag).ccv
+                ((SheetData) page.Tag).Table
             }, ExportFormat.DB2012_Standard, System.IO.Path.Combine(folderPath, page.Text), false, false, null);
         Cursor.Current = Cursors.Default;
         return true;
@@ -478,7 +478,7 @@ public sealed class MainForm : RadRibbonForm
             string str = this.GetUniqueSheetName(text);
             // The sheet name is made unique and then capped at 31 characters; the page title keeps
             // the text as entered.
-            this.currentSheet.ccv.ExtendedProperties[(object)StringLookup.cls(-769640020)] = (object)(str.Length <= 31 ? str : str.Substring(0, 31));
+            this.currentSheet.Table.ExtendedProperties[(object)StringLookup.cls(-769640020)] = (object)(str.Length <= 31 ? str : str.Substring(0, 31));
             StatusNotifier.cey(StringLookup.cls(-769628365));
         }
         finally
@@ -491,24 +491,24 @@ public sealed class MainForm : RadRibbonForm
     {
         if (MessageBox.Show(StringLookup.cls(-769628397), StringLookup.cls(-769646927), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.OK)
             return;
-        this.currentSheet.ccu.BeginUpdate();
-        this.currentSheet.ccu.GridNavigator.DeleteSelectedRows();
-        // AcceptChanges commits rows left in the Deleted state, so later code that walks ccv.Rows
+        this.currentSheet.Grid.BeginUpdate();
+        this.currentSheet.Grid.GridNavigator.DeleteSelectedRows();
+        // AcceptChanges commits rows left in the Deleted state, so later code that walks Table.Rows
         // or reads ItemArray does not meet them.
-        this.currentSheet.ccv.AcceptChanges();
-        this.currentSheet.ccu.EndUpdate();
+        this.currentSheet.Table.AcceptChanges();
+        this.currentSheet.Grid.EndUpdate();
         StatusNotifier.cey(StringLookup.cls(-769628171));
     }
 
     private void SplitRowsButton_Click(object sender, EventArgs e)
     {
-        if (!this.currentSheet.ccw)
+        if (!this.currentSheet.HasHeader)
         {
             StatusNotifier.cex(StringLookup.cls(-769628199));
         }
         else
         {
-            if (this.currentSheet.ccu.SelectedRows.Count != 1)
+            if (this.currentSheet.Grid.SelectedRows.Count != 1)
             {
                 StatusNotifier.cex(StringLookup.cls(-769628231));
             }
@@ -517,7 +517,7 @@ public sealed class MainForm : RadRibbonForm
                 int index1;
                 int num;
                 // Index 0 would leave this sheet empty, so it is refused.
-                if ((num = this.currentSheet.ccu.SelectedRows[0].Index) == 0)
+                if ((num = this.currentSheet.Grid.SelectedRows[0].Index) == 0)
                 {
                     StatusNotifier.cex(StringLookup.cls(-769629070));
                 }
@@ -528,18 +528,18 @@ public sealed class MainForm : RadRibbonForm
                     // ChildRows are the rows left after filtering, in display order, so hidden
                     // rows land in neither part. Rows before the selected one stay here; the
                     // selected row and the rest move to a new page.
-                    GridViewChildRowCollection childRows = this.currentSheet.ccu.ChildRows;
-                    DataTable dataTable1 = this.currentSheet.ccv.Clone();
-                    DataTable dataTable2 = this.currentSheet.ccv.Clone();
+                    GridViewChildRowCollection childRows = this.currentSheet.Grid.ChildRows;
+                    DataTable dataTable1 = this.currentSheet.Table.Clone();
+                    DataTable dataTable2 = this.currentSheet.Table.Clone();
                     for (index1 = 0; index1 < num; ++index1)
                         dataTable1.Rows.Add(GridRowExtensions.GetDataRow(childRows[index1]).ItemArray);
-                    for (int index2 = num; index2 < this.currentSheet.ccu.ChildRows.Count; ++index2)
+                    for (int index2 = num; index2 < this.currentSheet.Grid.ChildRows.Count; ++index2)
                         dataTable2.Rows.Add(GridRowExtensions.GetDataRow(childRows[index2]).ItemArray);
                     // The old table is detached before the new one is bound.
-                    this.currentSheet.ccu.DataSource = (object)null;
-                    this.currentSheet.ccu.DataSource = (object)dataTable1;
-                    this.currentSheet.ccv = dataTable1;
-                    this.currentSheet.ccu.BestFitColumns(BestFitColumnMode.DisplayedCells);
+                    this.currentSheet.Grid.DataSource = (object)null;
+                    this.currentSheet.Grid.DataSource = (object)dataTable1;
+                    this.currentSheet.Table = dataTable1;
+                    this.currentSheet.Grid.BestFitColumns(BestFitColumnMode.DisplayedCells);
                     this.AddSheetPage(dataTable2, this.currentPage.Text, StringLookup.cls(-769629149), true);
                     StatusNotifier.cey(StringLookup.cls(-769629161));
                 }
@@ -550,9 +550,9 @@ public sealed class MainForm : RadRibbonForm
     private void AddColumnButton_Click(object sender, EventArgs e)
     {
         string columnName = this.GetNewColumnName();
-        this.currentSheet.ccu.BeginUpdate();
-        this.currentSheet.ccv.Columns.Add(columnName);
-        this.currentSheet.ccu.EndUpdate();
+        this.currentSheet.Grid.BeginUpdate();
+        this.currentSheet.Table.Columns.Add(columnName);
+        this.currentSheet.Grid.EndUpdate();
         StatusNotifier.cey(StringLookup.cls(-769645011) + columnName + StringLookup.cls(-769628941));
     }
 
@@ -562,7 +562,7 @@ public sealed class MainForm : RadRibbonForm
         // num is the number of characters skipped after the prefix match; it has to equal the
         // prefix's length or the numeric tail will not parse. The prefix is the same one
         // ApplyHeaderRow gives blank headers.
-        int[] array = this.currentSheet.ccu.Columns.Where<GridViewDataColumn>((Func<GridViewDataColumn, bool>)(column => column.Name.StartsWith(StringLookup.cls(-769630101)) && int.TryParse(column.Name.Substring(num), out int _))).Select<GridViewDataColumn, int>((Func<GridViewDataColumn, int>)(column => int.Parse(column.Name.Substring(num)))).ToArray<int>();
+        int[] array = this.currentSheet.Grid.Columns.Where<GridViewDataColumn>((Func<GridViewDataColumn, bool>)(column => column.Name.StartsWith(StringLookup.cls(-769630101)) && int.TryParse(column.Name.Substring(num), out int _))).Select<GridViewDataColumn, int>((Func<GridViewDataColumn, int>)(column => int.Parse(column.Name.Substring(num)))).ToArray<int>();
         // With no numbered column a fixed name is used; otherwise the next number is the largest
         // plus one, so columns numbered 1 and 4 give 5.
         return array.Length == 0 ? StringLookup.cls(-769628976) : string.Format(StringLookup.cls(-769628990), (object)(((IEnumerable<int>)array).Max() + 1));
@@ -570,7 +570,7 @@ public sealed class MainForm : RadRibbonForm
 
     private void DeleteColumnsButton_Click(object sender, EventArgs e)
     {
-        DataColumnCollection columns = this.currentSheet.ccv.Columns;
+        DataColumnCollection columns = this.currentSheet.Table.Columns;
         // Names are captured before any removal, so the dialog's indexes still point at the right
         // columns while the collection shrinks.
         string[] array = columns.Cast<DataColumn>().Select<DataColumn, string>((Func<DataColumn, string>)(column => column.ColumnName)).ToArray<string>();
@@ -588,14 +588,14 @@ public sealed class MainForm : RadRibbonForm
         }
         if (MessageBox.Show(StringLookup.cls(-769629037), StringLookup.cls(-769646927), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.OK)
             return;
-        this.currentSheet.ccu.BeginUpdate();
+        this.currentSheet.Grid.BeginUpdate();
         // The grid stays detached while columns are removed and is rebound afterwards.
-        this.currentSheet.ccu.DataSource = (object)null;
+        this.currentSheet.Grid.DataSource = (object)null;
         for (int index = 0; index < selectedIndexes.Length; ++index)
             columns.Remove(array[selectedIndexes[index]]);
-        this.currentSheet.ccu.DataSource = (object)this.currentSheet.ccv;
-        this.currentSheet.ccu.BestFitColumns(BestFitColumnMode.DisplayedCells);
-        this.currentSheet.ccu.EndUpdate();
+        this.currentSheet.Grid.DataSource = (object)this.currentSheet.Table;
+        this.currentSheet.Grid.BestFitColumns(BestFitColumnMode.DisplayedCells);
+        this.currentSheet.Grid.EndUpdate();
         StatusNotifier.cey(StringLookup.cls(-769628814));
     }
 
@@ -603,16 +603,16 @@ public sealed class MainForm : RadRibbonForm
     {
         // At least two visible rows are needed; the extra text is added when more rows exist but
         // are filtered out.
-        if (this.currentSheet.ccu.ChildRows.Count <= 1)
+        if (this.currentSheet.Grid.ChildRows.Count <= 1)
         {
             string message = StringLookup.cls(-769628861);
-            if (this.currentSheet.ccu.Rows.Count > 1)
+            if (this.currentSheet.Grid.Rows.Count > 1)
                 message += StringLookup.cls(-769628872);
             StatusNotifier.cex(message);
         }
         else
         {
-            ListPickerDialog pickerForm = new ListPickerDialog(StringLookup.cls(-769628927), this.currentSheet.ccu.Columns.Select<GridViewDataColumn, string>((Func<GridViewDataColumn, string>)(column => column.Name)));
+            ListPickerDialog pickerForm = new ListPickerDialog(StringLookup.cls(-769628927), this.currentSheet.Grid.Columns.Select<GridViewDataColumn, string>((Func<GridViewDataColumn, string>)(column => column.Name)));
             DataTable[] splitTables;
             string splitColumnName;
             try
@@ -621,14 +621,14 @@ public sealed class MainForm : RadRibbonForm
                     return;
                 // Tag is an index into the grid's columns; the name is read before the picker is
                 // disposed.
-                splitColumnName = this.currentSheet.ccu.Columns[(int)pickerForm.Tag].Name;
+                splitColumnName = this.currentSheet.Grid.Columns[(int)pickerForm.Tag].Name;
             }
             finally
             {
                 pickerForm.Dispose();
             }
             DataTable visibleTable;
-            GridHelper.ExportToDataTable(this.currentSheet.ccu, out visibleTable, true);
+            GridHelper.ExportToDataTable(this.currentSheet.Grid, out visibleTable, true);
             ItemGroupingDialog groupingDialog = new ItemGroupingDialog(this.currentPage.Text, visibleTable, splitColumnName);
             try
             {
@@ -648,11 +648,11 @@ public sealed class MainForm : RadRibbonForm
         }
     }
 
-    private void ColumnChooserButton_Click(object sender, EventArgs e) => this.currentSheet.ccu.ColumnChooser.Show();
+    private void ColumnChooserButton_Click(object sender, EventArgs e) => this.currentSheet.Grid.ColumnChooser.Show();
 
     private void HeaderRowButton_Click(object sender, EventArgs e)
     {
-        if (this.currentSheet.ccu.SelectedRows.Count != 1)
+        if (this.currentSheet.Grid.SelectedRows.Count != 1)
         {
             StatusNotifier.cex(StringLookup.cls(-769628735));
         }
@@ -661,22 +661,22 @@ public sealed class MainForm : RadRibbonForm
             // && binds tighter than ||, so the confirmation is asked only when the sheet already
             // has headers, and the row check runs after that confirmation, or straight away when
             // there are none. Cancelling either step leaves the sheet unchanged.
-            if (this.currentSheet.ccw && MessageBox.Show(StringLookup.cls(-769628783), StringLookup.cls(-769646927), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.OK || !this.IsValidHeaderRow(this.currentSheet.ccu.SelectedRows[0]))
+            if (this.currentSheet.HasHeader && MessageBox.Show(StringLookup.cls(-769628783), StringLookup.cls(-769646927), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.OK || !this.IsValidHeaderRow(this.currentSheet.Grid.SelectedRows[0]))
                 return;
-            DataRow row = GridRowExtensions.GetDataRow(this.currentSheet.ccu.SelectedRows[0]);
-            // The index comes from ccv.Rows, not from the grid, so with sorting the rows removed
+            DataRow row = GridRowExtensions.GetDataRow(this.currentSheet.Grid.SelectedRows[0]);
+            // The index comes from Table.Rows, not from the grid, so with sorting the rows removed
             // below are those before the chosen row in the table's own order, plus the row itself.
-            int index1 = this.currentSheet.ccv.Rows.IndexOf(row);
-            this.currentSheet.ccu.BeginUpdate();
-            this.currentSheet.ccu.DataSource = (object)null;
-            for (int index2 = 0; index2 < this.currentSheet.ccv.Columns.Count; ++index2)
-                this.currentSheet.ccv.Columns[index2].ColumnName = ((string)row[index2]).Trim(new char[2] { '\'', '"' });
+            int index1 = this.currentSheet.Table.Rows.IndexOf(row);
+            this.currentSheet.Grid.BeginUpdate();
+            this.currentSheet.Grid.DataSource = (object)null;
+            for (int index2 = 0; index2 < this.currentSheet.Table.Columns.Count; ++index2)
+                this.currentSheet.Table.Columns[index2].ColumnName = ((string)row[index2]).Trim(new char[2] { '\'', '"' });
             for (int index3 = 0; index3 <= index1; ++index3)
-                this.currentSheet.ccv.Rows.RemoveAt(0);
-            this.currentSheet.ccu.DataSource = (object)this.currentSheet.ccv;
-            this.currentSheet.ccu.EndUpdate();
-            this.currentSheet.ccu.BestFitColumns(BestFitColumnMode.DisplayedCells);
-            this.currentSheet.ccw = true;
+                this.currentSheet.Table.Rows.RemoveAt(0);
+            this.currentSheet.Grid.DataSource = (object)this.currentSheet.Table;
+            this.currentSheet.Grid.EndUpdate();
+            this.currentSheet.Grid.BestFitColumns(BestFitColumnMode.DisplayedCells);
+            this.currentSheet.HasHeader = true;
         }
     }
 
@@ -696,23 +696,23 @@ public sealed class MainForm : RadRibbonForm
 
     private void EditHeadersButton_Click(object sender, EventArgs e)
     {
-        if (this.currentSheet.ccw)
+        if (this.currentSheet.HasHeader)
         {
             StatusNotifier.cex(StringLookup.cls(-769627613));
         }
         else
         {
-            // Headers come back by position and are written to ccv.Columns[index], so editing is
+            // Headers come back by position and are written to Table.Columns[index], so editing is
             // refused while the column chooser holds any hidden column and the grid's columns
             // might not line up with the table's.
-            if (this.currentSheet.ccu.ColumnChooser.Columns.Count != 0)
+            if (this.currentSheet.Grid.ColumnChooser.Columns.Count != 0)
             {
                 StatusNotifier.cex(StringLookup.cls(-769627643));
             }
             else
             {
                 DataTable visibleTable;
-                GridHelper.ExportToDataTable(this.currentSheet.ccu, out visibleTable, true);
+                GridHelper.ExportToDataTable(this.currentSheet.Grid, out visibleTable, true);
                 // Take(5) limits the preview to the first five rows. A sheet with no visible rows
                 // previews only its columns.
                 DataRow[] previewRows = DataTableHelper.cdt(visibleTable).Take<DataRow>(5).ToArray<DataRow>();
@@ -729,28 +729,28 @@ public sealed class MainForm : RadRibbonForm
                 {
                     headerEditorForm.Dispose();
                 }
-                this.currentSheet.ccu.BeginUpdate();
-                this.currentSheet.ccu.DataSource = (object)null;
+                this.currentSheet.Grid.BeginUpdate();
+                this.currentSheet.Grid.DataSource = (object)null;
                 for (int index = 0; index < strArray.Length; ++index)
-                    this.currentSheet.ccv.Columns[index].ColumnName = strArray[index];
-                this.currentSheet.ccu.DataSource = (object)this.currentSheet.ccv;
-                this.currentSheet.ccu.EndUpdate();
-                this.currentSheet.ccu.BestFitColumns(BestFitColumnMode.DisplayedCells);
-                this.currentSheet.ccw = true;
+                    this.currentSheet.Table.Columns[index].ColumnName = strArray[index];
+                this.currentSheet.Grid.DataSource = (object)this.currentSheet.Table;
+                this.currentSheet.Grid.EndUpdate();
+                this.currentSheet.Grid.BestFitColumns(BestFitColumnMode.DisplayedCells);
+                this.currentSheet.HasHeader = true;
             }
         }
     }
 
     private void ExtractButton_Click(object sender, EventArgs e)
     {
-        if (!this.currentSheet.ccw)
+        if (!this.currentSheet.HasHeader)
         {
             StatusNotifier.cex(StringLookup.cls(-769628199));
         }
         else
         {
             DataTable visibleTable;
-            if (!GridHelper.ExportToDataTable(this.currentSheet.ccu, out visibleTable, true))
+            if (!GridHelper.ExportToDataTable(this.currentSheet.Grid, out visibleTable, true))
                 return;
             this.AddSheetPage(visibleTable, this.currentPage.Text, StringLookup.cls(-769638697), true);
         }
@@ -758,7 +758,7 @@ public sealed class MainForm : RadRibbonForm
 
     private void MergeButton_Click(object sender, EventArgs e)
     {
-        if (!this.currentSheet.ccw)
+        if (!this.currentSheet.HasHeader)
         {
             StatusNotifier.cex(StringLookup.cls(-769628199));
         }
@@ -788,11 +788,11 @@ public sealed class MainForm : RadRibbonForm
                 // Copy() brings every row of the current table, filtered out or not, while only
                 // the visible ChildRows of each chosen page are appended. The chosen pages stay
                 // untouched; the result opens as a new page.
-                DataTable dataTable = this.currentSheet.ccv.Copy();
+                DataTable dataTable = this.currentSheet.Table.Copy();
                 DataRowCollection rows = dataTable.Rows;
                 for (int index1 = 0; index1 < selectedIndexes.Length; ++index1)
                 {
-                    GridViewChildRowCollection childRows = ((SheetData)compatiblePages[selectedIndexes[index1]].Tag).ccu.ChildRows;
+                    GridViewChildRowCollection childRows = ((SheetData)compatiblePages[selectedIndexes[index1]].Tag).Grid.ChildRows;
                     for (int index2 = 0; index2 < childRows.Count; ++index2)
                         rows.Add(GridRowExtensions.GetDataRow(childRows[index2]).ItemArray);
                 }
@@ -806,7 +806,7 @@ public sealed class MainForm : RadRibbonForm
     private bool FindCompatiblePages(out List<RadPageViewPage> compatiblePages)
     {
         compatiblePages = new List<RadPageViewPage>(this.pages.Count);
-        int currentColumnCount = this.currentSheet.ccv.Columns.Count;
+        int currentColumnCount = this.currentSheet.Table.Columns.Count;
         for (int index = 0; index < this.pages.Count; ++index)
         {
             RadPageViewPage page = this.pages[index];
@@ -815,12 +815,12 @@ public sealed class MainForm : RadRibbonForm
                 SheetData tag = (SheetData)page.Tag;
                 // Compatible means the same column count and the same names in the same order,
                 // compared case-sensitively; the current page is skipped.
-                if (tag.ccv.Columns.Count == currentColumnCount)
+                if (tag.Table.Columns.Count == currentColumnCount)
                 {
                     int columnIndex = 0;
                     for (; columnIndex < currentColumnCount; ++columnIndex)
                     {
-                        if (tag.ccv.Columns[columnIndex].ColumnName != this.currentSheet.ccv.Columns[columnIndex].ColumnName)
+                        if (tag.Table.Columns[columnIndex].ColumnName != this.currentSheet.Table.Columns[columnIndex].ColumnName)
                             break;
                     }
                     if (columnIndex == currentColumnCount)
@@ -872,7 +872,7 @@ public sealed class MainForm : RadRibbonForm
         else
         {
             this.currentSheet = (SheetData)this.currentPage.Tag;
-            this.UpdateRowCount(this.currentSheet.ccu.MasterTemplate);
+            this.UpdateRowCount(this.currentSheet.Grid.MasterTemplate);
         }
     }
 

@@ -6,14 +6,14 @@ using Telerik.WinControls.UI;
 /// column names come from a header row.
 /// </summary>
 internal sealed class SheetData {
-	public RadGridView ccu;
+	public RadGridView Grid;
 
-	public DataTable ccv;
+	public DataTable Table;
 
-	public bool ccw;
+	public bool HasHeader;
 
 	public SheetData(RadGridView grid, DataTable table) {
-		ccu = grid;
-		ccv = table;
+		Grid = grid;
+		Table = table;
 	}
 }

@@ -80,12 +80,12 @@ public class JobTests : IDisposable {
 		Ui.Call(form, "OpenFiles", new object[] { new[] { Write("people.csv", People), book } });
 		Assert.Equal(new[] { "0", "0", "1" }, Column(outcomes, 2));
 		Assert.Equal(new[] { "people", "book-769640613North" }, Pages.Select(p => p.Text));
-		var people = ((SheetData)Pages[0].Tag).ccv;
+		var people = ((SheetData)Pages[0].Tag).Table;
 		Assert.Equal(new[] { "Name", "City", "Team", "Role", "Level" }, Names(people));
 		Assert.Equal(new[] { "Ann", "Bob", "Cid", "Dan" }, Column(people, 0));
-		Assert.Equal(new[] { "Pen", "Ink" }, Column(Sheet.ccv, 1));
-		Assert.Equal(3.5.ToString(), Sheet.ccv.Rows[1][4]);
-		Assert.True(Sheet.ccw);
+		Assert.Equal(new[] { "Pen", "Ink" }, Column(Sheet.Table, 1));
+		Assert.Equal(3.5.ToString(), Sheet.Table.Rows[1][4]);
+		Assert.True(Sheet.HasHeader);
 	}
 
 	[Fact]
@@ -108,7 +108,7 @@ public class JobTests : IDisposable {
 		}), Ok);
 		Click("renameButton");
 		Assert.Equal("Staff", Page.Text);
-		Assert.Equal("Staff", Sheet.ccv.ExtendedProperties["-769640020"]);
+		Assert.Equal("Staff", Sheet.Table.ExtendedProperties["-769640020"]);
 	}
 
 	[Fact]
@@ -134,21 +134,21 @@ public class JobTests : IDisposable {
 	[Fact]
 	public void DeleteRowsRemovesTheSelectedRow() {
 		Open(Write("people.csv", People));
-		Sheet.ccu.CurrentRow = Sheet.ccu.Rows[1];
+		Sheet.Grid.CurrentRow = Sheet.Grid.Rows[1];
 		Ui.Answer(Ok, Ok);
 		Click("deleteRowsButton");
-		Assert.Equal(new[] { "Ann", "Cid", "Dan" }, Column(Sheet.ccv, 0));
+		Assert.Equal(new[] { "Ann", "Cid", "Dan" }, Column(Sheet.Table, 0));
 	}
 
 	[Fact]
 	public void SplitAtARowMovesItAndTheRestToANewPage() {
 		Open(Write("people.csv", People));
 		var first = Sheet;
-		first.ccu.CurrentRow = first.ccu.Rows[2];
+		first.Grid.CurrentRow = first.Grid.Rows[2];
 		Ui.Answer(Ok, Ok);
 		Click("splitRowsButton");
-		Assert.Equal(new[] { "Ann", "Bob" }, Column(first.ccv, 0));
-		Assert.Equal(new[] { "Cid", "Dan" }, Column(Sheet.ccv, 0));
+		Assert.Equal(new[] { "Ann", "Bob" }, Column(first.Table, 0));
+		Assert.Equal(new[] { "Cid", "Dan" }, Column(Sheet.Table, 0));
 		Assert.Equal(2, Pages.Count);
 	}
 
@@ -157,7 +157,7 @@ public class JobTests : IDisposable {
 		Open(Write("people.csv", People));
 		Ui.Answer(Ok);
 		Click("addColumnButton");
-		Assert.Equal("-769628976", Names(Sheet.ccv)[5]);
+		Assert.Equal("-769628976", Names(Sheet.Table)[5]);
 		Assert.Throws<DuplicateNameException>(() => Click("addColumnButton"));
 	}
 
@@ -166,18 +166,18 @@ public class JobTests : IDisposable {
 		Open(Write("people.csv", People));
 		Ui.Answer(Select(1, 3), Ok, Ok);
 		Click("deleteColumnsButton");
-		Assert.Equal(new[] { "Name", "Team", "Level" }, Names(Sheet.ccv));
-		Assert.Equal(3, Sheet.ccu.Columns.Count);
+		Assert.Equal(new[] { "Name", "Team", "Level" }, Names(Sheet.Table));
+		Assert.Equal(3, Sheet.Grid.Columns.Count);
 	}
 
 	[Fact]
 	public void ColumnChooserShowsTheHiddenColumns() {
 		Open(Write("people.csv", People));
-		Sheet.ccu.Columns["Level"].IsVisible = false;
+		Sheet.Grid.Columns["Level"].IsVisible = false;
 		Click("columnChooserButton");
-		Assert.True(Sheet.ccu.ColumnChooser.Visible);
-		Assert.Equal("Level", Sheet.ccu.ColumnChooser.Columns.Single().Name);
-		Sheet.ccu.ColumnChooser.Close();
+		Assert.True(Sheet.Grid.ColumnChooser.Visible);
+		Assert.Equal("Level", Sheet.Grid.ColumnChooser.Columns.Single().Name);
+		Sheet.Grid.ColumnChooser.Close();
 	}
 
 	[Fact]
@@ -193,40 +193,40 @@ public class JobTests : IDisposable {
 		}), Ok);
 		Click("splitByColumnButton");
 		Assert.Equal(new[] { "people", "people_Oslo", "people_Rome" }, Pages.Select(p => p.Text).OrderBy(t => t));
-		Assert.Equal(new[] { "Ann", "Cid" }, Column(((SheetData)Pages.First(p => p.Text == "people_Oslo").Tag).ccv, 0));
+		Assert.Equal(new[] { "Ann", "Cid" }, Column(((SheetData)Pages.First(p => p.Text == "people_Oslo").Tag).Table, 0));
 	}
 
 	[Fact]
 	public void UseRowAsHeaderRenamesTheColumnsAndDropsTheRowsAbove() {
 		Open(Write("wrong.csv", "Dept,Sales,North,East,West\nName,City,Team,Role,Level\nAnn,Oslo,Red,Dev,Senior\n"));
-		Sheet.ccu.CurrentRow = Sheet.ccu.Rows[0];
+		Sheet.Grid.CurrentRow = Sheet.Grid.Rows[0];
 		Ui.Answer(Ok);
 		Click("headerRowButton");
-		Assert.Equal(new[] { "Name", "City", "Team", "Role", "Level" }, Names(Sheet.ccv));
-		Assert.Equal(new[] { "Ann" }, Column(Sheet.ccv, 0));
+		Assert.Equal(new[] { "Name", "City", "Team", "Role", "Level" }, Names(Sheet.Table));
+		Assert.Equal(new[] { "Ann" }, Column(Sheet.Table, 0));
 	}
 
 	[Fact]
 	public void EditHeadersRenamesTheColumnsOfAPageWithoutHeader() {
 		Open(Write("numbers.csv", Numbers));
-		Assert.False(Sheet.ccw);
+		Assert.False(Sheet.HasHeader);
 		Ui.Answer(Ui.Dialog<HeaderEditorForm>(f => {
 			var boxes = Ui.Field<List<RadTextBox>>(f, "headerTextBoxes");
 			for (var i = 0; i < boxes.Count; i++) boxes[i].Text = "H" + i;
 			Ui.Field<RadButton>(f, "okButton").PerformClick();
 		}));
 		Click("editHeadersButton");
-		Assert.Equal(new[] { "H0", "H1", "H2", "H3", "H4" }, Names(Sheet.ccv));
-		Assert.True(Sheet.ccw);
+		Assert.Equal(new[] { "H0", "H1", "H2", "H3", "H4" }, Names(Sheet.Table));
+		Assert.True(Sheet.HasHeader);
 	}
 
 	[Fact]
 	public void ExtractCopiesTheVisibleRowsToANewPage() {
 		Open(Write("people.csv", People));
-		Sheet.ccu.FilterDescriptors.Add(new FilterDescriptor("City", FilterOperator.IsEqualTo, "Rome"));
+		Sheet.Grid.FilterDescriptors.Add(new FilterDescriptor("City", FilterOperator.IsEqualTo, "Rome"));
 		Click("extractButton");
 		Assert.Equal(2, Pages.Count);
-		Assert.Equal(new[] { "Bob", "Dan" }, Column(Sheet.ccv, 0));
+		Assert.Equal(new[] { "Bob", "Dan" }, Column(Sheet.Table, 0));
 	}
 
 	[Fact]
@@ -237,6 +237,6 @@ public class JobTests : IDisposable {
 		Ui.Answer(Ok, Select(0), Ok);
 		Click("mergeButton");
 		Assert.Equal(4, Pages.Count);
-		Assert.Equal(new[] { "Eve", "Bob", "Cid", "Dan", "Ann", "Bob", "Cid", "Dan" }, Column(Sheet.ccv, 0));
+		Assert.Equal(new[] { "Eve", "Bob", "Cid", "Dan", "Ann", "Bob", "Cid", "Dan" }, Column(Sheet.Table, 0));
 	}
 }

@@ -64,7 +64,7 @@ public class RuleTests : IDisposable {
 	[Fact]
 	public void HeaderNamesAreCleanedAndBlankOrRepeatedOnesRenamed() {
 		Open(Write("a.csv", "\"Full\r\n name \",,City,Name,Name\nAnn,x,Oslo,A,B\n"));
-		Assert.Equal(new[] { "Full name", "-7696301011", "City", "Name", "-769628565" }, Sheet.ccv.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+		Assert.Equal(new[] { "Full name", "-7696301011", "City", "Name", "-769628565" }, Sheet.Table.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
 	}
 
 	[Fact]
@@ -80,7 +80,7 @@ public class RuleTests : IDisposable {
 		Open(path);
 		var pages = Ui.Field<RadPageViewPageCollection>(form, "pages");
 		Assert.Equal(new[] { "people", "people-769628619" }, pages.Select(p => p.Text));
-		Assert.Equal("people-769628619", Sheet.ccv.ExtendedProperties["-769640020"]);
+		Assert.Equal("people-769628619", Sheet.Table.ExtendedProperties["-769640020"]);
 	}
 
 	[Fact]
@@ -88,25 +88,25 @@ public class RuleTests : IDisposable {
 		Open(Write("numbers.csv", JobTests.Numbers));
 		Assert.Equal("-769628199", Warning("splitRowsButton"));
 		Assert.Equal("-769628199", Warning("extractButton"));
-		Sheet.ccu.CurrentRow = Sheet.ccu.Rows[0];
+		Sheet.Grid.CurrentRow = Sheet.Grid.Rows[0];
 		Assert.Equal("-769627525Column5-769627597", Warning("headerRowButton"));
-		Sheet.ccu.Columns[0].IsVisible = false;
+		Sheet.Grid.Columns[0].IsVisible = false;
 		Assert.Equal("-769627643", Warning("editHeadersButton"));
-		Assert.False(Sheet.ccw);
+		Assert.False(Sheet.HasHeader);
 	}
 
 	[Fact]
 	public void SplitAtRowZeroEditHeadersOnAHeaderAndLoneMergeRefuse() {
 		Open(Write("people.csv", JobTests.People));
-		Sheet.ccu.CurrentRow = null;
+		Sheet.Grid.CurrentRow = null;
 		Assert.Equal("-769628231", Warning("splitRowsButton"));
 		Assert.Equal("-769628735", Warning("headerRowButton"));
-		Sheet.ccu.CurrentRow = Sheet.ccu.Rows[0];
+		Sheet.Grid.CurrentRow = Sheet.Grid.Rows[0];
 		Assert.Equal("-769629070", Warning("splitRowsButton"));
 		Assert.Equal("-769627613", Warning("editHeadersButton"));
 		Open(Write("items.csv", "Id,Item,Shop,Town,Note\nA,Pen,Main,Oslo,new\nB,Ink,Side,Rome,old\n"));
 		Assert.Equal("-769627454", Warning("mergeButton"));
-		Sheet.ccu.FilterDescriptors.Add(new Telerik.WinControls.Data.FilterDescriptor("Town", Telerik.WinControls.Data.FilterOperator.IsEqualTo, "Oslo"));
+		Sheet.Grid.FilterDescriptors.Add(new Telerik.WinControls.Data.FilterDescriptor("Town", Telerik.WinControls.Data.FilterOperator.IsEqualTo, "Oslo"));
 		Assert.Equal("-769628861-769628872", Warning("splitByColumnButton"));
 		Assert.Equal(2, PageCount);
 	}
