@@ -163,11 +163,11 @@ public sealed class MainForm : RadRibbonForm
             string conversionResult = (string)rows[0][StringLookup.cls(-769629801)];
             if (conversionResult == ResultMessages.cxk[0])
             {
-                StatusNotifier.cey(StringLookup.cls(-769629815));
+                StatusNotifier.ShowInformation(StringLookup.cls(-769629815));
             }
             else
             {
-                StatusNotifier.cex(conversionResult);
+                StatusNotifier.ShowWarning(conversionResult);
             }
         }
         else
@@ -396,7 +396,7 @@ public sealed class MainForm : RadRibbonForm
             return;
         // One selected page saves to a single workbook without asking; Cancel saves nothing and
         // shows no message.
-        DialogResult dialogResult = selectedPages.Count == 1 ? DialogResult.Yes : MessageDialog.dau(StringLookup.cls(-769628488), StringLookup.cls(-769628528), StringLookup.cls(-769628530), MessageBoxButtons.YesNoCancel);
+        DialogResult dialogResult = selectedPages.Count == 1 ? DialogResult.Yes : MessageDialog.Ask(StringLookup.cls(-769628488), StringLookup.cls(-769628528), StringLookup.cls(-769628530), MessageBoxButtons.YesNoCancel);
         bool saved = false;
         if (dialogResult == DialogResult.Yes)
         {
@@ -406,7 +406,7 @@ public sealed class MainForm : RadRibbonForm
             saved = this.SaveToSeparateWorkbooks(selectedPages);
         if (!saved)
             return;
-        StatusNotifier.cey(StringLookup.cls(-769628295) + (selectedPages.Count == 1 ? string.Empty : StringLookup.cls(-769628330)) + StringLookup.cls(-769628322));
+        StatusNotifier.ShowInformation(StringLookup.cls(-769628295) + (selectedPages.Count == 1 ? string.Empty : StringLookup.cls(-769628330)) + StringLookup.cls(-769628322));
     }
 
     private bool SelectPages(string title, out IList<RadPageViewPage> selectedPages)
@@ -479,7 +479,7 @@ public sealed class MainForm : RadRibbonForm
             // The sheet name is made unique and then capped at 31 characters; the page title keeps
             // the text as entered.
             this.currentSheet.Table.ExtendedProperties[(object)StringLookup.cls(-769640020)] = (object)(str.Length <= 31 ? str : str.Substring(0, 31));
-            StatusNotifier.cey(StringLookup.cls(-769628365));
+            StatusNotifier.ShowInformation(StringLookup.cls(-769628365));
         }
         finally
         {
@@ -497,20 +497,20 @@ public sealed class MainForm : RadRibbonForm
         // or reads ItemArray does not meet them.
         this.currentSheet.Table.AcceptChanges();
         this.currentSheet.Grid.EndUpdate();
-        StatusNotifier.cey(StringLookup.cls(-769628171));
+        StatusNotifier.ShowInformation(StringLookup.cls(-769628171));
     }
 
     private void SplitRowsButton_Click(object sender, EventArgs e)
     {
         if (!this.currentSheet.HasHeader)
         {
-            StatusNotifier.cex(StringLookup.cls(-769628199));
+            StatusNotifier.ShowWarning(StringLookup.cls(-769628199));
         }
         else
         {
             if (this.currentSheet.Grid.SelectedRows.Count != 1)
             {
-                StatusNotifier.cex(StringLookup.cls(-769628231));
+                StatusNotifier.ShowWarning(StringLookup.cls(-769628231));
             }
             else
             {
@@ -519,7 +519,7 @@ public sealed class MainForm : RadRibbonForm
                 // Index 0 would leave this sheet empty, so it is refused.
                 if ((num = this.currentSheet.Grid.SelectedRows[0].Index) == 0)
                 {
-                    StatusNotifier.cex(StringLookup.cls(-769629070));
+                    StatusNotifier.ShowWarning(StringLookup.cls(-769629070));
                 }
                 else
                 {
@@ -541,7 +541,7 @@ public sealed class MainForm : RadRibbonForm
                     this.currentSheet.Table = dataTable1;
                     this.currentSheet.Grid.BestFitColumns(BestFitColumnMode.DisplayedCells);
                     this.AddSheetPage(dataTable2, this.currentPage.Text, StringLookup.cls(-769629149), true);
-                    StatusNotifier.cey(StringLookup.cls(-769629161));
+                    StatusNotifier.ShowInformation(StringLookup.cls(-769629161));
                 }
             }
         }
@@ -553,7 +553,7 @@ public sealed class MainForm : RadRibbonForm
         this.currentSheet.Grid.BeginUpdate();
         this.currentSheet.Table.Columns.Add(columnName);
         this.currentSheet.Grid.EndUpdate();
-        StatusNotifier.cey(StringLookup.cls(-769645011) + columnName + StringLookup.cls(-769628941));
+        StatusNotifier.ShowInformation(StringLookup.cls(-769645011) + columnName + StringLookup.cls(-769628941));
     }
 
     private string GetNewColumnName()
@@ -596,7 +596,7 @@ public sealed class MainForm : RadRibbonForm
         this.currentSheet.Grid.DataSource = (object)this.currentSheet.Table;
         this.currentSheet.Grid.BestFitColumns(BestFitColumnMode.DisplayedCells);
         this.currentSheet.Grid.EndUpdate();
-        StatusNotifier.cey(StringLookup.cls(-769628814));
+        StatusNotifier.ShowInformation(StringLookup.cls(-769628814));
     }
 
     private void SplitByColumnButton_Click(object sender, EventArgs e)
@@ -608,7 +608,7 @@ public sealed class MainForm : RadRibbonForm
             string message = StringLookup.cls(-769628861);
             if (this.currentSheet.Grid.Rows.Count > 1)
                 message += StringLookup.cls(-769628872);
-            StatusNotifier.cex(message);
+            StatusNotifier.ShowWarning(message);
         }
         else
         {
@@ -644,7 +644,7 @@ public sealed class MainForm : RadRibbonForm
             for (int index = 0; index < splitTables.Length; ++index)
                 this.AddSheetPage(splitTables[index], splitTables[index].TableName, string.Empty, true);
             Cursor.Current = Cursors.Default;
-            StatusNotifier.cey(StringLookup.cls(-769628675) + splitColumnName + StringLookup.cls(-769628715));
+            StatusNotifier.ShowInformation(StringLookup.cls(-769628675) + splitColumnName + StringLookup.cls(-769628715));
         }
     }
 
@@ -654,7 +654,7 @@ public sealed class MainForm : RadRibbonForm
     {
         if (this.currentSheet.Grid.SelectedRows.Count != 1)
         {
-            StatusNotifier.cex(StringLookup.cls(-769628735));
+            StatusNotifier.ShowWarning(StringLookup.cls(-769628735));
         }
         else
         {
@@ -687,7 +687,7 @@ public sealed class MainForm : RadRibbonForm
         {
             if (!((string)cells[index].Value).Any<char>(new Func<char, bool>(char.IsLetter)))
             {
-                StatusNotifier.cex(StringLookup.cls(-769627525) + cells[index].ColumnInfo.Name + StringLookup.cls(-769627597));
+                StatusNotifier.ShowWarning(StringLookup.cls(-769627525) + cells[index].ColumnInfo.Name + StringLookup.cls(-769627597));
                 return false;
             }
         }
@@ -698,7 +698,7 @@ public sealed class MainForm : RadRibbonForm
     {
         if (this.currentSheet.HasHeader)
         {
-            StatusNotifier.cex(StringLookup.cls(-769627613));
+            StatusNotifier.ShowWarning(StringLookup.cls(-769627613));
         }
         else
         {
@@ -707,7 +707,7 @@ public sealed class MainForm : RadRibbonForm
             // might not line up with the table's.
             if (this.currentSheet.Grid.ColumnChooser.Columns.Count != 0)
             {
-                StatusNotifier.cex(StringLookup.cls(-769627643));
+                StatusNotifier.ShowWarning(StringLookup.cls(-769627643));
             }
             else
             {
@@ -745,7 +745,7 @@ public sealed class MainForm : RadRibbonForm
     {
         if (!this.currentSheet.HasHeader)
         {
-            StatusNotifier.cex(StringLookup.cls(-769628199));
+            StatusNotifier.ShowWarning(StringLookup.cls(-769628199));
         }
         else
         {
@@ -760,18 +760,18 @@ public sealed class MainForm : RadRibbonForm
     {
         if (!this.currentSheet.HasHeader)
         {
-            StatusNotifier.cex(StringLookup.cls(-769628199));
+            StatusNotifier.ShowWarning(StringLookup.cls(-769628199));
         }
         else
         {
             List<RadPageViewPage> compatiblePages;
             if (!this.FindCompatiblePages(out compatiblePages))
             {
-                StatusNotifier.cex(StringLookup.cls(-769627454));
+                StatusNotifier.ShowWarning(StringLookup.cls(-769627454));
             }
             else
             {
-                StatusNotifier.cey(string.Format(StringLookup.cls(-769627497), (object)compatiblePages.Count));
+                StatusNotifier.ShowInformation(string.Format(StringLookup.cls(-769627497), (object)compatiblePages.Count));
                 ItemSelectionForm selectionForm = new ItemSelectionForm(StringLookup.cls(-769627273), compatiblePages.Select<RadPageViewPage, string>((Func<RadPageViewPage, string>)(page => page.Text)).ToArray<string>(), string.Empty);
                 int[] selectedIndexes;
                 try
@@ -798,7 +798,7 @@ public sealed class MainForm : RadRibbonForm
                 }
                 this.AddSheetPage(dataTable, this.currentPage.Text, StringLookup.cls(-769627284), true);
                 Cursor.Current = Cursors.Default;
-                StatusNotifier.cey(StringLookup.cls(-769627312));
+                StatusNotifier.ShowInformation(StringLookup.cls(-769627312));
             }
         }
     }
@@ -973,7 +973,7 @@ public sealed class MainForm : RadRibbonForm
                 return;
             for (int index = 0; index < selectedPages.Count; ++index)
                 this.pages.Remove(selectedPages[index]);
-            StatusNotifier.cey(StringLookup.cls(-769628418));
+            StatusNotifier.ShowInformation(StringLookup.cls(-769628418));
         });
         this.renameButton.AutoSize = false;
         this.renameButton.Bounds = new Rectangle(0, 0, 52, 66);
@@ -1144,8 +1144,8 @@ public sealed class MainForm : RadRibbonForm
         this.Load += new EventHandler((object sender, EventArgs e) =>
         {
             RibbonBarExtensions.ApplyCompactLayout(this.RibbonBar);
-            StatusNotifier.cew(StringLookup.cls(-769646927));
-            StatusNotifier.cfb((RadRibbonForm)this);
+            StatusNotifier.SetTitle(StringLookup.cls(-769646927));
+            StatusNotifier.SetOwner((RadRibbonForm)this);
             SpreadsheetInfo.SetLicense(StringLookup.cls(-769640381));
             RadPageViewStripElement viewElement = (RadPageViewStripElement)this.pageView.ViewElement;
             viewElement.StripButtons = StripViewButtons.LeftScroll | StripViewButtons.RightScroll | StripViewButtons.ItemList;

@@ -23,7 +23,7 @@ internal sealed class MessageDialog : RadMessageLocalizationProvider {
 		return base.GetLocalizedString(id);
 	}
 
-	public static DialogResult dau(string text, string yes, string no, MessageBoxButtons buttons) {
+	public static DialogResult Ask(string text, string yes, string no, MessageBoxButtons buttons) {
 		yesCaption = yes;
 		noCaption = no;
 		active = true;

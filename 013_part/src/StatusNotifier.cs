@@ -12,21 +12,21 @@ internal static class StatusNotifier {
 
 	public static string Title => title;
 
-	public static void cew(string applicationTitle) {
+	public static void SetTitle(string applicationTitle) {
 		title = applicationTitle;
 	}
 
-	public static void cfb(RadRibbonForm mainForm) {
+	public static void SetOwner(RadRibbonForm mainForm) {
 		owner = mainForm;
 	}
 
 	/// <summary>A warning or an error.</summary>
-	public static void cex(string message) {
+	public static void ShowWarning(string message) {
 		MessageBox.Show(owner, message, title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 	}
 
 	/// <summary>An information.</summary>
-	public static void cey(string message) {
+	public static void ShowInformation(string message) {
 		MessageBox.Show(owner, message, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
 	}
 }

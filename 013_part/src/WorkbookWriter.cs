@@ -50,7 +50,7 @@ internal static class WorkbookWriter {
 		try {
 			workbook.Save(path);
 		} catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException) {
-			StatusNotifier.cex(ex.Message);
+			StatusNotifier.ShowWarning(ex.Message);
 			return false;
 		}
 		return true;
