@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Telerik.WinControls.UI;
 
 /// <summary>
-/// Shows a table read-only, captioned with its display name (DataTableHelper.cdj). Modelled on
+/// Shows a table read-only, captioned with its display name (DataTableHelper.SetDisplayName). Modelled on
 /// 012's DataTableViewForm; the second argument is that form's "history" switch (shaded row
 /// pairs), which this tool's one caller leaves off, so it is not carried over.
 /// </summary>

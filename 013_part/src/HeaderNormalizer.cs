@@ -6,7 +6,7 @@ internal enum HeaderNormalizeMode {
 }
 
 internal static class HeaderNormalizer {
-	public static string cvw(string text, HeaderNormalizeMode mode) {
+	public static string Normalize(string text, HeaderNormalizeMode mode) {
 		return Regex.Replace(text ?? string.Empty, @"\s+", " ").Trim();
 	}
 }

@@ -94,7 +94,7 @@ public sealed class ItemGroupingDialog : RadForm
         DataColumn groupColumn = sourceTable.Columns[groupColumnName];
         // Cells are converted to their string form, and a DBNull cell becomes an empty key.
         // Keys compare ordinally, so "A" and "a" become separate groups.
-        groups = DataTableHelper.cdt(sourceTable).ToLookup(row => Convert.ToString(row[groupColumn]), StringComparer.Ordinal);
+        groups = DataTableHelper.EnumerateRows(sourceTable).ToLookup(row => Convert.ToString(row[groupColumn]), StringComparer.Ordinal);
         foreach (IGrouping<string, DataRow> item in groups)
         {
             sourceListView.Items.Add(item.Key);

@@ -89,7 +89,7 @@ public sealed class MainForm : RadRibbonForm
     private void OpenFiles(string[] fileNames)
     {
         DataTable dataTable = new DataTable();
-        DataTableHelper.cdj(dataTable, StringLookup.cls(-769629734));
+        DataTableHelper.SetDisplayName(dataTable, StringLookup.cls(-769629734));
         dataTable.Columns.Add(StringLookup.cls(-769629752));
         dataTable.Columns.Add(StringLookup.cls(-769629768));
         dataTable.Columns.Add(StringLookup.cls(-769629801));
@@ -148,7 +148,7 @@ public sealed class MainForm : RadRibbonForm
                         {
                             filename,
                             str,
-                            ResultMessages.cxk[num]
+                            ResultMessages.Texts[num]
                         });
                         // Tables left with no rows after validation are reported but get no page.
                         if (sheetTable.Rows.Count != 0)
@@ -161,7 +161,7 @@ public sealed class MainForm : RadRibbonForm
         if (rows.Count == 1)
         {
             string conversionResult = (string)rows[0][StringLookup.cls(-769629801)];
-            if (conversionResult == ResultMessages.cxk[0])
+            if (conversionResult == ResultMessages.Texts[0])
             {
                 StatusNotifier.ShowInformation(StringLookup.cls(-769629815));
             }
@@ -185,8 +185,8 @@ public sealed class MainForm : RadRibbonForm
     }
 
     /// <summary>
-    /// Returns an index into ResultMessages.cxk: 1 when there are no rows, 2 when there are fewer
-    /// than 5 columns, 3 when no row is accepted by cxt, or whatever ApplyHeaderRow returns. Only 0
+    /// Returns an index into ResultMessages.Texts: 1 when there are no rows, 2 when there are fewer
+    /// than 5 columns, 3 when no row is accepted by IsHeaderRow, or whatever ApplyHeaderRow returns. Only 0
     /// marks the sheet as having headers.
     /// </summary>
     private int ValidateTable(DataTable table)
@@ -196,18 +196,18 @@ public sealed class MainForm : RadRibbonForm
             return 1;
         if (table.Columns.Count < 5)
             return 2;
-        // Trailing rows are dropped from the bottom up while cxu accepts them; the first row it
+        // Trailing rows are dropped from the bottom up while IsBlank accepts them; the first row it
         // rejects ends the trim.
         for (int index = rows1.Count - 1; index >= 0; --index)
         {
             DataRow row = rows1[index];
-            if (!RowChecks.cxu(row))
+            if (!RowChecks.IsBlank(row))
                 break;
             rows1.Remove(row);
         }
         for (int index = 0; index < rows1.Count; ++index)
         {
-            if (RowChecks.cxt(rows1[index]))
+            if (RowChecks.IsHeaderRow(rows1[index]))
                 return this.ApplyHeaderRow(table, index);
         }
         return 3;
@@ -223,18 +223,18 @@ public sealed class MainForm : RadRibbonForm
         {
             // Blank names become the shared prefix plus a counter starting at 1; a name already
             // present gets the column's 1-based position through the format string.
-            string columnName = HeaderNormalizer.cvw((string)row[index], HeaderNormalizeMode.NHN);
+            string columnName = HeaderNormalizer.Normalize((string)row[index], HeaderNormalizeMode.NHN);
             if (string.IsNullOrWhiteSpace(columnName))
                 columnName = StringLookup.cls(-769630101) + (num++).ToString();
             else if (columns.Contains(columnName))
                 columnName = string.Format(StringLookup.cls(-769628565), (object)columnName, (object)(index + 1));
             columns[index].ColumnName = columnName;
         }
-        // Everything up to and including the header row goes, then any leading rows cxu accepts; 4
+        // Everything up to and including the header row goes, then any leading rows IsBlank accepts; 4
         // means no data row is left.
         for (int index = 0; index <= headerIndex; ++index)
             rows.RemoveAt(0);
-        while (rows.Count != 0 && RowChecks.cxu(rows[0]))
+        while (rows.Count != 0 && RowChecks.IsBlank(rows[0]))
             rows.RemoveAt(0);
         return rows.Count != 0 ? 0 : 4;
     }
@@ -715,7 +715,7 @@ public sealed class MainForm : RadRibbonForm
                 GridHelper.ExportToDataTable(this.currentSheet.Grid, out visibleTable, true);
                 // Take(5) limits the preview to the first five rows. A sheet with no visible rows
                 // previews only its columns.
-                DataRow[] previewRows = DataTableHelper.cdt(visibleTable).Take<DataRow>(5).ToArray<DataRow>();
+                DataRow[] previewRows = DataTableHelper.EnumerateRows(visibleTable).Take<DataRow>(5).ToArray<DataRow>();
                 DataTable previewTable = previewRows.Length == 0 ? visibleTable.Clone() : previewRows.CopyToDataTable<DataRow>();
                 HeaderEditorForm headerEditorForm = new HeaderEditorForm(this.currentPage.Text, previewTable);
                 string[] strArray;
@@ -1151,7 +1151,7 @@ public sealed class MainForm : RadRibbonForm
             viewElement.StripButtons = StripViewButtons.LeftScroll | StripViewButtons.RightScroll | StripViewButtons.ItemList;
             viewElement.ItemContainer.ButtonsPanel.ItemListButton.ToolTipText = StringLookup.cls(-769630114);
             this.SetToolTips();
-            RowChecks.cxp();
+            RowChecks.CompilePattern();
             this.pages = this.pageView.Pages;
         });
         this.ribbonBar.EndInit();

@@ -3,5 +3,5 @@
 /// one success. Stand-in: the texts are not in the repository, so each entry is its own index.
 /// </summary>
 internal static class ResultMessages {
-	public static string[] cxk = new string[] { "0", "1", "2", "3", "4" };
+	public static string[] Texts = new string[] { "0", "1", "2", "3", "4" };
 }

@@ -10,12 +10,12 @@ internal static class RowChecks {
 	private static Regex numberPattern;
 
 	/// <summary>Compiles the cell pattern once, before any file is read.</summary>
-	public static void cxp() {
+	public static void CompilePattern() {
 		numberPattern = new Regex(@"^[-+(]?\d[\d\s.,:/%)\-]*$", RegexOptions.Compiled | RegexOptions.CultureInvariant);
 	}
 
 	/// <summary>True when every cell of the row is empty or white space.</summary>
-	public static bool cxu(DataRow row) {
+	public static bool IsBlank(DataRow row) {
 		return row.ItemArray.All(value => string.IsNullOrWhiteSpace(value as string));
 	}
 
@@ -23,7 +23,7 @@ internal static class RowChecks {
 	/// True when the row looks like a header: at least half of its cells hold a letter and no cell
 	/// holds a number. A title row with one filled cell or a data row with numbers is not one.
 	/// </summary>
-	public static bool cxt(DataRow row) {
+	public static bool IsHeaderRow(DataRow row) {
 		string[] cells = row.ItemArray.Select(value => ((value as string) ?? string.Empty).Trim()).ToArray();
 		int named = cells.Count(cell => cell.Any(char.IsLetter));
 		return named * 2 >= cells.Length && !cells.Any(cell => numberPattern.IsMatch(cell));

@@ -138,12 +138,12 @@ public class RuleTests : IDisposable {
 	[InlineData(new[] { "Staff list", "", "", "" }, false)]
 	[InlineData(new[] { "Ann", "Oslo", "12.5", "Red" }, false)]
 	public void HeaderRowsHaveNamesInHalfTheirCellsAndNoNumbers(string[] cells, bool header) {
-		RowChecks.cxp();
+		RowChecks.CompilePattern();
 		var table = new DataTable();
 		foreach (var _ in cells) table.Columns.Add();
-		Assert.Equal(header, RowChecks.cxt(table.Rows.Add(cells)));
-		Assert.False(RowChecks.cxu(table.Rows[0]));
-		Assert.True(RowChecks.cxu(table.Rows.Add(" ", "", "\t", "")));
+		Assert.Equal(header, RowChecks.IsHeaderRow(table.Rows.Add(cells)));
+		Assert.False(RowChecks.IsBlank(table.Rows[0]));
+		Assert.True(RowChecks.IsBlank(table.Rows.Add(" ", "", "\t", "")));
 	}
 
 	[Fact]
