@@ -100,7 +100,7 @@ public sealed class MainForm : RadRibbonForm
         {
             string filename = fileNames[index1];
             SpreadsheetFormat type;
-            if (!SpreadsheetReader.cqu(filename, out type))
+            if (!SpreadsheetReader.TryDetectFormat(filename, out type))
             {
                 rows.Add(new object[3]
                 {
@@ -115,13 +115,13 @@ public sealed class MainForm : RadRibbonForm
                 bool flag;
                 if (type == SpreadsheetFormat.XLS || type == SpreadsheetFormat.XLSX)
                 {
-                    flag = SpreadsheetReader.cqy(filename, type, false, out dataTables);
+                    flag = SpreadsheetReader.TryReadWorkbook(filename, type, false, out dataTables);
                 }
                 else
                 {
                     DataTable dataTable1;
                     bool readFlag;
-                    if (flag = SpreadsheetReader.cqy(filename, type, false, false, false, out dataTable1, out readFlag, 0, true))
+                    if (flag = SpreadsheetReader.TryReadText(filename, type, false, false, false, out dataTable1, out readFlag, 0, true))
                         dataTables = new DataTable[1] { dataTable1 };
                 }
                 if (!flag)
@@ -438,7 +438,7 @@ public sealed class MainForm : RadRibbonForm
     private bool SaveToSingleWorkbook(IList<RadPageViewPage> selectedPages)
     {
         Cursor.Current = Cursors.WaitCursor;
-        bool flag = WorkbookWriter.czt(selectedPages.Select<RadPageViewPage, DataTable>((Func<RadPageViewPage, DataTable>)(page => ((SheetData)page.Tag).Table)).ToArray<DataTable>(), ExportFormat.DB2012_Standard, this.currentPage.Text, true, false, null);
+        bool flag = WorkbookWriter.Save(selectedPages.Select<RadPageViewPage, DataTable>((Func<RadPageViewPage, DataTable>)(page => ((SheetData)page.Tag).Table)).ToArray<DataTable>(), ExportFormat.DB2012_Standard, this.currentPage.Text, true, false, null);
         Cursor.Current = Cursors.Default;
         return flag;
     }
@@ -457,7 +457,7 @@ public sealed class MainForm : RadRibbonForm
         Cursor.Current = Cursors.WaitCursor;
         // Each page goes to its own file in the chosen folder, named after its page title.
         foreach (RadPageViewPage page in (IEnumerable<RadPageViewPage>)selectedPages)
-            WorkbookWriter.czt(new DataTable[1]
+            WorkbookWriter.Save(new DataTable[1]
             {
                 ((SheetData) page.Tag).Table
             }, ExportFormat.DB2012_Standard, System.IO.Path.Combine(folderPath, page.Text), false, false, null);

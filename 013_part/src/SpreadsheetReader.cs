@@ -24,7 +24,7 @@ internal static class SpreadsheetReader {
 	/// Tells the file's kind from its first bytes: a zip package is XLSX, a compound document is XLS,
 	/// text without NUL bytes is CSV. False when the file cannot be read, is empty or is binary.
 	/// </summary>
-	public static bool cqu(string path, out SpreadsheetFormat type) {
+	public static bool TryDetectFormat(string path, out SpreadsheetFormat type) {
 		type = SpreadsheetFormat.Unknown;
 		byte[] head = new byte[4096];
 		int count;
@@ -49,7 +49,7 @@ internal static class SpreadsheetReader {
 	/// Reads every worksheet of a workbook into one table each, named after the sheet. The flag's
 	/// meaning is not shown by the one caller (it passes false); it changes nothing here.
 	/// </summary>
-	public static bool cqy(string path, SpreadsheetFormat type, bool option, out DataTable[] tables) {
+	public static bool TryReadWorkbook(string path, SpreadsheetFormat type, bool option, out DataTable[] tables) {
 		tables = null;
 		try {
 			ExcelFile workbook = ExcelFile.Load(path);
@@ -84,7 +84,7 @@ internal static class SpreadsheetReader {
 	/// (it passes false, false, false, 0, true); they change nothing here, and the out flag stays
 	/// false.
 	/// </summary>
-	public static bool cqy(string path, SpreadsheetFormat type, bool option1, bool option2, bool option3, out DataTable table, out bool flag, int count, bool option4) {
+	public static bool TryReadText(string path, SpreadsheetFormat type, bool option1, bool option2, bool option3, out DataTable table, out bool flag, int count, bool option4) {
 		table = null;
 		flag = false;
 		string text;

@@ -21,7 +21,7 @@ internal static class WorkbookWriter {
 	/// extension is added when missing. Returns false when the dialog is cancelled or the file
 	/// cannot be written (then a warning says why). Both callers pass openAfter false; it opens nothing.
 	/// </summary>
-	public static bool czt(DataTable[] tables, ExportFormat format, string path, bool promptUser, bool openAfter, ExcelFile workbook) {
+	public static bool Save(DataTable[] tables, ExportFormat format, string path, bool promptUser, bool openAfter, ExcelFile workbook) {
 		const string extension = ".xlsx";
 		if (string.IsNullOrWhiteSpace(path))
 			promptUser = true;

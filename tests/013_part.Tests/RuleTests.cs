@@ -117,20 +117,20 @@ public class RuleTests : IDisposable {
 	[InlineData("", false, "Unknown")]
 	[InlineData("a\0b", false, "Unknown")]
 	public void ReaderTellsTheKindFromTheFirstBytes(string text, bool readable, string expected) {
-		Assert.Equal(readable, SpreadsheetReader.cqu(Write("f", text), out var type));
+		Assert.Equal(readable, SpreadsheetReader.TryDetectFormat(Write("f", text), out var type));
 		Assert.Equal(expected, type.ToString());
-		Assert.False(SpreadsheetReader.cqu(Path.Combine(folder, "missing"), out type));
+		Assert.False(SpreadsheetReader.TryDetectFormat(Path.Combine(folder, "missing"), out type));
 	}
 
 	[Fact]
 	public void ReaderSplitsQuotedFieldsOnTheLikeliestDelimiter() {
-		Assert.True(SpreadsheetReader.cqy(Write("t.csv", "a;\"b;c\";\"say \"\"hi\"\"\"\r\n\"two\nlines\"\n1"), SpreadsheetFormat.CSV, false, false, false, out var table, out var flag, 0, true));
+		Assert.True(SpreadsheetReader.TryReadText(Write("t.csv", "a;\"b;c\";\"say \"\"hi\"\"\"\r\n\"two\nlines\"\n1"), SpreadsheetFormat.CSV, false, false, false, out var table, out var flag, 0, true));
 		Assert.Equal(new object[] { "a", "b;c", "say \"hi\"" }, table.Rows[0].ItemArray);
 		Assert.Equal(new object[] { "two\nlines", "", "" }, table.Rows[1].ItemArray);
 		Assert.Equal(new object[] { "1", "", "" }, table.Rows[2].ItemArray);
-		Assert.True(SpreadsheetReader.cqy(Write("t.txt", "a\tb,c\td"), SpreadsheetFormat.CSV, false, false, false, out table, out flag, 0, true));
+		Assert.True(SpreadsheetReader.TryReadText(Write("t.txt", "a\tb,c\td"), SpreadsheetFormat.CSV, false, false, false, out table, out flag, 0, true));
 		Assert.Equal(new object[] { "a", "b,c", "d" }, table.Rows[0].ItemArray);
-		Assert.False(SpreadsheetReader.cqy(Write("bad.xlsx", "PK\u0003\u0004"), SpreadsheetFormat.XLSX, false, out DataTable[] tables));
+		Assert.False(SpreadsheetReader.TryReadWorkbook(Write("bad.xlsx", "PK\u0003\u0004"), SpreadsheetFormat.XLSX, false, out DataTable[] tables));
 	}
 
 	[Theory]
@@ -165,7 +165,7 @@ public class RuleTests : IDisposable {
 		var tables = new[] { "", "x", "x", "x", new string('y', 40) }.Select(name => { var t = new DataTable(name); t.Columns.Add("A"); t.Rows.Add("1"); return t; }).ToArray();
 		tables[1].ExtendedProperties["-769640020"] = "Named";
 		var path = Path.Combine(folder, "out");
-		Assert.True(WorkbookWriter.czt(tables, ExportFormat.DB2012_Standard, path, false, false, null));
+		Assert.True(WorkbookWriter.Save(tables, ExportFormat.DB2012_Standard, path, false, false, null));
 		using (var package = new OfficeOpenXml.ExcelPackage(new FileInfo(path + ".xlsx")))
 			Assert.Equal(new[] { "Sheet1", "Named", "x", "Sheet4", new string('y', 31) }, package.Workbook.Worksheets.Select(s => s.Name));
 	}
