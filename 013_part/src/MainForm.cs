@@ -111,7 +111,7 @@ public sealed class MainForm : RadRibbonForm
             }
             else
             {
-                DataTable[] dataTables = (DataTable[])null;
+                DataTable[] dataTables = null;
                 bool flag;
                 if (type == SpreadsheetFormat.XLS || type == SpreadsheetFormat.XLSX)
                 {
@@ -227,7 +227,7 @@ public sealed class MainForm : RadRibbonForm
             if (string.IsNullOrWhiteSpace(columnName))
                 columnName = StringLookup.cls(-769630101) + (num++).ToString();
             else if (columns.Contains(columnName))
-                columnName = string.Format(StringLookup.cls(-769628565), (object)columnName, (object)(index + 1));
+                columnName = string.Format(StringLookup.cls(-769628565), columnName, index + 1);
             columns[index].ColumnName = columnName;
         }
         // Everything up to and including the header row goes, then any leading rows IsBlank accepts; 4
@@ -245,7 +245,7 @@ public sealed class MainForm : RadRibbonForm
         this.BuildSheetName(fileName, sheetName, out uniqueSheetName);
         // This property holds the sheet name built above; GetUniqueSheetName and
         // RenameButton_Click read and write the same key.
-        table.ExtendedProperties[(object)StringLookup.cls(-769640020)] = (object)uniqueSheetName;
+        table.ExtendedProperties[StringLookup.cls(-769640020)] = uniqueSheetName;
         string pageTitle = Path.GetFileNameWithoutExtension(fileName);
         if (!string.IsNullOrEmpty(sheetName))
             pageTitle = pageTitle + StringLookup.cls(-769640613) + sheetName;
@@ -253,16 +253,16 @@ public sealed class MainForm : RadRibbonForm
         RadGridView view = this.CreateGridView();
         view.RowsChanged += new GridViewCollectionChangedEventHandler(this.GridView_RowsChanged);
         view.FilterChanged += new GridViewCollectionChangedEventHandler(this.GridView_FilterChanged);
-        view.DataSource = (object)table;
+        view.DataSource = table;
         RadPageViewPage newPage = new RadPageViewPage(text);
         RadPageViewPage radPageViewPage = newPage;
         SheetData sheetData = new SheetData(view, table);
         sheetData.HasHeader = hasHeader;
         // Tag must hold the SheetData before the page is added and selected, because
         // SelectedPageChanged casts Tag to SheetData at once.
-        radPageViewPage.Tag = (object)sheetData;
+        radPageViewPage.Tag = sheetData;
         RadPageViewPage page = newPage;
-        page.Controls.Add((Control)view);
+        page.Controls.Add(view);
         this.pages.Add(page);
         this.pageView.SelectedPage = page;
         view.BestFitColumns(BestFitColumnMode.DisplayedCells);
@@ -289,7 +289,7 @@ public sealed class MainForm : RadRibbonForm
                     // 1.
                     title = title.Substring(0, title.Length - (match.Groups[1].Value.Length + 3));
                 }
-                title += string.Format(StringLookup.cls(-769628619), (object)++num);
+                title += string.Format(StringLookup.cls(-769628619), ++num);
                 title = this.GetUniqueSheetName(title);
             }
         }
@@ -301,9 +301,9 @@ public sealed class MainForm : RadRibbonForm
         for (int index = 0; index < this.pages.Count; ++index)
         {
             SheetData tag = (SheetData)this.pages[index].Tag;
-            if (tag.Table.ExtendedProperties.ContainsKey((object)StringLookup.cls(-769640020)))
+            if (tag.Table.ExtendedProperties.ContainsKey(StringLookup.cls(-769640020)))
             {
-                string extendedProperty = (string)tag.Table.ExtendedProperties[(object)StringLookup.cls(-769640020)];
+                string extendedProperty = (string)tag.Table.ExtendedProperties[StringLookup.cls(-769640020)];
                 int num = 0;
                 if (name == extendedProperty)
                 {
@@ -313,7 +313,7 @@ public sealed class MainForm : RadRibbonForm
                         num = int.Parse(match.Groups[1].Value);
                         name = name.Substring(0, name.Length - (match.Groups[1].Value.Length + 3));
                     }
-                    name += string.Format(StringLookup.cls(-769628619), (object)++num);
+                    name += string.Format(StringLookup.cls(-769628619), ++num);
                     // Recursion rechecks the new name against every page, so a name bumped into
                     // another taken name is bumped again.
                     name = this.GetUniqueSheetName(name);
@@ -386,7 +386,7 @@ public sealed class MainForm : RadRibbonForm
     private void UpdateRowCount(GridViewTemplate template)
     {
         // Shows visible rows after filtering against total rows.
-        this.rowCountLabel.Text = string.Format(StringLookup.cls(-769650042), (object)template.ChildRows.Count, (object)template.Rows.Count);
+        this.rowCountLabel.Text = string.Format(StringLookup.cls(-769650042), template.ChildRows.Count, template.Rows.Count);
     }
 
     private void SaveButton_Click(object sender, EventArgs e)
@@ -411,14 +411,14 @@ public sealed class MainForm : RadRibbonForm
 
     private bool SelectPages(string title, out IList<RadPageViewPage> selectedPages)
     {
-        string[] array = this.pages.Select<RadPageViewPage, string>((Func<RadPageViewPage, string>)(page => page.Text)).ToArray<string>();
+        string[] array = this.pages.Select<RadPageViewPage, string>(page => page.Text).ToArray<string>();
         ItemSelectionForm selectionForm = new ItemSelectionForm(title, array, this.currentPage.Text);
         RadPageViewPage[] radPageViewPageArray;
         try
         {
             if (selectionForm.ShowDialog() != DialogResult.OK)
             {
-                selectedPages = (IList<RadPageViewPage>)null;
+                selectedPages = null;
                 return false;
             }
             // Tag holds indexes into pages; they are mapped to pages before the form is disposed.
@@ -431,14 +431,14 @@ public sealed class MainForm : RadRibbonForm
         {
             selectionForm.Dispose();
         }
-        selectedPages = (IList<RadPageViewPage>)radPageViewPageArray;
+        selectedPages = radPageViewPageArray;
         return true;
     }
 
     private bool SaveToSingleWorkbook(IList<RadPageViewPage> selectedPages)
     {
         Cursor.Current = Cursors.WaitCursor;
-        bool flag = WorkbookWriter.Save(selectedPages.Select<RadPageViewPage, DataTable>((Func<RadPageViewPage, DataTable>)(page => ((SheetData)page.Tag).Table)).ToArray<DataTable>(), ExportFormat.DB2012_Standard, this.currentPage.Text, true, false, null);
+        bool flag = WorkbookWriter.Save(selectedPages.Select<RadPageViewPage, DataTable>(page => ((SheetData)page.Tag).Table).ToArray<DataTable>(), ExportFormat.DB2012_Standard, this.currentPage.Text, true, false, null);
         Cursor.Current = Cursors.Default;
         return flag;
     }
@@ -456,7 +456,7 @@ public sealed class MainForm : RadRibbonForm
         }
         Cursor.Current = Cursors.WaitCursor;
         // Each page goes to its own file in the chosen folder, named after its page title.
-        foreach (RadPageViewPage page in (IEnumerable<RadPageViewPage>)selectedPages)
+        foreach (RadPageViewPage page in selectedPages)
             WorkbookWriter.Save(new DataTable[1]
             {
                 ((SheetData) page.Tag).Table
@@ -467,7 +467,7 @@ public sealed class MainForm : RadRibbonForm
 
     private void RenameButton_Click(object sender, EventArgs e)
     {
-        string[] pageTitles = this.pages.Select<RadPageViewPage, string>((Func<RadPageViewPage, string>)(page => page.Text)).ToArray<string>();
+        string[] pageTitles = this.pages.Select<RadPageViewPage, string>(page => page.Text).ToArray<string>();
         RenameForm renameForm = new RenameForm(this.currentPage.Text, pageTitles);
         try
         {
@@ -478,7 +478,7 @@ public sealed class MainForm : RadRibbonForm
             string str = this.GetUniqueSheetName(text);
             // The sheet name is made unique and then capped at 31 characters; the page title keeps
             // the text as entered.
-            this.currentSheet.Table.ExtendedProperties[(object)StringLookup.cls(-769640020)] = (object)(str.Length <= 31 ? str : str.Substring(0, 31));
+            this.currentSheet.Table.ExtendedProperties[StringLookup.cls(-769640020)] = str.Length <= 31 ? str : str.Substring(0, 31);
             StatusNotifier.ShowInformation(StringLookup.cls(-769628365));
         }
         finally
@@ -536,8 +536,8 @@ public sealed class MainForm : RadRibbonForm
                     for (int index2 = num; index2 < this.currentSheet.Grid.ChildRows.Count; ++index2)
                         dataTable2.Rows.Add(GridRowExtensions.GetDataRow(childRows[index2]).ItemArray);
                     // The old table is detached before the new one is bound.
-                    this.currentSheet.Grid.DataSource = (object)null;
-                    this.currentSheet.Grid.DataSource = (object)dataTable1;
+                    this.currentSheet.Grid.DataSource = null;
+                    this.currentSheet.Grid.DataSource = dataTable1;
                     this.currentSheet.Table = dataTable1;
                     this.currentSheet.Grid.BestFitColumns(BestFitColumnMode.DisplayedCells);
                     this.AddSheetPage(dataTable2, this.currentPage.Text, StringLookup.cls(-769629149), true);
@@ -562,10 +562,10 @@ public sealed class MainForm : RadRibbonForm
         // num is the number of characters skipped after the prefix match; it has to equal the
         // prefix's length or the numeric tail will not parse. The prefix is the same one
         // ApplyHeaderRow gives blank headers.
-        int[] array = this.currentSheet.Grid.Columns.Where<GridViewDataColumn>((Func<GridViewDataColumn, bool>)(column => column.Name.StartsWith(StringLookup.cls(-769630101)) && int.TryParse(column.Name.Substring(num), out int _))).Select<GridViewDataColumn, int>((Func<GridViewDataColumn, int>)(column => int.Parse(column.Name.Substring(num)))).ToArray<int>();
+        int[] array = this.currentSheet.Grid.Columns.Where<GridViewDataColumn>(column => column.Name.StartsWith(StringLookup.cls(-769630101)) && int.TryParse(column.Name.Substring(num), out int _)).Select<GridViewDataColumn, int>(column => int.Parse(column.Name.Substring(num))).ToArray<int>();
         // With no numbered column a fixed name is used; otherwise the next number is the largest
         // plus one, so columns numbered 1 and 4 give 5.
-        return array.Length == 0 ? StringLookup.cls(-769628976) : string.Format(StringLookup.cls(-769628990), (object)(((IEnumerable<int>)array).Max() + 1));
+        return array.Length == 0 ? StringLookup.cls(-769628976) : string.Format(StringLookup.cls(-769628990), array.Max() + 1);
     }
 
     private void DeleteColumnsButton_Click(object sender, EventArgs e)
@@ -573,7 +573,7 @@ public sealed class MainForm : RadRibbonForm
         DataColumnCollection columns = this.currentSheet.Table.Columns;
         // Names are captured before any removal, so the dialog's indexes still point at the right
         // columns while the collection shrinks.
-        string[] array = columns.Cast<DataColumn>().Select<DataColumn, string>((Func<DataColumn, string>)(column => column.ColumnName)).ToArray<string>();
+        string[] array = columns.Cast<DataColumn>().Select<DataColumn, string>(column => column.ColumnName).ToArray<string>();
         ItemSelectionForm selectionForm = new ItemSelectionForm(StringLookup.cls(-769629006), array, string.Empty);
         int[] selectedIndexes;
         try
@@ -590,10 +590,10 @@ public sealed class MainForm : RadRibbonForm
             return;
         this.currentSheet.Grid.BeginUpdate();
         // The grid stays detached while columns are removed and is rebound afterwards.
-        this.currentSheet.Grid.DataSource = (object)null;
+        this.currentSheet.Grid.DataSource = null;
         for (int index = 0; index < selectedIndexes.Length; ++index)
             columns.Remove(array[selectedIndexes[index]]);
-        this.currentSheet.Grid.DataSource = (object)this.currentSheet.Table;
+        this.currentSheet.Grid.DataSource = this.currentSheet.Table;
         this.currentSheet.Grid.BestFitColumns(BestFitColumnMode.DisplayedCells);
         this.currentSheet.Grid.EndUpdate();
         StatusNotifier.ShowInformation(StringLookup.cls(-769628814));
@@ -612,7 +612,7 @@ public sealed class MainForm : RadRibbonForm
         }
         else
         {
-            ListPickerDialog pickerForm = new ListPickerDialog(StringLookup.cls(-769628927), this.currentSheet.Grid.Columns.Select<GridViewDataColumn, string>((Func<GridViewDataColumn, string>)(column => column.Name)));
+            ListPickerDialog pickerForm = new ListPickerDialog(StringLookup.cls(-769628927), this.currentSheet.Grid.Columns.Select<GridViewDataColumn, string>(column => column.Name));
             DataTable[] splitTables;
             string splitColumnName;
             try
@@ -668,12 +668,12 @@ public sealed class MainForm : RadRibbonForm
             // below are those before the chosen row in the table's own order, plus the row itself.
             int index1 = this.currentSheet.Table.Rows.IndexOf(row);
             this.currentSheet.Grid.BeginUpdate();
-            this.currentSheet.Grid.DataSource = (object)null;
+            this.currentSheet.Grid.DataSource = null;
             for (int index2 = 0; index2 < this.currentSheet.Table.Columns.Count; ++index2)
                 this.currentSheet.Table.Columns[index2].ColumnName = ((string)row[index2]).Trim(new char[2] { '\'', '"' });
             for (int index3 = 0; index3 <= index1; ++index3)
                 this.currentSheet.Table.Rows.RemoveAt(0);
-            this.currentSheet.Grid.DataSource = (object)this.currentSheet.Table;
+            this.currentSheet.Grid.DataSource = this.currentSheet.Table;
             this.currentSheet.Grid.EndUpdate();
             this.currentSheet.Grid.BestFitColumns(BestFitColumnMode.DisplayedCells);
             this.currentSheet.HasHeader = true;
@@ -730,10 +730,10 @@ public sealed class MainForm : RadRibbonForm
                     headerEditorForm.Dispose();
                 }
                 this.currentSheet.Grid.BeginUpdate();
-                this.currentSheet.Grid.DataSource = (object)null;
+                this.currentSheet.Grid.DataSource = null;
                 for (int index = 0; index < strArray.Length; ++index)
                     this.currentSheet.Table.Columns[index].ColumnName = strArray[index];
-                this.currentSheet.Grid.DataSource = (object)this.currentSheet.Table;
+                this.currentSheet.Grid.DataSource = this.currentSheet.Table;
                 this.currentSheet.Grid.EndUpdate();
                 this.currentSheet.Grid.BestFitColumns(BestFitColumnMode.DisplayedCells);
                 this.currentSheet.HasHeader = true;
@@ -771,8 +771,8 @@ public sealed class MainForm : RadRibbonForm
             }
             else
             {
-                StatusNotifier.ShowInformation(string.Format(StringLookup.cls(-769627497), (object)compatiblePages.Count));
-                ItemSelectionForm selectionForm = new ItemSelectionForm(StringLookup.cls(-769627273), compatiblePages.Select<RadPageViewPage, string>((Func<RadPageViewPage, string>)(page => page.Text)).ToArray<string>(), string.Empty);
+                StatusNotifier.ShowInformation(string.Format(StringLookup.cls(-769627497), compatiblePages.Count));
+                ItemSelectionForm selectionForm = new ItemSelectionForm(StringLookup.cls(-769627273), compatiblePages.Select<RadPageViewPage, string>(page => page.Text).ToArray<string>(), string.Empty);
                 int[] selectedIndexes;
                 try
                 {
@@ -866,7 +866,7 @@ public sealed class MainForm : RadRibbonForm
         this.currentPage = this.pageView.SelectedPage;
         if (this.currentPage == null)
         {
-            this.currentSheet = (SheetData)null;
+            this.currentSheet = null;
             this.rowCountLabel.Text = string.Empty;
         }
         else
@@ -931,7 +931,7 @@ public sealed class MainForm : RadRibbonForm
         this.pageView.BeginInit();
         ((System.ComponentModel.ISupportInitialize)this).BeginInit();
         this.SuspendLayout();
-        this.ribbonBar.CommandTabs.AddRange(new RadItem[1] { (RadItem)this.ribbonTab });
+        this.ribbonBar.CommandTabs.AddRange(new RadItem[1] { this.ribbonTab });
         this.ribbonBar.Location = new Point(0, 0);
         this.ribbonBar.Name = StringLookup.cls(-769627355);
         this.ribbonBar.RootElement.AutoSizeMode = RadAutoSizeMode.WrapAroundChildren;
@@ -944,11 +944,11 @@ public sealed class MainForm : RadRibbonForm
         ((RadQuickAccessToolBar)this.ribbonBar.GetChildAt(0).GetChildAt(2)).Visibility = ElementVisibility.Hidden;
         ((RadApplicationMenuButtonElement)this.ribbonBar.GetChildAt(0).GetChildAt(5)).Visibility = ElementVisibility.Collapsed;
         this.ribbonTab.IsSelected = true;
-        this.ribbonTab.Items.AddRange(new RadItem[4] { (RadItem)this.fileGroup, (RadItem)this.rowsGroup, (RadItem)this.columnsGroup, (RadItem)this.dataGroup });
+        this.ribbonTab.Items.AddRange(new RadItem[4] { this.fileGroup, this.rowsGroup, this.columnsGroup, this.dataGroup });
         this.ribbonTab.Name = StringLookup.cls(-769627374);
         this.ribbonTab.Text = StringLookup.cls(-769627378);
         this.ribbonTab.UseMnemonic = false;
-        this.fileGroup.Items.AddRange(new RadItem[4] { (RadItem)this.openButton, (RadItem)this.closeButton, (RadItem)this.renameButton, (RadItem)this.saveButton });
+        this.fileGroup.Items.AddRange(new RadItem[4] { this.openButton, this.closeButton, this.renameButton, this.saveButton });
         this.fileGroup.Name = StringLookup.cls(-769627149);
         this.fileGroup.Text = StringLookup.cls(-769627160);
         this.openButton.AutoSize = false;
@@ -994,7 +994,7 @@ public sealed class MainForm : RadRibbonForm
         this.saveButton.TextImageRelation = TextImageRelation.ImageAboveText;
         this.saveButton.Click += new EventHandler(this.SaveButton_Click);
         this.rowsGroup.Enabled = false;
-        this.rowsGroup.Items.AddRange(new RadItem[2] { (RadItem)this.deleteRowsButton, (RadItem)this.splitRowsButton });
+        this.rowsGroup.Items.AddRange(new RadItem[2] { this.deleteRowsButton, this.splitRowsButton });
         this.rowsGroup.Name = StringLookup.cls(-769628149);
         this.rowsGroup.Text = StringLookup.cls(-769627936);
         this.deleteRowsButton.AutoSize = false;
@@ -1014,7 +1014,7 @@ public sealed class MainForm : RadRibbonForm
         this.splitRowsButton.TextImageRelation = TextImageRelation.ImageAboveText;
         this.splitRowsButton.Click += new EventHandler(this.SplitRowsButton_Click);
         this.columnsGroup.Enabled = false;
-        this.columnsGroup.Items.AddRange(new RadItem[4] { (RadItem)this.addColumnButton, (RadItem)this.deleteColumnsButton, (RadItem)this.splitByColumnButton, (RadItem)this.columnChooserButton });
+        this.columnsGroup.Items.AddRange(new RadItem[4] { this.addColumnButton, this.deleteColumnsButton, this.splitByColumnButton, this.columnChooserButton });
         this.columnsGroup.Name = StringLookup.cls(-769628020);
         this.columnsGroup.Text = StringLookup.cls(-769627794);
         this.addColumnButton.AutoSize = false;
@@ -1050,7 +1050,7 @@ public sealed class MainForm : RadRibbonForm
         this.columnChooserButton.TextImageRelation = TextImageRelation.ImageAboveText;
         this.columnChooserButton.Click += new EventHandler(this.ColumnChooserButton_Click);
         this.dataGroup.Enabled = false;
-        this.dataGroup.Items.AddRange(new RadItem[4] { (RadItem)this.headerRowButton, (RadItem)this.editHeadersButton, (RadItem)this.extractButton, (RadItem)this.mergeButton });
+        this.dataGroup.Items.AddRange(new RadItem[4] { this.headerRowButton, this.editHeadersButton, this.extractButton, this.mergeButton });
         this.dataGroup.Name = StringLookup.cls(-769627767);
         this.dataGroup.Text = StringLookup.cls(-769626537);
         this.headerRowButton.AutoSize = false;
@@ -1086,37 +1086,37 @@ public sealed class MainForm : RadRibbonForm
         this.mergeButton.Text = StringLookup.cls(-769627284);
         this.mergeButton.TextImageRelation = TextImageRelation.ImageAboveText;
         this.mergeButton.Click += new EventHandler(this.MergeButton_Click);
-        this.statusStrip.Items.AddRange(new RadItem[5] { (RadItem)this.sheetCountCaptionLabel, (RadItem)this.sheetCountLabel, (RadItem)this.statusSeparator, (RadItem)this.rowCountCaptionLabel, (RadItem)this.rowCountLabel });
+        this.statusStrip.Items.AddRange(new RadItem[5] { this.sheetCountCaptionLabel, this.sheetCountLabel, this.statusSeparator, this.rowCountCaptionLabel, this.rowCountLabel });
         this.statusStrip.Location = new Point(0, 597);
         this.statusStrip.Name = StringLookup.cls(-769626278);
         this.statusStrip.Size = new Size(1044, 26);
         this.statusStrip.SizingGrip = false;
         this.statusStrip.TabIndex = 1;
         this.sheetCountCaptionLabel.Name = StringLookup.cls(-769626315);
-        this.statusStrip.SetSpring((RadItem)this.sheetCountCaptionLabel, false);
+        this.statusStrip.SetSpring(this.sheetCountCaptionLabel, false);
         this.sheetCountCaptionLabel.Text = StringLookup.cls(-769626322);
         this.sheetCountCaptionLabel.TextWrap = true;
         this.sheetCountLabel.Name = StringLookup.cls(-769626351);
-        this.statusStrip.SetSpring((RadItem)this.sheetCountLabel, false);
+        this.statusStrip.SetSpring(this.sheetCountLabel, false);
         this.sheetCountLabel.Text = string.Empty;
         this.sheetCountLabel.TextAlignment = ContentAlignment.TopLeft;
         this.sheetCountLabel.TextWrap = true;
         this.statusSeparator.AccessibleDescription = StringLookup.cls(-769626366);
         this.statusSeparator.AccessibleName = StringLookup.cls(-769626366);
         this.statusSeparator.Name = StringLookup.cls(-769626366);
-        this.statusStrip.SetSpring((RadItem)this.statusSeparator, false);
+        this.statusStrip.SetSpring(this.statusSeparator, false);
         this.statusSeparator.VisibleInOverflowMenu = false;
         this.rowCountCaptionLabel.Name = StringLookup.cls(-769626137);
-        this.statusStrip.SetSpring((RadItem)this.rowCountCaptionLabel, false);
+        this.statusStrip.SetSpring(this.rowCountCaptionLabel, false);
         this.rowCountCaptionLabel.Text = StringLookup.cls(-769626160);
         this.rowCountCaptionLabel.TextWrap = true;
         this.rowCountLabel.AccessibleDescription = StringLookup.cls(-769650896);
         this.rowCountLabel.AccessibleName = StringLookup.cls(-769650896);
         this.rowCountLabel.Name = StringLookup.cls(-769649940);
-        this.statusStrip.SetSpring((RadItem)this.rowCountLabel, false);
+        this.statusStrip.SetSpring(this.rowCountLabel, false);
         this.rowCountLabel.TextAlignment = ContentAlignment.TopLeft;
         this.rowCountLabel.TextWrap = true;
-        this.mainPanel.Controls.Add((Control)this.pageView);
+        this.mainPanel.Controls.Add(this.pageView);
         this.mainPanel.Dock = DockStyle.Fill;
         this.mainPanel.Location = new Point(0, 167);
         this.mainPanel.Name = StringLookup.cls(-769626175);
@@ -1133,9 +1133,9 @@ public sealed class MainForm : RadRibbonForm
         this.AutoScaleDimensions = new SizeF(6f, 13f);
         this.AutoScaleMode = AutoScaleMode.Font;
         this.ClientSize = new Size(1044, 623);
-        this.Controls.Add((Control)this.mainPanel);
-        this.Controls.Add((Control)this.statusStrip);
-        this.Controls.Add((Control)this.ribbonBar);
+        this.Controls.Add(this.mainPanel);
+        this.Controls.Add(this.statusStrip);
+        this.Controls.Add(this.ribbonBar);
         this.Icon = (Icon)resourceManager.GetObject(StringLookup.cls(-769626203));
         this.Name = StringLookup.cls(-769626220);
         this.StartPosition = FormStartPosition.CenterScreen;
@@ -1145,7 +1145,7 @@ public sealed class MainForm : RadRibbonForm
         {
             RibbonBarExtensions.ApplyCompactLayout(this.RibbonBar);
             StatusNotifier.SetTitle(StringLookup.cls(-769646927));
-            StatusNotifier.SetOwner((RadRibbonForm)this);
+            StatusNotifier.SetOwner(this);
             SpreadsheetInfo.SetLicense(StringLookup.cls(-769640381));
             RadPageViewStripElement viewElement = (RadPageViewStripElement)this.pageView.ViewElement;
             viewElement.StripButtons = StripViewButtons.LeftScroll | StripViewButtons.RightScroll | StripViewButtons.ItemList;
