@@ -67,14 +67,12 @@ public sealed class ItemGroupingDialog : RadForm
 
     private RadLabel prefixLabel;
 
-    public ItemGroupingDialog(string column, DataTable table, string initialSelectedValue)
+    public ItemGroupingDialog(string namePrefix, DataTable table, string groupColumn)
     {
         InitializeComponent();
-        baseName = column;
+        baseName = namePrefix;
         sourceTable = table;
-        // The column argument only seeds the name prefix; the third argument names the column
-        // whose values form the groups.
-        groupColumnName = initialSelectedValue;
+        groupColumnName = groupColumn;
     }
 
     private void ItemGroupingDialog_Load(
