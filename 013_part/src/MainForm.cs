@@ -254,14 +254,12 @@ public sealed class MainForm : RadRibbonForm
         view.RowsChanged += new GridViewCollectionChangedEventHandler(this.GridView_RowsChanged);
         view.FilterChanged += new GridViewCollectionChangedEventHandler(this.GridView_FilterChanged);
         view.DataSource = table;
-        RadPageViewPage newPage = new RadPageViewPage(text);
-        RadPageViewPage radPageViewPage = newPage;
+        RadPageViewPage page = new RadPageViewPage(text);
         SheetData sheetData = new SheetData(view, table);
         sheetData.HasHeader = hasHeader;
         // Tag must hold the SheetData before the page is added and selected, because
         // SelectedPageChanged casts Tag to SheetData at once.
-        radPageViewPage.Tag = sheetData;
-        RadPageViewPage page = newPage;
+        page.Tag = sheetData;
         page.Controls.Add(view);
         this.pages.Add(page);
         this.pageView.SelectedPage = page;
