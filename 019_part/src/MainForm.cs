@@ -654,15 +654,15 @@ public sealed class MainForm : RadRibbonForm
         // Exactly one selected row is required. Zero or several rows both give the same error.
         if(mainGrid.SelectedRows != null && mainGrid.SelectedRows.Count == 1)
         {
-            GridViewRowInfo grid = mainGrid.SelectedRows[0];
+            GridViewRowInfo row = mainGrid.SelectedRows[0];
             RecordData card = new RecordData()
             {
-                firstName = (string)grid.Cells[StringTable.Get(622036679)].Value,
-                lastName = (string)grid.Cells[StringTable.Get(622036238)].Value,
-                address = (string)grid.Cells[StringTable.Get(622043813)].Value,
-                city = (string)grid.Cells[StringTable.Get(622039832)].Value,
-                zip = (string)grid.Cells[StringTable.Get(622043718)].Value,
-                phones = (string)grid.Cells[StringTable.Get(622043792)].Value
+                firstName = (string)row.Cells[StringTable.Get(622036679)].Value,
+                lastName = (string)row.Cells[StringTable.Get(622036238)].Value,
+                address = (string)row.Cells[StringTable.Get(622043813)].Value,
+                city = (string)row.Cells[StringTable.Get(622039832)].Value,
+                zip = (string)row.Cells[StringTable.Get(622043718)].Value,
+                phones = (string)row.Cells[StringTable.Get(622043792)].Value
             };
             RecordEditorForm m = new RecordEditorForm(card);
             try
@@ -671,16 +671,16 @@ public sealed class MainForm : RadRibbonForm
                 {
                     // The edited values come back in Tag and replace the copy read from the cells.
                     card = (RecordData)m.Tag;
-                    grid.Cells[StringTable.Get(622036679)].Value = card.firstName;
-                    grid.Cells[StringTable.Get(622036238)].Value = card.lastName;
-                    grid.Cells[StringTable.Get(622043813)].Value = card.address;
-                    grid.Cells[StringTable.Get(622039832)].Value = card.city;
-                    grid.Cells[StringTable.Get(622043718)].Value = card.zip;
-                    grid.Cells[StringTable.Get(622043792)].Value = card.phones;
+                    row.Cells[StringTable.Get(622036679)].Value = card.firstName;
+                    row.Cells[StringTable.Get(622036238)].Value = card.lastName;
+                    row.Cells[StringTable.Get(622043813)].Value = card.address;
+                    row.Cells[StringTable.Get(622039832)].Value = card.city;
+                    row.Cells[StringTable.Get(622043718)].Value = card.zip;
+                    row.Cells[StringTable.Get(622043792)].Value = card.phones;
                     // Writing cells through the grid leaves the underlying row in an open edit.
                     // EndEdit commits it so the row becomes Modified, and the adapter's Update
                     // then picks it up on Save.
-                    IEditableObject editor = grid.DataBoundItem as IEditableObject;
+                    IEditableObject editor = row.DataBoundItem as IEditableObject;
                     if (editor != null)
                         editor.EndEdit();
                     SaveDatabaseElement.Enabled = true;
@@ -779,7 +779,7 @@ public sealed class MainForm : RadRibbonForm
         // a new DataRow, so overwriting the array on the next pass does not change rows already
         // added. Index 0 stays null for the ID column.
         string[] row = new string[7]; //Container for data to be imported
-        DataRowCollection grid = gridTable.Rows;
+        DataRowCollection rows = gridTable.Rows;
         foreach(DataRow csvRow in csvTable.Rows)
         {
             //Copy CSV table row to database table row
@@ -800,13 +800,13 @@ public sealed class MainForm : RadRibbonForm
                     // The name is cut only when '(' appears after the first character. For
                     // example, "Ann (home)" has '(' at index 4 and becomes "Ann ", keeping the
                     // trailing space. A name starting with '(' or without one is left whole.
-                    int comaPos = str.IndexOf('(');
-                    if(comaPos > 0)
+                    int parenPos = str.IndexOf('(');
+                    if(parenPos > 0)
                     {
-                        row[1] = str.Substring(0, comaPos);
+                        row[1] = str.Substring(0, parenPos);
                     }
                 }
-                grid.Add(row);
+                rows.Add(row);
                 ++imported;
             }
         }

@@ -37,7 +37,7 @@ sealed class RecentFilesMenu
 		sb.DefaultItem = item;
 		stored = new List<string>();
 		ofd = new OpenFileDialog();
-		DestorePrevious();
+		RestorePrevious();
 	}
 	public void AddFileOpenedHandler(EventHandler<FileDialogEventArgs> handler)
 	{
@@ -64,7 +64,7 @@ sealed class RecentFilesMenu
 		}
 	}
 	#region Methods
-	private void DestorePrevious()
+	private void RestorePrevious()
 	{
 		// A missing or unreadable file leaves the list empty, or holding only the entries read
 		// before the failure. The dialog then starts on the desktop, or otherwise in the most
