@@ -67,14 +67,12 @@ public sealed class ItemGroupingDialog : RadForm
 
     private RadLabel prefixLabel;
 
-    public ItemGroupingDialog(string column, DataTable table, string initialSelectedValue)
+    public ItemGroupingDialog(string namePrefix, DataTable table, string groupColumn)
     {
         InitializeComponent();
-        baseName = column;
+        baseName = namePrefix;
         sourceTable = table;
-        // The column argument only seeds the name prefix; the third argument names the column
-        // whose values form the groups.
-        groupColumnName = initialSelectedValue;
+        groupColumnName = groupColumn;
     }
 
     private void ItemGroupingDialog_Load(
@@ -94,7 +92,7 @@ public sealed class ItemGroupingDialog : RadForm
         DataColumn groupColumn = sourceTable.Columns[groupColumnName];
         // Cells are converted to their string form, and a DBNull cell becomes an empty key.
         // Keys compare ordinally, so "A" and "a" become separate groups.
-        groups = DataTableHelper.cdt(sourceTable).ToLookup(row => Convert.ToString(row[groupColumn]), StringComparer.Ordinal);
+        groups = DataTableHelper.EnumerateRows(sourceTable).ToLookup(row => Convert.ToString(row[groupColumn]), StringComparer.Ordinal);
         foreach (IGrouping<string, DataRow> item in groups)
         {
             sourceListView.Items.Add(item.Key);

@@ -89,7 +89,7 @@ public sealed class MainForm : RadRibbonForm
     private void OpenFiles(string[] fileNames)
     {
         DataTable dataTable = new DataTable();
-        DataTableHelper.cdj(dataTable, StringLookup.cls(-769629734));
+        DataTableHelper.SetDisplayName(dataTable, StringLookup.cls(-769629734));
         dataTable.Columns.Add(StringLookup.cls(-769629752));
         dataTable.Columns.Add(StringLookup.cls(-769629768));
         dataTable.Columns.Add(StringLookup.cls(-769629801));
@@ -100,7 +100,7 @@ public sealed class MainForm : RadRibbonForm
         {
             string filename = fileNames[index1];
             SpreadsheetFormat type;
-            if (!SpreadsheetReader.cqu(filename, out type))
+            if (!SpreadsheetReader.TryDetectFormat(filename, out type))
             {
                 rows.Add(new object[3]
                 {
@@ -111,17 +111,17 @@ public sealed class MainForm : RadRibbonForm
             }
             else
             {
-                DataTable[] dataTables = (DataTable[])null;
+                DataTable[] dataTables = null;
                 bool flag;
                 if (type == SpreadsheetFormat.XLS || type == SpreadsheetFormat.XLSX)
                 {
-                    flag = SpreadsheetReader.cqy(filename, type, false, out dataTables);
+                    flag = SpreadsheetReader.TryReadWorkbook(filename, type, false, out dataTables);
                 }
                 else
                 {
                     DataTable dataTable1;
                     bool readFlag;
-                    if (flag = SpreadsheetReader.cqy(filename, type, false, false, false, out dataTable1, out readFlag, 0, true))
+                    if (flag = SpreadsheetReader.TryReadText(filename, type, false, false, false, out dataTable1, out readFlag, 0, true))
                         dataTables = new DataTable[1] { dataTable1 };
                 }
                 if (!flag)
@@ -148,7 +148,7 @@ public sealed class MainForm : RadRibbonForm
                         {
                             filename,
                             str,
-                            ResultMessages.cxk[num]
+                            ResultMessages.Texts[num]
                         });
                         // Tables left with no rows after validation are reported but get no page.
                         if (sheetTable.Rows.Count != 0)
@@ -161,13 +161,13 @@ public sealed class MainForm : RadRibbonForm
         if (rows.Count == 1)
         {
             string conversionResult = (string)rows[0][StringLookup.cls(-769629801)];
-            if (conversionResult == ResultMessages.cxk[0])
+            if (conversionResult == ResultMessages.Texts[0])
             {
-                StatusNotifier.cey(StringLookup.cls(-769629815));
+                StatusNotifier.ShowInformation(StringLookup.cls(-769629815));
             }
             else
             {
-                StatusNotifier.cex(conversionResult);
+                StatusNotifier.ShowWarning(conversionResult);
             }
         }
         else
@@ -185,8 +185,8 @@ public sealed class MainForm : RadRibbonForm
     }
 
     /// <summary>
-    /// Returns an index into ResultMessages.cxk: 1 when there are no rows, 2 when there are fewer
-    /// than 5 columns, 3 when no row is accepted by cxt, or whatever ApplyHeaderRow returns. Only 0
+    /// Returns an index into ResultMessages.Texts: 1 when there are no rows, 2 when there are fewer
+    /// than 5 columns, 3 when no row is accepted by IsHeaderRow, or whatever ApplyHeaderRow returns. Only 0
     /// marks the sheet as having headers.
     /// </summary>
     private int ValidateTable(DataTable table)
@@ -196,18 +196,18 @@ public sealed class MainForm : RadRibbonForm
             return 1;
         if (table.Columns.Count < 5)
             return 2;
-        // Trailing rows are dropped from the bottom up while cxu accepts them; the first row it
+        // Trailing rows are dropped from the bottom up while IsBlank accepts them; the first row it
         // rejects ends the trim.
         for (int index = rows1.Count - 1; index >= 0; --index)
         {
             DataRow row = rows1[index];
-            if (!RowChecks.cxu(row))
+            if (!RowChecks.IsBlank(row))
                 break;
             rows1.Remove(row);
         }
         for (int index = 0; index < rows1.Count; ++index)
         {
-            if (RowChecks.cxt(rows1[index]))
+            if (RowChecks.IsHeaderRow(rows1[index]))
                 return this.ApplyHeaderRow(table, index);
         }
         return 3;
@@ -223,18 +223,18 @@ public sealed class MainForm : RadRibbonForm
         {
             // Blank names become the shared prefix plus a counter starting at 1; a name already
             // present gets the column's 1-based position through the format string.
-            string columnName = HeaderNormalizer.cvw((string)row[index], HeaderNormalizeMode.NHN);
+            string columnName = HeaderNormalizer.Normalize((string)row[index], HeaderNormalizeMode.NHN);
             if (string.IsNullOrWhiteSpace(columnName))
                 columnName = StringLookup.cls(-769630101) + (num++).ToString();
             else if (columns.Contains(columnName))
-                columnName = string.Format(StringLookup.cls(-769628565), (object)columnName, (object)(index + 1));
+                columnName = string.Format(StringLookup.cls(-769628565), columnName, index + 1);
             columns[index].ColumnName = columnName;
         }
-        // Everything up to and including the header row goes, then any leading rows cxu accepts; 4
+        // Everything up to and including the header row goes, then any leading rows IsBlank accepts; 4
         // means no data row is left.
         for (int index = 0; index <= headerIndex; ++index)
             rows.RemoveAt(0);
-        while (rows.Count != 0 && RowChecks.cxu(rows[0]))
+        while (rows.Count != 0 && RowChecks.IsBlank(rows[0]))
             rows.RemoveAt(0);
         return rows.Count != 0 ? 0 : 4;
     }
@@ -245,7 +245,7 @@ public sealed class MainForm : RadRibbonForm
         this.BuildSheetName(fileName, sheetName, out uniqueSheetName);
         // This property holds the sheet name built above; GetUniqueSheetName and
         // RenameButton_Click read and write the same key.
-        table.ExtendedProperties[(object)StringLookup.cls(-769640020)] = (object)uniqueSheetName;
+        table.ExtendedProperties[StringLookup.cls(-769640020)] = uniqueSheetName;
         string pageTitle = Path.GetFileNameWithoutExtension(fileName);
         if (!string.IsNullOrEmpty(sheetName))
             pageTitle = pageTitle + StringLookup.cls(-769640613) + sheetName;
@@ -253,16 +253,14 @@ public sealed class MainForm : RadRibbonForm
         RadGridView view = this.CreateGridView();
         view.RowsChanged += new GridViewCollectionChangedEventHandler(this.GridView_RowsChanged);
         view.FilterChanged += new GridViewCollectionChangedEventHandler(this.GridView_FilterChanged);
-        view.DataSource = (object)table;
-        RadPageViewPage newPage = new RadPageViewPage(text);
-        RadPageViewPage radPageViewPage = newPage;
+        view.DataSource = table;
+        RadPageViewPage page = new RadPageViewPage(text);
         SheetData sheetData = new SheetData(view, table);
-        sheetData.ccw = hasHeader;
+        sheetData.HasHeader = hasHeader;
         // Tag must hold the SheetData before the page is added and selected, because
         // SelectedPageChanged casts Tag to SheetData at once.
-        radPageViewPage.Tag = (object)sheetData;
-        RadPageViewPage page = newPage;
-        page.Controls.Add((Control)view);
+        page.Tag = sheetData;
+        page.Controls.Add(view);
         this.pages.Add(page);
         this.pageView.SelectedPage = page;
         view.BestFitColumns(BestFitColumnMode.DisplayedCells);
@@ -289,7 +287,7 @@ public sealed class MainForm : RadRibbonForm
                     // 1.
                     title = title.Substring(0, title.Length - (match.Groups[1].Value.Length + 3));
                 }
-                title += string.Format(StringLookup.cls(-769628619), (object)++num);
+                title += string.Format(StringLookup.cls(-769628619), ++num);
                 title = this.GetUniqueSheetName(title);
             }
         }
@@ -301,9 +299,9 @@ public sealed class MainForm : RadRibbonForm
         for (int index = 0; index < this.pages.Count; ++index)
         {
             SheetData tag = (SheetData)this.pages[index].Tag;
-            if (tag.ccv.ExtendedProperties.ContainsKey((object)StringLookup.cls(-769640020)))
+            if (tag.Table.ExtendedProperties.ContainsKey(StringLookup.cls(-769640020)))
             {
-                string extendedProperty = (string)tag.ccv.ExtendedProperties[(object)StringLookup.cls(-769640020)];
+                string extendedProperty = (string)tag.Table.ExtendedProperties[StringLookup.cls(-769640020)];
                 int num = 0;
                 if (name == extendedProperty)
                 {
@@ -313,7 +311,7 @@ public sealed class MainForm : RadRibbonForm
                         num = int.Parse(match.Groups[1].Value);
                         name = name.Substring(0, name.Length - (match.Groups[1].Value.Length + 3));
                     }
-                    name += string.Format(StringLookup.cls(-769628619), (object)++num);
+                    name += string.Format(StringLookup.cls(-769628619), ++num);
                     // Recursion rechecks the new name against every page, so a name bumped into
                     // another taken name is bumped again.
                     name = this.GetUniqueSheetName(name);
@@ -372,7 +370,7 @@ public sealed class MainForm : RadRibbonForm
             ClipboardCopyMode = GridViewClipboardCopyMode.Enable,
             Dock = DockStyle.Fill
         };
-        GridHelper.cwg(radGridView, new GridOptions()
+        GridHelper.ApplyGridOptions(radGridView, new GridOptions()
         {
             SelectionMode = GridViewSelectionMode.CellSelect
         });
@@ -386,7 +384,7 @@ public sealed class MainForm : RadRibbonForm
     private void UpdateRowCount(GridViewTemplate template)
     {
         // Shows visible rows after filtering against total rows.
-        this.rowCountLabel.Text = string.Format(StringLookup.cls(-769650042), (object)template.ChildRows.Count, (object)template.Rows.Count);
+        this.rowCountLabel.Text = string.Format(StringLookup.cls(-769650042), template.ChildRows.Count, template.Rows.Count);
     }
 
     private void SaveButton_Click(object sender, EventArgs e)
@@ -396,7 +394,7 @@ public sealed class MainForm : RadRibbonForm
             return;
         // One selected page saves to a single workbook without asking; Cancel saves nothing and
         // shows no message.
-        DialogResult dialogResult = selectedPages.Count == 1 ? DialogResult.Yes : MessageDialog.dau(StringLookup.cls(-769628488), StringLookup.cls(-769628528), StringLookup.cls(-769628530), MessageBoxButtons.YesNoCancel);
+        DialogResult dialogResult = selectedPages.Count == 1 ? DialogResult.Yes : MessageDialog.Ask(StringLookup.cls(-769628488), StringLookup.cls(-769628528), StringLookup.cls(-769628530), MessageBoxButtons.YesNoCancel);
         bool saved = false;
         if (dialogResult == DialogResult.Yes)
         {
@@ -406,19 +404,19 @@ public sealed class MainForm : RadRibbonForm
             saved = this.SaveToSeparateWorkbooks(selectedPages);
         if (!saved)
             return;
-        StatusNotifier.cey(StringLookup.cls(-769628295) + (selectedPages.Count == 1 ? string.Empty : StringLookup.cls(-769628330)) + StringLookup.cls(-769628322));
+        StatusNotifier.ShowInformation(StringLookup.cls(-769628295) + (selectedPages.Count == 1 ? string.Empty : StringLookup.cls(-769628330)) + StringLookup.cls(-769628322));
     }
 
     private bool SelectPages(string title, out IList<RadPageViewPage> selectedPages)
     {
-        string[] array = this.pages.Select<RadPageViewPage, string>((Func<RadPageViewPage, string>)(page => page.Text)).ToArray<string>();
+        string[] array = this.pages.Select<RadPageViewPage, string>(page => page.Text).ToArray<string>();
         ItemSelectionForm selectionForm = new ItemSelectionForm(title, array, this.currentPage.Text);
         RadPageViewPage[] radPageViewPageArray;
         try
         {
             if (selectionForm.ShowDialog() != DialogResult.OK)
             {
-                selectedPages = (IList<RadPageViewPage>)null;
+                selectedPages = null;
                 return false;
             }
             // Tag holds indexes into pages; they are mapped to pages before the form is disposed.
@@ -431,14 +429,14 @@ public sealed class MainForm : RadRibbonForm
         {
             selectionForm.Dispose();
         }
-        selectedPages = (IList<RadPageViewPage>)radPageViewPageArray;
+        selectedPages = radPageViewPageArray;
         return true;
     }
 
     private bool SaveToSingleWorkbook(IList<RadPageViewPage> selectedPages)
     {
         Cursor.Current = Cursors.WaitCursor;
-        bool flag = WorkbookWriter.czt(selectedPages.Select<RadPageViewPage, DataTable>((Func<RadPageViewPage, DataTable>)(page => ((SheetData)page.Tag).ccv)).ToArray<DataTable>(), ExportFormat.DB2012_Standard, this.currentPage.Text, true, false, null);
+        bool flag = WorkbookWriter.Save(selectedPages.Select<RadPageViewPage, DataTable>(page => ((SheetData)page.Tag).Table).ToArray<DataTable>(), ExportFormat.DB2012_Standard, this.currentPage.Text, true, false, null);
         Cursor.Current = Cursors.Default;
         return flag;
     }
@@ -456,10 +454,10 @@ public sealed class MainForm : RadRibbonForm
         }
         Cursor.Current = Cursors.WaitCursor;
         // Each page goes to its own file in the chosen folder, named after its page title.
-        foreach (RadPageViewPage page in (IEnumerable<RadPageViewPage>)selectedPages)
-            WorkbookWriter.czt(new DataTable[1]
+        foreach (RadPageViewPage page in selectedPages)
+            WorkbookWriter.Save(new DataTable[1]
             {
-                ((SheetData) page.Tag).ccv
+                ((SheetData) page.Tag).Table
             }, ExportFormat.DB2012_Standard, System.IO.Path.Combine(folderPath, page.Text), false, false, null);
         Cursor.Current = Cursors.Default;
         return true;
@@ -467,7 +465,7 @@ public sealed class MainForm : RadRibbonForm
 
     private void RenameButton_Click(object sender, EventArgs e)
     {
-        string[] pageTitles = this.pages.Select<RadPageViewPage, string>((Func<RadPageViewPage, string>)(page => page.Text)).ToArray<string>();
+        string[] pageTitles = this.pages.Select<RadPageViewPage, string>(page => page.Text).ToArray<string>();
         RenameForm renameForm = new RenameForm(this.currentPage.Text, pageTitles);
         try
         {
@@ -478,8 +476,8 @@ public sealed class MainForm : RadRibbonForm
             string str = this.GetUniqueSheetName(text);
             // The sheet name is made unique and then capped at 31 characters; the page title keeps
             // the text as entered.
-            this.currentSheet.ccv.ExtendedProperties[(object)StringLookup.cls(-769640020)] = (object)(str.Length <= 31 ? str : str.Substring(0, 31));
-            StatusNotifier.cey(StringLookup.cls(-769628365));
+            this.currentSheet.Table.ExtendedProperties[StringLookup.cls(-769640020)] = str.Length <= 31 ? str : str.Substring(0, 31);
+            StatusNotifier.ShowInformation(StringLookup.cls(-769628365));
         }
         finally
         {
@@ -491,35 +489,35 @@ public sealed class MainForm : RadRibbonForm
     {
         if (MessageBox.Show(StringLookup.cls(-769628397), StringLookup.cls(-769646927), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.OK)
             return;
-        this.currentSheet.ccu.BeginUpdate();
-        this.currentSheet.ccu.GridNavigator.DeleteSelectedRows();
-        // AcceptChanges commits rows left in the Deleted state, so later code that walks ccv.Rows
+        this.currentSheet.Grid.BeginUpdate();
+        this.currentSheet.Grid.GridNavigator.DeleteSelectedRows();
+        // AcceptChanges commits rows left in the Deleted state, so later code that walks Table.Rows
         // or reads ItemArray does not meet them.
-        this.currentSheet.ccv.AcceptChanges();
-        this.currentSheet.ccu.EndUpdate();
-        StatusNotifier.cey(StringLookup.cls(-769628171));
+        this.currentSheet.Table.AcceptChanges();
+        this.currentSheet.Grid.EndUpdate();
+        StatusNotifier.ShowInformation(StringLookup.cls(-769628171));
     }
 
     private void SplitRowsButton_Click(object sender, EventArgs e)
     {
-        if (!this.currentSheet.ccw)
+        if (!this.currentSheet.HasHeader)
         {
-            StatusNotifier.cex(StringLookup.cls(-769628199));
+            StatusNotifier.ShowWarning(StringLookup.cls(-769628199));
         }
         else
         {
-            if (this.currentSheet.ccu.SelectedRows.Count != 1)
+            if (this.currentSheet.Grid.SelectedRows.Count != 1)
             {
-                StatusNotifier.cex(StringLookup.cls(-769628231));
+                StatusNotifier.ShowWarning(StringLookup.cls(-769628231));
             }
             else
             {
                 int index1;
                 int num;
                 // Index 0 would leave this sheet empty, so it is refused.
-                if ((num = this.currentSheet.ccu.SelectedRows[0].Index) == 0)
+                if ((num = this.currentSheet.Grid.SelectedRows[0].Index) == 0)
                 {
-                    StatusNotifier.cex(StringLookup.cls(-769629070));
+                    StatusNotifier.ShowWarning(StringLookup.cls(-769629070));
                 }
                 else
                 {
@@ -528,20 +526,20 @@ public sealed class MainForm : RadRibbonForm
                     // ChildRows are the rows left after filtering, in display order, so hidden
                     // rows land in neither part. Rows before the selected one stay here; the
                     // selected row and the rest move to a new page.
-                    GridViewChildRowCollection childRows = this.currentSheet.ccu.ChildRows;
-                    DataTable dataTable1 = this.currentSheet.ccv.Clone();
-                    DataTable dataTable2 = this.currentSheet.ccv.Clone();
+                    GridViewChildRowCollection childRows = this.currentSheet.Grid.ChildRows;
+                    DataTable dataTable1 = this.currentSheet.Table.Clone();
+                    DataTable dataTable2 = this.currentSheet.Table.Clone();
                     for (index1 = 0; index1 < num; ++index1)
                         dataTable1.Rows.Add(GridRowExtensions.GetDataRow(childRows[index1]).ItemArray);
-                    for (int index2 = num; index2 < this.currentSheet.ccu.ChildRows.Count; ++index2)
+                    for (int index2 = num; index2 < this.currentSheet.Grid.ChildRows.Count; ++index2)
                         dataTable2.Rows.Add(GridRowExtensions.GetDataRow(childRows[index2]).ItemArray);
                     // The old table is detached before the new one is bound.
-                    this.currentSheet.ccu.DataSource = (object)null;
-                    this.currentSheet.ccu.DataSource = (object)dataTable1;
-                    this.currentSheet.ccv = dataTable1;
-                    this.currentSheet.ccu.BestFitColumns(BestFitColumnMode.DisplayedCells);
+                    this.currentSheet.Grid.DataSource = null;
+                    this.currentSheet.Grid.DataSource = dataTable1;
+                    this.currentSheet.Table = dataTable1;
+                    this.currentSheet.Grid.BestFitColumns(BestFitColumnMode.DisplayedCells);
                     this.AddSheetPage(dataTable2, this.currentPage.Text, StringLookup.cls(-769629149), true);
-                    StatusNotifier.cey(StringLookup.cls(-769629161));
+                    StatusNotifier.ShowInformation(StringLookup.cls(-769629161));
                 }
             }
         }
@@ -550,10 +548,10 @@ public sealed class MainForm : RadRibbonForm
     private void AddColumnButton_Click(object sender, EventArgs e)
     {
         string columnName = this.GetNewColumnName();
-        this.currentSheet.ccu.BeginUpdate();
-        this.currentSheet.ccv.Columns.Add(columnName);
-        this.currentSheet.ccu.EndUpdate();
-        StatusNotifier.cey(StringLookup.cls(-769645011) + columnName + StringLookup.cls(-769628941));
+        this.currentSheet.Grid.BeginUpdate();
+        this.currentSheet.Table.Columns.Add(columnName);
+        this.currentSheet.Grid.EndUpdate();
+        StatusNotifier.ShowInformation(StringLookup.cls(-769645011) + columnName + StringLookup.cls(-769628941));
     }
 
     private string GetNewColumnName()
@@ -562,18 +560,18 @@ public sealed class MainForm : RadRibbonForm
         // num is the number of characters skipped after the prefix match; it has to equal the
         // prefix's length or the numeric tail will not parse. The prefix is the same one
         // ApplyHeaderRow gives blank headers.
-        int[] array = this.currentSheet.ccu.Columns.Where<GridViewDataColumn>((Func<GridViewDataColumn, bool>)(column => column.Name.StartsWith(StringLookup.cls(-769630101)) && int.TryParse(column.Name.Substring(num), out int _))).Select<GridViewDataColumn, int>((Func<GridViewDataColumn, int>)(column => int.Parse(column.Name.Substring(num)))).ToArray<int>();
+        int[] array = this.currentSheet.Grid.Columns.Where<GridViewDataColumn>(column => column.Name.StartsWith(StringLookup.cls(-769630101)) && int.TryParse(column.Name.Substring(num), out int _)).Select<GridViewDataColumn, int>(column => int.Parse(column.Name.Substring(num))).ToArray<int>();
         // With no numbered column a fixed name is used; otherwise the next number is the largest
         // plus one, so columns numbered 1 and 4 give 5.
-        return array.Length == 0 ? StringLookup.cls(-769628976) : string.Format(StringLookup.cls(-769628990), (object)(((IEnumerable<int>)array).Max() + 1));
+        return array.Length == 0 ? StringLookup.cls(-769628976) : string.Format(StringLookup.cls(-769628990), array.Max() + 1);
     }
 
     private void DeleteColumnsButton_Click(object sender, EventArgs e)
     {
-        DataColumnCollection columns = this.currentSheet.ccv.Columns;
+        DataColumnCollection columns = this.currentSheet.Table.Columns;
         // Names are captured before any removal, so the dialog's indexes still point at the right
         // columns while the collection shrinks.
-        string[] array = columns.Cast<DataColumn>().Select<DataColumn, string>((Func<DataColumn, string>)(column => column.ColumnName)).ToArray<string>();
+        string[] array = columns.Cast<DataColumn>().Select<DataColumn, string>(column => column.ColumnName).ToArray<string>();
         ItemSelectionForm selectionForm = new ItemSelectionForm(StringLookup.cls(-769629006), array, string.Empty);
         int[] selectedIndexes;
         try
@@ -588,31 +586,31 @@ public sealed class MainForm : RadRibbonForm
         }
         if (MessageBox.Show(StringLookup.cls(-769629037), StringLookup.cls(-769646927), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.OK)
             return;
-        this.currentSheet.ccu.BeginUpdate();
+        this.currentSheet.Grid.BeginUpdate();
         // The grid stays detached while columns are removed and is rebound afterwards.
-        this.currentSheet.ccu.DataSource = (object)null;
+        this.currentSheet.Grid.DataSource = null;
         for (int index = 0; index < selectedIndexes.Length; ++index)
             columns.Remove(array[selectedIndexes[index]]);
-        this.currentSheet.ccu.DataSource = (object)this.currentSheet.ccv;
-        this.currentSheet.ccu.BestFitColumns(BestFitColumnMode.DisplayedCells);
-        this.currentSheet.ccu.EndUpdate();
-        StatusNotifier.cey(StringLookup.cls(-769628814));
+        this.currentSheet.Grid.DataSource = this.currentSheet.Table;
+        this.currentSheet.Grid.BestFitColumns(BestFitColumnMode.DisplayedCells);
+        this.currentSheet.Grid.EndUpdate();
+        StatusNotifier.ShowInformation(StringLookup.cls(-769628814));
     }
 
     private void SplitByColumnButton_Click(object sender, EventArgs e)
     {
         // At least two visible rows are needed; the extra text is added when more rows exist but
         // are filtered out.
-        if (this.currentSheet.ccu.ChildRows.Count <= 1)
+        if (this.currentSheet.Grid.ChildRows.Count <= 1)
         {
             string message = StringLookup.cls(-769628861);
-            if (this.currentSheet.ccu.Rows.Count > 1)
+            if (this.currentSheet.Grid.Rows.Count > 1)
                 message += StringLookup.cls(-769628872);
-            StatusNotifier.cex(message);
+            StatusNotifier.ShowWarning(message);
         }
         else
         {
-            ListPickerDialog pickerForm = new ListPickerDialog(StringLookup.cls(-769628927), this.currentSheet.ccu.Columns.Select<GridViewDataColumn, string>((Func<GridViewDataColumn, string>)(column => column.Name)));
+            ListPickerDialog pickerForm = new ListPickerDialog(StringLookup.cls(-769628927), this.currentSheet.Grid.Columns.Select<GridViewDataColumn, string>(column => column.Name));
             DataTable[] splitTables;
             string splitColumnName;
             try
@@ -621,14 +619,14 @@ public sealed class MainForm : RadRibbonForm
                     return;
                 // Tag is an index into the grid's columns; the name is read before the picker is
                 // disposed.
-                splitColumnName = this.currentSheet.ccu.Columns[(int)pickerForm.Tag].Name;
+                splitColumnName = this.currentSheet.Grid.Columns[(int)pickerForm.Tag].Name;
             }
             finally
             {
                 pickerForm.Dispose();
             }
             DataTable visibleTable;
-            GridHelper.cwl(this.currentSheet.ccu, out visibleTable, true);
+            GridHelper.ExportToDataTable(this.currentSheet.Grid, out visibleTable, true);
             ItemGroupingDialog groupingDialog = new ItemGroupingDialog(this.currentPage.Text, visibleTable, splitColumnName);
             try
             {
@@ -644,39 +642,39 @@ public sealed class MainForm : RadRibbonForm
             for (int index = 0; index < splitTables.Length; ++index)
                 this.AddSheetPage(splitTables[index], splitTables[index].TableName, string.Empty, true);
             Cursor.Current = Cursors.Default;
-            StatusNotifier.cey(StringLookup.cls(-769628675) + splitColumnName + StringLookup.cls(-769628715));
+            StatusNotifier.ShowInformation(StringLookup.cls(-769628675) + splitColumnName + StringLookup.cls(-769628715));
         }
     }
 
-    private void ColumnChooserButton_Click(object sender, EventArgs e) => this.currentSheet.ccu.ColumnChooser.Show();
+    private void ColumnChooserButton_Click(object sender, EventArgs e) => this.currentSheet.Grid.ColumnChooser.Show();
 
     private void HeaderRowButton_Click(object sender, EventArgs e)
     {
-        if (this.currentSheet.ccu.SelectedRows.Count != 1)
+        if (this.currentSheet.Grid.SelectedRows.Count != 1)
         {
-            StatusNotifier.cex(StringLookup.cls(-769628735));
+            StatusNotifier.ShowWarning(StringLookup.cls(-769628735));
         }
         else
         {
             // && binds tighter than ||, so the confirmation is asked only when the sheet already
             // has headers, and the row check runs after that confirmation, or straight away when
             // there are none. Cancelling either step leaves the sheet unchanged.
-            if (this.currentSheet.ccw && MessageBox.Show(StringLookup.cls(-769628783), StringLookup.cls(-769646927), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.OK || !this.IsValidHeaderRow(this.currentSheet.ccu.SelectedRows[0]))
+            if (this.currentSheet.HasHeader && MessageBox.Show(StringLookup.cls(-769628783), StringLookup.cls(-769646927), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.OK || !this.IsValidHeaderRow(this.currentSheet.Grid.SelectedRows[0]))
                 return;
-            DataRow row = GridRowExtensions.GetDataRow(this.currentSheet.ccu.SelectedRows[0]);
-            // The index comes from ccv.Rows, not from the grid, so with sorting the rows removed
+            DataRow row = GridRowExtensions.GetDataRow(this.currentSheet.Grid.SelectedRows[0]);
+            // The index comes from Table.Rows, not from the grid, so with sorting the rows removed
             // below are those before the chosen row in the table's own order, plus the row itself.
-            int index1 = this.currentSheet.ccv.Rows.IndexOf(row);
-            this.currentSheet.ccu.BeginUpdate();
-            this.currentSheet.ccu.DataSource = (object)null;
-            for (int index2 = 0; index2 < this.currentSheet.ccv.Columns.Count; ++index2)
-                this.currentSheet.ccv.Columns[index2].ColumnName = ((string)row[index2]).Trim(new char[2] { '\'', '"' });
+            int index1 = this.currentSheet.Table.Rows.IndexOf(row);
+            this.currentSheet.Grid.BeginUpdate();
+            this.currentSheet.Grid.DataSource = null;
+            for (int index2 = 0; index2 < this.currentSheet.Table.Columns.Count; ++index2)
+                this.currentSheet.Table.Columns[index2].ColumnName = ((string)row[index2]).Trim(new char[2] { '\'', '"' });
             for (int index3 = 0; index3 <= index1; ++index3)
-                this.currentSheet.ccv.Rows.RemoveAt(0);
-            this.currentSheet.ccu.DataSource = (object)this.currentSheet.ccv;
-            this.currentSheet.ccu.EndUpdate();
-            this.currentSheet.ccu.BestFitColumns(BestFitColumnMode.DisplayedCells);
-            this.currentSheet.ccw = true;
+                this.currentSheet.Table.Rows.RemoveAt(0);
+            this.currentSheet.Grid.DataSource = this.currentSheet.Table;
+            this.currentSheet.Grid.EndUpdate();
+            this.currentSheet.Grid.BestFitColumns(BestFitColumnMode.DisplayedCells);
+            this.currentSheet.HasHeader = true;
         }
     }
 
@@ -687,7 +685,7 @@ public sealed class MainForm : RadRibbonForm
         {
             if (!((string)cells[index].Value).Any<char>(new Func<char, bool>(char.IsLetter)))
             {
-                StatusNotifier.cex(StringLookup.cls(-769627525) + cells[index].ColumnInfo.Name + StringLookup.cls(-769627597));
+                StatusNotifier.ShowWarning(StringLookup.cls(-769627525) + cells[index].ColumnInfo.Name + StringLookup.cls(-769627597));
                 return false;
             }
         }
@@ -696,26 +694,26 @@ public sealed class MainForm : RadRibbonForm
 
     private void EditHeadersButton_Click(object sender, EventArgs e)
     {
-        if (this.currentSheet.ccw)
+        if (this.currentSheet.HasHeader)
         {
-            StatusNotifier.cex(StringLookup.cls(-769627613));
+            StatusNotifier.ShowWarning(StringLookup.cls(-769627613));
         }
         else
         {
-            // Headers come back by position and are written to ccv.Columns[index], so editing is
+            // Headers come back by position and are written to Table.Columns[index], so editing is
             // refused while the column chooser holds any hidden column and the grid's columns
             // might not line up with the table's.
-            if (this.currentSheet.ccu.ColumnChooser.Columns.Count != 0)
+            if (this.currentSheet.Grid.ColumnChooser.Columns.Count != 0)
             {
-                StatusNotifier.cex(StringLookup.cls(-769627643));
+                StatusNotifier.ShowWarning(StringLookup.cls(-769627643));
             }
             else
             {
                 DataTable visibleTable;
-                GridHelper.cwl(this.currentSheet.ccu, out visibleTable, true);
+                GridHelper.ExportToDataTable(this.currentSheet.Grid, out visibleTable, true);
                 // Take(5) limits the preview to the first five rows. A sheet with no visible rows
                 // previews only its columns.
-                DataRow[] previewRows = DataTableHelper.cdt(visibleTable).Take<DataRow>(5).ToArray<DataRow>();
+                DataRow[] previewRows = DataTableHelper.EnumerateRows(visibleTable).Take<DataRow>(5).ToArray<DataRow>();
                 DataTable previewTable = previewRows.Length == 0 ? visibleTable.Clone() : previewRows.CopyToDataTable<DataRow>();
                 HeaderEditorForm headerEditorForm = new HeaderEditorForm(this.currentPage.Text, previewTable);
                 string[] strArray;
@@ -729,28 +727,28 @@ public sealed class MainForm : RadRibbonForm
                 {
                     headerEditorForm.Dispose();
                 }
-                this.currentSheet.ccu.BeginUpdate();
-                this.currentSheet.ccu.DataSource = (object)null;
+                this.currentSheet.Grid.BeginUpdate();
+                this.currentSheet.Grid.DataSource = null;
                 for (int index = 0; index < strArray.Length; ++index)
-                    this.currentSheet.ccv.Columns[index].ColumnName = strArray[index];
-                this.currentSheet.ccu.DataSource = (object)this.currentSheet.ccv;
-                this.currentSheet.ccu.EndUpdate();
-                this.currentSheet.ccu.BestFitColumns(BestFitColumnMode.DisplayedCells);
-                this.currentSheet.ccw = true;
+                    this.currentSheet.Table.Columns[index].ColumnName = strArray[index];
+                this.currentSheet.Grid.DataSource = this.currentSheet.Table;
+                this.currentSheet.Grid.EndUpdate();
+                this.currentSheet.Grid.BestFitColumns(BestFitColumnMode.DisplayedCells);
+                this.currentSheet.HasHeader = true;
             }
         }
     }
 
     private void ExtractButton_Click(object sender, EventArgs e)
     {
-        if (!this.currentSheet.ccw)
+        if (!this.currentSheet.HasHeader)
         {
-            StatusNotifier.cex(StringLookup.cls(-769628199));
+            StatusNotifier.ShowWarning(StringLookup.cls(-769628199));
         }
         else
         {
             DataTable visibleTable;
-            if (!GridHelper.cwl(this.currentSheet.ccu, out visibleTable, true))
+            if (!GridHelper.ExportToDataTable(this.currentSheet.Grid, out visibleTable, true))
                 return;
             this.AddSheetPage(visibleTable, this.currentPage.Text, StringLookup.cls(-769638697), true);
         }
@@ -758,21 +756,21 @@ public sealed class MainForm : RadRibbonForm
 
     private void MergeButton_Click(object sender, EventArgs e)
     {
-        if (!this.currentSheet.ccw)
+        if (!this.currentSheet.HasHeader)
         {
-            StatusNotifier.cex(StringLookup.cls(-769628199));
+            StatusNotifier.ShowWarning(StringLookup.cls(-769628199));
         }
         else
         {
             List<RadPageViewPage> compatiblePages;
             if (!this.FindCompatiblePages(out compatiblePages))
             {
-                StatusNotifier.cex(StringLookup.cls(-769627454));
+                StatusNotifier.ShowWarning(StringLookup.cls(-769627454));
             }
             else
             {
-                StatusNotifier.cey(string.Format(StringLookup.cls(-769627497), (object)compatiblePages.Count));
-                ItemSelectionForm selectionForm = new ItemSelectionForm(StringLookup.cls(-769627273), compatiblePages.Select<RadPageViewPage, string>((Func<RadPageViewPage, string>)(page => page.Text)).ToArray<string>(), string.Empty);
+                StatusNotifier.ShowInformation(string.Format(StringLookup.cls(-769627497), compatiblePages.Count));
+                ItemSelectionForm selectionForm = new ItemSelectionForm(StringLookup.cls(-769627273), compatiblePages.Select<RadPageViewPage, string>(page => page.Text).ToArray<string>(), string.Empty);
                 int[] selectedIndexes;
                 try
                 {
@@ -788,17 +786,17 @@ public sealed class MainForm : RadRibbonForm
                 // Copy() brings every row of the current table, filtered out or not, while only
                 // the visible ChildRows of each chosen page are appended. The chosen pages stay
                 // untouched; the result opens as a new page.
-                DataTable dataTable = this.currentSheet.ccv.Copy();
+                DataTable dataTable = this.currentSheet.Table.Copy();
                 DataRowCollection rows = dataTable.Rows;
                 for (int index1 = 0; index1 < selectedIndexes.Length; ++index1)
                 {
-                    GridViewChildRowCollection childRows = ((SheetData)compatiblePages[selectedIndexes[index1]].Tag).ccu.ChildRows;
+                    GridViewChildRowCollection childRows = ((SheetData)compatiblePages[selectedIndexes[index1]].Tag).Grid.ChildRows;
                     for (int index2 = 0; index2 < childRows.Count; ++index2)
                         rows.Add(GridRowExtensions.GetDataRow(childRows[index2]).ItemArray);
                 }
                 this.AddSheetPage(dataTable, this.currentPage.Text, StringLookup.cls(-769627284), true);
                 Cursor.Current = Cursors.Default;
-                StatusNotifier.cey(StringLookup.cls(-769627312));
+                StatusNotifier.ShowInformation(StringLookup.cls(-769627312));
             }
         }
     }
@@ -806,7 +804,7 @@ public sealed class MainForm : RadRibbonForm
     private bool FindCompatiblePages(out List<RadPageViewPage> compatiblePages)
     {
         compatiblePages = new List<RadPageViewPage>(this.pages.Count);
-        int currentColumnCount = this.currentSheet.ccv.Columns.Count;
+        int currentColumnCount = this.currentSheet.Table.Columns.Count;
         for (int index = 0; index < this.pages.Count; ++index)
         {
             RadPageViewPage page = this.pages[index];
@@ -815,12 +813,12 @@ public sealed class MainForm : RadRibbonForm
                 SheetData tag = (SheetData)page.Tag;
                 // Compatible means the same column count and the same names in the same order,
                 // compared case-sensitively; the current page is skipped.
-                if (tag.ccv.Columns.Count == currentColumnCount)
+                if (tag.Table.Columns.Count == currentColumnCount)
                 {
                     int columnIndex = 0;
                     for (; columnIndex < currentColumnCount; ++columnIndex)
                     {
-                        if (tag.ccv.Columns[columnIndex].ColumnName != this.currentSheet.ccv.Columns[columnIndex].ColumnName)
+                        if (tag.Table.Columns[columnIndex].ColumnName != this.currentSheet.Table.Columns[columnIndex].ColumnName)
                             break;
                     }
                     if (columnIndex == currentColumnCount)
@@ -866,13 +864,13 @@ public sealed class MainForm : RadRibbonForm
         this.currentPage = this.pageView.SelectedPage;
         if (this.currentPage == null)
         {
-            this.currentSheet = (SheetData)null;
+            this.currentSheet = null;
             this.rowCountLabel.Text = string.Empty;
         }
         else
         {
             this.currentSheet = (SheetData)this.currentPage.Tag;
-            this.UpdateRowCount(this.currentSheet.ccu.MasterTemplate);
+            this.UpdateRowCount(this.currentSheet.Grid.MasterTemplate);
         }
     }
 
@@ -931,7 +929,7 @@ public sealed class MainForm : RadRibbonForm
         this.pageView.BeginInit();
         ((System.ComponentModel.ISupportInitialize)this).BeginInit();
         this.SuspendLayout();
-        this.ribbonBar.CommandTabs.AddRange(new RadItem[1] { (RadItem)this.ribbonTab });
+        this.ribbonBar.CommandTabs.AddRange(new RadItem[1] { this.ribbonTab });
         this.ribbonBar.Location = new Point(0, 0);
         this.ribbonBar.Name = StringLookup.cls(-769627355);
         this.ribbonBar.RootElement.AutoSizeMode = RadAutoSizeMode.WrapAroundChildren;
@@ -944,11 +942,11 @@ public sealed class MainForm : RadRibbonForm
         ((RadQuickAccessToolBar)this.ribbonBar.GetChildAt(0).GetChildAt(2)).Visibility = ElementVisibility.Hidden;
         ((RadApplicationMenuButtonElement)this.ribbonBar.GetChildAt(0).GetChildAt(5)).Visibility = ElementVisibility.Collapsed;
         this.ribbonTab.IsSelected = true;
-        this.ribbonTab.Items.AddRange(new RadItem[4] { (RadItem)this.fileGroup, (RadItem)this.rowsGroup, (RadItem)this.columnsGroup, (RadItem)this.dataGroup });
+        this.ribbonTab.Items.AddRange(new RadItem[4] { this.fileGroup, this.rowsGroup, this.columnsGroup, this.dataGroup });
         this.ribbonTab.Name = StringLookup.cls(-769627374);
         this.ribbonTab.Text = StringLookup.cls(-769627378);
         this.ribbonTab.UseMnemonic = false;
-        this.fileGroup.Items.AddRange(new RadItem[4] { (RadItem)this.openButton, (RadItem)this.closeButton, (RadItem)this.renameButton, (RadItem)this.saveButton });
+        this.fileGroup.Items.AddRange(new RadItem[4] { this.openButton, this.closeButton, this.renameButton, this.saveButton });
         this.fileGroup.Name = StringLookup.cls(-769627149);
         this.fileGroup.Text = StringLookup.cls(-769627160);
         this.openButton.AutoSize = false;
@@ -973,7 +971,7 @@ public sealed class MainForm : RadRibbonForm
                 return;
             for (int index = 0; index < selectedPages.Count; ++index)
                 this.pages.Remove(selectedPages[index]);
-            StatusNotifier.cey(StringLookup.cls(-769628418));
+            StatusNotifier.ShowInformation(StringLookup.cls(-769628418));
         });
         this.renameButton.AutoSize = false;
         this.renameButton.Bounds = new Rectangle(0, 0, 52, 66);
@@ -994,7 +992,7 @@ public sealed class MainForm : RadRibbonForm
         this.saveButton.TextImageRelation = TextImageRelation.ImageAboveText;
         this.saveButton.Click += new EventHandler(this.SaveButton_Click);
         this.rowsGroup.Enabled = false;
-        this.rowsGroup.Items.AddRange(new RadItem[2] { (RadItem)this.deleteRowsButton, (RadItem)this.splitRowsButton });
+        this.rowsGroup.Items.AddRange(new RadItem[2] { this.deleteRowsButton, this.splitRowsButton });
         this.rowsGroup.Name = StringLookup.cls(-769628149);
         this.rowsGroup.Text = StringLookup.cls(-769627936);
         this.deleteRowsButton.AutoSize = false;
@@ -1014,7 +1012,7 @@ public sealed class MainForm : RadRibbonForm
         this.splitRowsButton.TextImageRelation = TextImageRelation.ImageAboveText;
         this.splitRowsButton.Click += new EventHandler(this.SplitRowsButton_Click);
         this.columnsGroup.Enabled = false;
-        this.columnsGroup.Items.AddRange(new RadItem[4] { (RadItem)this.addColumnButton, (RadItem)this.deleteColumnsButton, (RadItem)this.splitByColumnButton, (RadItem)this.columnChooserButton });
+        this.columnsGroup.Items.AddRange(new RadItem[4] { this.addColumnButton, this.deleteColumnsButton, this.splitByColumnButton, this.columnChooserButton });
         this.columnsGroup.Name = StringLookup.cls(-769628020);
         this.columnsGroup.Text = StringLookup.cls(-769627794);
         this.addColumnButton.AutoSize = false;
@@ -1050,7 +1048,7 @@ public sealed class MainForm : RadRibbonForm
         this.columnChooserButton.TextImageRelation = TextImageRelation.ImageAboveText;
         this.columnChooserButton.Click += new EventHandler(this.ColumnChooserButton_Click);
         this.dataGroup.Enabled = false;
-        this.dataGroup.Items.AddRange(new RadItem[4] { (RadItem)this.headerRowButton, (RadItem)this.editHeadersButton, (RadItem)this.extractButton, (RadItem)this.mergeButton });
+        this.dataGroup.Items.AddRange(new RadItem[4] { this.headerRowButton, this.editHeadersButton, this.extractButton, this.mergeButton });
         this.dataGroup.Name = StringLookup.cls(-769627767);
         this.dataGroup.Text = StringLookup.cls(-769626537);
         this.headerRowButton.AutoSize = false;
@@ -1086,37 +1084,37 @@ public sealed class MainForm : RadRibbonForm
         this.mergeButton.Text = StringLookup.cls(-769627284);
         this.mergeButton.TextImageRelation = TextImageRelation.ImageAboveText;
         this.mergeButton.Click += new EventHandler(this.MergeButton_Click);
-        this.statusStrip.Items.AddRange(new RadItem[5] { (RadItem)this.sheetCountCaptionLabel, (RadItem)this.sheetCountLabel, (RadItem)this.statusSeparator, (RadItem)this.rowCountCaptionLabel, (RadItem)this.rowCountLabel });
+        this.statusStrip.Items.AddRange(new RadItem[5] { this.sheetCountCaptionLabel, this.sheetCountLabel, this.statusSeparator, this.rowCountCaptionLabel, this.rowCountLabel });
         this.statusStrip.Location = new Point(0, 597);
         this.statusStrip.Name = StringLookup.cls(-769626278);
         this.statusStrip.Size = new Size(1044, 26);
         this.statusStrip.SizingGrip = false;
         this.statusStrip.TabIndex = 1;
         this.sheetCountCaptionLabel.Name = StringLookup.cls(-769626315);
-        this.statusStrip.SetSpring((RadItem)this.sheetCountCaptionLabel, false);
+        this.statusStrip.SetSpring(this.sheetCountCaptionLabel, false);
         this.sheetCountCaptionLabel.Text = StringLookup.cls(-769626322);
         this.sheetCountCaptionLabel.TextWrap = true;
         this.sheetCountLabel.Name = StringLookup.cls(-769626351);
-        this.statusStrip.SetSpring((RadItem)this.sheetCountLabel, false);
+        this.statusStrip.SetSpring(this.sheetCountLabel, false);
         this.sheetCountLabel.Text = string.Empty;
         this.sheetCountLabel.TextAlignment = ContentAlignment.TopLeft;
         this.sheetCountLabel.TextWrap = true;
         this.statusSeparator.AccessibleDescription = StringLookup.cls(-769626366);
         this.statusSeparator.AccessibleName = StringLookup.cls(-769626366);
         this.statusSeparator.Name = StringLookup.cls(-769626366);
-        this.statusStrip.SetSpring((RadItem)this.statusSeparator, false);
+        this.statusStrip.SetSpring(this.statusSeparator, false);
         this.statusSeparator.VisibleInOverflowMenu = false;
         this.rowCountCaptionLabel.Name = StringLookup.cls(-769626137);
-        this.statusStrip.SetSpring((RadItem)this.rowCountCaptionLabel, false);
+        this.statusStrip.SetSpring(this.rowCountCaptionLabel, false);
         this.rowCountCaptionLabel.Text = StringLookup.cls(-769626160);
         this.rowCountCaptionLabel.TextWrap = true;
         this.rowCountLabel.AccessibleDescription = StringLookup.cls(-769650896);
         this.rowCountLabel.AccessibleName = StringLookup.cls(-769650896);
         this.rowCountLabel.Name = StringLookup.cls(-769649940);
-        this.statusStrip.SetSpring((RadItem)this.rowCountLabel, false);
+        this.statusStrip.SetSpring(this.rowCountLabel, false);
         this.rowCountLabel.TextAlignment = ContentAlignment.TopLeft;
         this.rowCountLabel.TextWrap = true;
-        this.mainPanel.Controls.Add((Control)this.pageView);
+        this.mainPanel.Controls.Add(this.pageView);
         this.mainPanel.Dock = DockStyle.Fill;
         this.mainPanel.Location = new Point(0, 167);
         this.mainPanel.Name = StringLookup.cls(-769626175);
@@ -1133,9 +1131,9 @@ public sealed class MainForm : RadRibbonForm
         this.AutoScaleDimensions = new SizeF(6f, 13f);
         this.AutoScaleMode = AutoScaleMode.Font;
         this.ClientSize = new Size(1044, 623);
-        this.Controls.Add((Control)this.mainPanel);
-        this.Controls.Add((Control)this.statusStrip);
-        this.Controls.Add((Control)this.ribbonBar);
+        this.Controls.Add(this.mainPanel);
+        this.Controls.Add(this.statusStrip);
+        this.Controls.Add(this.ribbonBar);
         this.Icon = (Icon)resourceManager.GetObject(StringLookup.cls(-769626203));
         this.Name = StringLookup.cls(-769626220);
         this.StartPosition = FormStartPosition.CenterScreen;
@@ -1144,14 +1142,14 @@ public sealed class MainForm : RadRibbonForm
         this.Load += new EventHandler((object sender, EventArgs e) =>
         {
             RibbonBarExtensions.ApplyCompactLayout(this.RibbonBar);
-            StatusNotifier.cew(StringLookup.cls(-769646927));
-            StatusNotifier.cfb((RadRibbonForm)this);
+            StatusNotifier.SetTitle(StringLookup.cls(-769646927));
+            StatusNotifier.SetOwner(this);
             SpreadsheetInfo.SetLicense(StringLookup.cls(-769640381));
             RadPageViewStripElement viewElement = (RadPageViewStripElement)this.pageView.ViewElement;
             viewElement.StripButtons = StripViewButtons.LeftScroll | StripViewButtons.RightScroll | StripViewButtons.ItemList;
             viewElement.ItemContainer.ButtonsPanel.ItemListButton.ToolTipText = StringLookup.cls(-769630114);
             this.SetToolTips();
-            RowChecks.cxp();
+            RowChecks.CompilePattern();
             this.pages = this.pageView.Pages;
         });
         this.ribbonBar.EndInit();

@@ -64,7 +64,7 @@ public class RuleTests : IDisposable {
 	[Fact]
 	public void HeaderNamesAreCleanedAndBlankOrRepeatedOnesRenamed() {
 		Open(Write("a.csv", "\"Full\r\n name \",,City,Name,Name\nAnn,x,Oslo,A,B\n"));
-		Assert.Equal(new[] { "Full name", "-7696301011", "City", "Name", "-769628565" }, Sheet.ccv.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+		Assert.Equal(new[] { "Full name", "-7696301011", "City", "Name", "-769628565" }, Sheet.Table.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
 	}
 
 	[Fact]
@@ -80,7 +80,7 @@ public class RuleTests : IDisposable {
 		Open(path);
 		var pages = Ui.Field<RadPageViewPageCollection>(form, "pages");
 		Assert.Equal(new[] { "people", "people-769628619" }, pages.Select(p => p.Text));
-		Assert.Equal("people-769628619", Sheet.ccv.ExtendedProperties["-769640020"]);
+		Assert.Equal("people-769628619", Sheet.Table.ExtendedProperties["-769640020"]);
 	}
 
 	[Fact]
@@ -88,25 +88,25 @@ public class RuleTests : IDisposable {
 		Open(Write("numbers.csv", JobTests.Numbers));
 		Assert.Equal("-769628199", Warning("splitRowsButton"));
 		Assert.Equal("-769628199", Warning("extractButton"));
-		Sheet.ccu.CurrentRow = Sheet.ccu.Rows[0];
+		Sheet.Grid.CurrentRow = Sheet.Grid.Rows[0];
 		Assert.Equal("-769627525Column5-769627597", Warning("headerRowButton"));
-		Sheet.ccu.Columns[0].IsVisible = false;
+		Sheet.Grid.Columns[0].IsVisible = false;
 		Assert.Equal("-769627643", Warning("editHeadersButton"));
-		Assert.False(Sheet.ccw);
+		Assert.False(Sheet.HasHeader);
 	}
 
 	[Fact]
 	public void SplitAtRowZeroEditHeadersOnAHeaderAndLoneMergeRefuse() {
 		Open(Write("people.csv", JobTests.People));
-		Sheet.ccu.CurrentRow = null;
+		Sheet.Grid.CurrentRow = null;
 		Assert.Equal("-769628231", Warning("splitRowsButton"));
 		Assert.Equal("-769628735", Warning("headerRowButton"));
-		Sheet.ccu.CurrentRow = Sheet.ccu.Rows[0];
+		Sheet.Grid.CurrentRow = Sheet.Grid.Rows[0];
 		Assert.Equal("-769629070", Warning("splitRowsButton"));
 		Assert.Equal("-769627613", Warning("editHeadersButton"));
 		Open(Write("items.csv", "Id,Item,Shop,Town,Note\nA,Pen,Main,Oslo,new\nB,Ink,Side,Rome,old\n"));
 		Assert.Equal("-769627454", Warning("mergeButton"));
-		Sheet.ccu.FilterDescriptors.Add(new Telerik.WinControls.Data.FilterDescriptor("Town", Telerik.WinControls.Data.FilterOperator.IsEqualTo, "Oslo"));
+		Sheet.Grid.FilterDescriptors.Add(new Telerik.WinControls.Data.FilterDescriptor("Town", Telerik.WinControls.Data.FilterOperator.IsEqualTo, "Oslo"));
 		Assert.Equal("-769628861-769628872", Warning("splitByColumnButton"));
 		Assert.Equal(2, PageCount);
 	}
@@ -117,20 +117,20 @@ public class RuleTests : IDisposable {
 	[InlineData("", false, "Unknown")]
 	[InlineData("a\0b", false, "Unknown")]
 	public void ReaderTellsTheKindFromTheFirstBytes(string text, bool readable, string expected) {
-		Assert.Equal(readable, SpreadsheetReader.cqu(Write("f", text), out var type));
+		Assert.Equal(readable, SpreadsheetReader.TryDetectFormat(Write("f", text), out var type));
 		Assert.Equal(expected, type.ToString());
-		Assert.False(SpreadsheetReader.cqu(Path.Combine(folder, "missing"), out type));
+		Assert.False(SpreadsheetReader.TryDetectFormat(Path.Combine(folder, "missing"), out type));
 	}
 
 	[Fact]
 	public void ReaderSplitsQuotedFieldsOnTheLikeliestDelimiter() {
-		Assert.True(SpreadsheetReader.cqy(Write("t.csv", "a;\"b;c\";\"say \"\"hi\"\"\"\r\n\"two\nlines\"\n1"), SpreadsheetFormat.CSV, false, false, false, out var table, out var flag, 0, true));
+		Assert.True(SpreadsheetReader.TryReadText(Write("t.csv", "a;\"b;c\";\"say \"\"hi\"\"\"\r\n\"two\nlines\"\n1"), SpreadsheetFormat.CSV, false, false, false, out var table, out var flag, 0, true));
 		Assert.Equal(new object[] { "a", "b;c", "say \"hi\"" }, table.Rows[0].ItemArray);
 		Assert.Equal(new object[] { "two\nlines", "", "" }, table.Rows[1].ItemArray);
 		Assert.Equal(new object[] { "1", "", "" }, table.Rows[2].ItemArray);
-		Assert.True(SpreadsheetReader.cqy(Write("t.txt", "a\tb,c\td"), SpreadsheetFormat.CSV, false, false, false, out table, out flag, 0, true));
+		Assert.True(SpreadsheetReader.TryReadText(Write("t.txt", "a\tb,c\td"), SpreadsheetFormat.CSV, false, false, false, out table, out flag, 0, true));
 		Assert.Equal(new object[] { "a", "b,c", "d" }, table.Rows[0].ItemArray);
-		Assert.False(SpreadsheetReader.cqy(Write("bad.xlsx", "PK\u0003\u0004"), SpreadsheetFormat.XLSX, false, out DataTable[] tables));
+		Assert.False(SpreadsheetReader.TryReadWorkbook(Write("bad.xlsx", "PK\u0003\u0004"), SpreadsheetFormat.XLSX, false, out DataTable[] tables));
 	}
 
 	[Theory]
@@ -138,12 +138,12 @@ public class RuleTests : IDisposable {
 	[InlineData(new[] { "Staff list", "", "", "" }, false)]
 	[InlineData(new[] { "Ann", "Oslo", "12.5", "Red" }, false)]
 	public void HeaderRowsHaveNamesInHalfTheirCellsAndNoNumbers(string[] cells, bool header) {
-		RowChecks.cxp();
+		RowChecks.CompilePattern();
 		var table = new DataTable();
 		foreach (var _ in cells) table.Columns.Add();
-		Assert.Equal(header, RowChecks.cxt(table.Rows.Add(cells)));
-		Assert.False(RowChecks.cxu(table.Rows[0]));
-		Assert.True(RowChecks.cxu(table.Rows.Add(" ", "", "\t", "")));
+		Assert.Equal(header, RowChecks.IsHeaderRow(table.Rows.Add(cells)));
+		Assert.False(RowChecks.IsBlank(table.Rows[0]));
+		Assert.True(RowChecks.IsBlank(table.Rows.Add(" ", "", "\t", "")));
 	}
 
 	[Fact]
@@ -165,7 +165,7 @@ public class RuleTests : IDisposable {
 		var tables = new[] { "", "x", "x", "x", new string('y', 40) }.Select(name => { var t = new DataTable(name); t.Columns.Add("A"); t.Rows.Add("1"); return t; }).ToArray();
 		tables[1].ExtendedProperties["-769640020"] = "Named";
 		var path = Path.Combine(folder, "out");
-		Assert.True(WorkbookWriter.czt(tables, ExportFormat.DB2012_Standard, path, false, false, null));
+		Assert.True(WorkbookWriter.Save(tables, ExportFormat.DB2012_Standard, path, false, false, null));
 		using (var package = new OfficeOpenXml.ExcelPackage(new FileInfo(path + ".xlsx")))
 			Assert.Equal(new[] { "Sheet1", "Named", "x", "Sheet4", new string('y', 31) }, package.Workbook.Worksheets.Select(s => s.Name));
 	}
