@@ -199,7 +199,7 @@ public class JobTests : IDisposable {
 	[Fact]
 	public void SplitByColumnValuesGroupsAnEmptyCellUnderAnEmptyKey() {
 		Open(Write("people.csv", People));
-		Sheet.ccv.Rows[1]["City"] = DBNull.Value;
+		Sheet.Table.Rows[1]["City"] = DBNull.Value;
 		string[] keys = null;
 		Ui.Answer(Ui.Dialog<ListPickerDialog>(f => {
 			Ui.Field<RadListControl>(f, "lstItems").SelectedIndex = 1;
@@ -240,15 +240,15 @@ public class JobTests : IDisposable {
 	[Fact]
 	public void EditHeadersWorksWhenTheFilterHidesEveryRow() {
 		Open(Write("numbers.csv", Numbers));
-		Sheet.ccu.FilterDescriptors.Add(new FilterDescriptor(Sheet.ccu.Columns[1].Name, FilterOperator.IsEqualTo, "Zed"));
+		Sheet.Grid.FilterDescriptors.Add(new FilterDescriptor(Sheet.Grid.Columns[1].Name, FilterOperator.IsEqualTo, "Zed"));
 		Ui.Answer(Ui.Dialog<HeaderEditorForm>(f => {
 			var boxes = Ui.Field<List<RadTextBox>>(f, "headerTextBoxes");
 			for (var i = 0; i < boxes.Count; i++) boxes[i].Text = "H" + i;
 			Ui.Field<RadButton>(f, "okButton").PerformClick();
 		}));
 		Click("editHeadersButton");
-		Assert.Equal(new[] { "H0", "H1", "H2", "H3", "H4" }, Names(Sheet.ccv));
-		Assert.Equal(3, Sheet.ccv.Rows.Count);
+		Assert.Equal(new[] { "H0", "H1", "H2", "H3", "H4" }, Names(Sheet.Table));
+		Assert.Equal(3, Sheet.Table.Rows.Count);
 	}
 
 	[Fact]
