@@ -42,16 +42,16 @@ public sealed class ImportDialog : Telerik.WinControls.UI.RadForm
     private void ImportDialog_Load(object sender, System.EventArgs e)
     {
         // Set field values.
-        tb_File.Text = pr.dgl;
+        tb_File.Text = SharedState.SourcePath;
 
         // Field combobox'es.
-        hf.bwr(cb_Limit, new[] { StringDecoder.bxj(1935833580), StringDecoder.bxj(1935811306), StringDecoder.bxj(1935811227), StringDecoder.bxj(1935811208) });
+        DropDownFiller.FillItems(cb_Limit, new[] { StringDecoder.bxj(1935833580), StringDecoder.bxj(1935811306), StringDecoder.bxj(1935811227), StringDecoder.bxj(1935811208) });
         cb_Limit.SelectedIndex = 0;
 
-        hf.bwp(cb_Prefix, false, true);
+        DropDownFiller.FillPrefixes(cb_Prefix, false, true);
         cb_Prefix.SelectedIndex = 0;
 
-        hf.bwq(cb_ColName, false, true);
+        DropDownFiller.FillColumnNames(cb_ColName, false, true);
         cb_ColName.SelectedIndex = 0;
     }
 
@@ -78,14 +78,14 @@ public sealed class ImportDialog : Telerik.WinControls.UI.RadForm
             }
             else
             {
-                hu.bzg(sErrorMsg);
+                MessageHelper.ShowError(sErrorMsg);
             }
         }
     }
 
     private bool CheckSDR(string sPath, out string sMsg)
     {
-        if (!no.cwp(sPath, out FileFormat eFileType) || eFileType != FileFormat.XLSX)
+        if (!WorkbookReader.TryGetFileFormat(sPath, out FileFormat eFileType) || eFileType != FileFormat.XLSX)
         {
             sMsg = StringDecoder.bxj(1935810932);
             return false;
@@ -93,14 +93,14 @@ public sealed class ImportDialog : Telerik.WinControls.UI.RadForm
 
         // bzw is replaced here even if the column check below then fails. OK stays disabled in
         // that case.
-        if (!no.cwv(sPath, eFileType, out bzw))
+        if (!WorkbookReader.TryLoad(sPath, eFileType, out bzw))
         {
             sMsg = StringDecoder.bxj(1935811038);
             return false;
         }
 
         // Only the first worksheet is read.
-        no.cwx(bzw.Worksheets[0], true, 1, false, false, out System.Data.DataTable oSDR);
+        WorkbookReader.TryReadTable(bzw.Worksheets[0], true, 1, false, false, out System.Data.DataTable oSDR);
 
         // Required columns is used to identify template type.
         System.Data.DataColumnCollection oCols = oSDR.Columns;
@@ -130,15 +130,15 @@ public sealed class ImportDialog : Telerik.WinControls.UI.RadForm
         int iPrefixIndex = cb_Prefix.SelectedIndex;
         int iColNameIndex = cb_ColName.SelectedIndex;
 
-        // The mj.cso check is skipped only when both lists are left at their first entry.
-        if ((iPrefixIndex == 0 && iColNameIndex == 0) || mj.cso(iPrefixIndex, iColNameIndex, out ProductCode oChNumCol))
+        // The OperatorTable.TryGetChoice check is skipped only when both lists are left at their first entry.
+        if ((iPrefixIndex == 0 && iColNameIndex == 0) || OperatorTable.TryGetChoice(iPrefixIndex, iColNameIndex, out ProductCode oChNumCol))
         {
-            lg oRetPar = new lg
+            ImportOptions oRetPar = new ImportOptions
             {
-                con = bzw,
-                coo = cb_Limit.SelectedIndex,
-                cop = iPrefixIndex,
-                coq = iColNameIndex
+                Workbook = bzw,
+                LimitIndex = cb_Limit.SelectedIndex,
+                PrefixIndex = iPrefixIndex,
+                ColumnNameIndex = iColNameIndex
             };
 
             // The caller reads the chosen settings from Tag once the dialog returns OK.
@@ -147,7 +147,7 @@ public sealed class ImportDialog : Telerik.WinControls.UI.RadForm
         }
         else
         {
-            hu.bzg(StringDecoder.bxj(1935810664));
+            MessageHelper.ShowError(StringDecoder.bxj(1935810664));
         }
     }
 
@@ -488,8 +488,8 @@ internal sealed class ProductCode
             if (NumberParser.TryParseDigitsRange(sh, 3, 2, out int imcc))
             {
                 // With 404 the code is always two digits, so parsing resumes at index 5. For
-                // example, "40412..." gives 404 and 12 if mj.csn accepts that pair.
-                if (mj.csn(imsc, imcc, out code))
+                // example, "40412..." gives 404 and 12 if OperatorTable.TryFind accepts that pair.
+                if (OperatorTable.TryFind(imsc, imcc, out code))
                 {
                     iParseStart = 5;
                     return true;
@@ -498,7 +498,7 @@ internal sealed class ProductCode
                 {
                     // Only 405 gets a second try with a three-digit code, which needs more than
                     // five characters. A match moves the parse start to index 6.
-                    if (imsc == 405 && sh.Length > 5 && NumberParser.TryParseDigitsRange(sh, 3, 3, out imcc) && mj.csn(imsc, imcc, out code))
+                    if (imsc == 405 && sh.Length > 5 && NumberParser.TryParseDigitsRange(sh, 3, 3, out imcc) && OperatorTable.TryFind(imsc, imcc, out code))
                     {
                         iParseStart = 6;
                         return true;
@@ -517,7 +517,7 @@ internal sealed class ProductCode
         // yields 404 and 12.
         string[] sa = sn.Split(Separators);
         if (sa.Length >= 2 && NumberParser.TryParseDigits(sa[0], out int im) && NumberParser.TryParseDigits(sa[1], out int ic) &&
-            mj.csn(im, ic, out code))
+            OperatorTable.TryFind(im, ic, out code))
         {
             return true;
         }

@@ -12,7 +12,7 @@ internal static class Program
     private static void Main(string[] args)
     {
         Application.EnableVisualStyles();
-        pr.dgl = args.Length > 0 ? args[0] : string.Empty;
+        SharedState.SourcePath = args.Length > 0 ? args[0] : string.Empty;
 
         var form = new Form { Text = "018_part example", Width = 420, Height = 160 };
         var code = new TextBox { Left = 10, Top = 10, Width = 380 };
@@ -25,8 +25,8 @@ internal static class Program
             {
                 if (dialog.ShowDialog(form) == DialogResult.OK)
                 {
-                    var options = (lg)dialog.Tag;
-                    result.Text = $"limit {options.coo}, prefix {options.cop}, column name {options.coq}, {options.con.Worksheets.Count} sheet(s)";
+                    var options = (ImportOptions)dialog.Tag;
+                    result.Text = $"limit {options.LimitIndex}, prefix {options.PrefixIndex}, column name {options.ColumnNameIndex}, {options.Workbook.Worksheets.Count} sheet(s)";
                 }
             }
         };

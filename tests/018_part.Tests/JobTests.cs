@@ -24,7 +24,7 @@ public class JobTests : IDisposable
     public JobTests()
     {
         Directory.CreateDirectory(folder);
-        pr.dgl = "source.xlsx";
+        SharedState.SourcePath = "source.xlsx";
         dialog.Show();
         Application.DoEvents();
     }
@@ -99,10 +99,10 @@ public class JobTests : IDisposable
 
         Call("bt_OK_Click", this, EventArgs.Empty);
 
-        var options = (lg)dialog.Tag;
+        var options = (ImportOptions)dialog.Tag;
         Assert.Equal(DialogResult.OK, dialog.DialogResult);
-        Assert.Same(Get<ExcelFile>("bzw"), options.con);
-        Assert.Equal(new[] { 2, 0, 0 }, new[] { options.coo, options.cop, options.coq });
+        Assert.Same(Get<ExcelFile>("bzw"), options.Workbook);
+        Assert.Equal(new[] { 2, 0, 0 }, new[] { options.LimitIndex, options.PrefixIndex, options.ColumnNameIndex });
     }
 
     [Fact]
@@ -151,6 +151,6 @@ public class JobTests : IDisposable
         Get<RadDropDownList>("cb_ColName").SelectedIndex = 1;
         Call("bt_OK_Click", this, EventArgs.Empty);
         Assert.Equal(DialogResult.OK, dialog.DialogResult);
-        Assert.Equal(new[] { 1, 1 }, new[] { ((lg)dialog.Tag).cop, ((lg)dialog.Tag).coq });
+        Assert.Equal(new[] { 1, 1 }, new[] { ((ImportOptions)dialog.Tag).PrefixIndex, ((ImportOptions)dialog.Tag).ColumnNameIndex });
     }
 }

@@ -4,12 +4,12 @@ using Telerik.WinControls.UI;
 /// <summary>
 /// Fills the dialog's drop-down lists.
 /// </summary>
-internal static class hf
+internal static class DropDownFiller
 {
     /// <summary>
     /// Appends the items; the first item is kept and left enabled.
     /// </summary>
-    public static void bwr(RadDropDownList list, string[] items)
+    public static void FillItems(RadDropDownList list, string[] items)
     {
         Fill(list, items, false, true);
     }
@@ -17,17 +17,17 @@ internal static class hf
     /// <summary>
     /// The prefix list: "none", then the operator table's codes.
     /// </summary>
-    public static void bwp(RadDropDownList list, bool removeFirstItem, bool enableFirstItem)
+    public static void FillPrefixes(RadDropDownList list, bool removeFirstItem, bool enableFirstItem)
     {
-        Fill(list, mj.PrefixItems, removeFirstItem, enableFirstItem);
+        Fill(list, OperatorTable.PrefixItems, removeFirstItem, enableFirstItem);
     }
 
     /// <summary>
     /// The column-name list.
     /// </summary>
-    public static void bwq(RadDropDownList list, bool removeFirstItem, bool enableFirstItem)
+    public static void FillColumnNames(RadDropDownList list, bool removeFirstItem, bool enableFirstItem)
     {
-        Fill(list, mj.ColumnNames, removeFirstItem, enableFirstItem);
+        Fill(list, OperatorTable.ColumnNames, removeFirstItem, enableFirstItem);
     }
 
     /// <summary>

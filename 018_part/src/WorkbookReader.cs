@@ -7,13 +7,13 @@ using GemBox.Spreadsheet;
 /// <summary>
 /// Reads workbooks through GemBox into tables of string cells ("" for an empty cell).
 /// </summary>
-internal static class no
+internal static class WorkbookReader
 {
     /// <summary>
     /// Tells the file's kind from its first bytes: a zip package is XLSX. False when the file
     /// cannot be read or is of another kind.
     /// </summary>
-    public static bool cwp(string path, out FileFormat kind)
+    public static bool TryGetFileFormat(string path, out FileFormat kind)
     {
         kind = FileFormat.Unknown;
         byte[] head = new byte[4];
@@ -35,7 +35,7 @@ internal static class no
     /// <summary>
     /// Opens the workbook; false when it cannot be read.
     /// </summary>
-    public static bool cwv(string path, FileFormat kind, out ExcelFile workbook)
+    public static bool TryLoad(string path, FileFormat kind, out ExcelFile workbook)
     {
         workbook = null;
         try
@@ -54,7 +54,7 @@ internal static class no
     /// row names the columns; maxRows (0 for all) limits the data rows read. The two flags are
     /// false in this part's only call and change nothing here.
     /// </summary>
-    public static bool cwx(ExcelWorksheet sheet, bool columnNames, int maxRows, bool option1, bool option2, out DataTable table)
+    public static bool TryReadTable(ExcelWorksheet sheet, bool columnNames, int maxRows, bool option1, bool option2, out DataTable table)
     {
         table = new DataTable(sheet.Name);
         CellRange used = sheet.GetUsedCellRange(false);

@@ -4,9 +4,9 @@ using Telerik.WinControls;
 /// <summary>
 /// Message boxes.
 /// </summary>
-internal static class hu
+internal static class MessageHelper
 {
-    public static void bzg(string message)
+    public static void ShowError(string message)
     {
         RadMessageBox.Show(message, string.Empty, MessageBoxButtons.OK, RadMessageIcon.Error);
     }

@@ -1,17 +1,17 @@
 /// <summary>
 /// The options ImportDialog returns in its Tag.
 /// </summary>
-internal sealed class lg
+internal sealed class ImportOptions
 {
     /// <summary>The chosen workbook.</summary>
-    public GemBox.Spreadsheet.ExcelFile con;
+    public GemBox.Spreadsheet.ExcelFile Workbook;
 
     /// <summary>Index in the limit list.</summary>
-    public int coo;
+    public int LimitIndex;
 
     /// <summary>Index in the prefix list.</summary>
-    public int cop;
+    public int PrefixIndex;
 
     /// <summary>Index in the column-name list.</summary>
-    public int coq;
+    public int ColumnNameIndex;
 }

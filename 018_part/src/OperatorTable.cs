@@ -10,7 +10,7 @@ using System.Linq;
 /// shows its entries after a first "none" entry; the column-name list shows the seven columns of
 /// the source workbook (ImportDialog's expected column names) after its "none" entry.
 /// </summary>
-internal static class mj
+internal static class OperatorTable
 {
     public static readonly List<ProductCode> Operators = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "operators.txt"))
         .Select(line => line.Split(','))
@@ -25,7 +25,7 @@ internal static class mj
     /// <summary>
     /// Looks a country code and operator number pair up in the table.
     /// </summary>
-    public static bool csn(int first, int second, out ProductCode code)
+    public static bool TryFind(int first, int second, out ProductCode code)
     {
         code = Operators.Find(o => o.Major == first && o.Minor == second);
         return code != null;
@@ -36,7 +36,7 @@ internal static class mj
     /// code holds the chosen operator's pair and the column's position, for the prefix and the
     /// number alike.
     /// </summary>
-    public static bool cso(int prefixIndex, int columnNameIndex, out ProductCode code)
+    public static bool TryGetChoice(int prefixIndex, int columnNameIndex, out ProductCode code)
     {
         code = null;
         if (prefixIndex < 1 || prefixIndex > Operators.Count || columnNameIndex < 1 || columnNameIndex >= ColumnNames.Length)
