@@ -8,9 +8,9 @@ public sealed class ImportDialog : Telerik.WinControls.UI.RadForm
 {
     #region Private fields
 
-    private GemBox.Spreadsheet.ExcelFile bzw;
+    private GemBox.Spreadsheet.ExcelFile workbook;
 
-    private System.ComponentModel.IContainer bzx = null;
+    private System.ComponentModel.IContainer components = null;
 
     #endregion
 
@@ -29,8 +29,8 @@ public sealed class ImportDialog : Telerik.WinControls.UI.RadForm
     /// </summary>
     protected override void Dispose(bool disposing)
     {
-        if (disposing && (bzx != null))
-            bzx.Dispose();
+        if (disposing && (components != null))
+            components.Dispose();
 
         base.Dispose(disposing);
     }
@@ -91,16 +91,16 @@ public sealed class ImportDialog : Telerik.WinControls.UI.RadForm
             return false;
         }
 
-        // bzw is replaced here even if the column check below then fails. OK stays disabled in
+        // workbook is replaced here even if the column check below then fails. OK stays disabled in
         // that case.
-        if (!WorkbookReader.TryLoad(sPath, eFileType, out bzw))
+        if (!WorkbookReader.TryLoad(sPath, eFileType, out workbook))
         {
             sMsg = StringDecoder.bxj(1935811038);
             return false;
         }
 
         // Only the first worksheet is read.
-        WorkbookReader.TryReadTable(bzw.Worksheets[0], true, 1, false, false, out System.Data.DataTable oSDR);
+        WorkbookReader.TryReadTable(workbook.Worksheets[0], true, 1, false, false, out System.Data.DataTable oSDR);
 
         // Required columns is used to identify template type.
         System.Data.DataColumnCollection oCols = oSDR.Columns;
@@ -135,7 +135,7 @@ public sealed class ImportDialog : Telerik.WinControls.UI.RadForm
         {
             ImportOptions oRetPar = new ImportOptions
             {
-                Workbook = bzw,
+                Workbook = workbook,
                 LimitIndex = cb_Limit.SelectedIndex,
                 PrefixIndex = iPrefixIndex,
                 ColumnNameIndex = iColNameIndex

@@ -71,14 +71,14 @@ public class JobTests : IDisposable
         var headers = Array.ConvertAll(Prefixes, p => p + " name");
         Assert.True(Check(Workbook("good.xlsx", headers), out var message));
         Assert.Equal("", message);
-        Assert.Equal("row", Get<ExcelFile>("bzw").Worksheets[0].Cells[1, 0].Value);
+        Assert.Equal("row", Get<ExcelFile>("workbook").Worksheets[0].Cells[1, 0].Value);
 
         // A column out of place, or too few columns, is refused, but the workbook is kept.
         var swapped = (string[])headers.Clone();
         swapped[0] = headers[1];
         Assert.False(Check(Workbook("swapped.xlsx", swapped), out message));
         Assert.Equal("1935810993", message);
-        Assert.NotNull(Get<ExcelFile>("bzw"));
+        Assert.NotNull(Get<ExcelFile>("workbook"));
         Assert.False(Check(Workbook("short.xlsx", "a", "b"), out message));
         Assert.Equal("1935810993", message);
 
@@ -101,7 +101,7 @@ public class JobTests : IDisposable
 
         var options = (ImportOptions)dialog.Tag;
         Assert.Equal(DialogResult.OK, dialog.DialogResult);
-        Assert.Same(Get<ExcelFile>("bzw"), options.Workbook);
+        Assert.Same(Get<ExcelFile>("workbook"), options.Workbook);
         Assert.Equal(new[] { 2, 0, 0 }, new[] { options.LimitIndex, options.PrefixIndex, options.ColumnNameIndex });
     }
 
