@@ -37,7 +37,7 @@ internal static class ColumnHelper
     /// <summary>
     /// Hides the column: it stays in the collection, so the callers' indexes stay valid.
     /// </summary>
-    public static void bzx(DataColumn column)
+    public static void HideColumn(DataColumn column)
     {
         column.ColumnMapping = MappingType.Hidden;
     }

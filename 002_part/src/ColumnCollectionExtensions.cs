@@ -13,7 +13,7 @@ internal static class ColumnCollectionExtensions
         int iCounter = 0;
         while (iCounter < count)
         {
-            ColumnHelper.bzx(columns[startIndex]);
+            ColumnHelper.HideColumn(columns[startIndex]);
             ++iCounter;
             ++startIndex;
         }
@@ -28,7 +28,7 @@ internal static class ColumnCollectionExtensions
     {
         for (int iCount = 0; iCount < columnIndexes.Length; ++iCount)
         {
-            ColumnHelper.bzx(columns[columnIndexes[iCount]]);
+            ColumnHelper.HideColumn(columns[columnIndexes[iCount]]);
         }
     }
 

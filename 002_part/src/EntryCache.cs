@@ -13,7 +13,7 @@ internal static class EntryCache
     /// </summary>
     static EntryCache()
     {
-        if (!TableLoader.cdf(FilePaths.cfb, StringTable.ccl(221387162), FillEntries))
+        if (!TableLoader.TryLoad(FilePaths.EntriesDatabase, StringTable.ccl(221387162), FillEntries))
         {
             Entries = new Dictionary<int, Record>(0);
         }
@@ -30,7 +30,7 @@ internal static class EntryCache
         foreach (DataRow dr in dtRows)
         {
             // Add throws on a duplicate code, and the int casts throw on a null or non-int cell.
-            Entries.Add((int)dr[0], Record.cmh((int)dr[1], (int)dr[2])); //Add to codelist
+            Entries.Add((int)dr[0], Record.Create((int)dr[1], (int)dr[2])); //Add to codelist
         }
     }
 

@@ -21,9 +21,9 @@ internal static class FilePaths
     public static string UserMappingDatabase = "UserMapping.db";
 
     /// <summary>The SQLite files of EntryCache, IdNameLookup and LongKeyLookup.</summary>
-    public static string cfb = "Entries.db";
+    public static string EntriesDatabase = "Entries.db";
 
-    public static string cfd = "IdNames.db";
+    public static string IdNamesDatabase = "IdNames.db";
 
-    public static string cfi = "KeyNames.db";
+    public static string KeyNamesDatabase = "KeyNames.db";
 }

@@ -27,7 +27,7 @@ public sealed partial class FilterForm : RadForm
    /// </summary>
    private void CDDR_Load(object sender, EventArgs e)
    {
-      GridSetup.bwr(RDGrid, GridSettings.cdu);
+      GridSetup.Apply(RDGrid, GridSettings.Default);
 
       RDGrid.ClipboardCopyMode = GridViewClipboardCopyMode.Disable;
       RDGrid.AutoSizeColumnsMode = GridViewAutoSizeColumnsMode.Fill;
@@ -36,10 +36,10 @@ public sealed partial class FilterForm : RadForm
       dnlhTable.Columns.AddRange(new DataColumn[]
       {new DataColumn(DNLHString, typeof(int)), new DataColumn(DNLHHdr), new DataColumn(HomingString)});
 
-      foreach (KeyValuePair<int, string[]> kvp in ItemCatalog.ddh)
+      foreach (KeyValuePair<int, string[]> kvp in ItemCatalog.LineCodesByArea)
       {
          foreach (string str in kvp.Value)
-            dnlhTable.Rows.Add(kvp.Key, str, ItemCatalog.ddi[str]);
+            dnlhTable.Rows.Add(kvp.Key, str, ItemCatalog.HomingByLineCode[str]);
       }
       RDGrid.DataSource = dnlhTable;
 
@@ -64,10 +64,10 @@ public sealed partial class FilterForm : RadForm
 
    private void Fiter(object sender, EventArgs e)
    {
-      NpaFltrTxt.Text = TextCleaner.dcr(NpaFltrTxt.Text, TextCleanMode.Default);
+      NpaFltrTxt.Text = TextCleaner.Clean(NpaFltrTxt.Text, TextCleanMode.Default);
       bool isVFlt = NpaFltrTxt.Text != string.Empty;
 
-      DnlhFltrTxt.Text = TextCleaner.dcr(DnlhFltrTxt.Text, TextCleanMode.Default);
+      DnlhFltrTxt.Text = TextCleaner.Clean(DnlhFltrTxt.Text, TextCleanMode.Default);
       bool isEFlt = DnlhFltrTxt.Text != string.Empty;
 
       // An invalid area code returns before either descriptor is set, so the Homing filter is not
@@ -77,7 +77,7 @@ public sealed partial class FilterForm : RadForm
          int val = 0;
          if (!int.TryParse(NpaFltrTxt.Text, out val) || val < 1 || val > 998)
          {
-            Notifier.cyo(string.Format(InvNum, 1, 998));
+            Notifier.Warn(string.Format(InvNum, 1, 998));
             return;
          }
       }

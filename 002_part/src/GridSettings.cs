@@ -13,8 +13,5 @@ internal sealed class GridSettings
     /// <summary>The standard read-only grid: filtering through the header buttons.</summary>
     public static readonly GridSettings Default = new GridSettings();
 
-    /// <summary>The same standard settings under the code lists' name.</summary>
-    public static readonly GridSettings cdu = Default;
-
     public static string defaultThemeName = string.Empty;
 }

@@ -16,11 +16,6 @@ internal static class GridSetup
         grid.MultiSelect = settings.MultiSelect;
     }
 
-    public static void bwr(RadGridView grid, GridSettings settings)
-    {
-        Apply(grid, settings);
-    }
-
     public static void RadGridViewConfigInitial(RadGridView grid, string theme)
     {
         Apply(grid, GridSettings.Default);

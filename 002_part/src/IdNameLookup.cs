@@ -11,7 +11,7 @@ internal static class IdNameLookup
    /// </summary>
    static IdNameLookup()
    {
-      if (!TableLoader.cdf(FilePaths.cfd, StringTable.ccl(221387162), new Action<DataTable>(LoadIdNames)))
+      if (!TableLoader.TryLoad(FilePaths.IdNamesDatabase, StringTable.ccl(221387162), new Action<DataTable>(LoadIdNames)))
       {
          idNames = new Dictionary<int, string>(0);
       }

@@ -8,7 +8,7 @@ internal static class LongKeyLookup
 
    static LongKeyLookup()
    {
-      if (!TableLoader.cdf(FilePaths.cfi, StringTable.ccl(221387162), new Action<DataTable>(LoadKeyNames)))
+      if (!TableLoader.TryLoad(FilePaths.KeyNamesDatabase, StringTable.ccl(221387162), new Action<DataTable>(LoadKeyNames)))
       {
          keyNames = new Dictionary<long, string>(0);
       }

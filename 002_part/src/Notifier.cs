@@ -11,11 +11,6 @@ internal static class Notifier
         RadMessageBox.Show(message, string.Empty, MessageBoxButtons.OK, RadMessageIcon.Info);
     }
 
-    public static void cyo(string message)
-    {
-        Warn(message);
-    }
-
     public static void Warn(string message)
     {
         RadMessageBox.Show(message, string.Empty, MessageBoxButtons.OK, RadMessageIcon.Exclamation);

@@ -37,7 +37,7 @@ public sealed class PageForm : RadForm
 
     private void FrmCodelist_Load(object sender, EventArgs e)
     {
-        GridSetup.bwr(drGrid, GridSettings.cdu);
+        GridSetup.Apply(drGrid, GridSettings.Default);
         drGrid.ClipboardCopyMode = GridViewClipboardCopyMode.Disable;
         drGrid.AutoSizeColumnsMode = GridViewAutoSizeColumnsMode.Fill;
         dtCodes = new DataTable();
@@ -50,7 +50,7 @@ public sealed class PageForm : RadForm
             new DataColumn(StringTable.ccl(221389168))
         });
         // Rows.Add fills values by position, so the columns must exist before any record is added.
-        RecordRegistry.crr.ForEach(AddRecord);
+        RecordRegistry.All.ForEach(AddRecord);
         // Columns are looked up by name and index only after binding, which creates the grid
         // columns.
         drGrid.DataSource = dtCodes;
@@ -77,9 +77,9 @@ public sealed class PageForm : RadForm
         string dayStr;
         // The cleaned text is written back, so the box shows the value actually filtered on. Empty
         // after cleaning means that filter is removed.
-        tbResponseCode.Text = responseCodeStr = TextCleaner.dcr(tbResponseCode.Text, TextCleanMode.Default);
+        tbResponseCode.Text = responseCodeStr = TextCleaner.Clean(tbResponseCode.Text, TextCleanMode.Default);
         bool filterResponseCode = responseCodeStr != string.Empty;
-        tbDay.Text = dayStr = TextCleaner.dcr(tbDay.Text, TextCleanMode.Default);
+        tbDay.Text = dayStr = TextCleaner.Clean(tbDay.Text, TextCleanMode.Default);
         bool filterDay = dayStr != string.Empty;
         // Both inputs are checked before any descriptor changes, so a bad entry leaves the current
         // filters as they were.
@@ -88,7 +88,7 @@ public sealed class PageForm : RadForm
             // Only 404 or 405 pass. TryParse rejects text and values outside int.
             if (!int.TryParse(tbResponseCode.Text, out int code) || (code != 404 && code != 405))
             {
-                Notifier.cyo(StringTable.ccl(221394714));
+                Notifier.Warn(StringTable.ccl(221394714));
                 return;
             }
         }
@@ -98,7 +98,7 @@ public sealed class PageForm : RadForm
             // Bounds are inclusive: 1 and 932 pass, 0 and 933 do not.
             if (!int.TryParse(tbDay.Text, out int day) || day < 1 || day > 932)
             {
-                Notifier.cyo(string.Format(StringTable.ccl(221394742), 1, 932));
+                Notifier.Warn(string.Format(StringTable.ccl(221394742), 1, 932));
                 return;
             }
         }
@@ -142,7 +142,7 @@ public sealed class PageForm : RadForm
     /// </summary>
     private void AddRecord(ReportRecord record)
     {
-        dtCodes.Rows.Add(record.bxk, record.bxl, CategoryFormatter.buk(record.bxm), LabelTables.GetLabel(record.bxn));
+        dtCodes.Rows.Add(record.Code, record.Day, CategoryFormatter.Format(record.Category), LabelTables.GetLabel(record.LabelId));
     }
 
     protected override void Dispose(bool disposing)

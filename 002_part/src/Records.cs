@@ -14,11 +14,6 @@ internal struct Record
     {
         return new Record { Category = category, LabelId = labelId };
     }
-
-    public static Record cmh(int category, int labelId)
-    {
-        return Create(category, labelId);
-    }
 }
 
 /// <summary>
@@ -34,13 +29,13 @@ internal static class Records
 /// </summary>
 internal sealed class ReportRecord
 {
-    public int bxk;
+    public int Code;
 
-    public int bxl;
+    public int Day;
 
-    public int bxm;
+    public int Category;
 
-    public int bxn;
+    public int LabelId;
 }
 
 /// <summary>
@@ -48,7 +43,7 @@ internal sealed class ReportRecord
 /// </summary>
 internal static class RecordRegistry
 {
-    public static List<ReportRecord> crr = new List<ReportRecord>();
+    public static List<ReportRecord> All = new List<ReportRecord>();
 }
 
 /// <summary>
@@ -56,9 +51,9 @@ internal static class RecordRegistry
 /// </summary>
 internal static class ItemCatalog
 {
-    public static Dictionary<int, string[]> ddh = new Dictionary<int, string[]>();
+    public static Dictionary<int, string[]> LineCodesByArea = new Dictionary<int, string[]>();
 
-    public static Dictionary<string, string> ddi = new Dictionary<string, string>();
+    public static Dictionary<string, string> HomingByLineCode = new Dictionary<string, string>();
 }
 
 internal static class CategoryFormatter
@@ -69,11 +64,6 @@ internal static class CategoryFormatter
     public static string Format(int category)
     {
         return category.ToString(CultureInfo.InvariantCulture);
-    }
-
-    public static string buk(int category)
-    {
-        return Format(category);
     }
 }
 

@@ -45,11 +45,6 @@ internal static class TableLoader
         return true;
     }
 
-    public static bool cdf(string path, string query, Action<DataTable> load)
-    {
-        return TryLoad(path, query, load);
-    }
-
     /// <summary>
     /// Reads a delimited text file (any of DelimiterSettings.separators) into a table of string
     /// cells named tableName; the first line names the columns.

@@ -23,11 +23,6 @@ internal static class TextCleaner
             : text.Trim().Trim(DelimiterSettings.trimChars);
     }
 
-    public static string dcr(string text, TextCleanMode mode)
-    {
-        return Clean(text, mode);
-    }
-
     public static string FunctionRemoveCustomChars(string text, TextCleanMode mode)
     {
         return Clean(text, mode);

@@ -19,14 +19,14 @@ internal static class Program
         foreach (int[] row in Rows("codes.csv").Select(Numbers))
             Records.All[row[0]] = Record.Create(row[1], row[2]);
         foreach (int[] row in Rows("codedays.csv").Select(Numbers))
-            RecordRegistry.crr.Add(new ReportRecord { bxk = row[0], bxl = row[1], bxm = row[2], bxn = row[3] });
+            RecordRegistry.All.Add(new ReportRecord { Code = row[0], Day = row[1], Category = row[2], LabelId = row[3] });
         foreach (string[] row in Rows("labels.csv"))
             LabelTables.Labels[int.Parse(row[0])] = row[1];
         foreach (var area in Rows("areacodes.csv").GroupBy(row => int.Parse(row[0])))
         {
-            ItemCatalog.ddh[area.Key] = area.Select(row => row[1]).ToArray();
+            ItemCatalog.LineCodesByArea[area.Key] = area.Select(row => row[1]).ToArray();
             foreach (string[] row in area)
-                ItemCatalog.ddi[row[1]] = row[2];
+                ItemCatalog.HomingByLineCode[row[1]] = row[2];
         }
         if (!File.Exists(FilePaths.SubscriberDatabase))
             MakeSubscriberDatabase();

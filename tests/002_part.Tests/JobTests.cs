@@ -88,7 +88,7 @@ public class JobTests : IDisposable
     [Fact]
     public void CodeAndDayList_FiltersByBothAndRefusesOtherCodes()
     {
-        RecordRegistry.crr.AddRange(new[] { new ReportRecord { bxk = 404, bxl = 1 }, new ReportRecord { bxk = 404, bxl = 17 }, new ReportRecord { bxk = 405, bxl = 932 } });
+        RecordRegistry.All.AddRange(new[] { new ReportRecord { Code = 404, Day = 1 }, new ReportRecord { Code = 404, Day = 17 }, new ReportRecord { Code = 405, Day = 932 } });
         using (var form = Shown(new PageForm()))
         {
             var grid = Get<RadGridView>(form, "drGrid");
@@ -104,17 +104,17 @@ public class JobTests : IDisposable
             Click(form, "btnClear_Click");
             Assert.Equal(3, Visible(grid));
         }
-        RecordRegistry.crr.Clear();
+        RecordRegistry.All.Clear();
     }
 
     [Fact]
     public void AreaCodeTable_OneRowPerLineCodeFilteredByAreaAndHoming()
     {
-        ItemCatalog.ddh[201] = new[] { "2011", "2012" };
-        ItemCatalog.ddh[973] = new[] { "9731" };
-        ItemCatalog.ddi["2011"] = "homing 1";
-        ItemCatalog.ddi["2012"] = "homing 2";
-        ItemCatalog.ddi["9731"] = "homing 3";
+        ItemCatalog.LineCodesByArea[201] = new[] { "2011", "2012" };
+        ItemCatalog.LineCodesByArea[973] = new[] { "9731" };
+        ItemCatalog.HomingByLineCode["2011"] = "homing 1";
+        ItemCatalog.HomingByLineCode["2012"] = "homing 2";
+        ItemCatalog.HomingByLineCode["9731"] = "homing 3";
         using (var form = Shown(new FilterForm()))
         {
             var grid = Get<RadGridView>(form, "RDGrid");
@@ -128,8 +128,8 @@ public class JobTests : IDisposable
             Wait(() => messages.Count == 1);
             Assert.Equal("Invalid filter value! Valid range:[1,998]", messages[0]);
         }
-        ItemCatalog.ddh.Clear();
-        ItemCatalog.ddi.Clear();
+        ItemCatalog.LineCodesByArea.Clear();
+        ItemCatalog.HomingByLineCode.Clear();
     }
 
     [Fact]
