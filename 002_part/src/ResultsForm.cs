@@ -36,11 +36,11 @@ public sealed class ResultsForm : RadForm
         foreach (KeyValuePair<int, Record> kv in Records.All)
         {
             Record record = kv.Value;
-            _ = _table.Rows.Add(new object[] { kv.Key, CategoryFormatter.Format(record.Category), LabelTables.GetLabel(record.LabelId) });
+            _table.Rows.Add(new object[] { kv.Key, CategoryFormatter.Format(record.Category), LabelTables.GetLabel(record.LabelId) });
         }
 
-        grid.DataSource = _ = _table;
-        _ = grid.Columns[_codeKey].TextAlignment = ContentAlignment.MiddleCenter;
+        grid.DataSource = _table;
+        grid.Columns[_codeKey].TextAlignment = ContentAlignment.MiddleCenter;
         grid.Columns[0].Width = 75;
         grid.Columns[1].Width = 200;
         // No filter exists yet, so the visible and total counts are both the full row count.
@@ -94,7 +94,7 @@ public sealed class ResultsForm : RadForm
         grid.SortDescriptors.Clear();
         grid.FilterDescriptors.Clear();
         codeTextBox.Text = string.Empty;
-        _ = codeTextBox.Focus();
+        codeTextBox.Focus();
     }
 
     protected override void Dispose(bool _)
