@@ -150,9 +150,9 @@ public sealed class FilterGridForm : RadForm
 				return;
 			}
 
-			bool flag = (this.subIdTextBox.Text = TextCleaner.Clean(this.subIdTextBox.Text, TextCleanMode.Default)) != String.Empty;
-			bool flag2 = (this.nameTextBox.Text = TextCleaner.Clean(this.nameTextBox.Text, TextCleanMode.Default)) != string.Empty;
-			if (flag)
+			bool hasSubId = (this.subIdTextBox.Text = TextCleaner.Clean(this.subIdTextBox.Text, TextCleanMode.Default)) != String.Empty;
+			bool hasName = (this.nameTextBox.Text = TextCleaner.Clean(this.nameTextBox.Text, TextCleanMode.Default)) != string.Empty;
+			if (hasSubId)
 			{
 				int num = 0;
 				if (this.subIdTextBox.Text.Length != 6 || !int.TryParse(this.subIdTextBox.Text, out num))
@@ -161,8 +161,8 @@ public sealed class FilterGridForm : RadForm
 					return;
 				}
 			}
-			this.grid.Columns[this.subIdColumn].FilterDescriptor = (flag ? new FilterDescriptor(this.subIdColumn, FilterOperator.IsEqualTo, this.subIdTextBox.Text) : null);
-			this.grid.Columns[this.nameColumn].FilterDescriptor = (flag2 ? new FilterDescriptor(this.nameColumn, FilterOperator.Contains, this.nameTextBox.Text) : null);
+			this.grid.Columns[this.subIdColumn].FilterDescriptor = (hasSubId ? new FilterDescriptor(this.subIdColumn, FilterOperator.IsEqualTo, this.subIdTextBox.Text) : null);
+			this.grid.Columns[this.nameColumn].FilterDescriptor = (hasName ? new FilterDescriptor(this.nameColumn, FilterOperator.Contains, this.nameTextBox.Text) : null);
 		};
 		this.subIdTextBox.Location = new System.Drawing.Point(57, 5);
 		this.subIdTextBox.Name = "radTextBox_Sub_Id";

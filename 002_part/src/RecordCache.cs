@@ -20,16 +20,16 @@ internal static class RecordCache
 
 	internal static void LoadRecords(DataTable table)
 	{
-		DataColumn dataColumn = table.Columns["User_Id"];
-		DataColumn dataColumn2 = table.Columns["Sub_Id"];
-		DataColumn dataColumn3 = table.Columns["Customer_Id"];
+		DataColumn userIdColumn = table.Columns["User_Id"];
+		DataColumn subIdColumn = table.Columns["Sub_Id"];
+		DataColumn customerIdColumn = table.Columns["Customer_Id"];
 		DataRowCollection rows = table.Rows;
 		RecordsById = new Dictionary<int, Record>(rows.Count);
 		for (int i = 0; i < rows.Count; i++)
 		{
 			DataRow dataRow = rows[i];
 			// A duplicate User_Id makes Add throw; the casts throw on DBNull or non-int values.
-			RecordsById.Add((int)dataRow[dataColumn], Record.Create((int)dataRow[dataColumn2], (int)dataRow[dataColumn3]));
+			RecordsById.Add((int)dataRow[userIdColumn], Record.Create((int)dataRow[subIdColumn], (int)dataRow[customerIdColumn]));
 		}
 	}
 }

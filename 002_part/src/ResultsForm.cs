@@ -97,10 +97,10 @@ public sealed class ResultsForm : RadForm
         codeTextBox.Focus();
     }
 
-    protected override void Dispose(bool _)
+    protected override void Dispose(bool disposing)
     {
-        if (_ && components != null) components.Dispose();
-        base.Dispose(_);
+        if (disposing && components != null) components.Dispose();
+        base.Dispose(disposing);
     }
 
     void InitializeComponent()
