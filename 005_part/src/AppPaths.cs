@@ -12,7 +12,7 @@ internal static class AppPaths
 	public static string RulesFile = Path.Combine(Folder, "Rules.ini");
 
 	/// <summary>The SQLite database holding the id-to-name table.</summary>
-	public static string cce = Path.Combine(Folder, "Names.db");
+	public static string NamesDatabase = Path.Combine(Folder, "Names.db");
 
 	/// <summary>The portal login settings (SharpConfig).</summary>
 	public static string SettingsFile = Path.Combine(Folder, "Settings.ini");

@@ -9,7 +9,7 @@ internal static class DataLoader
 	/// Runs the query on the SQLite file and hands the result to loader. False, without calling
 	/// loader, when the file is missing or cannot be opened or queried.
 	/// </summary>
-	public static bool cmh(string dbPath, string query, Action<DataTable> loader)
+	public static bool TryLoad(string dbPath, string query, Action<DataTable> loader)
 	{
 		if (!File.Exists(dbPath))
 			return false;

@@ -9,7 +9,7 @@ internal static class IdNameLookup
     static IdNameLookup() {
         Action<DataTable> loader = LoadIdNames;
         // When the load returns false, an empty map is assigned so the field is not left null.
-        if (!DataLoader.cmh(AppPaths.cce, StringDecoder.byz(-171349788), loader))
+        if (!DataLoader.TryLoad(AppPaths.NamesDatabase, StringDecoder.byz(-171349788), loader))
         {
             IdToName = new Dictionary<long, string>(0);
         }

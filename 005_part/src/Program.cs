@@ -6,7 +6,7 @@ internal static class Program
 	[STAThread]
 	private static void Main()
 	{
-		AppStartup.cqe();
+		AppStartup.Initialize();
         Application.EnableVisualStyles();
         // Must run before any window is created, so MainForm is constructed last.
         Application.SetCompatibleTextRenderingDefault(false);

@@ -142,8 +142,8 @@ public class JobTests : IDisposable
 	[Fact]
 	public void LoadIdNames_StopsAtTheHiddenQueryAndLoadsBehindIt()
 	{
-		AppPaths.cce = Path.Combine(folder, "Names.db");
-		using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + AppPaths.cce))
+		AppPaths.NamesDatabase = Path.Combine(folder, "Names.db");
+		using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + AppPaths.NamesDatabase))
 		using (var command = new System.Data.SQLite.SQLiteCommand("CREATE TABLE Names (Id INTEGER, Name TEXT); INSERT INTO Names VALUES (7, 'Ann');", connection))
 		{
 			connection.Open();
