@@ -14,7 +14,7 @@ internal static class AppPaths
 /// <summary>
 /// Files beside the program: the public settings, the split settings and the default result folder.
 /// </summary>
-internal static class AppPaths2
+internal static class ProgramPaths
 {
     public static readonly string cAppPath = Application.StartupPath + Path.DirectorySeparatorChar;
     public const string cPublicConfig = "Public.ini";

@@ -3,7 +3,7 @@ using SharpConfig;
 
 static class DataFolderSettings
 {
-    public static string SettingsFilePath = string.Concat(AppPaths2.cAppPath, AppPaths2.cPublicConfig);
+    public static string SettingsFilePath = string.Concat(ProgramPaths.cAppPath, ProgramPaths.cPublicConfig);
 
     //Paths
     public static string LoadDataFolder()
@@ -25,7 +25,7 @@ static class DataFolderSettings
         // exists.
         if (!Directory.Exists(uResult))
         {
-            return AppPaths2.cResultPath;
+            return ProgramPaths.cResultPath;
         }
         return uResult;
     }

@@ -46,6 +46,6 @@ internal static class IntParser
 }
 
 [AttributeUsage(AttributeTargets.Method)]
-internal sealed class rAttribute : Attribute
+internal sealed class IdAttribute : Attribute
 {
 }

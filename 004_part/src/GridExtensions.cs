@@ -93,7 +93,7 @@ internal static class GridExtensions
         {
             return;
         }
-        bool hasPhoneNumberColumn = false;
+        bool hasBooleanColumn = false;
         bool hasCountryCodeColumn = false;
         DataColumnCollection columns = dataTable.Columns;
         if (columns.Contains("RangeStart"))
@@ -119,7 +119,7 @@ internal static class GridExtensions
             GridViewDataColumn gridViewDataColumn = gridView.Columns[i];
             if (GridColumnHelper.IsBooleanColumn(dataColumn3))
             {
-                hasPhoneNumberColumn = true;
+                hasBooleanColumn = true;
                 gridViewDataColumn.FormatString = "Yes;No";
             }
             else if (GridColumnHelper.IsRegionCountryCodeColumn(dataColumn3))
@@ -135,7 +135,7 @@ internal static class GridExtensions
             // changing this alignment changes the export.
             gridViewDataColumn.TextAlignment = ContentAlignment.MiddleCenter;
         }
-        if (hasPhoneNumberColumn || hasCountryCodeColumn)
+        if (hasBooleanColumn || hasCountryCodeColumn)
         {
             // Added on every call, like the popup handler in ApplyGridSettings.
             gridView.FilterPopupRequired += GridView_FilterPopupRequired;

@@ -426,7 +426,7 @@ public sealed class MainForm : RadRibbonForm {
     }
 
     private void ExportButton_Click(object sender, EventArgs e) {
-        if (FolderDialogs.SelectTimestampedFolder(AppPaths2.OutputFolder, "Xác định vị trí thư mục lưu kết quả", out string folder)) {
+        if (FolderDialogs.SelectTimestampedFolder(ProgramPaths.OutputFolder, "Xác định vị trí thư mục lưu kết quả", out string folder)) {
             System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
             // Only the selected numbers are exported, one workbook each, named after the number's
             // Pattern.

@@ -22,13 +22,13 @@ internal static class TextSplitSettings
         // The defaults cover whitespace, quotes and punctuation, plus NUL, the unit and record
         // separators and the no-break space.
         TrimCharacters = new char[] { '+', ' ', '-', '_', '=', '\'', '"', '<', '>', ':', '?', '\t', '\n', '\r', '\0', '\u001E', '\u001F', '\u00A0' };
-        if (File.Exists(AppPaths2.cSplitConfigPath))
+        if (File.Exists(ProgramPaths.cSplitConfigPath))
         {
             // A failure part way keeps whatever was already read; everything not yet read stays at
             // its default.
             try
             {
-                var uConfiguration = Configuration.LoadFromFile(AppPaths2.cSplitConfigPath);
+                var uConfiguration = Configuration.LoadFromFile(ProgramPaths.cSplitConfigPath);
                 if (uConfiguration.Contains(Files.cConfigHead))
                 {
                     var uSection = uConfiguration[Files.cConfigHead];

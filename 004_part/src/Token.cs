@@ -10,7 +10,7 @@ internal struct Token
 		this.kind = kind;
 	}
 
-	[r]
+	[Id]
 	public int GetId()
 	{
 		return id;
@@ -21,7 +21,7 @@ internal struct Token
 		id = value;
 	}
 
-	[r]
+	[Id]
 	public byte GetKind()
 	{
 		return kind;
