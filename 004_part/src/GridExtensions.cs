@@ -144,9 +144,9 @@ internal static class GridExtensions
 
     private static void GridView_FilterPopupRequired(object sender, FilterPopupRequiredEventArgs e)
     {
-        if (((GridViewColumn)e.Column).OwnerTemplate.DataSource is DataTable dataTable)
+        if (e.Column.OwnerTemplate.DataSource is DataTable dataTable)
         {
-            DataColumn dataColumn = dataTable.Columns[((GridViewColumn)e.Column).Name];
+            DataColumn dataColumn = dataTable.Columns[e.Column.Name];
             if (GridColumnHelper.IsBooleanColumn(dataColumn) || GridColumnHelper.IsRegionCountryCodeColumn(dataColumn))
             {
                 // A list popup raises FilterPopupInitialized, which adds the copy item to it.
@@ -172,12 +172,12 @@ internal static class GridExtensions
         for (int i = 0; i < gridView.Columns.Count; i++)
         {
             GridViewDataColumn gridViewDataColumn = gridView.Columns[i];
-            if (((GridViewColumn)gridViewDataColumn).IsVisible)
+            if (gridViewDataColumn.IsVisible)
             {
-                list.Add(dataTable.Columns[((GridViewColumn)gridViewDataColumn).Name].Ordinal);
-                DataColumn dataColumn4 = sourceDataTable.Columns.Add(((GridViewColumn)gridViewDataColumn).Name, gridViewDataColumn.DataType);
+                list.Add(dataTable.Columns[gridViewDataColumn.Name].Ordinal);
+                DataColumn dataColumn4 = sourceDataTable.Columns.Add(gridViewDataColumn.Name, gridViewDataColumn.DataType);
                 // Every centered column is marked, whatever its type.
-                if (((GridViewColumn)gridViewDataColumn).TextAlignment == ContentAlignment.MiddleCenter)
+                if (gridViewDataColumn.TextAlignment == ContentAlignment.MiddleCenter)
                 {
                     GridColumnHelper.MarkAsBooleanColumn(dataColumn4);
                 }

@@ -89,7 +89,7 @@ public sealed class MainForm : RadRibbonForm {
         sizeInfo.SizeMode = Telerik.WinControls.UI.Docking.SplitPanelSizeMode.Absolute;
         // This keeps the number list at a fixed width of 75 pixels when the window is resized.
         sizeInfo.AbsoluteSize = new Size(75, 0);
-        selectedItems = (RadListDataItemSelectedCollection)numberList.SelectedItems;
+        selectedItems = numberList.SelectedItems;
         selectionTimer = new System.Windows.Forms.Timer {
             Interval = 5
         };
@@ -398,7 +398,7 @@ public sealed class MainForm : RadRibbonForm {
     private void NumberList_SelectedItemsChanged(object sender, NotifyCollectionChangedEventArgs e) {
         // selectedItems is the list's own collection, captured at load. Events that only remove
         // items carry no NewItems and are ignored.
-        if (!isPopulating && ((System.Collections.ObjectModel.Collection<RadListDataItem>)selectedItems).Count != 0) {
+        if (!isPopulating && selectedItems.Count != 0) {
             if (e.NewItems == null || e.NewItems.Count == 0) {
                 return;
             }
@@ -430,8 +430,8 @@ public sealed class MainForm : RadRibbonForm {
             System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
             // Only the selected numbers are exported, one workbook each, named after the number's
             // Pattern.
-            for (int i = 0; i < ((System.Collections.ObjectModel.Collection<RadListDataItem>)selectedItems).Count; i++) {
-                SqliteRecordLoader loader = (SqliteRecordLoader)((System.Collections.ObjectModel.Collection<RadListDataItem>)selectedItems)[i].Value;
+            for (int i = 0; i < selectedItems.Count; i++) {
+                SqliteRecordLoader loader = (SqliteRecordLoader)selectedItems[i].Value;
                 DataTable table = loader.LoadRecords();
                 TableFormatter.Format(table, "Cấu trúc chung");
                 TableExporter.Export(new DataTable[] {
