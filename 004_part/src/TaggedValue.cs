@@ -16,17 +16,15 @@ internal sealed class TaggedValue : FileTypeInfo
 
     static TaggedValue()
     {
-        TaggedValue g = new TaggedValue
+        Default = new TaggedValue
         {
             Text = string.Empty
         };
-        Default = g;
-        TaggedValue g2 = new TaggedValue
+        Alternate = new TaggedValue
         {
             Code = 1,
             Text = string.Empty
         };
-        Alternate = g2;
     }
 
     /// <summary>
