@@ -7,9 +7,8 @@ internal static class IdNameLookup
 	public static Dictionary<long, string> IdToName;
 
     static IdNameLookup() {
-        Action<DataTable> loader = LoadIdNames;
         // When the load returns false, an empty map is assigned so the field is not left null.
-        if (!DataLoader.TryLoad(AppPaths.NamesDatabase, StringDecoder.byz(-171349788), loader))
+        if (!DataLoader.TryLoad(AppPaths.NamesDatabase, StringDecoder.byz(-171349788), LoadIdNames))
         {
             IdToName = new Dictionary<long, string>(0);
         }
