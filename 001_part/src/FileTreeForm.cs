@@ -121,7 +121,7 @@ public sealed class FileTreeForm : RadRibbonForm {
         // Appends the selected cell's value after the decoded separator, keeping the node's
         // extension.
         menuItem.Click += delegate {
-            if (treeView.SelectedNode == null || previewGrid.SelectedCells.Count == 0 || previewGrid.SelectedCells[0].Value == null) {
+            if (!HasSelectedCellValue()) {
                 return;
             }
 
@@ -1159,10 +1159,17 @@ public sealed class FileTreeForm : RadRibbonForm {
     }
 
     /// <summary>
+    /// The grid menu's items need a selected node and a selected cell that holds a value.
+    /// </summary>
+    private bool HasSelectedCellValue() {
+        return treeView.SelectedNode != null && previewGrid.SelectedCells.Count != 0 && previewGrid.SelectedCells[0].Value != null;
+    }
+
+    /// <summary>
     /// Replaces the whole name with the selected cell's value, keeping the node's extension.
     /// </summary>
     private void OnUseCellValueClick(object sender, EventArgs e) {
-        if (treeView.SelectedNode == null || previewGrid.SelectedCells.Count == 0 || previewGrid.SelectedCells[0].Value == null) {
+        if (!HasSelectedCellValue()) {
             return;
         }
 
