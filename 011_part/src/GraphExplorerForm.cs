@@ -491,8 +491,8 @@ public sealed class GraphExplorerForm : RadRibbonForm
         // number seen in files 0 and 2 gives the group {0, 2} with count 2. Only numbers found in
         // more than one file are kept, and those in the most files come first.
         IEnumerable<IGrouping<string, int>> numberGroups = sources
-            .SelectMany((WorkbookSource source, int sourceIndex) => RowHelper.GetRows(source.Table).Where(row => (string)row[1] != (string)row[2]).Select(row => (string)row[1])
-                .Union(RowHelper.GetRows(source.Table).Where(row => (string)row[1] != (string)row[2]).Select(row => (string)row[2]), StringComparer.Ordinal)
+            .SelectMany((WorkbookSource source, int sourceIndex) => RowHelper.GetCallRows(source.Table).Select(row => (string)row[1])
+                .Union(RowHelper.GetCallRows(source.Table).Select(row => (string)row[2]), StringComparer.Ordinal)
                 .Select(number => new KeyedValue<string, int>(number, sourceIndex)))
             .GroupBy(pair => pair.GetKey(), pair => pair.GetValue(), StringComparer.Ordinal)
             .Select(group => new GroupCount<IGrouping<string, int>, int>(group, group.Count()))
@@ -540,7 +540,7 @@ public sealed class GraphExplorerForm : RadRibbonForm
             RadTreeNode sourceNode = treeView.Nodes.Add(source.Name);
             RadTreeNode inCommonNode = sourceNode.Nodes.Add(ResourceStrings.Get(1445825951));
             RadTreeNode ownNode = sourceNode.Nodes.Add(ResourceStrings.Get(1445825904));
-            IOrderedEnumerable<IGrouping<string, DataRow>> targetGroups = RowHelper.GetRows(source.Table).Where(row => (string)row[1] != (string)row[2])
+            IOrderedEnumerable<IGrouping<string, DataRow>> targetGroups = RowHelper.GetCallRows(source.Table)
                 .GroupBy(row => (string)row[2], StringComparer.Ordinal)
                 .OrderByDescending(targetGroup => targetGroup.Count());
             foreach (IGrouping<string, DataRow> targetGroup in targetGroups)

@@ -161,6 +161,14 @@ internal static class RowHelper
     {
         return table.Rows.Cast<DataRow>();
     }
+
+    /// <summary>
+    /// The rows between two different numbers: a row where a number calls itself gives no vertex.
+    /// </summary>
+    public static IEnumerable<DataRow> GetCallRows(DataTable table)
+    {
+        return GetRows(table).Where(row => (string)row[1] != (string)row[2]);
+    }
 }
 
 internal sealed class KeyedValue<TKey, TValue>
