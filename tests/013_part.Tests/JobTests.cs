@@ -223,10 +223,14 @@ public class JobTests : IDisposable {
 		Assert.Equal(new[] { "Ann" }, Column(Sheet.Table, 0));
 	}
 
-	[Fact]
-	public void EditHeadersRenamesTheColumnsOfAPageWithoutHeader() {
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void EditHeadersRenamesTheColumnsOfAPageWithoutHeader(bool filterHidesEveryRow) {
 		Open(Write("numbers.csv", Numbers));
 		Assert.False(Sheet.HasHeader);
+		// With every row filtered out the editor previews the columns only.
+		if (filterHidesEveryRow) Sheet.Grid.FilterDescriptors.Add(new FilterDescriptor(Sheet.Grid.Columns[1].Name, FilterOperator.IsEqualTo, "Zed"));
 		Ui.Answer(Ui.Dialog<HeaderEditorForm>(f => {
 			var boxes = Ui.Field<List<RadTextBox>>(f, "headerTextBoxes");
 			for (var i = 0; i < boxes.Count; i++) boxes[i].Text = "H" + i;
@@ -235,19 +239,6 @@ public class JobTests : IDisposable {
 		Click("editHeadersButton");
 		Assert.Equal(new[] { "H0", "H1", "H2", "H3", "H4" }, Names(Sheet.Table));
 		Assert.True(Sheet.HasHeader);
-	}
-
-	[Fact]
-	public void EditHeadersWorksWhenTheFilterHidesEveryRow() {
-		Open(Write("numbers.csv", Numbers));
-		Sheet.Grid.FilterDescriptors.Add(new FilterDescriptor(Sheet.Grid.Columns[1].Name, FilterOperator.IsEqualTo, "Zed"));
-		Ui.Answer(Ui.Dialog<HeaderEditorForm>(f => {
-			var boxes = Ui.Field<List<RadTextBox>>(f, "headerTextBoxes");
-			for (var i = 0; i < boxes.Count; i++) boxes[i].Text = "H" + i;
-			Ui.Field<RadButton>(f, "okButton").PerformClick();
-		}));
-		Click("editHeadersButton");
-		Assert.Equal(new[] { "H0", "H1", "H2", "H3", "H4" }, Names(Sheet.Table));
 		Assert.Equal(3, Sheet.Table.Rows.Count);
 	}
 
