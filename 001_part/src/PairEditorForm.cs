@@ -25,6 +25,8 @@ public sealed class PairEditorForm : RadForm
         {
             var line = lines[i];
             var separator = line.LastIndexOf('~');
+            if (separator < 0)
+                continue;
             var text = line.Substring(0, separator);
             var id = line.Substring(separator + 1);
             table.Rows.Add(text, id);
@@ -49,7 +51,7 @@ public sealed class PairEditorForm : RadForm
         if (dirty)
         {
             var result = MessageBox.Show("You are about to discard all your unsaved changes, are you sure?", "Danger", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
-            if (result == DialogResult.Yes)
+            if (result == DialogResult.No)
                 SaveMappings();
             else if (result == DialogResult.Cancel)
                 e.Cancel = true;

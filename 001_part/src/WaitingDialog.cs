@@ -35,6 +35,8 @@ sealed class WaitingDialog : RadForm
 
     void OnWorkCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
     {
+        if (e.Error != null)
+            DialogResult = DialogResult.Abort;
         Close();
     }
 

@@ -222,7 +222,7 @@ public class RuleTests : IDisposable {
 
 	[Fact]
 	public void MappingEditor_AsksBeforeDiscardingUnsavedChanges() => Ui.Run(() => {
-		File.WriteAllText(AppPaths.MappingsFile, "a~1\nb~2\n");
+		File.WriteAllText(AppPaths.MappingsFile, "a~1\nb~2\n\n");
 		PairEditorForm shown = null;
 		Ui.Answer(Ui.Step<PairEditorForm>(editor => {
 			var grid = Ui.Get<RadGridView>(editor, "grid");
@@ -232,12 +232,18 @@ public class RuleTests : IDisposable {
 		}), box => {
 			box.DialogResult = DialogResult.Cancel;
 			shown.BeginInvoke((Action) (() => Ui.Get<RadButton>(shown, "closeButton").PerformClick()));
-		}, box => box.DialogResult = DialogResult.No);
+		}, Ui.Yes);
 		shown = new PairEditorForm();
 		shown.ShowDialog();
 		Assert.Equal(3, Ui.Seen.Count);
 		Assert.Equal("MessageBoxForm: You are about to discard all your unsaved changes, are you sure?", Ui.Seen[1]);
-		Assert.Equal("a~1\nb~2\n", File.ReadAllText(AppPaths.MappingsFile));
+		Assert.Equal("a~1\nb~2\n\n", File.ReadAllText(AppPaths.MappingsFile));
 		File.WriteAllText(AppPaths.MappingsFile, "Copy of ~\n - Copy~\n");
+	});
+
+	[Fact]
+	public void WaitingDialog_EndsWithAbortWhenTheWorkFails() => Ui.Run(() => {
+		Assert.Equal(DialogResult.Abort, new WaitingDialog("", () => throw new IOException()).ShowDialog());
+		Assert.NotEqual(DialogResult.Abort, new WaitingDialog("", () => { }).ShowDialog());
 	});
 }
