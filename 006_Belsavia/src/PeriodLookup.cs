@@ -14,12 +14,12 @@ internal static class PeriodLookup
 
 	private static readonly string[] MonthNames = new string[]
 	{
+		"春雨 (1)月",
+		"春霓 (2)月",
+		"春櫻 (3)月",
 		"春藤 (4)月",
 		"春燕 (5)月",
-		"春櫻 (3)月",
-		"春霓 (2)月",
 		"春黍 (6)月",
-		"春雨 (1)月",
 		"夏鼓 (7)月",
 		"夏月 (8)月",
 		"夏陽 (9)月",

@@ -18,6 +18,13 @@ public sealed class RuleTests
 	}
 
 	[Fact]
+	public void PeriodNamesTheMonthOfItsLastTwoDigits()
+	{
+		for (int month = 1; month <= 12; month++)
+			Assert.Contains("(" + month + ")月 (2024)", PeriodLookup.FormatPeriod(2400 + month));
+	}
+
+	[Fact]
 	public void PdfAndUnknownFilesAreRefusedQuietlyWhileErrorsAreMuted()
 	{
 		var dir = Path.Combine(Path.GetTempPath(), "006-rules-" + System.Guid.NewGuid().ToString("N"));
