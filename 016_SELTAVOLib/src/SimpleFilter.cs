@@ -13,10 +13,10 @@ sealed class SimpleFilter : FilterBase
             default:
                 return;
             case 1:
-                descriptor = new FilterDescriptor(propertyName, FilterOperator.IsGreaterThanOrEqualTo, from);
+                descriptor = new FilterDescriptor(propertyName, negate ? FilterOperator.IsLessThan : FilterOperator.IsGreaterThanOrEqualTo, from);
                 return;
             case 2:
-                descriptor = new FilterDescriptor(propertyName, FilterOperator.IsLessThanOrEqualTo, to);
+                descriptor = new FilterDescriptor(propertyName, negate ? FilterOperator.IsGreaterThan : FilterOperator.IsLessThanOrEqualTo, to);
                 return;
             case 3:
                 CompositeFilterDescriptor composite = new CompositeFilterDescriptor()

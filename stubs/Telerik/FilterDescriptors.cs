@@ -15,6 +15,7 @@ namespace Telerik.WinControls.Data
 		IsNotEqualTo,
 		IsLessThan,
 		IsLessThanOrEqualTo,
+		IsGreaterThan,
 		IsGreaterThanOrEqualTo,
 		Contains,
 		NotContains,
@@ -78,6 +79,8 @@ namespace Telerik.WinControls.Data
 					return isNull ? "1 = 0" : field + " < " + Literal(value, original);
 				case FilterOperator.IsLessThanOrEqualTo:
 					return isNull ? "1 = 0" : field + " <= " + Literal(value, original);
+				case FilterOperator.IsGreaterThan:
+					return isNull ? "1 = 0" : field + " > " + Literal(value, original);
 				case FilterOperator.IsGreaterThanOrEqualTo:
 					return isNull ? "1 = 0" : field + " >= " + Literal(value, original);
 			}

@@ -34,6 +34,8 @@ public class RuleTests {
 		Assert.Equal(new[] { 1, 2 }, Filtered(day1, null, morning, null, true, false));
 		Assert.Equal(new[] { 0, 1, 2 }, Filtered(null, null, null, null, false, false));
 		Assert.Equal("[Col] >= '1'", new SimpleFilter("Col", "1", "-291175823").GetDescriptor().Expression);
+		Assert.Equal("[Col] < '1'", new SimpleFilter("Col", "1", "-291175823", true).GetDescriptor().Expression);
+		Assert.Equal("[Col] > '5'", new SimpleFilter("Col", "-291175823", "5", true).GetDescriptor().Expression);
 	}
 
 	[Fact]
